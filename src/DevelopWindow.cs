@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Window with no behaviour of its own.
+/// </summary>
+public class DevelopWindow : Window {
+	
+
+}

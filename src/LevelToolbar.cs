@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class LevelToolbar : IToolbar 
+{
+	void onRecruit()
+	{
+	}
+
+	void onVeteran()
+	{
+
+	}
+
+	void onSergeant()
+	{
+
+	}
+
+	void onOfficer()
+	{
+
+	}
+
+	void onDoom()
+	{
+
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// All list behaviour comes from ListComponent; no members are added here.
+/// </summary>
+public class LineListMgr : ListComponent<LineItemData>
+{
+}

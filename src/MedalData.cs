@@ -1,0 +1,8 @@
+/// <summary>
+/// Medal id with its count.
+/// </summary>
+public class MedalData
+{
+    public int id;
+    public int count;
+}

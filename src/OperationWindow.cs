@@ -1,0 +1,6 @@
+/// <summary>
+/// Window type for operations.
+/// </summary>
+public class OperationWindow : Window
+{
+}

@@ -1,0 +1,5 @@
+/// <summary>
+/// Table of reward cells filled with PrizeData.
+/// </summary>
+public class PrizeCellMgr : TableComponent<PrizeData> {
+}

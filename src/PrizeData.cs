@@ -1,0 +1,12 @@
+/// <summary>
+/// Item id and count for one reward cell.
+/// </summary>
+public class PrizeData {
+    public int itemid;
+    public int amount;
+
+    public PrizeData(int itemid, int amount) {
+        this.itemid = itemid;
+        this.amount = amount;
+    }
+}

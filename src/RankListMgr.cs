@@ -1,0 +1,6 @@
+using com.syvanex.data;
+
+/// <summary>
+/// List of Rank items; selection events come from TableComponent.
+/// </summary>
+public class RankListMgr : TableComponent<Rank> { }

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class RewardOnlineDialog : Dialog
+{
+    public RewardOnlineDialog()
+	{
+    }
+}

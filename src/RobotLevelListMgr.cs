@@ -1,0 +1,7 @@
+using UnityEngine;
+using com.syvanex.data;
+
+/// <summary>
+/// List for robot level rows.
+/// </summary>
+public class RobotLevelListMgr : ListComponent<RobotLevelListData> { }

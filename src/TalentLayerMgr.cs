@@ -1,0 +1,6 @@
+/// <summary>
+/// 层列表容器
+/// </summary>
+public class TalentLayerMgr : ListComponent<TalentLayerData>
+{
+}

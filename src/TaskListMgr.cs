@@ -1,0 +1,12 @@
+using UnityEngine;
+using com.unity.mrgame.ui;
+using com.unity.mrgame.setting;
+using PriorityComparer = com.syvanex.task.CsTaskPriorityComparer;
+using com.syvanex.data;
+using Database=com.unity.mrgame.CacheDB;
+/// <summary>
+/// List component for task ids, with no members of its own.
+/// </summary>
+public class TaskListMgr : ListComponent<IntWraper> {
+	
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// List of timed item ids for the expiry notice.
+/// </summary>
+public class TimeLimitList : ListComponent<IntWraper>
+{
+}

@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Sorts nearest first by squared distance, which avoids a square root and keeps the same order.
+/// </summary>
+public class WarriorDistancedComparer : IComparer<Warrior> {
+
+    private readonly Vector3 pos;
+
+    public WarriorDistancedComparer(Vector3 pos) {
+        this.pos = pos;
+    }
+
+    public int Compare(Warrior x, Warrior y) {
+        // A null on either side counts as equal, so nulls are left where they fall.
+        if (x == null || y == null) {
+            return 0;
+        }
+        // Equal distances return 1, never 0, so Compare(a,a) and swapped pairs disagree; sorts may
+        // reorder ties.
+        return (pos - x.trans.position).sqrMagnitude < (pos - y.trans.position).sqrMagnitude ? -1 : 1;
+    }
+}

@@ -1,0 +1,135 @@
+using System.Text;
+using com.syvanex.io;
+using com.syvanex.chart;
+
+namespace com.syvanex.chart
+{
+	/// <summary>
+	/// Server message with the player's own rank, position and the chart page it falls on; decoded,
+	/// then passed to the user handler.
+	/// </summary>
+	public class ScMyRoleRank : xio.Protocol
+	{
+		public const int PROTOCOL_TYPE = 2752517;
+
+		public int rank;
+		public int position;
+		public int pageindex;
+
+		public ScMyRoleRank()
+		{
+		}
+
+		public ScMyRoleRank(int _rank_, int _position_, int _pageindex_)
+		{
+			rank = _rank_;
+			position = _position_;
+			pageindex = _pageindex_;
+		}
+
+		protected override void process()
+		{
+			UserManager.Response(this);
+		}
+
+		public override int getType()
+		{
+			return PROTOCOL_TYPE;
+		}
+
+		public bool _validator_()
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// Field order here is the wire layout and must match unmarshal and the server exactly;
+		/// reordering a field shifts every later value.
+		/// </summary>
+		public override OctetsStream marshal(OctetsStream _os_)
+		{
+			_os_.marshal(rank);
+			_os_.marshal(position);
+			_os_.marshal(pageindex);
+			return _os_;
+		}
+
+		public override OctetsStream unmarshal(OctetsStream _os_)
+		{
+			rank = _os_.unmarshal_int();
+			position = _os_.unmarshal_int();
+			pageindex = _os_.unmarshal_int();
+			return _os_;
+		}
+
+		public override bool Equals(object _o1_)
+		{
+			if (_o1_ == this)
+				return true;
+
+			if (_o1_ is ScMyRoleRank)
+			{
+				ScMyRoleRank _o_ = (ScMyRoleRank)_o1_;
+				if (rank != _o_.rank) return false;
+				if (position != _o_.position) return false;
+				if (pageindex != _o_.pageindex) return false;
+				return true;
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Plain sum of the fields, so equal objects hash alike, but swapped values collide:
+		/// (1,2,3) and (3,2,1) both give 6.
+		/// </summary>
+		public override int GetHashCode()
+		{
+			int _h_ = 0;
+			_h_ += rank;
+			_h_ += position;
+			_h_ += pageindex;
+			return _h_;
+		}
+
+		public override string ToString()
+		{
+			StringBuilder _s_ = new StringBuilder();
+			_s_.Append("(");
+			_s_.Append(rank).Append(",");
+			_s_.Append(position).Append(",");
+			_s_.Append(pageindex).Append(",");
+			_s_.Append(")");
+			return _s_.ToString();
+		}
+
+		public int CompareTo(ScMyRoleRank _o_)
+		{
+			if (_o_ == this) return 0;
+			int _c_ = 0;
+			// Subtraction compare; fields are compared in declaration order, first difference
+			// decides.
+			_c_ = rank - _o_.rank;
+			if (0 != _c_) return _c_;
+			_c_ = position - _o_.position;
+			if (0 != _c_) return _c_;
+			_c_ = pageindex - _o_.pageindex;
+			if (0 != _c_) return _c_;
+			return _c_;
+		}
+
+		public class Factory : IFactory
+		{
+			public Factory()
+			{
+			}
+
+			/// <summary>
+			/// Gives an empty instance for unmarshal to fill in.
+			/// </summary>
+			public xio.Protocol Create()
+			{
+				return new ScMyRoleRank();
+			}
+		}
+	}
+}

@@ -1,0 +1,110 @@
+using System;
+using System.Text;
+using com.syvanex.io;
+using com.syvanex.util;
+
+namespace com.syvanex.chart
+{
+    /// <summary>
+    /// Leaderboard row with a kill count. Wire order is roleid, name, killnum, position; both
+    /// directions must agree.
+    /// </summary>
+    public class WeekKillInfo : Marshal
+    {
+
+        public int roleid;
+
+        public string name;
+
+        public int killnum;
+
+        public int position;
+
+        public WeekKillInfo()
+        {
+            // Non-null default, since Equals, GetHashCode and ToString dereference name.
+            name = string.Empty;
+        }
+
+        public WeekKillInfo(int _roleid_, string _name_, int _killnum_, int _position_)
+        {
+            this.roleid = _roleid_;
+            this.name = _name_;
+            this.killnum = _killnum_;
+            this.position = _position_;
+        }
+
+        public bool _validator_()
+        {
+            return true;
+        }
+
+        public override OctetsStream marshal(OctetsStream _os_)
+        {
+            _os_.marshal(this.roleid);
+            // Name is UTF-16 on the wire and read back with the same encoding.
+            _os_.marshal(this.name, "utf-16");
+            _os_.marshal(this.killnum);
+            _os_.marshal(this.position);
+            return _os_;
+        }
+
+        public override OctetsStream unmarshal(OctetsStream _os_)
+        {
+            this.roleid = _os_.unmarshal_int();
+            this.name = _os_.unmarshal_String("utf-16");
+            this.killnum = _os_.unmarshal_int();
+            this.position = _os_.unmarshal_int();
+            return _os_;
+        }
+
+        public override bool Equals(object _o1_)
+        {
+            if (_o1_ == this) {
+                return true;
+            }
+            if (_o1_ is WeekKillInfo) {
+                WeekKillInfo _o = (WeekKillInfo) _o1_;
+                if (this.roleid != _o.roleid)
+                    return false;
+
+                if (!this.name.Equals(_o.name))
+                    return false;
+
+                if (this.killnum != _o.killnum)
+                    return false;
+
+                if (this.position != _o.position)
+                    return false;
+
+                return true;
+            }
+            return false;
+        }
+
+        public override int GetHashCode()
+        {
+            // Sum of fields; overflow wraps under unchecked arithmetic and different rows can
+            // collide.
+            int __h = 0;
+            __h += this.roleid;
+            __h += this.name.GetHashCode();
+            __h += this.killnum;
+            __h += this.position;
+            return __h;
+        }
+
+        public override string ToString()
+        {
+            StringBuilder __sb = new StringBuilder();
+            __sb.Append("(");
+            __sb.Append(this.roleid).Append(",");
+            // Prints only the name length, e.g. "Ann" appears as T3.
+            __sb.Append("T").Append(this.name.Length).Append(",");
+            __sb.Append(this.killnum).Append(",");
+            __sb.Append(this.position).Append(",");
+            __sb.Append(")");
+            return __sb.ToString();
+        }
+    }
+}

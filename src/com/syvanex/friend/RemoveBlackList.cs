@@ -1,0 +1,88 @@
+using com.syvanex.io;
+
+namespace com.syvanex.friend
+{
+/// <summary>
+/// Unblocks a role id. On receipt, process passes it to FriendManager.RemoveBlackList.
+/// </summary>
+public class RemoveBlackList : global::xio.Protocol
+{
+/// <summary>
+/// Type code used to find this class's Factory.
+/// </summary>
+public const int PROTOCOL_TYPE = 917514;
+public int roleid;
+public RemoveBlackList()
+{
+
+}
+public RemoveBlackList(int _roleid_ )
+{
+roleid = _roleid_;
+}
+protected override void process()
+{ FriendManager.RemoveBlackList(this); }
+public override int getType()
+{
+return PROTOCOL_TYPE;
+}
+public bool _validator_()
+{ return true;}
+public override global::com.syvanex.io.OctetsStream marshal(global::com.syvanex.io.OctetsStream _os_)
+{
+_os_.marshal(this.roleid);
+return _os_;
+}
+public override global::com.syvanex.io.OctetsStream unmarshal(global::com.syvanex.io.OctetsStream _os_)
+{
+// Reads the one int that marshal writes.
+this.roleid = _os_.unmarshal_int();
+return _os_;
+}
+public override bool Equals(object _o1_)
+{
+if (_o1_ == this) return true;
+if (_o1_ is RemoveBlackList)
+{
+RemoveBlackList _o_ = (RemoveBlackList)_o1_;
+if (roleid != _o_.roleid) return false;
+return true;
+}
+return false;
+}
+public override int GetHashCode()
+{
+int _h_=0;
+_h_ += this.roleid;
+return _h_;
+}
+public override string ToString()
+{
+System.Text.StringBuilder _sb_ = new System.Text.StringBuilder();
+_sb_.Append("(");
+_sb_.Append(this.roleid).Append(",");
+_sb_.Append(")");
+return _sb_.ToString();
+}
+public int CompareTo(RemoveBlackList _o_)
+{
+if (_o_ == this) return 0;
+int _c_ = 0;
+// Uses subtraction, which can overflow for extreme ids and give the wrong ordering.
+_c_ = roleid - _o_.roleid;
+if (0 != _c_) return _c_;
+return _c_;
+}
+public class Factory : global::com.syvanex.io.IFactory
+{
+public Factory()
+{
+
+}
+public global::xio.Protocol Create()
+{
+return new global::com.syvanex.friend.RemoveBlackList();
+}
+}
+}
+}

@@ -1,0 +1,114 @@
+namespace com.syvanex.task
+{
+	public class ScAddResearchTalent : xio.Protocol
+	{
+		/// <summary>
+		/// Type id that routes this message; it must match the server's value.
+		/// </summary>
+		public const int PROTOCOL_TYPE = 2686983; //com.syvanex.task.ScAddResearchTalent
+
+		public int talentid;
+
+		public int talentpoint;
+
+
+		public ScAddResearchTalent()
+		{
+		}
+
+		public ScAddResearchTalent( int _talentid_, int _talentpoint_ )
+		{
+			talentid = _talentid_;
+			talentpoint = _talentpoint_;
+		}
+
+		protected override void process()
+		{
+		// Hands the talent id and its new point value to the research talent tree.
+		TalentManager.AddResearchTalent(talentid, talentpoint);
+		}
+		
+		public override int getType() { return PROTOCOL_TYPE; }
+
+		public bool _validator_()
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// 序列化
+		/// </summary>
+		/// <param name="_os_">序列化的容器</param>
+		public override com.syvanex.io.OctetsStream marshal(com.syvanex.io.OctetsStream _os_)
+		{
+			// Field order on the wire is talentid then talentpoint; unmarshal reads them in this
+			// same order.
+			_os_.marshal(this.talentid);
+			_os_.marshal(this.talentpoint);
+			return _os_;
+		}
+		
+		/// <summary>
+		/// 反序列化
+		/// </summary>
+		/// <param name="_os_">反序列化的容器</param>
+		public override com.syvanex.io.OctetsStream unmarshal(com.syvanex.io.OctetsStream _os_)
+		{
+			this.talentid = _os_.unmarshal_int();
+			this.talentpoint = _os_.unmarshal_int();
+			return _os_;
+		}
+		
+		public override bool Equals(object _o1_)
+		{
+			if (_o1_ == this) return true;
+			if (_o1_ is ScAddResearchTalent) {
+				ScAddResearchTalent _o_ = (ScAddResearchTalent)_o1_;
+				if (this.talentid != _o_.talentid) return false;
+				if (this.talentpoint != _o_.talentpoint) return false;
+				return true;
+			}
+			return false;
+		}
+		
+		public override int GetHashCode()
+		{
+			int _h_ = 0;
+			// Plain sum, so swapped values such as (1,2) and (2,1) give the same hash.
+			_h_ += this.talentid;
+			_h_ += this.talentpoint;
+			return _h_;
+		}
+		
+		public override string ToString()
+		{
+			System.Text.StringBuilder _sb_ = new System.Text.StringBuilder();
+			_sb_.Append("(");
+			_sb_.Append(this.talentid).Append(",");
+			_sb_.Append(this.talentpoint).Append(",");
+			_sb_.Append(")");
+			return _sb_.ToString();
+		}
+		
+		public int CompareTo(ScAddResearchTalent _o_)
+		{
+			if (_o_ == this) return 0;
+			int _c_ = 0;
+			// Subtraction can overflow for far-apart values and flip the sign of the result.
+			_c_ = talentid - _o_.talentid;
+			if (0 != _c_) return _c_;
+			_c_ = talentpoint - _o_.talentpoint;
+			if (0 != _c_) return _c_;
+			return _c_;
+		}
+		
+		public class Factory : com.syvanex.io.IFactory
+		{
+			public Factory() {}
+			public xio.Protocol Create()
+			{
+				return new ScAddResearchTalent();
+			}
+		}
+	}  
+}
