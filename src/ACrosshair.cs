@@ -1,4 +1,3 @@
-using NguiNetUI;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,3 @@
-using client.data;
-using NguiNetUI;
 using UnityEngine;
 
 public class AGamePad : MonoBehaviour

@@ -1,4 +1,3 @@
-using client.data;
 using UnityEngine;
 
 [RequireComponent(typeof(SphereCollider))]

@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Text;
 using UnityEngine;
 using client;
-using client.data;
 using com.syvanex.data;
 using com.syvanex.gclient;
 

@@ -1,4 +1,3 @@
-using MobFramework.RTSFrame;
 using UnityEngine;
 
 public class AIAssistor:MonoBehaviour

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using com.syvanex.data;
 using com.syvanex.gclient;
-using com.syvanex.util;
 
 /// <summary>
 /// Base for weapons held by a warrior. It tracks ammo counts, the take-in, fire and reload states,

@@ -1,7 +1,6 @@
 using System.Collections;
 using UnityEngine;
 using com.syvanex.data;
-using com.velrozo.utils;
 
 public class GrenadeDetail : DetailComponent<Item>
 {

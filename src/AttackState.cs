@@ -1,5 +1,4 @@
 using client;
-using client.data;
 using intelligence;
 using UnityEngine;
 using System.Collections;

@@ -1,6 +1,3 @@
-using MobFramework.CommandMgr;
-using MobFramework.RTSFrame;
-using MobFramework.Singleton;
 using UnityEngine;
 
 public class AudioLoader : MonoBehaviour

@@ -1,4 +1,3 @@
-using client.data;
 using System;
 using UnityEngine;
 using System.Globalization;

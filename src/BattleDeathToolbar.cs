@@ -1,5 +1,4 @@
 using UnityEngine;
-using client.data;
 using System;
 using System.Globalization;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using System.Text;
 using client;
-using client.data;
 using UnityEngine;
 using System.Collections;
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using client;
-using client.data;
-using com.u3d.bases.console;
 using UnityEngine;
 
 /// <summary>

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using com.element.clienttocommon;
-using com.element.commontoclient;
 using com.syvanex.society;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Lean;
 
 using com.syvanex.data;
 

@@ -1,9 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using com.element.clienttocommon;
-using com.element.commontoclient;
-using com.element.utils;
-using WaveAssetLoader;
 
 /// <summary>
 /// Paged browser of all guilds, driven by pages the manager pushes through onPageChanged.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using client;
-using client.data;
 using com.syvanex.gclient;
 using com.syvanex.fight;
 using com.syvanex.generial;

@@ -3,7 +3,7 @@ using com.syvanex.data;
 
 public class CsEmotionMgr
 {
-    public readonly List<Emotion>  emotions;
+    public readonly List<com.syvanex.data.Emotion>  emotions;
 
     #region -- construction
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.syvanex.bag;
 using com.syvanex.login;
 using com.syvanex.data;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using com.syvanex.data;
-using DART.NGUI;
 
 public class DailyRewardItem : MonoBehaviour
 {

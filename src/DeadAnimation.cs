@@ -1,5 +1,4 @@
 using client;
-using client.data;
 using UnityEngine;
 using System.Collections;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.syvanex.user;
-using com.syvanex.game;
 
 /// <summary>
 /// 连接中

@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.syvanex.data;
-using com.syvanex.network;
 using HTMLEngine;
 using System;
 

@@ -3,11 +3,7 @@ using UnityEngine;
 using System.Collections;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
-using com.unity.mrgame.animation;
 using System;
-using com.syvanex.communication;
-using com.unity.mrgame.setting;
-using com.syvanex.game.level;
 using equip =com.syvanex.equip;
 /// <summary>
 /// Window that shows the equipment group picked by selectedTab through mEquipCarousel and reacts to

@@ -1,7 +1,6 @@
 using UnityEngine;
 using equip=com.syvanex.equip;
 using item=com.syvanex.item;
-using com.syvanex.game.level;
 
 /// <summary>
 /// Holds only the tab index of an equipment list entry.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using client;
-using client.data;
 using com.syvanex.gclient;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System.Collections;
 using UnityEngine;
 using com.syvanex.data;
-using com.syvanex.vip;
 using com.syvanex.user;
   
 public class FriendListItem : BaseListItem<FriendStatus>{

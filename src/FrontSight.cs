@@ -1,4 +1,3 @@
-using com.lanraria.daldanex.tools;
 using UnityEngine;
 using System.Collections;
 

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using com.syvanex.data;
-using com.syvanex.nethelper;
 
 /// <summary>
 /// Prize screen for one draw. Items are revealed one at a time through the Complete callback chain,

@@ -1,6 +1,5 @@
 using UnityEngine;
 using client;
-using com.syvanex.util;
 
 /// <summary>
 /// Options overlay with score, settings and bot tabs; it starts hidden and is shown with Toggle.

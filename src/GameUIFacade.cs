@@ -1,32 +1,7 @@
 using UnityEngine;
-using com.game.basic;
-using com.game.manager;
 using System;
 using System.IO;
-using com.game.data;
-using com.game.utils;
-using com.game.vo;
-using com.game;
-using com.u3d.bases.display.controler;
-using com.game.data.vo;
 using client;
-using com.game.Public.Message;
-using com.u3d.bases.display;
-using com.u3d.bases.display.character;
-using com.lanraria.daldanex.tools.util;
-using com.lanraria.daldanex.tools.engine.control;
-using com.u3d.bases.debug;
-using com.game.Public.Confirm;
-using com.game.module.test;
-using com.game.vo.map;
-using com.game.module.effect;
-using com.game.module.core;
-using com.game.module.manager;
-using com.game.data.stat;
-using com.game.Public.Hud.Operation;
-using com.game.locale;
-using Module.Log;
-using GameFramework;
 
 /// <summary>
 /// Static entry point for the battle UI: spawns the single GameUI object, opens battle windows and

@@ -1,6 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
-using UnityEngine.EventSystems;
 
 /// <summary>
 /// Snapshot of controller input. Buttons start false and both axes start at zero.

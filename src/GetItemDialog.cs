@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using com.game;
 using UnityEngine;
-using com.u3d.bases.loader;
 
 /// <summary>
 /// Dialog shown for a received item id (curData); lets the player pick a slot, weapon tab or

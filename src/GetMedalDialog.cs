@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using com.u3d.bases.loader;
 
 /// <summary>
 /// Announces an earned medal by id, with an optional share.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using com.game.data;
 using com.syvanex.data;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using com.exceed.sdk;
 public class GreenHandWizzard : MonoBehaviour {
 
 	public WizzardInfo[] wizzards;

@@ -1,7 +1,6 @@
 using System.Collections;
 using UnityEngine;
 using System.Collections.Generic;
-using Game.Role;
 
 /// <summary>
 /// Guide overlay driven by AGreenGuider.CurrentID. Steps 2, 11 and 15 show a full picture, step 1

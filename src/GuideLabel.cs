@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Game.ExternalPort;
-using Game.Role;
 
 /// <summary>
 /// Guide text panel. The "label" child is required, while bgMsg, Skip and Next are optional. Next

@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using com.u3d.bases.loader;
 
 /// <summary>
 /// Shows an accepted guild's name and icon; iconId and guildName must be set before enabling.

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using com.syvanex.data;
-using com.unity.mrgame.setting;
 using data = com.syvanex.data;
-using com.syvanex.game.level;
 public class GunBulletSlot : MonoBehaviour {
     public UILabel name;
 	public UILabel count;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using client;
-using client.data;
 using com.syvanex.data;
 
 /// <summary>

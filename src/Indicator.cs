@@ -1,5 +1,4 @@
 using UnityEngine;
-using Render;
 /// <summary>
 /// Base class for page indicators that follow a DynamicListCarousel's active position.
 /// </summary>

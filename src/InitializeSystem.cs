@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using com.welrador.updater;
 using System.IO;
 using MiniJSON;
 using System.Threading;
@@ -11,7 +10,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using com.syvanex.data;
 using com.syvanex.gclient;
 using System.Net.Sockets;
-using WelraDor;
 
 
 public class InitializeSystem : MonoBehaviour

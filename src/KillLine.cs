@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Globalization;
 using client;
-using client.data;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using client;
-using client.data;
 using com.syvanex.data;
 using System;
 using System.Collections;

@@ -1,5 +1,4 @@
 using System;
-using client.data;
 using UnityEngine;
 using client;
 using com.syvanex.data;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Cyrivan;
 
 public class LBoard : MonoBehaviour
 {

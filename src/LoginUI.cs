@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using Cyrivan;
 using System;
-using UITools;
 
 public class LoginUI : MonoBehaviour
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.exceed.sdk;
 
 public class LoginWindow : MonoBehaviour {
 	public UnityEngine.GameObject loginBtn;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using com.syvanex.protocol;
 using com.syvanex.user;
 
 /// <summary>

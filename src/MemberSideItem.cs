@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using gwebsocket.expand;
 
 /// <summary>
 /// One member slot in a room side: shows either a filled player card or the add-player button, and

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using QiPlayer;
 using com.syvanex.data;
 using HTMLEngine;
 

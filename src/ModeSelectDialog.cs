@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using com.syvanex.core;
 using com.syvanex.data;
 using com.syvanex.fight;
 

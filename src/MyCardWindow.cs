@@ -5,8 +5,6 @@ using System.Collections;
 using System.Linq;
 using System.Text;
 using UnityEngine;
-using Lean;
-using DG.Tweening;
 
 public class MyCardWindow : Window {
 

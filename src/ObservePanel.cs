@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
-using gcloud_sdcs;
 using com.syvanex.user;
 using UnityEngine;
 

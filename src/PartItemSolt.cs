@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using com.syvanex.data;
-using HedgehogTeam.EasyTouch;
 using UnityEngine;
 
 /// <summary>

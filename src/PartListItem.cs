@@ -1,4 +1,3 @@
-using HedgehogTeam.EasyTouch;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;

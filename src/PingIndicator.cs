@@ -1,6 +1,5 @@
 using System.Collections;
 
-using Game.ExternalPort;
 
 
 using UnityEngine;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using gcloud_sdcs;
 
 /// <summary>
 /// Holds the widgets of one member card; OnDisable clears them so a reused card starts empty.

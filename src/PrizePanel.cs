@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using com.syvanex.data;
-using MissionExt;
 using com.syvanex.user;
 
 

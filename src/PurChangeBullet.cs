@@ -1,7 +1,5 @@
 using UnityEngine;
 using com.syvanex.data;
-using com.unity.mrgame.setting;
-using com.syvanex.game.level;
 using item=com.syvanex.item;
 /// <summary>
 /// Dialog for buying ammo in groups. It uses the gold shop when present, otherwise the gem shop,

@@ -1,4 +1,3 @@
-using Lean;
 
 public class RankToolbar : IToolbar {
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using com.Proto;
 using com.syvanex.data;
 
 /// <summary>

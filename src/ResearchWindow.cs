@@ -1,6 +1,5 @@
 using System.Collections;
 using com.syvanex.data;
-using HedgehogTeam.EasyTouch;
 using UnityEngine;
 
 public class ResearchWindow : Window

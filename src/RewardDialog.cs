@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using ProtoBuf;
-using com.Proto;
 using com.syvanex.fight;
 using com.syvanex.data;
 

@@ -2,9 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using ProtoBuf;
 using com.syvanex.data;
-using com.Proto;
 using com.syvanex.fight;
 
 /// <summary>

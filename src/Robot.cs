@@ -4,7 +4,6 @@ using UnityEngine;
 using com.syvanex.data;
 using intelligence;
 using System.Collections.Generic;
-using client.data;
 using client;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using com.syvanex.simplejson;
 using com.syvanex.data;
 using com.syvanex.item;
 

@@ -3,14 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
-using UnityEngine.UI;
-using com.syvanex.csutility;
 using com.syvanex.data;
 using com.syvanex.room;
 using com.syvanex.chat;
 using com.syvanex.fight;
 using com.syvanex.login;
-using com.syvanex.bag;
  
 public class RoomWindow : Window {
  

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using com.syvanex.io;
-using com.syvanex.util;
 using Object = UnityEngine.Object;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections;
 using client;
-using com.u3d.bases.debug;
 using UnityEngine;
 
 /// <summary>

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Cyrivan;
-using UITools;
 
 //GroupServer CS
 public class ServerData{

@@ -1,5 +1,4 @@
 using System.Collections;
-using client.data;
 using com.syvanex.data;
 public class SwitchGunListItem:BaseListItem<Item>
 {

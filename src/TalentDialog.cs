@@ -1,5 +1,4 @@
 using UnityEngine;
-using DG.Tweening;
 using UserTalent = com.syvanex.talent;
 using BalanceTool = com.syvanex.talent.BalanceTool;
 using Talent = com.syvanex.data.Talent;

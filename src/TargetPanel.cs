@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Globalization;
 
 using client;
-using client.data;
 
 public class TargetPanel : MonoBehaviour
 {

@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityObject=UnityEngine.Object;
-using com.unity.mrgame.ui;
 using com.syvanex.data;
-using com.syvanex.game.level;
 using com.syvanex;
 using System;
 

@@ -1,8 +1,5 @@
 using UnityEngine;
-using com.unity.mrgame.setting;
 using com.syvanex.data;
-using com.syvanex.game.level;
-using com.unity.mrgame.ui;
 
 /// <summary>
 /// Shows the name, description and reward text of the task set by SetDataSource.

@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using com.syvanex.data;
-using com.unity.mrgame.setting;
-using com.syvanex.game.level;
-using com.unity.mrgame.ui;
 /// <summary>
 /// List entry for one task. Its data converts to the int task id.
 /// </summary>

@@ -1,6 +1,4 @@
 using UnityEngine;
-using com.unity.mrgame.ui;
-using com.unity.mrgame.setting;
 using PriorityComparer = com.syvanex.task.CsTaskPriorityComparer;
 using com.syvanex.data;
 using Database=com.unity.mrgame.CacheDB;

@@ -1,6 +1,4 @@
 using UnityEngine;
-using com.unity.mrgame;
-using com.unity.mrgame.setting;
 using data=com.syvanex.data;
 
 /// <summary>

@@ -3,10 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using com.syvanex.data;
 using client;
-using client.data;
-using client.player;
-using client.gameNet;
-using client.mission;
 
 /// <summary>
 /// 队伍玩家记录归并类

@@ -1,11 +1,7 @@
 using UnityEngine;
 using System.Collections;
-using elf;
 using client;
 using System.Collections.Generic;
-using com.ralvimex.pay;
-using com.ralvimex.share;
-using com.ralvimex.common;
 
 /// <summary>
 /// Heads-up display for the match: score and gem counters, the energy bar, team scores,

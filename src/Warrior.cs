@@ -1,4 +1,3 @@
-using client.data;
 using com.syvanex.gclient;
 using com.syvanex.data;
 using com.syvanex.equip;
@@ -8,7 +7,6 @@ using System.Collections;
 using System.Collections.Generic;
 
 using UnityEngine;
-using UnityProxy;
 
 [RequireComponent(typeof(AudioSource))]
 public class Warrior : Antiknock {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using client.data;
 
 public class WeaponPanel : MonoBehaviour
 {

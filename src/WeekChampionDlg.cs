@@ -1,4 +1,3 @@
-using com.syvanex.protocol;
 using UnityEngine;
 
 /// <summary>

@@ -1,8 +1,5 @@
 using System.Collections;
 using com.syvanex.data;
-using com.u3d.bases.debug;
-using com.ink.define;
-using com.ink.cs;
 using UnityEngine;
 
 /// <summary>

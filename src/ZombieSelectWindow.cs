@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using com.syvanex.data;
-using com.ink.cs;
 using UnityEngine;
 using client;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using gcode;
 
 namespace client{
 	public static class Converter{

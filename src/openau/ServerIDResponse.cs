@@ -1,6 +1,5 @@
 using System;
 using xio;
-using com.syvanex.utils;
 using com.syvanex.io;
 
 namespace openau

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using com.syvanex.io;
-using com.syvanex.util;
 
 namespace com.syvanex.chart
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using com.syvanex.io;
-using com.syvanex.util;
 
 namespace com.syvanex.equip
 {

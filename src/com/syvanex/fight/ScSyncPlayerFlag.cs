@@ -1,4 +1,3 @@
-using Recorder;
 
 using com.syvanex.fight;
 using xio;

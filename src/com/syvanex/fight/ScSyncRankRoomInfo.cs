@@ -1,4 +1,3 @@
-using Recorder;
 using System;
 using System.Collections.Generic;
 

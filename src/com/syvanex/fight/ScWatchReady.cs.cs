@@ -1,6 +1,5 @@
 using System.Text;
 using com.syvanex.io;
-using com.syvanex.defense;
 namespace com.syvanex.fight
 {
     /// <summary>

@@ -3,7 +3,6 @@ using xio;
 using System.Text;
 using System.Net.Sockets;
 using com.syvanex.io;
-using com.syvanex.pal;
 
 namespace com.syvanex.gclient
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Net.Sockets;
 using com.syvanex.io;
-using com.syvanex.pal;
 
 namespace com.syvanex.generial
 {

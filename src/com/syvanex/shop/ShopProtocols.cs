@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using com.syvanex ;
 using com.syvanex.io ;
-using com.syvanex.conn ;
 using UnityEngine ;
 
 namespace com.syvanex.shop

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using com.syvanex ;
 using com.syvanex.io ;
-using com.syvanex.conn ;
 using UnityEngine ;
 
 namespace com.syvanex.society
