@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.Text;
 using UnityEngine;
 using client;
+using client.data;
 using com.syvanex.data;
 using com.syvanex.gclient;
 
@@ -1055,7 +1056,7 @@ public class AGun : AWeapon
     {
         if (warrior.isUser)
         {
-            warrior.Action(EAction.Empty);
+            warrior.Action((int)EAction.Empty);
         }
         PlayAudio(gunAudio.EmptyAudio);
     }

@@ -119,7 +119,7 @@ public class AMelee : AWeapon {
 		//warrior fire mode
 		Robot robot = attackParams as Robot;
 		if (robot!= null)
-			return new Ray(robot.ViewPosition, robot.GetShootDirection());
+			return new Ray(robot.ViewPosition, robot.GetShootDirection(0));
 		return Consts.ScreenCenterRay;
 	}
 	

@@ -11,6 +11,15 @@ using com.syvanex.gclient;
 /// </summary>
 public abstract class AWeapon : AObject
 {
+    /// <summary>
+    /// Gun kinds of shootType. Variety (2) fires while held and recovers on release.
+    /// </summary>
+    public enum ShootType
+    {
+        Variety = 2,
+        Sniper = 3
+    }
+
     public int actType = 1;
     public int shootType = 3;
 
@@ -407,7 +416,7 @@ public abstract class AWeapon : AObject
         if (shotsmoke != null) shotsmoke.emit = false;
     }
 
-    protected virtual void PlayAudio(AudioArg arg, bool shared, float acc = 1.0f)
+    protected virtual void PlayAudio(AudioArg arg, bool shared = false, float acc = 1.0f)
     {
         if (arg == null || arg.clip == null) return;
 

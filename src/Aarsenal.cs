@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using com.syvanex.data;
+using client.data;
 
 public class AArsenal : MonoBehaviour
 {

@@ -350,7 +350,7 @@ public class ArmorDetail : DetailComponent<Item>
     public override void Awake()
     {
         base.Awake();
-        Judger.GetLevelTag(texture.transform.parent, out levelTag);
+        Judger.GetLevelTag(texture.transform.parent, ref levelTag);
     }
 
     public override IEnumerator Render()
@@ -417,7 +417,7 @@ public class GunDetail : DetailComponent<Item>
     public override void Awake()
     {
         base.Awake();
-        Judger.GetLevelTag(texture.transform.parent, out levelTag);
+        Judger.GetLevelTag(texture.transform.parent, ref levelTag);
     }
 
     public override IEnumerator Render()

@@ -1,4 +1,5 @@
 using client;
+using client.data;
 using intelligence;
 using UnityEngine;
 using System.Collections;

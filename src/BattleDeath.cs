@@ -1,3 +1,4 @@
+using client.data;
 using System;
 using UnityEngine;
 using System.Globalization;

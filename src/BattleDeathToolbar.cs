@@ -1,4 +1,5 @@
 using UnityEngine;
+using client.data;
 using System;
 using System.Globalization;
 using System.Collections.Generic;

@@ -165,7 +165,7 @@ public class BattleEquip : Window
         }
     }
 
-    private void onCountDownPrepare(client.GameEvent evt)
+    private void onCountDownPrepare(GameEvent evt)
     {
         client.CountDown data = (client.CountDown) evt.data;
         countDown.StopJob();
@@ -189,7 +189,7 @@ public class BattleEquip : Window
         IsRendering = true;
 
         countDown.StopJob();
-        countDown.time = client.Status.PrepareRemainTime;
+        countDown.time = Status.PrepareRemainTime;
         countDown.StartJob();
 
         // Two loadouts per page, rounded up: 5 loadouts give 3 pages, and the last page has one

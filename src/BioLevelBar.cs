@@ -1,5 +1,6 @@
 using System.Text;
 using client;
+using client.data;
 using UnityEngine;
 using System.Collections;
 

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using client;
+using client.data;
 using com.syvanex.gclient;
 using com.syvanex.fight;
 using com.syvanex.generial;

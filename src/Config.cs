@@ -13,6 +13,15 @@ public static class Config
     /// </summary>
     public static readonly float syncInterval = 0.1f;
 
+    /// <summary>
+    /// Whether a collider on this layer is part of a character that shots can hurt: the body
+    /// capsule (8) or a bone of another player (21), whose name gives the hit part.
+    /// </summary>
+    public static bool IsHitLayer(int layer)
+    {
+        return layer == 8 || layer == 21;
+    }
+
     // Set once by the loading thread and only read afterwards; the reference is swapped whole.
     private static volatile Dictionary<Type, object> gameData;
 

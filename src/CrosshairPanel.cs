@@ -61,7 +61,7 @@ public class CrosshairPanel : MonoBehaviour
 	/// Only reacts to a change of state or type. Negative types show the bar crosshair; 1, 2 and 4
 	/// show a sight; other values show nothing.
 	/// </summary>
-	public void Enable(bool e, int t)
+	public void Enable(bool e, int t = 0)
     {
         if (enable != e || type != t)
         {

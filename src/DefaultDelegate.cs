@@ -61,7 +61,7 @@ public class DefaultDelegate : ThirdPartyDelegate
 
 	public override string ResourceSite {
 		get {
-			return "http://192.168.1.3/bm/android4";
+			return GlobalConfigs.ResourceSite ?? "http://192.168.1.3/bm/android4";
 		}
 	}
 }

@@ -29,7 +29,7 @@ public sealed class DisconnectManager
 		{
             if (Status.mode == "RangeMode")
             {
-                if (RangeServer.Instance != null && RangeServer.Instance.RangeStyle != RangeTargetJudger.RangeStyles.Single)
+                if (RangeServer.Instance != null && RangeServer.Instance.RangeStyle != RangeStyle.Single)
                 {
                     GsServer.Instance.Send(new com.syvanex.user.CsRangeResult(FireRange.score));
                 }

@@ -1,3 +1,4 @@
+using com.syvanex.data;
 using UnityEngine;
 
 public class EnableInBaopo : MonoBehaviour {

@@ -54,7 +54,7 @@ public class FightServer : MonoBehaviour
 		yield return new WaitForSeconds(delay);
 
 		this.startTime = Time.time;
-		while(!GreenGuider.AGreenGuider.IsDone || StatePanel.Instance == null || BattlePanel.Instance == null)
+		while(!AGreenGuider.IsDone || StatePanel.Instance == null || BattlePanel.Instance == null)
 		{
 			yield return new WaitForFixedUpdate();
 		}
@@ -230,7 +230,7 @@ public class FightServer : MonoBehaviour
 		yield return new WaitForSeconds(delay);
 		if(indexPrepare == this.prepareIndex)
 		{
-			while(!GreenGuider.AGreenGuider.IsDone)
+			while(!AGreenGuider.IsDone)
 			{
 				yield return 0;
 			}

@@ -9,7 +9,7 @@ using System.Globalization;
 /// lookup maps. Queries then go through the shared instance, and the static helpers fill NGUI
 /// sprites and labels.
 /// </summary>
-public class GameData
+public partial class GameData
 {
     //装备分组
     public const int EQUIP_GROUP_WEAPON = 1;

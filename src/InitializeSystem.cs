@@ -487,7 +487,7 @@ public class InitializeSystem : MonoBehaviour
             string result = encoding.GetString(www.bytes);
             www.Dispose();
             this.ParseServer(result);
-            fetchServerResult = true;
+            fetchServerResult = servers != null;
         }
     }
 

@@ -300,7 +300,7 @@ public class Judger
 	/// <summary>
 	/// 设置等级标签
 	/// </summary>
-	public static void SetLevelTag(UISprite sprite, string tagSprite)
+	public static void SetLevelTag(UISprite sprite, string tagSprite = null)
 	{
 		if (sprite != null)
 		{

@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Globalization;
 using client;
+using client.data;
 using UnityEngine;
 
 /// <summary>

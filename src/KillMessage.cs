@@ -1,4 +1,5 @@
 using client;
+using client.data;
 using com.syvanex.data;
 using System;
 using System.Collections;

@@ -1,4 +1,5 @@
 using System;
+using client.data;
 using UnityEngine;
 using client;
 using com.syvanex.data;

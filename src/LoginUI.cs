@@ -515,10 +515,8 @@ public class LoginUI : MonoBehaviour
 
 	public void OnForceUpdate(GameObject go)
 	{
-		// The cast throws if the delegate is not an AndroidDelegate, which ties this path to
-		// Android.
-		var tp = (AndroidDelegate)(object)ThirdPartyDelegate.Instance;
-		if (tp.isGooglePlay) {
+		var tp = ThirdPartyDelegate.Instance as AndroidDelegate;
+		if (tp != null && tp.isGooglePlay) {
 			GWPlugin.showMarket ();
 		} else {
 			GWPlugin.openUrl(downloadSite);

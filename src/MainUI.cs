@@ -100,9 +100,8 @@ public class MainUI : WindowMgr
         // Runs after the dialogs are queued so the scene-reload handlers see them.
         base.OnLevelWasLoaded(level);
 
-        // Entries are not dequeued, so each one runs again on every later level load.
-        foreach (var proc in mainUIProtocols)
-        	proc.run();
+        while (mainUIProtocols.Count > 0)
+        	mainUIProtocols.Dequeue().run();
 
 
         ThreadSyncher.DumpAll();

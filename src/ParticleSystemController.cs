@@ -65,7 +65,7 @@ public class ParticleSystemController : MonoBehaviour
         }
     }
 
-    public void Pause(bool pause)
+    public void Pause(bool pause = true)
     {
         if (stoppped)
         {

@@ -18,7 +18,7 @@ public class PromoteHighlight : MonoBehaviour {
 	public void OnDisable(){
 		enabled = false;
 	}
-	public static void Twincle(GameObject go, Color from, Color to, float interval) {
+	public static void Twincle(GameObject go, Color from, Color to, float interval = 1f) {
 		PromoteHighlight phl = go.GetComponent<PromoteHighlight>() ?? go.AddComponent<PromoteHighlight>();
 		if (go.activeInHierarchy) {
 			phl.from = from;

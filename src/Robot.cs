@@ -4,6 +4,7 @@ using UnityEngine;
 using com.syvanex.data;
 using intelligence;
 using System.Collections.Generic;
+using client.data;
 using client;
 
 /// <summary>
@@ -534,7 +535,7 @@ public class Robot : StateMachine
 	/// <summary>
 	/// AI移动
 	/// </summary>
-	public void Move(Vector3 position, float stopDistance, bool run = true, bool updateRotation = true)
+	public void Move(Vector3 position, float stopDistance = 0f, bool run = true, bool updateRotation = true)
 	{
 		if (navMeshAgent.enabled)
 		{

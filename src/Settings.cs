@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using UnityEngine;
+using client.data;
 
 /// <summary>
 /// HUD panel for the hero's health, armour, ammo, bullet swap, weapon switch and zombie skill

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Globalization;
 
 using client;
+using client.data;
 
 public class TargetPanel : MonoBehaviour
 {

@@ -102,7 +102,8 @@ public class ThreadSyncher : MonoBehaviour
             }
             else if (MainUI.mainUI == null || !WindowMgr.GoBack())
             {
-                ((AndroidDelegate)ThirdPartyDelegate.Instance).OnBack();
+                var android = ThirdPartyDelegate.Instance as AndroidDelegate;
+                if (android != null) android.OnBack();
             }
         }
 

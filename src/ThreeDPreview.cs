@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using RotationTicket = com.unity.mrgame.ModelRender.OrbitCamera.RotationTicket;
 /// <summary>
 /// Singleton that shows a gun model the user can rotate and scale by touch, using its own
 /// AssetLoader.

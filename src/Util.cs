@@ -242,7 +242,7 @@ public static class Util
     }
 
     //圆周随机
-    static public Vector3 RandomOnRing(float radius)
+    static public Vector3 RandomOnRing(float radius = 1f)
     {
         float rad = Mathf.Deg2Rad * UnityEngine.Random.Range(0.0f, 360.0f);
         Vector3 dir = new Vector3(Mathf.Cos(rad), Mathf.Sin(rad), 0.0f);

@@ -1,3 +1,4 @@
+using client.data;
 using com.syvanex.gclient;
 using com.syvanex.data;
 using com.syvanex.equip;

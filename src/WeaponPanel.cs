@@ -1,4 +1,5 @@
 using UnityEngine;
+using client.data;
 
 public class WeaponPanel : MonoBehaviour
 {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using gcode;
 
 namespace client{
 	public static class Converter{

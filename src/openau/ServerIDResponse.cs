@@ -37,9 +37,8 @@ namespace openau
 			UserPrompts.Response(this);
 			NoticeManager.Response(this);
 			
-			// This cast throws if the registered third-party delegate is not an AndroidDelegate.
-			var handler = (AndroidDelegate)ThirdPartyDelegate.Instance;
-			handler.onServerIdFetched();
+			var handler = ThirdPartyDelegate.Instance as AndroidDelegate;
+			if (handler != null) handler.onServerIdFetched();
 			UserManager.OnLoginLastProtocol();
 		}
 		

@@ -20,7 +20,10 @@ namespace UnityEngine
         None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
         A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
         UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
-        Mouse0 = 323, Mouse1, Mouse2, Mouse3, Mouse4, Mouse5, Mouse6
+        Mouse0 = 323, Mouse1, Mouse2, Mouse3, Mouse4, Mouse5, Mouse6,
+        JoystickButton0 = 330, JoystickButton1, JoystickButton2, JoystickButton3, JoystickButton4, JoystickButton5, JoystickButton6,
+        JoystickButton7, JoystickButton8, JoystickButton9, JoystickButton10, JoystickButton11, JoystickButton12, JoystickButton13,
+        JoystickButton14, JoystickButton15, JoystickButton16, JoystickButton17, JoystickButton18, JoystickButton19
     }
 
     /// <summary>
@@ -38,12 +41,14 @@ namespace UnityEngine
         public static Vector3 MousePosition { get; set; }
         public static Vector3 Acceleration { get; set; }
         public static List<Touch> Touches { get; } = new List<Touch>();
+        public static List<string> JoystickNames { get; } = new List<string>();
 
         internal static void Reset()
         {
             held.Clear();
             axes.Clear();
             Touches.Clear();
+            JoystickNames.Clear();
             MousePosition = Vector3.zero;
             Acceleration = Vector3.zero;
         }
@@ -86,5 +91,6 @@ namespace UnityEngine
         public static Touch[] touches => (Touch[])frameTouches.Clone();
         public static int touchCount => frameTouches.Length;
         public static Touch GetTouch(int index) => frameTouches[index];
+        public static string[] GetJoystickNames() => InputState.JoystickNames.ToArray();
     }
 }

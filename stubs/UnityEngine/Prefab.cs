@@ -19,6 +19,9 @@ namespace UnityEngine
     /// </code>
     /// Component types are found by name over all loaded assemblies (global namespace first, then UnityEngine, then any);
     /// values may be strings (bare or quoted), ints, floats, bools and enum names, and set fields or properties.
+    /// A value "@path" refers to an object of the same prefab by its path from the root ("@" alone: the root) and gives
+    /// the object, its transform or its component of the member's type; "[@a, @b]" fills an array or list of them.
+    /// A name starting with '!' makes the object inactive.
     /// The result is an inactive template (outside the scene, never awake) that Object.Instantiate clones;
     /// its null Inspector references are filled by Engine.Wire.
     /// </summary>
@@ -26,8 +29,11 @@ namespace UnityEngine
     {
         public static GameObject Load(string path) => Parse(File.ReadAllText(path, Encoding.UTF8));
 
+        [ThreadStatic] static List<Action<GameObject>> links;   // references, set once the whole tree exists
+
         public static GameObject Parse(string text)
         {
+            links = new List<Action<GameObject>>();
             GameObject root = null;
             var stack = new List<GameObject>();
             int lineNo = 0;
@@ -44,7 +50,9 @@ namespace UnityEngine
 
                 int colon = trimmed.IndexOf(':');
                 string name = (colon < 0 ? trimmed : trimmed.Substring(0, colon)).Trim();
-                var go = new GameObject(name);
+                bool inactive = name.StartsWith("!");
+                var go = new GameObject(inactive ? name.Substring(1).Trim() : name);
+                if (inactive) go.SetActive(false);
                 if (depth == 0) { go.isAsset = true; root = go; }
                 else go.transform.SetParent(stack[depth - 1].transform, false);
                 stack.RemoveRange(depth, stack.Count - depth);
@@ -54,6 +62,7 @@ namespace UnityEngine
                         AddComponent(go, spec, lineNo);
             }
             if (root == null) throw new FormatException("prefab text has no object");
+            foreach (var link in links) link(root);
             Engine.Wire(root);
             return root;
         }
@@ -78,8 +87,8 @@ namespace UnityEngine
                     continue;
                 }
                 if (c == '"') quoted = true;
-                else if (c == '(') parens++;
-                else if (c == ')') parens--;
+                else if (c == '(' || c == '[') parens++;
+                else if (c == ')' || c == ']') parens--;
                 else if (c == ',' && parens == 0) { Flush(); continue; }
                 sb.Append(c);
             }
@@ -147,11 +156,37 @@ namespace UnityEngine
             for (var t = c.GetType(); t != null; t = t.BaseType)
             {
                 var f = t.GetField(member, flags | BindingFlags.DeclaredOnly);
+                if (f != null && !f.IsInitOnly && IsLink(raw)) { links.Add(root => f.SetValue(c, Reference(root, raw, f.FieldType, lineNo))); return; }
                 if (f != null && !f.IsInitOnly) { f.SetValue(c, Convert(raw, f.FieldType, lineNo)); return; }
                 var p = t.GetProperty(member, flags | BindingFlags.DeclaredOnly);
-                if (p != null && p.CanWrite) { p.SetValue(c, Convert(raw, p.PropertyType, lineNo), null); return; }
+                if (p != null && p.CanWrite && IsLink(raw)) { links.Add(root => p.SetValue(c, Reference(root, raw, p.PropertyType, lineNo), null)); return; }
+                if (p != null && p.CanWrite) { p.SetValue(c, Convert(raw, p.PropertyType, lineNo)); return; }
             }
             throw Error(lineNo, c.GetType().Name + " has no settable member '" + member + "'");
+        }
+
+        static bool IsLink(string raw) => raw.StartsWith("@") || raw.StartsWith("[@") || raw == "[]";
+
+        static object Reference(GameObject root, string raw, Type type, int lineNo)
+        {
+            if (raw.StartsWith("["))
+            {
+                if (!raw.EndsWith("]")) throw Error(lineNo, "missing ']' in " + raw);
+                Type element = type.IsArray ? type.GetElementType() : type.IsGenericType ? type.GetGenericArguments()[0] : null;
+                if (element == null) throw Error(lineNo, "a list of references needs an array or list member, not " + type.Name);
+                var items = SplitTop(raw.Substring(1, raw.Length - 2), lineNo);
+                var array = Array.CreateInstance(element, items.Count);
+                for (int i = 0; i < items.Count; i++) array.SetValue(Reference(root, items[i], element, lineNo), i);
+                if (type.IsArray) return array;
+                var list = (System.Collections.IList)Activator.CreateInstance(type);
+                foreach (var item in array) list.Add(item);
+                return list;
+            }
+            Transform target = root.transform.Find(raw.Substring(1));
+            if (target == null) throw Error(lineNo, "no object '" + raw.Substring(1) + "' in the prefab");
+            if (type == typeof(GameObject)) return target.gameObject;
+            if (type == typeof(Transform)) return target;
+            return target.GetComponent(type) ?? throw Error(lineNo, raw + " has no " + type.Name);
         }
 
         static object Convert(string raw, Type type, int lineNo)

@@ -263,5 +263,6 @@ namespace UnityEngine
         public static void PushMatrix() { }
         public static void PopMatrix() { }
         public static void LoadPixelMatrix() { }
+        public static void LoadPixelMatrix(float left, float right, float bottom, float top) { }
     }
 }

@@ -201,6 +201,12 @@ namespace com.syvanex.data
         public int lifeDrain;
         public int pistolrange;
         public int meleerange;
+        /// <summary>
+        /// Price of the pack (gems, honor or game gold, the first one set).
+        /// </summary>
+        public int gem;
+        public int bloodGem;
+        public int gold;
     }
 
     [Serializable]

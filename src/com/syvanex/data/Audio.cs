@@ -3,10 +3,19 @@ using System.Collections.Generic;
 
 namespace com.syvanex.data
 {
+    /// <summary>
+    /// A sound by id: the clip's resource path, its volume and start delay, whether it loops, and
+    /// for footsteps the gap between two steps.
+    /// </summary>
     [Serializable]
     public class Audio
     {
         public int id;
+        public string source;
+        public float volume;
+        public float delay;
+        public bool loop;
+        public float gap;
     }
 
     [Serializable]

@@ -25,9 +25,17 @@ namespace com.syvanex.data
         public IList<Map> Map;
     }
 
+    /// <summary>
+    /// A game mode. NORMAL and QUALIFYING tell a room invitation from a match invitation;
+    /// ONE_SEC_KILL is the demolition mode's id (RoomInfo.MODE_DEMOLITION).
+    /// </summary>
     [Serializable]
     public class GameMode
     {
+        public const int NORMAL = 0;
+        public const int QUALIFYING = 1;
+        public const int ONE_SEC_KILL = 2;
+
         public int id;
         public string name;
     }

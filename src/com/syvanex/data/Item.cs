@@ -39,6 +39,10 @@ namespace com.syvanex.data
         /// Research prototype id that the upgraded versions of this weapon share.
         /// </summary>
         public int modelType;
+        /// <summary>
+        /// Version of the weapon within its model (0 for the first).
+        /// </summary>
+        public int version;
         public string spriteName;
         public string sketchSprite;
         public string sketchType;

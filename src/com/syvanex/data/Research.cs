@@ -51,6 +51,12 @@ namespace com.syvanex.data
     {
         public int researchLevel;
         public bool defaultActived;
+        /// <summary>
+        /// Price of activating the researcher (gems, honor or game gold, the first one set).
+        /// </summary>
+        public int gem;
+        public int bloodGem;
+        public int gold;
     }
 
     [Serializable]

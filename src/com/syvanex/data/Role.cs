@@ -68,6 +68,11 @@ namespace com.syvanex.data
         public int wallAudio;
         public int fireAudio;
         public int deadAudio;
+        /// <summary>
+        /// Kill-feed sprite of the claw, and health a zombie gains per level.
+        /// </summary>
+        public string Sketch;
+        public int hpPlus;
     }
 
     [Serializable]

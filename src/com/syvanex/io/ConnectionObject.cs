@@ -242,6 +242,7 @@ namespace com.syvanex.io
 				{
 					OnRemoteClosed(e);
 					isConnected = false;
+					connectFailed = true;
 				}
 				if (ConnectedDelegate != null)
 				{

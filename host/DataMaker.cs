@@ -1,0 +1,123 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
+
+/// <summary>
+/// Makes the binary tables the game reads (BinaryFormatter graphs, as the game's own build
+/// pipeline wrote them) from their plain sources in the resource folder:
+///   src/Text.txt    → Text.bytes: one text a line, "id&lt;TAB&gt;text" ("\n" stands for a line break)
+///   src/Configs.txt → Configs.bytes: the tables of com.syvanex.data, keyed by their *Mgr type.
+///     A line "[RoleMgr]" starts a table (or "[XxxMgr.Field]" for a manager with several lists),
+///     the next line names the row fields, each further line is a row; cells are tab-separated,
+///     arrays comma-separated. Every table without rows in the source is written empty.
+/// Lines starting with '#' are comments. A file is made again when its source or the game's
+/// assembly is newer.
+/// </summary>
+public static class DataMaker
+{
+    public static void Make(string root)
+    {
+        MakeIfStale(Path.Combine(root, "src", "Text.txt"), Path.Combine(root, "Text.bytes"), MakeText);
+        MakeIfStale(Path.Combine(root, "src", "Configs.txt"), Path.Combine(root, "Configs.bytes"), MakeConfigs);
+    }
+
+    static void MakeIfStale(string source, string target, Func<string[], object> make)
+    {
+        DateTime made = File.Exists(target) ? File.GetLastWriteTimeUtc(target) : DateTime.MinValue;
+        if (made > File.GetLastWriteTimeUtc(source) && made > File.GetLastWriteTimeUtc(typeof(TextMgr).Assembly.Location))
+            return;
+        var lines = File.ReadAllLines(source).Where(l => l.Trim().Length > 0 && !l.StartsWith("#")).ToArray();
+        using (var file = File.Create(target))
+            new BinaryFormatter().Serialize(file, make(lines));
+        Console.WriteLine("made " + target + " from " + source);
+    }
+
+    static object MakeText(string[] lines)
+    {
+        var rows = new List<TextMgr.Entry>();
+        foreach (var line in lines)
+        {
+            string[] cells = line.Split(new[] { '\t' }, 2);
+            rows.Add(new TextMgr.Entry { id = int.Parse(cells[0]), text = cells.Length > 1 ? cells[1].Replace("\\n", "\n") : "" });
+        }
+        return new TextMgr { Text = rows };
+    }
+
+    static object MakeConfigs(string[] lines)
+    {
+        var tables = new Dictionary<Type, object>();
+        foreach (var type in typeof(TextMgr).Assembly.GetTypes())
+        {
+            if (type.Namespace != "com.syvanex.data" || !type.Name.EndsWith("Mgr") || !type.IsSerializable || type.GetConstructor(Type.EmptyTypes) == null)
+                continue;
+            var table = Activator.CreateInstance(type);
+            foreach (var field in ListFields(type))
+                field.SetValue(table, Activator.CreateInstance(typeof(List<>).MakeGenericType(RowType(field))));
+            tables[type] = table;
+        }
+
+        IList rows = null;
+        Type rowType = null;
+        string[] header = null;
+        foreach (var line in lines)
+        {
+            if (line.StartsWith("["))
+            {
+                string[] name = line.Trim('[', ']', ' ').Split('.');
+                var type = tables.Keys.FirstOrDefault(t => t.Name == name[0]) ?? throw new FormatException("no table " + name[0]);
+                var field = ListFields(type).First(f => name.Length == 1 || f.Name == name[1]);
+                rows = (IList)field.GetValue(tables[type]);
+                rowType = RowType(field);
+                header = null;
+            }
+            else if (header == null)
+                header = line.Split('\t');
+            else
+            {
+                var row = Activator.CreateInstance(rowType);
+                string[] cells = line.Split('\t');
+                for (int i = 0; i < header.Length && i < cells.Length; i++)
+                {
+                    var field = rowType.GetField(header[i]) ?? throw new FormatException(rowType.Name + " has no field " + header[i]);
+                    field.SetValue(row, Value(cells[i], field.FieldType));
+                }
+                rows.Add(row);
+            }
+        }
+        return tables;
+    }
+
+    static IEnumerable<FieldInfo> ListFields(Type type)
+    {
+        return type.GetFields().Where(f => f.FieldType.IsGenericType && typeof(IEnumerable).IsAssignableFrom(f.FieldType));
+    }
+
+    static Type RowType(FieldInfo field)
+    {
+        return field.FieldType.GetGenericArguments()[0];
+    }
+
+    static object Value(string cell, Type type)
+    {
+        if (type == typeof(string))
+            return cell;
+        if (cell.Length == 0)
+            return type.IsValueType ? Activator.CreateInstance(type) : null;
+        if (type.IsArray)
+        {
+            string[] items = cell.Split(',');
+            var array = Array.CreateInstance(type.GetElementType(), items.Length);
+            for (int i = 0; i < items.Length; i++)
+                array.SetValue(Value(items[i].Trim(), type.GetElementType()), i);
+            return array;
+        }
+        if (type.IsEnum)
+            return Enum.Parse(type, cell);
+        return Convert.ChangeType(cell, type, CultureInfo.InvariantCulture);
+    }
+}

@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using UnityEngine;
+
+/// <summary>
+/// The console as the screen: every visible label whose text changed is printed once per frame
+/// (and a line when the config tables have loaded), and lines typed on the input act on the scene:
+///   click NAME        taps the visible object NAME, or the button showing the text NAME
+///   type NAME TEXT    types TEXT into the visible input field NAME
+///   quit              quits the game
+/// </summary>
+public class HostConsole : MonoBehaviour
+{
+    readonly Dictionary<UILabel, string> shown = new Dictionary<UILabel, string>();
+    CsRoleMgr roles;
+    static readonly Queue<string> commands = new Queue<string>();
+
+    public static void Open()
+    {
+        var go = new GameObject("HostConsole");
+        DontDestroyOnLoad(go);
+        go.AddComponent<HostConsole>();
+        new Thread(() =>
+        {
+            string line;
+            while ((line = Console.ReadLine()) != null)
+                lock (commands) commands.Enqueue(line);
+        }) { IsBackground = true }.Start();
+    }
+
+    void Update()
+    {
+        while (true)
+        {
+            string line;
+            lock (commands)
+            {
+                if (commands.Count == 0) break;
+                line = commands.Dequeue();
+            }
+            Execute(line.Trim().Split(new[] { ' ' }, 3));
+        }
+    }
+
+    static void Execute(string[] words)
+    {
+        string name = words.Length > 1 ? string.Join(" ", words, 1, words.Length - 1) : null;
+        GameObject target = name != null ? GameObject.Find(words[1]) ?? ShowingText(name) : null;
+        switch (words[0])
+        {
+            case "quit":
+                Application.Quit();
+                return;
+            case "click" when target != null:
+                UICamera.Click(target);
+                return;
+            case "type" when target != null && target.GetComponent<UIInput>() != null:
+                target.GetComponent<UIInput>().text = words.Length > 2 ? words[2] : "";
+                return;
+        }
+        Debug.Log("usage: click NAME | type NAME TEXT | quit  (NAME: a visible object)");
+    }
+
+    // the nearest object taking clicks around a visible label with this text
+    static GameObject ShowingText(string text)
+    {
+        foreach (var label in FindObjectsOfType<UILabel>())
+        {
+            if (label.text != text) continue;
+            for (var t = label.transform; t != null; t = t.parent)
+                if (t.GetComponent<UIEventListener>() != null) return t.gameObject;
+        }
+        return null;
+    }
+
+    void LateUpdate()
+    {
+        if (roles != CsRoleMgr.instance && (roles = CsRoleMgr.instance) != null)
+            Debug.Log("[host] config tables loaded (" + roles.roles.Count + " roles)");
+        foreach (var label in FindObjectsOfType<UILabel>())
+        {
+            string text;
+            if (string.IsNullOrEmpty(label.text) || (shown.TryGetValue(label, out text) && text == label.text))
+                continue;
+            shown[label] = label.text;
+            Debug.Log("[screen] " + label.name + ": " + label.text);
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+/// <summary>
+/// The scenes of the build, in the way Unity's build settings list them: the launch scene first,
+/// then every static class of this program named "&lt;Scene&gt;Scene" with a public static Build()
+/// that makes the scene's objects, registered under &lt;Scene&gt;.
+/// </summary>
+public static class Scenes
+{
+    public static void Register()
+    {
+        var builders = typeof(Scenes).Assembly.GetTypes()
+            .Where(t => t.IsAbstract && t.IsSealed && t.Name.EndsWith("Scene") && t.Name.Length > "Scene".Length)
+            .Select(t => t.GetMethod("Build", BindingFlags.Public | BindingFlags.Static, null, Type.EmptyTypes, null))
+            .Where(m => m != null)
+            .OrderBy(m => m.DeclaringType == typeof(LaunchScene) ? "" : m.DeclaringType.Name);
+        foreach (var build in builders)
+        {
+            string name = build.DeclaringType.Name;
+            Engine.RegisterScene(name.Substring(0, name.Length - "Scene".Length), (Action)Delegate.CreateDelegate(typeof(Action), build));
+        }
+    }
+}

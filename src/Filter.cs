@@ -1,0 +1,11 @@
+/// <summary>
+/// The kinds of shop filter controls a FilterPanel can show.
+/// </summary>
+public enum Filter
+{
+    Weapon,
+    Armor,
+    Greande,
+    Goods,
+    Currency
+}

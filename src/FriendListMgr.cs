@@ -1,0 +1,6 @@
+/// <summary>
+/// The list of the role's friends (FriendListItem rows).
+/// </summary>
+public class FriendListMgr : ListComponent<FriendStatus>
+{
+}

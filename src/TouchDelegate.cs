@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// A touch event raised by TouchHandler for the object touched.
+/// </summary>
+public delegate void TouchDelegate(GameObject go, TouchInfo touchInfo);

@@ -1,0 +1,179 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using client;
+using client.data;
+using com.syvanex.gclient;
+using gcode;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The offline robot fight as FightServer runs it, without its scene (the warriors' prefabs are not
+/// in the resources, so Level builds no bodies): spawns through VirtualServer, shots through
+/// Commander, the kill rules of PlayerRecord and the result.
+/// </summary>
+[Collection("Game")]
+public class BattleTests
+{
+    [Fact]
+    public void RecordDiesOnceAndItsStreakEndsWithIt()
+    {
+        var killer = new PlayerRecord { roleid = 1, hp = 30f, hpmax = 100f };
+        var victim = new PlayerRecord { roleid = 2, hp = 100f, hpmax = 100f, stars = 7 };
+
+        Assert.Equal(40, victim.Damage(60f));
+        Assert.Equal(-1, victim.Damage(40f));
+        // a dead record is not killed again by the next bullet of the same burst
+        Assert.Equal(0, victim.Damage(40f));
+        victim.Killed();
+        killer.Kill(victim.stars, true);
+        killer.Kill(victim.stars, false);
+        killer.Combo(5);
+        Assert.Equal(new[] { 2, 2, 1, 19 }, new[] { killer.kills, killer.killComb, killer.headshots, killer.score });
+
+        killer.Drain(100);
+        Assert.Equal(100f, killer.hp);
+        killer.Killed();
+        Assert.Equal(new[] { 0, 1 }, new[] { killer.killComb, killer.deads });
+    }
+
+    const int Hero = OfflineData.HeroID;
+    const int Rifle = 601001;
+    const int Damage = 40;
+
+    /// <summary>
+    /// The offline server ends the match at the first kill.
+    /// </summary>
+    class OneKillFight : FightServer
+    {
+        public override int WinKillCount { get { return 1; } }
+    }
+
+    int robot;
+
+    /// <summary>
+    /// A robot fight as FightServer starts it, without its scene: the shipped tables, the hero on
+    /// side 1 with the training rifle, one robot on side 2 with the same loadout, both spawned
+    /// through VirtualServer on the practice map.
+    /// </summary>
+    void StartFight()
+    {
+        DataMaker.Make(AssetLoader.resourceRoot);
+        using (var file = File.OpenRead(Path.Combine(AssetLoader.resourceRoot, "Configs.bytes")))
+            Config.initGameData((Dictionary<Type, object>)new BinaryFormatter().Deserialize(file));
+        GameData.InitInstance();
+        CsRoleMgr.InitInstance();
+
+        Engine.Reset();
+        CurrentRoom.Reset();
+        CurrentRoom.instance.mapid = 901;
+        AGreenGuider.Reset(true);
+        Status.Reset();
+        Status.online = false;
+        Status.mode = OfflineEvents.RobotMode;
+        DataPool.Clear();
+        DataPool.HeroID = Hero;
+        OfflineData.Reset();
+        OfflineData.UserSide = 1;
+        new GameObject("FightServer").AddComponent<OneKillFight>();
+        VirtualServer.Clear(true);
+
+        DataPool.SetPlayerData(new PlayerData { roleid = Hero, side = 1, name = "Hero" });
+        VirtualServer.Add(Born(Hero, 1));
+        RobotData bot = OfflineData.AddRobot(901, 2);
+        robot = bot.roleid;
+        DataPool.SetPlayerData(new PlayerData { roleid = robot, side = 2, name = bot.name });
+        DataPool.AddRobot(robot);
+        VirtualServer.Add(Born(robot, 3));
+        ClientManager.RoundStart(900);
+    }
+
+    static BornData Born(int roleid, int actorid)
+    {
+        var bdata = new BornData { roleid = roleid, actorid = actorid, hp = 100f, hpmax = 100f, stars = 6 };
+        bdata.equipmap[11] = Rifle;
+        return bdata;
+    }
+
+    static List<TargetHit> Hit(int target, int part, float distance)
+    {
+        return new List<TargetHit> { new TargetHit(target, distance, part, new Vec3(), new Vec3()) };
+    }
+
+    void EndFight()
+    {
+        Status.Reset();
+        Engine.Reset();
+    }
+
+    [Fact]
+    public void HeroShootsRobotDeadAndWinsTheMatch()
+    {
+        StartFight();
+        try
+        {
+            Commander.Shoot(Hero, Vector3.zero, Vector3.forward, Hit(robot, 2, 10f));
+            Assert.Equal(100f - Damage, DataPool.GetPlayerData(robot).hp);
+            Assert.Equal(100f - Damage, VirtualServer.Get(robot).hp);
+
+            // a head hit counts double: 80 takes the last 60
+            Commander.Shoot(Hero, Vector3.zero, Vector3.forward, Hit(robot, 1, 10f));
+            Assert.False(DataPool.IsAlive(robot));
+            PlayerRecord hero = VirtualServer.Get(Hero);
+            Assert.Equal(new[] { 1, 1, 6 }, new[] { hero.kills, hero.headshots, hero.score });
+            Assert.Equal(1, VirtualServer.Get(robot).deads);
+            Assert.True(VirtualServer.firstBlood);
+            Assert.Equal(1, DataPool.HeroData.killnum);
+
+            // the kill reached the match's kill count: the hero's side won
+            Assert.True(RobotLevelData.IsMyWin);
+            Assert.Equal(2, RobotLevelData.Results.Count);
+        }
+        finally
+        {
+            EndFight();
+        }
+    }
+
+    [Fact]
+    public void ShotsMissProtectedOrEarlyTargetsAndFallsCreditNobody()
+    {
+        StartFight();
+        try
+        {
+            VirtualServer.Get(robot).invincible = true;
+            Commander.Shoot(Hero, Vector3.zero, Vector3.forward, Hit(robot, 2, 10f));
+            Assert.Equal(100f, DataPool.GetPlayerData(robot).hp);
+            VirtualServer.Get(robot).invincible = false;
+
+            Status.Rounding = false;
+            Commander.Shoot(Hero, Vector3.zero, Vector3.forward, Hit(robot, 2, 10f));
+            Assert.Equal(100f, DataPool.GetPlayerData(robot).hp);
+            Status.Rounding = true;
+
+            // beyond the effective range (50) damage falls off to none at the maximum range (100)
+            Assert.Equal(Damage / 2f, VirtualServer.GetAttackProperty(Hero, 75f).damage);
+            Assert.Equal(0f, VirtualServer.GetAttackProperty(Hero, 120f).damage);
+            Assert.Equal(0.5f, VirtualServer.GetAttackProperty(Hero, 10f).penetration);
+
+            // a deadly fall is a suicide: a death, no kill, no first blood
+            Commander.Fall(Hero, VirtualServer.SafeFallVelocity + 10f);
+            Assert.False(DataPool.IsAlive(Hero));
+            PlayerRecord hero = VirtualServer.Get(Hero);
+            Assert.Equal(new[] { 1, 0 }, new[] { hero.deads, hero.kills });
+            Assert.False(VirtualServer.firstBlood);
+
+            Assert.Equal(5, VirtualServer.CalcComboScore(2));
+            Assert.Equal(0, VirtualServer.CalcComboScore(1));
+            var grenade = new com.syvanex.data.Grenade { bar = 100, blastRange = 10, falloff = 1f };
+            Assert.Equal(50, VirtualServer.CalcGrenadeDamage(grenade, 5f));
+            Assert.Equal(0, VirtualServer.CalcGrenadeDamage(grenade, 11f));
+        }
+        finally
+        {
+            EndFight();
+        }
+    }
+}

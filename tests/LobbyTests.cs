@@ -1,0 +1,222 @@
+// The lobby's tests. MainUI and its windows are still out of the build (their classes reach the
+// battle code through ShopWindow -> Exhibition -> Warrior), so these compile only with LOBBY
+// defined; define it in Tests.csproj once MainUI is in the build.
+#if LOBBY
+using System;
+using System.Diagnostics;
+using System.IO;
+using com.syvanex.equip;
+using com.syvanex.item;
+using com.syvanex.user;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The main UI as the program shows it after login: the MainUI scene built by the host, a role
+/// synced through the real protocol messages, and the real WindowMgr, DialogMgr, ModalMgr,
+/// NavigationMgr and HeaderMgr driven by clicks.
+/// </summary>
+[Collection("Game")]
+public class LobbyTests : IDisposable
+{
+    const int RoleId = 7;
+    readonly string dir = Path.Combine(Path.GetTempPath(), "lobby-tests-" + Guid.NewGuid().ToString("N"));
+
+    public LobbyTests()
+    {
+        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
+        Engine.Reset();
+        ThreadSyncher.Clear();
+        DataMaker.Make(AssetLoader.resourceRoot);
+        Scenes.Register();
+        Engine.RegisterScene("Blank", () => { });
+
+        // the role as the login leaves it: rank high enough for every screen, and already shown the
+        // equipping help, which would otherwise pop up a modal while the tests run
+        var property = new Property { name = "Alice", rank = 50 };
+        new ScUserInfo(RoleId, property).run();
+        new ScAcountSync(20, 1000, 5).run();
+        PlayerPrefs.SetInt("TriggerEquip" + RoleId, 1);
+    }
+
+    public void Dispose()
+    {
+        Application.LoadLevel("Blank");
+        Engine.Tick();
+        Engine.Reset();
+        UserManager.userInfo = null;
+        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
+        Directory.Delete(dir, true);
+    }
+
+    static void TickUntil(Func<bool> done)
+    {
+        var clock = Stopwatch.StartNew();
+        while (!done())
+        {
+            Assert.True(clock.ElapsedMilliseconds < 20000, "timed out");
+            Engine.Tick();
+        }
+    }
+
+    static void Ticks(int frames)
+    {
+        for (int i = 0; i < frames; i++)
+            Engine.Tick();
+    }
+
+    /// <summary>
+    /// Loads the main UI and waits until MainWindow is shown with no dialog over it.
+    /// </summary>
+    static void EnterMainUI()
+    {
+        Application.LoadLevel("MainUI");
+        TickUntil(() => WindowMgr.current != null && WindowMgr.current.name == "MainWindow" && !WindowMgr.isAnimationPlaying);
+        if (DialogMgr.currentDialog != null)
+            DialogMgr.HideAndClear(DialogMgr.currentDialog);
+        Ticks(2);
+    }
+
+    static void Open(string window)
+    {
+        Assert.NotNull(WindowMgr.LoadWindow(window));
+        TickUntil(() => !WindowMgr.isAnimationPlaying);
+        Assert.Equal(window, WindowMgr.current.name);
+    }
+
+    static GameObject Find(string path)
+    {
+        GameObject go = GameObject.Find(path);
+        Assert.NotNull(go);
+        return go;
+    }
+
+    [Fact]
+    public void TwoWindowsOpenAndGoBackReturnsThroughThemToMainWindow()
+    {
+        EnterMainUI();
+        Open("TalentWindow");
+        Open("RankingWindow");
+        Assert.False(Find("MainUI/TalentWindow").activeSelf);
+
+        Assert.True(WindowMgr.GoBack());
+        TickUntil(() => !WindowMgr.isAnimationPlaying);
+        Assert.Equal("TalentWindow", WindowMgr.current.name);
+        Assert.True(Find("MainUI/TalentWindow").activeSelf);
+        Assert.False(Find("MainUI/RankingWindow").activeSelf);
+
+        Assert.True(WindowMgr.GoBack());
+        TickUntil(() => !WindowMgr.isAnimationPlaying);
+        Assert.Equal("MainWindow", WindowMgr.current.name);
+
+        // the top-level window has nothing to go back to; an unknown name opens nothing
+        Assert.False(WindowMgr.GoBack());
+        Assert.Null(WindowMgr.LoadWindow("NoSuchWindow"));
+        Assert.Equal("MainWindow", WindowMgr.current.name);
+    }
+
+    [Fact]
+    public void TheBottomToolbarOpensWindowsByNameAndTheHeaderGoesBackAlongTheHistory()
+    {
+        EnterMainUI();
+        string[] buttons = { "Shop", "Equip", "Talent", "Ranking", "Prize" };
+        foreach (string button in buttons)
+        {
+            Assert.True(UICamera.Click(Find("MainUI/Camera/WindowNavigation/" + button)));
+            TickUntil(() => !WindowMgr.isAnimationPlaying);
+            Assert.Equal(button + "Window", WindowMgr.current.name);
+        }
+
+        GameObject back = Find("MainUI/Camera/HeaderBar/backButton");
+        for (int i = buttons.Length - 2; i >= 0; i--)
+        {
+            Assert.True(UICamera.Click(back));
+            TickUntil(() => !WindowMgr.isAnimationPlaying);
+            Assert.Equal(buttons[i] + "Window", WindowMgr.current.name);
+        }
+        Assert.True(UICamera.Click(back));
+        TickUntil(() => !WindowMgr.isAnimationPlaying);
+        Assert.Equal("MainWindow", WindowMgr.current.name);
+    }
+
+    [Fact]
+    public void ADialogQueuedWhileAnotherIsOpenShowsAfterItCloses()
+    {
+        EnterMainUI();
+        Dialog first = DialogMgr.Load("GoRecharge");
+        Dialog second = DialogMgr.queueDialog("ResetTalent");
+        Ticks(2);
+        Assert.True(first.gameObject.activeSelf);
+        Assert.False(second.gameObject.activeSelf);
+        Assert.Same(first, DialogMgr.currentDialog);
+        Assert.Null(DialogMgr.queueDialog("NoSuchDialog"));
+
+        DialogMgr.Hide(first);
+        TickUntil(() => DialogMgr.currentDialog == second && second.gameObject.activeSelf);
+        Assert.False(first.gameObject.activeSelf);
+
+        DialogMgr.Hide(second);
+        TickUntil(() => DialogMgr.IsEmpty && !second.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void AModalOpensAndClosesAndAQueuedOneWaitsForIt()
+    {
+        EnterMainUI();
+        BaseModal box = ModalMgr.Load("ConfirmBox");
+        Assert.NotNull(box);
+        Ticks(15);
+        Assert.True(box.gameObject.activeSelf);
+        Assert.Same(box, ModalMgr.currentDialog);
+
+        ModalMgr.Queue("GoToBuy");
+        Ticks(2);
+        Assert.False(Find("Modals").transform.Find("GoToBuy").gameObject.activeSelf);
+
+        ModalMgr.Hide(box);
+        TickUntil(() => !box.gameObject.activeSelf && ModalMgr.currentDialog != null && ModalMgr.currentDialog.name == "GoToBuy");
+        ModalMgr.HideAll();
+        TickUntil(() => ModalMgr.IsEmpty);
+    }
+
+    [Fact]
+    public void TheHeaderShowsTheMoneyOfTheServersSyncAndFollowsItsChanges()
+    {
+        EnterMainUI();
+        UILabel money = Find("MainUI/Camera/HeaderBar/moneyCount").GetComponent<UILabel>();
+        Assert.Equal("1000", money.text);
+
+        new ScAcountSync(20, 2500, 5).run();
+        Engine.Tick();
+        Assert.Equal("2500", money.text);
+        Assert.Equal(2500, UserManager.userInfo.money);
+    }
+
+    [Fact]
+    public void AProtocolQueuedForTheMainUIRunsOnceOnItsNextLoad()
+    {
+        var tab = new Equip();
+        new ScEquipGroup(new EquipGroup { equips = new System.Collections.Generic.List<Equip> { tab } }).run();
+        int changes = 0;
+        Action<int, int, int> counter = (t, pos, id) => changes++;
+        EquipManager.onEquipChanged += counter;
+        try
+        {
+            // sent while no main UI is up (as in battle): kept until the main UI loads
+            new ScEquipChange(0, Equip.POS_MAIN_WEAPON, 1001).run();
+            Assert.Equal(0, changes);
+            EnterMainUI();
+            Assert.Equal(1, changes);
+
+            Application.LoadLevel("Blank");
+            Engine.Tick();
+            EnterMainUI();
+            Assert.Equal(1, changes);
+        }
+        finally
+        {
+            EquipManager.onEquipChanged -= counter;
+        }
+    }
+}
+#endif

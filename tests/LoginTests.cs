@@ -1,0 +1,167 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The login as the program runs it, from the launch scene against the game-server stand-in
+/// started in-process: Enter on the server of its list, the account typed into the Login scene,
+/// the real GsServer and the scenes the login leads to.
+/// </summary>
+[Collection("Game")]
+public class LoginTests : IDisposable
+{
+	readonly StandInServer server;
+	readonly string dir = Path.Combine(Path.GetTempPath(), "login-tests-" + Guid.NewGuid().ToString("N"));
+
+	public LoginTests()
+	{
+		Directory.CreateDirectory(dir);
+		Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
+		Engine.Reset();
+		ThreadSyncher.Clear();
+		server = new StandInServer(new GameServer.Settings { HttpPort = 0, TcpPort = 0, KeepAlive = 0.2 }) { Log = _ => { } };
+		server.Start();
+		Environment.SetEnvironmentVariable("GAME_RESOURCE_SITE", server.Url + "/bm");
+		DataMaker.Make(AssetLoader.resourceRoot);
+		Scenes.Register();
+		// the main UI itself is not under test here: an empty one stands in for it
+		Engine.RegisterScene("MainUI", () => { });
+		Engine.RegisterScene("Blank", () => { });
+	}
+
+	public void Dispose()
+	{
+		GsServer.Instance.Close();
+		Application.LoadLevel("Blank");
+		Engine.Tick();
+		server.Stop();
+		Engine.Reset();
+		Environment.SetEnvironmentVariable("GAME_RESOURCE_SITE", null);
+		Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
+		Directory.Delete(dir, true);
+	}
+
+	static void TickUntil(Func<bool> done)
+	{
+		var clock = Stopwatch.StartNew();
+		while (!done())
+		{
+			Assert.True(clock.ElapsedMilliseconds < 20000, "timed out");
+			Engine.Tick();
+			Thread.Sleep(1);
+		}
+	}
+
+	static T Find<T>() where T : UnityEngine.Object
+	{
+		return UnityEngine.Object.FindObjectOfType<T>();
+	}
+
+	static bool InScene(string scene)
+	{
+		return Application.loadedLevelName == scene;
+	}
+
+	/// <summary>From the launch scene to the Login scene: Enter on the server the list offers.</summary>
+	static void EnterLoginScene()
+	{
+		Application.LoadLevel("Launch");
+		LoginUI launch = null;
+		TickUntil(() => (launch = Find<LoginUI>()) != null && launch.enterGameGo.activeInHierarchy);
+		Assert.True(UICamera.Click(launch.btnEnterGame));
+		TickUntil(() => InScene("Login") && Find<LoginWindow>() != null);
+	}
+
+	static void TypeAndLogin(string name, string password)
+	{
+		LoginWindow form = Find<LoginWindow>();
+		form.userName.text = name;
+		form.password.text = password;
+		Assert.True(UICamera.Click(form.loginBtn));
+	}
+
+	[Fact]
+	public void ANewAccountCreatesItsRoleEntersMainUIAndSurvivesADrop()
+	{
+		EnterLoginScene();
+		TypeAndLogin("alice", "secret");
+		TickUntil(() => InScene("ChooseRole") && Find<CharacterCreater>() != null);
+
+		// an empty name is refused before anything is sent: the form stays unlocked
+		CharacterCreater creater = Find<CharacterCreater>();
+		Assert.True(UICamera.Click(creater.confirm.gameObject));
+		Assert.True(creater.confirm.isEnabled);
+		Assert.False(UIDimmer.instance.isShowed);
+
+		creater.nameInput.SendMessage("OnInput", "Alice");
+		Assert.True(UICamera.Click(creater.confirm.gameObject));
+		TickUntil(() => InScene("MainUI"));
+		Assert.Equal("Alice", UserManager.UserName);
+		Assert.Equal(server.settings.StartMoney, UserManager.userInfo.money);
+
+		bool retrying = false, back = false;
+		GsServer.Instance.RetryConnecting += () => retrying = true;
+		GsServer.Instance.RetrySuccess += () => back = true;
+		server.DropConnections();
+		TickUntil(() => back);
+		Assert.True(retrying);
+		Assert.True(GsServer.Instance.IsConnected);
+	}
+
+	[Fact]
+	public void TheConnectionIsRetriedUntilTheServerListensAndGivenUpAfterTheLastTry()
+	{
+		new GameObject("ThirdPartyDelegate").AddComponent<DefaultDelegate>();
+		new GameObject("ThreadSyncher").AddComponent<ThreadSyncher>();
+		int port = StandInServer.FreePort();
+		GsServer.Instance.SetHost("127.0.0.1", (short)port);
+		SdkHandler.Instance.SdkLoginSuccess();
+		Thread.Sleep(100);
+		Engine.Tick();
+		var late = new StandInServer(new GameServer.Settings { HttpPort = 0, TcpPort = port }) { Log = _ => { } };
+		late.Start();
+		try
+		{
+			TickUntil(() => GsServer.Instance.IsConnected);
+		}
+		finally
+		{
+			GsServer.Instance.Close();
+			late.Stop();
+		}
+
+		ConnectionServer.FailedType? failed = null;
+		int code = -1;
+		GsServer.Instance.LoginFailed += (type, c) => { failed = type; code = c; };
+		SdkHandler.Instance.SdkLoginSuccess();
+		TickUntil(() => failed != null);
+		Assert.Equal(ConnectionServer.FailedType.Connect, failed);
+		Assert.Equal(0, code);
+	}
+
+	[Fact]
+	public void AWrongPasswordShowsTheLoginFailedTextAndRetryLogsIn()
+	{
+		EnterLoginScene();
+		TypeAndLogin("bob", "right");
+		TickUntil(() => InScene("ChooseRole"));
+		// the link drops during role creation: the game goes back to the Login scene
+		server.DropConnections();
+		TickUntil(() => InScene("Login") && Find<LoginWindow>() != null);
+
+		TypeAndLogin("bob", "wrong");
+		LoginUI panels = Find<LoginUI>();
+		TickUntil(() => panels.failedGo.activeSelf);
+		Assert.Equal(TextPool.Get(2003), panels.failedInfo.text);
+		Assert.NotEmpty(panels.failedInfo.text);
+
+		Assert.True(UICamera.Click(panels.btnRetry));
+		Assert.False(panels.failedGo.activeSelf);
+		TypeAndLogin("bob", "right");
+		TickUntil(() => InScene("ChooseRole"));
+	}
+}
