@@ -4,8 +4,9 @@ using System.Threading;
 using UnityEngine;
 
 /// <summary>
-/// The console as the screen: every visible label whose text changed is printed once per frame
-/// (and a line when the config tables have loaded), and lines typed on the input act on the scene:
+/// The console as the screen: every visible label whose text changed is printed once per frame,
+/// so is the window, dialog and modal in front when it changes (and a line when the config tables
+/// have loaded), and lines typed on the input act on the scene:
 ///   click NAME        taps the visible object NAME, or the button showing the text NAME
 ///   type NAME TEXT    types TEXT into the visible input field NAME
 ///   quit              quits the game
@@ -14,6 +15,7 @@ public class HostConsole : MonoBehaviour
 {
     readonly Dictionary<UILabel, string> shown = new Dictionary<UILabel, string>();
     CsRoleMgr roles;
+    Component window, dialog, modal;
     static readonly Queue<string> commands = new Queue<string>();
 
     public static void Open()
@@ -74,10 +76,25 @@ public class HostConsole : MonoBehaviour
         return null;
     }
 
+    // the window, dialog or modal in front when it changed; "none" when it closed
+    static void ShowFront(string kind, Component now, ref Component shown)
+    {
+        if (now == null)
+            now = null; // a destroyed one counts as none
+        if (now == shown)
+            return;
+        if (now != null || shown != null)
+            Debug.Log("[screen] " + kind + ": " + (now != null ? now.name : "none"));
+        shown = now;
+    }
+
     void LateUpdate()
     {
         if (roles != CsRoleMgr.instance && (roles = CsRoleMgr.instance) != null)
             Debug.Log("[host] config tables loaded (" + roles.roles.Count + " roles)");
+        ShowFront("window", WindowMgr.current, ref window);
+        ShowFront("dialog", DialogMgr.currentDialog, ref dialog);
+        ShowFront("modal", ModalMgr.currentDialog, ref modal);
         foreach (var label in FindObjectsOfType<UILabel>())
         {
             string text;

@@ -120,7 +120,25 @@ public static class MainUIScene
         Add(chat, "ChatContainer");
         Child(Child(chat, "Button", true), "Button", true).AddComponent<UIButton>();
 
-        Add(Child(camera, "HeaderBar", true), "HeaderMgr");
+        // the header's purses and role card come before the header, so they are awake when its
+        // OnEnable shows what the server sent, as they are in the designer's scene
+        var headerBar = Child(camera, "HeaderBar", true);
+        var counters = new CountAnimation[3];
+        string[] purses = { "moneyCount", "goldCount", "diamondCount" };
+        for (int i = 0; i < purses.Length; i++)
+            counters[i] = Child(headerBar, purses[i], true).AddComponent<CountAnimation>();
+        var card = Child(headerBar, "userInfo", true).AddComponent<UserInfo>();
+        var header = headerBar.AddComponent<HeaderMgr>();
+        header.moneyCount = counters[0];
+        header.goldCount = counters[1];
+        header.diamondCount = counters[2];
+        header.userInfo = card;
+        Part(header, "rollingLabel", typeof(UILabel), typeof(RollingLabel));
+
+        // the beginner guide over the screens; it hides itself when the role has finished it
+        var guide = Child(camera, "GreenHandWizzard", true);
+        guide.AddComponent<UIPanel>();
+        guide.AddComponent<GreenHandWizzard>();
 
         var navigationBar = Child(camera, "WindowNavigation", true);
         Add(navigationBar, "NavigationMgr");
@@ -131,9 +149,11 @@ public static class MainUIScene
         {
             var go = Child(root, windows[i, 0], i == 0);
             go.AddComponent<UIPanel>();
-            Add(go, "WindowAnimator");
+            // off until WindowMgr plays it
+            ((Behaviour)Add(go, "WindowAnimator")).enabled = false;
             var window = Add(go, windows[i, 1]) as MonoBehaviour;
             SetField(window, "childWindow", i > 0);
+            Furnish(window);
         }
 
         var dialogRoot = new GameObject("Dialogs");
@@ -143,7 +163,7 @@ public static class MainUIScene
         {
             var go = Child(dialogRoot, dialogs[i, 0], false);
             go.AddComponent<UIPanel>();
-            Add(go, dialogs[i, 1]);
+            Furnish(Add(go, dialogs[i, 1]));
         }
 
         var modalRoot = new GameObject("Modals");
@@ -151,9 +171,11 @@ public static class MainUIScene
         Add(modalRoot, "ModalMgr");
         for (int i = 0; i < modals.GetLength(0); i++)
         {
-            var go = Child(modalRoot, modals[i, 0], false);
+            // the reconnecting notice is left active: it hides itself when it wakes, and only then
+            // does it listen to the connection
+            var go = Child(modalRoot, modals[i, 0], modals[i, 0] == "Disconnect");
             go.AddComponent<UIPanel>();
-            Add(go, modals[i, 1]);
+            Furnish(Add(go, modals[i, 1]));
         }
 
         var formRoot = new GameObject("Forms");
@@ -162,6 +184,75 @@ public static class MainUIScene
         var slotForm = Child(formRoot, "SlotForm", false);
         slotForm.AddComponent<UIPanel>();
         Add(slotForm, "SlotForm");
+    }
+
+    /// <summary>
+    /// The parts the designer put under a screen that its code needs beyond a blank placeholder of
+    /// each Inspector reference (a list's grid inside its scroll panel, a tab bar's buttons, a
+    /// carousel's pages, a mesh to draw on); the rest stays to Engine.Wire.
+    /// </summary>
+    static void Furnish(Component screen)
+    {
+        switch (screen)
+        {
+            case ShopWindow shop:
+                List(shop, "list", typeof(ShopListMgr));
+                var tabs = Part(shop, "shopToolbar", typeof(ShopToolbar));
+                foreach (string tab in new[] { "Hot", "Weapon", "Armor", "Grenade", "Ammo" })
+                    Button(tabs, tab);
+                break;
+            case EquipWindow equip:
+                var pages = Part(equip, "mEquipCarousel", typeof(DynamicListCarousel), typeof(EquipCarousel));
+                var carousel = pages.GetComponent<DynamicListCarousel>();
+                // the two pages it turns: the one shown and the one filled off screen
+                carousel.items = new GameObject[2];
+                for (int i = 0; i < carousel.items.Length; i++)
+                {
+                    carousel.items[i] = Child(pages, "Page" + i, true);
+                    carousel.items[i].AddComponent<EquipCarouselItemSlot>();
+                }
+                // a mark for each of the ten loadouts a role can have
+                var indicator = Part(carousel, "indicator", typeof(StaticIndicator)).GetComponent<StaticIndicator>();
+                indicator.carousel = carousel;
+                indicator.indicators = new UISprite[10];
+                for (int i = 0; i < indicator.indicators.Length; i++)
+                    indicator.indicators[i] = Child(indicator.gameObject, "Indicator" + i, true).AddComponent<UISprite>();
+                break;
+            case TalentWindow talent:
+                Part(talent, "talentGraph", typeof(MeshFilter), typeof(MeshRenderer), typeof(TalentGraph));
+                break;
+            case FailedConnectionModal failed:
+                Button(failed.gameObject, "Comfirm");
+                failed.contentFailedGs = "The connection to the server was lost.";
+                failed.contentFailedRoom = "The connection to the battle server was lost.";
+                break;
+            case AnnouceDialog announce:
+                List(announce, "cellMgr", typeof(AnnounceCellMgr));
+                break;
+        }
+    }
+
+    /// <summary>
+    /// A child named after the owner's field, holding these components, set into the field (the
+    /// child itself for a GameObject field, else its component of the field's type).
+    /// </summary>
+    static GameObject Part(Component owner, string field, params Type[] components)
+    {
+        var go = Child(owner.gameObject, field, true);
+        foreach (Type type in components)
+            go.AddComponent(type);
+        var info = owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        info.SetValue(owner, info.FieldType == typeof(GameObject) ? (object)go : go.GetComponent(info.FieldType));
+        return go;
+    }
+
+    /// <summary>
+    /// A list: its component on a scroll panel (UIDraggablePanel) holding the grid.
+    /// </summary>
+    static void List(Component owner, string field, Type list)
+    {
+        var go = Part(owner, field, typeof(UIPanel), typeof(UIDraggablePanel), list);
+        Part(go.GetComponent(list), "grid", typeof(UIGrid));
     }
 
     /// <summary>

@@ -23,9 +23,10 @@ public static class RechargeData
     public static int cashgemall;
 
     /// <summary>
-    /// The recharge discount: 1 while it runs, 0 while it is announced for later.
+    /// The recharge discount: 1 while it runs, 0 while it is announced for later, -1 while the
+    /// server has announced none.
     /// </summary>
-    public static int DiscountStatus { get; private set; }
+    public static int DiscountStatus { get; private set; } = -1;
 
     public static event Action DiscountChanged;
 

@@ -1,10 +1,8 @@
-// The lobby's tests. MainUI and its windows are still out of the build (their classes reach the
-// battle code through ShopWindow -> Exhibition -> Warrior), so these compile only with LOBBY
-// defined; define it in Tests.csproj once MainUI is in the build.
-#if LOBBY
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using com.syvanex.equip;
 using com.syvanex.item;
 using com.syvanex.user;
@@ -27,7 +25,11 @@ public class LobbyTests : IDisposable
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
         Engine.Reset();
         ThreadSyncher.Clear();
+        // the shipped tables, as InitializeSystem loads them before the login
         DataMaker.Make(AssetLoader.resourceRoot);
+        using (var file = File.OpenRead(Path.Combine(AssetLoader.resourceRoot, "Configs.bytes")))
+            Config.initGameData((Dictionary<Type, object>)new BinaryFormatter().Deserialize(file));
+        GameData.InitInstance();
         Scenes.Register();
         Engine.RegisterScene("Blank", () => { });
 
@@ -84,11 +86,18 @@ public class LobbyTests : IDisposable
         Assert.Equal(window, WindowMgr.current.name);
     }
 
+    /// <summary>
+    /// The object at that path under an active root; as in Unity, GameObject.Find sees only
+    /// active objects, while Transform.Find also reaches inactive children (hidden windows).
+    /// </summary>
     static GameObject Find(string path)
     {
-        GameObject go = GameObject.Find(path);
-        Assert.NotNull(go);
-        return go;
+        int slash = path.IndexOf('/');
+        GameObject root = GameObject.Find(slash < 0 ? path : path.Substring(0, slash));
+        Assert.NotNull(root);
+        Transform t = slash < 0 ? root.transform : root.transform.Find(path.Substring(slash + 1));
+        Assert.NotNull(t);
+        return t.gameObject;
     }
 
     [Fact]
@@ -115,8 +124,42 @@ public class LobbyTests : IDisposable
         Assert.Equal("MainWindow", WindowMgr.current.name);
     }
 
+    /// <summary>
+    /// Keeps what this thread writes to the console (Debug's "[Exception] ..." lines among it);
+    /// other threads' output goes on to the console.
+    /// </summary>
+    sealed class ThreadLog : StringWriter
+    {
+        public readonly TextWriter console = Console.Out;
+        readonly int thread = System.Threading.Thread.CurrentThread.ManagedThreadId;
+
+        public override void WriteLine(string value)
+        {
+            if (System.Threading.Thread.CurrentThread.ManagedThreadId == thread)
+                base.WriteLine(value);
+            else
+                console.WriteLine(value);
+        }
+    }
+
     [Fact]
     public void TheBottomToolbarOpensWindowsByNameAndTheHeaderGoesBackAlongTheHistory()
+    {
+        // the main UI and every window on the way render without an exception
+        var log = new ThreadLog();
+        Console.SetOut(log);
+        try
+        {
+            ToolbarRoundTrip();
+        }
+        finally
+        {
+            Console.SetOut(log.console);
+        }
+        Assert.False(log.ToString().Contains("[Exception]"), log.ToString());
+    }
+
+    static void ToolbarRoundTrip()
     {
         EnterMainUI();
         string[] buttons = { "Shop", "Equip", "Talent", "Ranking", "Prize" };
@@ -196,7 +239,7 @@ public class LobbyTests : IDisposable
     public void AProtocolQueuedForTheMainUIRunsOnceOnItsNextLoad()
     {
         var tab = new Equip();
-        new ScEquipGroup(new EquipGroup { equips = new System.Collections.Generic.List<Equip> { tab } }).run();
+        new ScEquipGroup(new EquipGroup { equips = new List<Equip> { tab } }).run();
         int changes = 0;
         Action<int, int, int> counter = (t, pos, id) => changes++;
         EquipManager.onEquipChanged += counter;
@@ -219,4 +262,3 @@ public class LobbyTests : IDisposable
         }
     }
 }
-#endif

@@ -28,13 +28,23 @@ public class LoginTests : IDisposable
 		Environment.SetEnvironmentVariable("GAME_RESOURCE_SITE", server.Url + "/bm");
 		DataMaker.Make(AssetLoader.resourceRoot);
 		Scenes.Register();
-		// the main UI itself is not under test here: an empty one stands in for it
-		Engine.RegisterScene("MainUI", () => { });
+		// the main UI itself is not under test here: a stand-in holds only its modals with the
+		// Disconnect modal, left active as the designer does (its Awake hides it)
+		Engine.RegisterScene("MainUI", () =>
+		{
+			var modals = new GameObject("Modals");
+			modals.AddComponent<ModalMgr>();
+			var disconnect = new GameObject("Disconnect");
+			disconnect.transform.parent = modals.transform;
+			disconnect.AddComponent<UIPanel>();
+			disconnect.AddComponent<DisconnectModal>();
+		});
 		Engine.RegisterScene("Blank", () => { });
 	}
 
 	public void Dispose()
 	{
+		StartTests.Settle();
 		GsServer.Instance.Close();
 		Application.LoadLevel("Blank");
 		Engine.Tick();
@@ -103,13 +113,16 @@ public class LoginTests : IDisposable
 		Assert.Equal("Alice", UserManager.UserName);
 		Assert.Equal(server.settings.StartMoney, UserManager.userInfo.money);
 
-		bool retrying = false, back = false;
-		GsServer.Instance.RetryConnecting += () => retrying = true;
+		// a drop shows the Disconnect modal while the session is logged in again, then hides it
+		bool back = false;
 		GsServer.Instance.RetrySuccess += () => back = true;
 		server.DropConnections();
+		TickUntil(() => ModalMgr.currentDialog != null);
+		Assert.IsType<DisconnectModal>(ModalMgr.currentDialog);
+		Assert.True(ModalMgr.currentDialog.gameObject.activeSelf);
 		TickUntil(() => back);
-		Assert.True(retrying);
 		Assert.True(GsServer.Instance.IsConnected);
+		TickUntil(() => ModalMgr.currentDialog == null);
 	}
 
 	[Fact]

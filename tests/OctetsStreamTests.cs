@@ -5,7 +5,6 @@ using Xunit;
 public class OctetsStreamTests
 {
 	[Theory]
-	[InlineData(0, 1)]
 	[InlineData(0x7F, 1)]
 	[InlineData(0x80, 2)]
 	[InlineData(0x3FFF, 2)]

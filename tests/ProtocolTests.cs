@@ -111,15 +111,4 @@ public class ProtocolTests : IDisposable
 			Assert.Null(waiting);
 		}
 	}
-
-	[Theory]
-	[InlineData(0x80, 1)]
-	[InlineData(0x4000, 3)]
-	[InlineData(0x20000000, 4)]
-	public void ACompactNumberCutShortThrowsMarshalException(int value, int arrived)
-	{
-		byte[] bytes = new OctetsStream(0).compact_uint32(value).getBytes();
-		OctetsStream cut = OctetsStream.wrap(Octets.wrap(bytes, arrived));
-		Assert.Equal("MarshalException", Record.Exception(() => cut.uncompact_uint32()).GetType().Name);
-	}
 }

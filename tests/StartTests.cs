@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Threading;
 using UnityEngine;
@@ -19,8 +20,6 @@ public class StartTests : IDisposable
 	const string Beta = "29001+127.0.0.1+Beta+b1+2+0";
 
 	readonly string dir = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid().ToString("N"));
-	LoginUI screen;
-	CsRoleMgr roles;
 
 	public StartTests()
 	{
@@ -67,23 +66,26 @@ public class StartTests : IDisposable
 		Settle();
 		Engine.Reset();
 		Scenes.Register();
-		roles = CsRoleMgr.instance;
 		Application.LoadLevel("Launch");
 		LoginUI ui = null;
 		TickUntil(() => (ui = UnityEngine.Object.FindObjectOfType<LoginUI>()) != null
 			&& (ui.enterGameGo.activeSelf || ui.serverListGo.activeSelf || ui.failedGo.activeSelf || ui.annoucePanelGo.activeSelf));
-		return screen = ui;
+		return ui;
 	}
 
+	static readonly FieldInfo loadingTables = typeof(InitializeSystem).GetField("commonResLoading", BindingFlags.NonPublic | BindingFlags.Instance);
+
 	/// <summary>
-	/// Once the server list is fetched, the config tables load on a thread of their own that no
-	/// scene change stops: lets it end, so that it cannot replace the tables of what runs next.
+	/// Once past the resource update, the launch scene loads the config tables on a thread of its own
+	/// that no scene change or Engine.Reset stops: ticks until a load under way has ended, so that it
+	/// cannot replace the tables of what runs next. Every test that starts the launch scene calls this
+	/// before its next Engine.Reset.
 	/// </summary>
-	void Settle()
+	public static void Settle()
 	{
-		if (screen != null && (screen.enterGameGo.activeSelf || screen.serverListGo.activeSelf
-			|| screen.serverMaintainsGo.activeSelf || screen.failedInfo.text == TextPool.Get(2018)))
-			TickUntil(() => CsRoleMgr.instance != roles);
+		var boot = UnityEngine.Object.FindObjectOfType<InitializeSystem>();
+		if (boot != null)
+			TickUntil(() => !(bool)loadingTables.GetValue(boot));
 	}
 
 	static string[] ListedServers(LoginUI ui)
@@ -105,7 +107,8 @@ public class StartTests : IDisposable
 
 		Assert.Equal("Alpha", ui.curServer.text);
 		Assert.Equal("Good", ui.serverStatusLabel.text);
-		TickUntil(() => CsRoleMgr.instance != null && Config.getCfgData<com.syvanex.data.RoleMgr>() != null);
+		Settle();
+		Assert.NotNull(Config.getCfgData<com.syvanex.data.RoleMgr>());
 		Assert.Equal(new[] { 1, 2 }, CsRoleMgr.instance.humans.Where(r => r.camp == 1).Select(r => r.id));
 
 		Assert.True(UICamera.Click(ui.enterGameGo));

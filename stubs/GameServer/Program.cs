@@ -6,7 +6,8 @@ namespace GameServer
 {
     /// <summary>
     /// Starts the stand-in with the settings given (see Settings) and runs until killed. Lines on
-    /// standard input: "drop" closes every client link, "quit" stops.
+    /// standard input: "drop" closes every client link, "money N" gives every role in the game N
+    /// money and syncs its purses, "quit" stops.
     /// </summary>
     public static class Program
     {
@@ -17,7 +18,9 @@ namespace GameServer
             string line;
             while ((line = Console.ReadLine()) != null)
             {
+                string[] words = line.Trim().Split(' ');
                 if (line.Trim() == "drop") server.DropConnections();
+                else if (words.Length == 2 && words[0] == "money" && int.TryParse(words[1], out int money)) server.SetMoney(money);
                 else if (line.Trim() == "quit") break;
             }
             if (line == null) Thread.Sleep(Timeout.Infinite);

@@ -149,6 +149,14 @@ namespace GameServer
             Send(new openau.ServerIDResponse(0, new Octets(Encoding.ASCII.GetBytes(server.settings.ServerId.ToString()))));
         }
 
+        /// <summary>The role's money becomes this, and the client gets its purses synced.</summary>
+        internal void SetMoney(int money)
+        {
+            Role role = account.role;
+            role.money = money;
+            Send(new com.syvanex.item.ScAcountSync(role.gold, role.money, role.diamond));
+        }
+
         void SendState()
         {
             Role role = account.role;

@@ -69,6 +69,13 @@ namespace GameServer
             foreach (var s in Snapshot()) s.Close();
         }
 
+        /// <summary>Every role in the game gets this much money and its purses synced, as after a purchase.</summary>
+        public void SetMoney(int money)
+        {
+            foreach (var s in Snapshot())
+                if (s.InGame) s.SetMoney(money);
+        }
+
         /// <summary>A free port below 32768, since the client keeps ports as short.</summary>
         public static int FreePort()
         {
