@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// The "ChooseRole" scene the game server's NO_ROLE login reply leads to: the role creation window,
 /// with one portrait per starting character of each side (the visible roles of the role table), and
-/// the dimmer that locks it while the server answers.
+/// the dimmer that locks it while the server answers, and the notice board its refusals show on.
 /// </summary>
 public static class ChooseRoleScene
 {
@@ -41,6 +41,7 @@ public static class ChooseRoleScene
         window.dorsalioCreater = dorsalio;
 
         Child(root, "Dimmer", true).AddComponent<UIDimmer>();
+        Notices.Build(root);
     }
 
     static UITexture Portrait(GameObject parent, string name)

@@ -4,9 +4,10 @@ using System.Threading;
 using UnityEngine;
 
 /// <summary>
-/// The console as the screen: every visible label whose text changed is printed once per frame,
-/// so is the window, dialog and modal in front when it changes (and a line when the config tables
-/// have loaded), and lines typed on the input act on the scene:
+/// The console as the screen: every visible label whose text changed is printed once per frame
+/// (a message of the notice board as "notice"), so is the window, dialog and modal in front when it
+/// changes (and a line when the config tables have loaded), and lines typed on the input act on the
+/// scene:
 ///   click NAME        taps the visible object NAME, or the button showing the text NAME
 ///   type NAME TEXT    types TEXT into the visible input field NAME
 ///   quit              quits the game
@@ -101,7 +102,8 @@ public class HostConsole : MonoBehaviour
             if (string.IsNullOrEmpty(label.text) || (shown.TryGetValue(label, out text) && text == label.text))
                 continue;
             shown[label] = label.text;
-            Debug.Log("[screen] " + label.name + ": " + label.text);
+            string name = NGUITools.FindInParents<HUDMessage>(label.gameObject) != null ? "notice" : label.name;
+            Debug.Log("[screen] " + name + ": " + label.text);
         }
     }
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// The test build's "Login" scene, which DefaultDelegate.DoLogin loads: the account form, and the
 /// login screen's panels that tell how the game-server login went (failure text with retry, lost
-/// connection, server full, ban, queue).
+/// connection, server full, ban, queue), and the notice board.
 /// </summary>
 public static class LoginScene
 {
@@ -35,6 +35,8 @@ public static class LoginScene
         ui.annoucePanelGo = Child(panels, "Announce", false);
         ui.serverMaintainsGo = Child(panels, "Maintenance", false);
         ui.autoSelectServerDialog = Child(panels, "AutoSelect", false);
+
+        Notices.Build(root);
     }
 
     static GameObject Child(GameObject parent, string name, bool active)

@@ -5,10 +5,11 @@ using UnityEngine;
 /// <summary>
 /// The "MainUI" scene the login leads to: MainUI (the WindowMgr) with each window as a child named
 /// by the key the code opens it by, its camera holding the chat box, the header and the bottom
-/// toolbar; and beside it the managers of the dialogs, modals and forms with their screens.
-/// Screens are added by class name: a screen whose class is not in the build yet stays a blank
-/// object of its name, and a window with no class of its own in the game (FriendWindow ...) is a
-/// plain Window. The designer's other wiring is left to Engine.Wire's blank placeholders.
+/// toolbar; beside it the managers of the dialogs, modals and forms with their screens, and the
+/// notice board. Screens are added by class name: a screen whose class is not in the build yet
+/// stays a blank object of its name, and a window with no class of its own in the game
+/// (FriendWindow ...) is a plain Window holding the parts that belong to it. The designer's other
+/// wiring is left to Engine.Wire's blank placeholders.
 /// </summary>
 public static class MainUIScene
 {
@@ -19,6 +20,7 @@ public static class MainUIScene
     static readonly string[,] windows =
     {
         { "MainWindow", "MainWindow" },
+        { "BattleWindow", "BattleWindow" },
         { "ShopWindow", "ShopWindow" },
         { "EquipWindow", "EquipWindow" },
         { "TalentWindow", "TalentWindow" },
@@ -104,7 +106,14 @@ public static class MainUIScene
     /// <summary>
     /// The bottom toolbar's buttons: each opens the window named by the button plus "Window".
     /// </summary>
-    static readonly string[] navigation = { "Main", "Shop", "Equip", "Talent", "Ranking", "Prize" };
+    static readonly string[] navigation = { "Main", "Battle", "Shop", "Equip", "Talent", "Ranking", "Prize" };
+
+    /// <summary>
+    /// The tabs of the social windows (SocialToolbar) and of the battle modes (BattleToolbar): each
+    /// button calls the toolbar's "on" + its name.
+    /// </summary>
+    static readonly string[] socialTabs = { "Clan", "Friend", "MyCard", "Ranking" };
+    static readonly string[] battleModes = { "Line", "Qualifying", "Offline", "Match" };
 
     public static void Build()
     {
@@ -184,6 +193,8 @@ public static class MainUIScene
         var slotForm = Child(formRoot, "SlotForm", false);
         slotForm.AddComponent<UIPanel>();
         Add(slotForm, "SlotForm");
+
+        Notices.Build(root);
     }
 
     /// <summary>
@@ -229,7 +240,45 @@ public static class MainUIScene
             case AnnouceDialog announce:
                 List(announce, "cellMgr", typeof(AnnounceCellMgr));
                 break;
+            case BattleWindow battle:
+                Toolbar(battle, "battleToolbar", typeof(BattleToolbar), battleModes);
+                break;
+            case LobbyWindow lobby:
+                List(lobby, "list", typeof(LobbyListMgr));
+                break;
+            case RankingWindow _:
+            case MyCardWindow _:
+            case ClanWindow _:
+                Toolbar(screen, "socialToolbar", typeof(SocialToolbar), socialTabs);
+                break;
+            // the windows that have no class of their own, by the name the code opens them by
+            case Window plain when plain.GetType() == typeof(Window):
+                switch (plain.name)
+                {
+                    case "FriendWindow":
+                        Toolbar(plain, "socialToolbar", typeof(SocialToolbar), socialTabs);
+                        List(plain.gameObject, "friendList", typeof(FriendListMgr));
+                        break;
+                    case "BarrackWindow":
+                        List(plain.gameObject, "roleList", typeof(RoleListMgr));
+                        break;
+                    case "BotLevelWindow":
+                        List(plain.gameObject, "levelList", typeof(RobotLevelListMgr));
+                        break;
+                }
+                break;
         }
+    }
+
+    /// <summary>
+    /// A toolbar of that class on a child of the screen, with one button for each action.
+    /// </summary>
+    static void Toolbar(Component screen, string name, Type toolbar, string[] buttons)
+    {
+        var go = Child(screen.gameObject, name, true);
+        go.AddComponent(toolbar);
+        foreach (string button in buttons)
+            Button(go, button);
     }
 
     /// <summary>
@@ -238,9 +287,7 @@ public static class MainUIScene
     /// </summary>
     static GameObject Part(Component owner, string field, params Type[] components)
     {
-        var go = Child(owner.gameObject, field, true);
-        foreach (Type type in components)
-            go.AddComponent(type);
+        var go = Holder(owner.gameObject, field, components);
         var info = owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
         info.SetValue(owner, info.FieldType == typeof(GameObject) ? (object)go : go.GetComponent(info.FieldType));
         return go;
@@ -253,6 +300,26 @@ public static class MainUIScene
     {
         var go = Part(owner, field, typeof(UIPanel), typeof(UIDraggablePanel), list);
         Part(go.GetComponent(list), "grid", typeof(UIGrid));
+    }
+
+    /// <summary>
+    /// A list that no field of the screen holds, on a child of that name.
+    /// </summary>
+    static void List(GameObject screen, string name, Type list)
+    {
+        var go = Holder(screen, name, typeof(UIPanel), typeof(UIDraggablePanel), list);
+        Part(go.GetComponent(list), "grid", typeof(UIGrid));
+    }
+
+    /// <summary>
+    /// A child of that name holding these components.
+    /// </summary>
+    static GameObject Holder(GameObject parent, string name, params Type[] components)
+    {
+        var go = Child(parent, name, true);
+        foreach (Type type in components)
+            go.AddComponent(type);
+        return go;
     }
 
     /// <summary>

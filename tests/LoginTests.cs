@@ -101,11 +101,13 @@ public class LoginTests : IDisposable
 		TypeAndLogin("alice", "secret");
 		TickUntil(() => InScene("ChooseRole") && Find<CharacterCreater>() != null);
 
-		// an empty name is refused before anything is sent: the form stays unlocked
+		// an empty name is refused before anything is sent: the form stays unlocked and the notice
+		// board shows why
 		CharacterCreater creater = Find<CharacterCreater>();
 		Assert.True(UICamera.Click(creater.confirm.gameObject));
 		Assert.True(creater.confirm.isEnabled);
 		Assert.False(UIDimmer.instance.isShowed);
+		Assert.Contains(HUDMsgManager.Instance.GetComponentsInChildren<UILabel>(), l => l.text == TextPool.Get(394));
 
 		creater.nameInput.SendMessage("OnInput", "Alice");
 		Assert.True(UICamera.Click(creater.confirm.gameObject));
