@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using static Scenes;
 
 /// <summary>
 /// The "ChooseRole" scene the game server's NO_ROLE login reply leads to: the role creation window,
@@ -57,40 +58,8 @@ public static class ChooseRoleScene
         var creater = go.AddComponent<T>();
         creater.choose = window;
         creater.nameInput = Input(go, "RoleName");
-        creater.dice = Button(go, "Dice", "Dice");
-        creater.confirm = Button(go, "Confirm", "OK");
+        creater.dice = Button(go, "Dice", "Dice").AddComponent<UIButton>();
+        creater.confirm = Button(go, "Confirm", "OK").AddComponent<UIButton>();
         return creater;
-    }
-
-    static GameObject Child(GameObject parent, string name, bool active)
-    {
-        var go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        go.SetActive(active);
-        return go;
-    }
-
-    static UILabel Label(GameObject parent, string text)
-    {
-        var label = Child(parent, "Label", true).AddComponent<UILabel>();
-        label.text = text;
-        return label;
-    }
-
-    static UIButton Button(GameObject parent, string name, string text)
-    {
-        var go = Child(parent, name, true);
-        go.AddComponent<BoxCollider>();
-        Label(go, text);
-        return go.AddComponent<UIButton>();
-    }
-
-    static UIInput Input(GameObject parent, string name)
-    {
-        var go = Child(parent, name, true);
-        go.AddComponent<BoxCollider>();
-        var input = go.AddComponent<UIInput>();
-        input.label = Label(go, null);
-        return input;
     }
 }

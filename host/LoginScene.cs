@@ -1,4 +1,5 @@
 using UnityEngine;
+using static Scenes;
 
 /// <summary>
 /// The test build's "Login" scene, which DefaultDelegate.DoLogin loads: the account form, and the
@@ -37,38 +38,5 @@ public static class LoginScene
         ui.autoSelectServerDialog = Child(panels, "AutoSelect", false);
 
         Notices.Build(root);
-    }
-
-    static GameObject Child(GameObject parent, string name, bool active)
-    {
-        var go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        go.SetActive(active);
-        return go;
-    }
-
-    static UILabel Label(GameObject parent, string name, string text)
-    {
-        var label = Child(parent, name, true).AddComponent<UILabel>();
-        label.text = text;
-        return label;
-    }
-
-    static GameObject Button(GameObject parent, string name, string text)
-    {
-        var button = Child(parent, name, true);
-        button.AddComponent<BoxCollider>();
-        Label(button, "Label", text);
-        return button;
-    }
-
-    static UIInput Input(GameObject parent, string name, bool isPassword)
-    {
-        var go = Child(parent, name, true);
-        go.AddComponent<BoxCollider>();
-        var input = go.AddComponent<UIInput>();
-        input.label = Label(go, "Label", null);
-        input.isPassword = isPassword;
-        return input;
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using UnityEngine;
+using static Scenes;
 
 /// <summary>
 /// The "MainUI" scene the login leads to: MainUI (the WindowMgr) with each window as a child named
@@ -338,14 +339,6 @@ public static class MainUIScene
         var info = script.GetType().GetField(field);
         if (info != null)
             info.SetValue(script, value);
-    }
-
-    static GameObject Child(GameObject parent, string name, bool active)
-    {
-        var go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        go.SetActive(active);
-        return go;
     }
 
     static void Button(GameObject parent, string name)
