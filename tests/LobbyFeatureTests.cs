@@ -4,7 +4,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -94,13 +93,7 @@ public class LobbyFeatureTests : IDisposable
 
     static void TickUntil(Func<bool> done)
     {
-        var clock = Stopwatch.StartNew();
-        while (!done())
-        {
-            Assert.True(clock.ElapsedMilliseconds < 10000, "timed out");
-            Engine.Tick();
-            Thread.Sleep(1);
-        }
+        Frames.TickUntil(done, 10000);
     }
 
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using com.syvanex.equip;
@@ -8,6 +7,7 @@ using com.syvanex.item;
 using com.syvanex.user;
 using UnityEngine;
 using Xunit;
+using static Frames;
 
 /// <summary>
 /// The main UI as the program shows it after login: the MainUI scene built by the host, a role
@@ -49,16 +49,6 @@ public class LobbyTests : IDisposable
         UserManager.userInfo = null;
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
         Directory.Delete(dir, true);
-    }
-
-    static void TickUntil(Func<bool> done)
-    {
-        var clock = Stopwatch.StartNew();
-        while (!done())
-        {
-            Assert.True(clock.ElapsedMilliseconds < 20000, "timed out");
-            Engine.Tick();
-        }
     }
 
     static void Ticks(int frames)

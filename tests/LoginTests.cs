@@ -1,10 +1,10 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using GameServer;
 using UnityEngine;
 using Xunit;
+using static Frames;
 
 /// <summary>
 /// The login as the program runs it, from the launch scene against the game-server stand-in
@@ -53,17 +53,6 @@ public class LoginTests : IDisposable
 		Environment.SetEnvironmentVariable("GAME_RESOURCE_SITE", null);
 		Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
 		Directory.Delete(dir, true);
-	}
-
-	static void TickUntil(Func<bool> done)
-	{
-		var clock = Stopwatch.StartNew();
-		while (!done())
-		{
-			Assert.True(clock.ElapsedMilliseconds < 20000, "timed out");
-			Engine.Tick();
-			Thread.Sleep(1);
-		}
 	}
 
 	static T Find<T>() where T : UnityEngine.Object

@@ -1,10 +1,8 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Security.Cryptography;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -51,13 +49,7 @@ public class StartTests : IDisposable
 
 	static void TickUntil(Func<bool> done)
 	{
-		var clock = Stopwatch.StartNew();
-		while (!done())
-		{
-			Assert.True(clock.ElapsedMilliseconds < 10000, "timed out");
-			Engine.Tick();
-			Thread.Sleep(1);
-		}
+		Frames.TickUntil(done, 10000);
 	}
 
 	/// <summary>Runs the launch scene until the login screen waits for the player.</summary>
