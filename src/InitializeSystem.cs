@@ -224,7 +224,8 @@ public class InitializeSystem : MonoBehaviour
 
             string hash = (string)fucs[2];
 
-            var isGooglePlay = ((AndroidDelegate)ThirdPartyDelegate.Instance).isGooglePlay;
+            var android = ThirdPartyDelegate.Instance as AndroidDelegate;
+            var isGooglePlay = android != null && android.isGooglePlay;
 
             if (isGooglePlay)
             {

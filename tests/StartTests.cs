@@ -218,6 +218,28 @@ public class StartTests : IDisposable
 	}
 
 	/// <summary>
+	/// A reply with a version, url and hash: the test build is no Google Play build, so the platform
+	/// updater is asked, finds nothing and the start goes on to the server list; a version that is no
+	/// number stops the check, which fails with retry.
+	/// </summary>
+	[Fact]
+	public void ForceUpdate_WithAVersion_GoesOnUnlessItIsNoNumber()
+	{
+		Site("serverlist", Alpha + "\n");
+		Site("forceup/twan", "9;http://127.0.0.1/update.apk;abc");
+		LoginUI ui = Launch();
+
+		Assert.True(ui.enterGameGo.activeSelf);
+		Assert.Equal(9, ThirdPartyDelegate.Instance.version);
+
+		Site("forceup/twan", "v9;http://127.0.0.1/update.apk;abc");
+		ui = Launch();
+
+		Assert.True(ui.failedGo.activeSelf);
+		Assert.Equal(TextPool.Get(2010), ui.failedInfo.text);
+	}
+
+	/// <summary>
 	/// A changed file of the update list is downloaded into the update folder, and the player is
 	/// asked to restart; a download that does not match its md5 fails the update with its own text.
 	/// </summary>
