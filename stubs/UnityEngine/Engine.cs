@@ -116,6 +116,7 @@ namespace UnityEngine
             Resources.Reset();
             Random.Reset();
             Camera.Reset();
+            Physics.Reset();
         }
 
         // ---- scene loading ----
