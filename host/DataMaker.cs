@@ -14,7 +14,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 ///   src/Configs.txt → Configs.bytes: the tables of com.syvanex.data, keyed by their *Mgr type.
 ///     A line "[RoleMgr]" starts a table (or "[XxxMgr.Field]" for a manager with several lists),
 ///     the next line names the row fields, each further line is a row; cells are tab-separated,
-///     arrays comma-separated. Every table without rows in the source is written empty.
+///     arrays and lists comma-separated. Every table without rows in the source is written empty.
 /// Lines starting with '#' are comments. A file is made again when its source or the game's
 /// assembly is newer.
 /// </summary>
@@ -32,8 +32,9 @@ public static class DataMaker
         if (made > File.GetLastWriteTimeUtc(source) && made > File.GetLastWriteTimeUtc(typeof(TextMgr).Assembly.Location))
             return;
         var lines = File.ReadAllLines(source).Where(l => l.Trim().Length > 0 && !l.StartsWith("#")).ToArray();
+        object tables = make(lines);
         using (var file = File.Create(target))
-            new BinaryFormatter().Serialize(file, make(lines));
+            new BinaryFormatter().Serialize(file, tables);
         Console.WriteLine("made " + target + " from " + source);
     }
 
@@ -108,13 +109,15 @@ public static class DataMaker
             return cell;
         if (cell.Length == 0)
             return type.IsValueType ? Activator.CreateInstance(type) : null;
-        if (type.IsArray)
+        bool list = type.IsGenericType && type.GetGenericTypeDefinition() == typeof(IList<>);
+        if (type.IsArray || list)
         {
+            Type item = list ? type.GetGenericArguments()[0] : type.GetElementType();
             string[] items = cell.Split(',');
-            var array = Array.CreateInstance(type.GetElementType(), items.Length);
+            var array = Array.CreateInstance(item, items.Length);
             for (int i = 0; i < items.Length; i++)
-                array.SetValue(Value(items[i].Trim(), type.GetElementType()), i);
-            return array;
+                array.SetValue(Value(items[i].Trim(), item), i);
+            return list ? Activator.CreateInstance(typeof(List<>).MakeGenericType(item), array) : array;
         }
         if (type.IsEnum)
             return Enum.Parse(type, cell);

@@ -332,22 +332,29 @@ public class AGun : AWeapon
 
     protected override IEnumerator OneShot()
     {
-        if (warrior.isUser)
+        surplusBullets--;
+        DataPool.AmmoChanged(warrior.roleid, surplusBullets, ammoReserve);
+        // The hero and the robots this client runs report what each bullet hits.
+        if (isRelated)
         {
             if (harmPerFire <= 1)
             {
                 Ray ray = GetAimRay();
-                CaptureHit(ray, maxrange, penetration);
+                warrior.Shoot(ray.origin, ray.direction, CaptureHit(ray, maxrange, penetration));
             }
             else
             {
+                List<ShootHit> shoots = new List<ShootHit>();
                 IEnumerable<Ray> rays = GetAimRays();
                 foreach (Ray ray in rays)
                 {
-                    CaptureHit(ray, maxrange, penetration);
+                    shoots.Add(new ShootHit(BeanConverter.toBean(ray.origin), BeanConverter.toDirBean(ray.direction), new List<TargetHit>(CaptureHit(ray, maxrange, penetration))));
                 }
+                warrior.MultiShoot(shoots);
             }
-
+        }
+        if (warrior.isUser)
+        {
             ACrosshair.shooted = true;
 
             if (shellJump == 1)

@@ -12,7 +12,8 @@ using Xunit;
 /// <summary>
 /// The offline robot fight as FightServer runs it, without its scene (the warriors' prefabs are not
 /// in the resources, so Level builds no bodies): spawns through VirtualServer, shots through
-/// Commander, the kill rules of PlayerRecord and the result.
+/// Commander, the kill rules of PlayerRecord and the result; then the bodies a test builds by
+/// hand: the hero moving over colliders and firing his rifle through AGun.
 /// </summary>
 [Collection("Game")]
 public class BattleTests
@@ -170,6 +171,101 @@ public class BattleTests
             var grenade = new com.syvanex.data.Grenade { bar = 100, blastRange = 10, falloff = 1f };
             Assert.Equal(50, VirtualServer.CalcGrenadeDamage(grenade, 5f));
             Assert.Equal(0, VirtualServer.CalcGrenadeDamage(grenade, 11f));
+        }
+        finally
+        {
+            EndFight();
+        }
+    }
+    /// <summary>
+    /// The hero's body as the fight builds it, with the rifle in hand and the view camera at the
+    /// origin looking down +z.
+    /// </summary>
+    static AGun HeroWithRifle()
+    {
+        var view = new GameObject("Camera") { tag = "MainCamera" };
+        Lod.LodCamera = view.AddComponent<Camera>();
+        var hero = new GameObject("Hero");
+        new GameObject("LookObject").transform.parent = hero.transform;
+        Warrior warrior = hero.AddComponent<Warrior>();
+        warrior.Init(Hero);
+        hero.AddComponent<FPSOfflineBehaviour>().Init();
+        var arms = new GameObject("Rifle");
+        arms.transform.parent = hero.transform;
+        arms.AddComponent<AnimationAct>();
+        AGun gun = arms.AddComponent<AGun>();
+        gun.Attach(warrior, Rifle, -1, -1, -1);
+        Frames.TickUntil(gun.IsIdle);
+        return gun;
+    }
+
+    /// <summary>A robot's body with its chest (hit part 2) at z.</summary>
+    void RobotAt(float z)
+    {
+        var body = new GameObject("Robot");
+        body.AddComponent<Antiknock>().Init(robot);
+        var chest = new GameObject("Bip01 Spine2") { layer = 21 };
+        chest.transform.parent = body.transform;
+        chest.AddComponent<CapsuleCollider>();
+        body.transform.position = new Vector3(0f, 0f, z);
+    }
+
+    [Fact]
+    public void HeroGunShotHurtsTheRobotInItsSightsUnlessAThickWallStandsBetween()
+    {
+        StartFight();
+        try
+        {
+            RobotAt(10f);
+            // solidity 60 in its name: more than the rifle's penetration (50)
+            var wall = new GameObject("Wall_60_Stone");
+            wall.AddComponent<BoxCollider>();
+            wall.transform.position = new Vector3(0f, 0f, 5f);
+            AGun gun = HeroWithRifle();
+
+            gun.Attack();
+            Frames.TickUntil(() => !gun.Firing);
+            Assert.Equal(100f, DataPool.GetPlayerData(robot).hp);
+            Assert.Equal(29, DataPool.HeroData.ammoInClip);
+
+            wall.SetActive(false);
+            gun.Attack();
+            Frames.TickUntil(() => !gun.Firing);
+            Assert.Equal(100f - Damage, DataPool.GetPlayerData(robot).hp);
+            Assert.Equal(28, DataPool.HeroData.ammoInClip);
+        }
+        finally
+        {
+            EndFight();
+        }
+    }
+    [Fact]
+    public void HeroFallsToTheFloorAndWalksUpToAWall()
+    {
+        StartFight();
+        try
+        {
+            var floor = new GameObject("Floor");
+            floor.AddComponent<BoxCollider>().size = new Vector3(20f, 1f, 20f);
+            floor.transform.position = new Vector3(0f, -0.5f, 0f);
+            var wall = new GameObject("Wall");
+            wall.AddComponent<BoxCollider>().size = new Vector3(20f, 4f, 1f);
+            wall.transform.position = new Vector3(0f, 2f, 5f);
+            var hero = new GameObject("Hero");
+            new GameObject("LookObject").transform.parent = hero.transform;
+            hero.AddComponent<CharacterController>().center = Vector3.up;
+            Warrior warrior = hero.AddComponent<Warrior>();
+            warrior.Init(Hero);
+            hero.AddComponent<FPSOfflineBehaviour>().Init();
+            hero.transform.position = new Vector3(0f, 3f, 0f);
+
+            for (int i = 0; i < 60; i++) Engine.Tick();
+            Assert.Equal(0f, hero.transform.position.y, 2);
+            // 3 a second for 3 s, stopped by the wall's face at 4.5 less the body's radius
+            warrior.Speed = Vector3.forward * 3f;
+            for (int i = 0; i < 90; i++) Engine.Tick();
+            Assert.Equal(4.15f, hero.transform.position.z, 2);
+            Assert.Equal(0f, hero.transform.position.y, 2);
         }
         finally
         {
