@@ -12,7 +12,7 @@ using static Scenes;
 /// (FriendWindow ...) is a plain Window holding the parts that belong to it. The designer's other
 /// wiring is left to Engine.Wire's blank placeholders.
 /// </summary>
-public static class MainUIScene
+public static partial class MainUIScene
 {
     /// <summary>
     /// Window key and class; the first one is the top-level window shown at start, the others are
@@ -212,6 +212,7 @@ public static class MainUIScene
                 var tabs = Part(shop, "shopToolbar", typeof(ShopToolbar));
                 foreach (string tab in new[] { "Hot", "Weapon", "Armor", "Grenade", "Ammo" })
                     Button(tabs, tab);
+                FurnishShop(shop);
                 break;
             case EquipWindow equip:
                 var pages = Part(equip, "mEquipCarousel", typeof(DynamicListCarousel), typeof(EquipCarousel));
@@ -229,6 +230,10 @@ public static class MainUIScene
                 indicator.indicators = new UISprite[10];
                 for (int i = 0; i < indicator.indicators.Length; i++)
                     indicator.indicators[i] = Child(indicator.gameObject, "Indicator" + i, true).AddComponent<UISprite>();
+                FurnishEquip(equip, carousel);
+                break;
+            case DepotWindow depot:
+                FurnishDepot(depot);
                 break;
             case TalentWindow talent:
                 Part(talent, "talentGraph", typeof(MeshFilter), typeof(MeshRenderer), typeof(TalentGraph));

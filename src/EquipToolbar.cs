@@ -13,9 +13,7 @@ public class EquipToolbar:IToolbar{
 	public void onRepair(){
 		// A negative selectedTab means no loadout is selected.
 		if(window.selectedTab >= 0){
-			// The durability sum is built from CurrentDepot.group, but the repair call is made on
-			// window.selectedTab.
-			var equip = EquipManager.GetEquip(CurrentDepot.group);
+			var equip = EquipManager.GetEquip(window.selectedTab);
 			int leftDurableSum = 0;
 			foreach(var kvp in equip.equipmap){
 				// 标号是装备Id

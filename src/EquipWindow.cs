@@ -137,9 +137,7 @@ public class EquipWindow : Window {
     {
         if (selectedTab >= 0)
         {
-            // The group comes from CurrentDepot.group, but the repair is requested for
-            // selectedTab.
-            var equip = EquipManager.GetEquip(CurrentDepot.group);
+            var equip = EquipManager.GetEquip(selectedTab);
             int total = 0;
             foreach (var kv in equip.equipmap)
             {

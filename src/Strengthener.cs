@@ -39,6 +39,7 @@ public static class Strengthener
     /// </summary>
     const int TextNoPoints = 5135;
     const int TextNotReady = 5136;
+    const int TextFewPieces = 5137;
     const int TextSpinFailed = 5140;
     const int TextPartsSold = 5145;
     const int TextPointsSold = 5150;
@@ -170,6 +171,26 @@ public static class Strengthener
     {
         Fusion fusion = GameData.instance.GetFusion(pieceid);
         return fusion != null && !DepotManager.Contains(fusion.itemId) ? fusion : null;
+    }
+
+    /// <summary>
+    /// Fuses the pieces into their gun once enough are held; false, with the player told, when they
+    /// are short or the gun is owned already.
+    /// </summary>
+    public static bool GoFusion(int pieceid)
+    {
+        Fusion fusion = NoFused(pieceid);
+        if (fusion == null)
+            return false;
+        com.syvanex.item.Item item = DepotManager.GetDynamic(pieceid);
+        int held = item != null ? item.subcount : 0;
+        if (held < fusion.number)
+        {
+            Callboard.Show(TextFewPieces, held, fusion.number);
+            return false;
+        }
+        GsServer.Instance.Send(new CsPartsHecheng(pieceid));
+        return true;
     }
 
     /// <summary>

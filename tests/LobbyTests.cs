@@ -32,12 +32,15 @@ public class LobbyTests : IDisposable
         GameData.InitInstance();
         Scenes.Register();
         Engine.RegisterScene("Blank", () => { });
+        // the platform delegate the launch scene leaves (the announcements read its platform)
+        new GameObject("ThirdPartyDelegate").AddComponent<DefaultDelegate>();
 
-        // the role as the login leaves it: rank high enough for every screen, and already shown the
-        // equipping help, which would otherwise pop up a modal while the tests run
+        // the role as the login leaves it: rank high enough for every screen, one empty loadout, and
+        // already shown the equipping help, which would otherwise pop up a modal while the tests run
         var property = new Property { name = "Alice", rank = 50 };
         new ScUserInfo(RoleId, property).run();
         new ScAcountSync(20, 1000, 5).run();
+        new ScEquipGroup(new EquipGroup { equips = new List<Equip> { new Equip() } }).run();
         PlayerPrefs.SetInt("TriggerEquip" + RoleId, 1);
     }
 

@@ -18,6 +18,7 @@ namespace GameServer
     {
         public readonly Settings settings;
         public Action<string> Log = Console.WriteLine;
+        internal readonly Catalog catalog = Catalog.FromAssets();
 
         readonly Dictionary<string, Account> accounts = new Dictionary<string, Account>();
         readonly List<Session> sessions = new List<Session>();
@@ -74,6 +75,13 @@ namespace GameServer
         {
             foreach (var s in Snapshot())
                 if (s.InGame) s.SetMoney(money);
+        }
+
+        /// <summary>The items in every logged-in role's loadouts lose this much durability, as in a battle.</summary>
+        public void Wear(int points)
+        {
+            foreach (var s in Snapshot())
+                if (s.InGame) s.Wear(points);
         }
 
         /// <summary>A free port below 32768, since the client keeps ports as short.</summary>
@@ -218,7 +226,7 @@ namespace GameServer
         public Role role;
     }
 
-    public class Role
+    public partial class Role
     {
         public int id;
         public com.syvanex.user.Property pro;
