@@ -9,10 +9,10 @@ using static Scenes;
 /// toolbar; beside it the managers of the dialogs, modals and forms with their screens, and the
 /// notice board. Screens are added by class name: a screen whose class is not in the build yet
 /// stays a blank object of its name, and a window with no class of its own in the game
-/// (FriendWindow ...) is a plain Window holding the parts that belong to it. The designer's other
+/// (BarrackWindow ...) is a plain Window holding the parts that belong to it. The designer's other
 /// wiring is left to Engine.Wire's blank placeholders.
 /// </summary>
-public static class MainUIScene
+public static partial class MainUIScene
 {
     /// <summary>
     /// Window key and class; the first one is the top-level window shown at start, the others are
@@ -42,7 +42,7 @@ public static class MainUIScene
         { "NewClanWindow", "ClanWindow" },
         { "PromoteWindow", "PromoteWindow2" },
         { "NewPromoteWindow", "PromoteWindow2" },
-        { "FriendWindow", "Window" },
+        { "FriendWindow", "FriendWindow" },
         { "BarrackWindow", "Window" },
         { "RouletteWindow", "RoulettePanel" },
         { "OfflineWindow", "Window" },
@@ -195,6 +195,7 @@ public static class MainUIScene
         slotForm.AddComponent<UIPanel>();
         Add(slotForm, "SlotForm");
 
+        BuildSocial(chat, dialogRoot, modalRoot);
         Notices.Build(root);
     }
 
@@ -256,10 +257,6 @@ public static class MainUIScene
             case Window plain when plain.GetType() == typeof(Window):
                 switch (plain.name)
                 {
-                    case "FriendWindow":
-                        Toolbar(plain, "socialToolbar", typeof(SocialToolbar), socialTabs);
-                        List(plain.gameObject, "friendList", typeof(FriendListMgr));
-                        break;
                     case "BarrackWindow":
                         List(plain.gameObject, "roleList", typeof(RoleListMgr));
                         break;
@@ -269,6 +266,7 @@ public static class MainUIScene
                 }
                 break;
         }
+        FurnishSocial(screen);
     }
 
     /// <summary>

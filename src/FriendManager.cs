@@ -22,6 +22,11 @@ public static class FriendManager
     static readonly List<PraiseData> praises = new List<PraiseData>();
 
     /// <summary>
+    /// A friend came or went, or went online or offline.
+    /// </summary>
+    public static event Action onFriendListChanged;
+
+    /// <summary>
     /// A request came in (true) or was answered (false).
     /// </summary>
     public static event Action<FriendStatus, bool> onRequestListChanged;
@@ -116,6 +121,7 @@ public static class FriendManager
     {
         friends.Remove(black.roleid);
         RemoveRequest(black.roleid);
+        FriendsChanged();
     }
 
     public static void Response(AddedBlackList black)
@@ -200,6 +206,7 @@ public static class FriendManager
                 fightType = fight != null ? fight.fighttype : FightInfo.TYPE_NONE
             };
         }
+        FriendsChanged();
     }
 
     public static void OnFriendStatusChanged(ScFriendStatus status)
@@ -207,14 +214,20 @@ public static class FriendManager
         FriendStatus friend;
         if (friends.TryGetValue(status.roleid, out friend))
             friend.online = status.status == ScFriendStatus.ONLINE;
+        FriendsChanged();
     }
 
     /// <summary>
-    /// A player asks to become a friend.
+    /// A player asks to become a friend: the request dialog asks the role to accept him.
     /// </summary>
     public static void Request(ScRequest request)
     {
         AddRequest(request.targetid, request.info);
+        FriendRequestDialog dialog = DialogMgr.Get("FriendRequestDialog") as FriendRequestDialog;
+        if (dialog == null)
+            return;
+        dialog.SetData(new KeyValuePair<int, Property>(request.targetid, request.info));
+        DialogMgr.queueDialog(dialog);
     }
 
     public static void Response(ScRequestList list)
@@ -233,11 +246,17 @@ public static class FriendManager
             fightType = confirmed.fightinfo != null ? confirmed.fightinfo.fighttype : FightInfo.TYPE_NONE
         };
         RemoveRequest(confirmed.targetid);
+        FriendsChanged();
     }
 
     public static void Response(ScRequestRefused refused)
     {
         RemoveRequest(refused.targetid);
+    }
+
+    static void FriendsChanged()
+    {
+        if (onFriendListChanged != null) onFriendListChanged();
     }
 
     static void AddRequest(int roleid, Property info)

@@ -12,7 +12,7 @@ namespace GameServer
     /// without a role is told NO_ROLE and may send CsCreateRole; a role's login ends with ScUserInfo,
     /// ScAcountSync and ServerIDResponse. A rejoining client gets its state back on CsReconnectLogin.
     /// </summary>
-    public class Session
+    public partial class Session
     {
         readonly StandInServer server;
         readonly TcpClient client;
@@ -71,6 +71,7 @@ namespace GameServer
 
         public void Close()
         {
+            if (InGame) lock (server.social) TellFriends(com.syvanex.friend.ScFriendStatus.OFFLINE);
             InGame = false;
             client.Close();
             server.Remove(this);
@@ -78,6 +79,7 @@ namespace GameServer
 
         void Handle(xio.Protocol p)
         {
+            if (HandleSocial(p)) return;
             switch (p)
             {
                 case CsLogin login:
@@ -162,6 +164,7 @@ namespace GameServer
             Role role = account.role;
             Send(new com.syvanex.user.ScUserInfo(role.id, role.pro));
             Send(new com.syvanex.item.ScAcountSync(role.gold, role.money, role.diamond));
+            SendSocialState();
         }
     }
 }

@@ -14,7 +14,7 @@ namespace GameServer
     /// under any site path: /forceup/... the force-update reply, /serverlist the server list, and
     /// /update/files an empty resource list (nothing to update).
     /// </summary>
-    public class StandInServer
+    public partial class StandInServer
     {
         public readonly Settings settings;
         public Action<string> Log = Console.WriteLine;
@@ -218,7 +218,7 @@ namespace GameServer
         public Role role;
     }
 
-    public class Role
+    public partial class Role
     {
         public int id;
         public com.syvanex.user.Property pro;
