@@ -71,6 +71,7 @@ namespace GameServer
 
         public void Close()
         {
+            if (InGame) lock (server.social) TellFriends(com.syvanex.friend.ScFriendStatus.OFFLINE);
             InGame = false;
             client.Close();
             server.Remove(this);
@@ -78,6 +79,7 @@ namespace GameServer
 
         void Handle(xio.Protocol p)
         {
+            if (HandleSocial(p)) return;
             switch (p)
             {
                 case CsLogin login:
@@ -165,6 +167,7 @@ namespace GameServer
             Send(new com.syvanex.user.ScUserInfo(role.id, role.pro));
             Send(new com.syvanex.item.ScAcountSync(role.gold, role.money, role.diamond));
             SendInventory();
+            SendSocialState();
         }
     }
 }
