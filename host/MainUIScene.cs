@@ -12,7 +12,7 @@ using static Scenes;
 /// (FriendWindow ...) is a plain Window holding the parts that belong to it. The designer's other
 /// wiring is left to Engine.Wire's blank placeholders.
 /// </summary>
-public static class MainUIScene
+public static partial class MainUIScene
 {
     /// <summary>
     /// Window key and class; the first one is the top-level window shown at start, the others are
@@ -46,8 +46,8 @@ public static class MainUIScene
         { "BarrackWindow", "Window" },
         { "RouletteWindow", "RoulettePanel" },
         { "OfflineWindow", "Window" },
-        { "BotRoomWindow", "Window" },
-        { "BotLevelWindow", "Window" },
+        { "BotRoomWindow", "BotRoomWindow" },
+        { "BotLevelWindow", "BotLevelWindow" },
     };
 
     static readonly string[,] dialogs =
@@ -247,6 +247,12 @@ public static class MainUIScene
             case LobbyWindow lobby:
                 List(lobby, "list", typeof(LobbyListMgr));
                 break;
+            case BotLevelWindow levels:
+                FurnishLevels(levels);
+                break;
+            case BotRoomWindow room:
+                FurnishRoom(room);
+                break;
             case RankingWindow _:
             case MyCardWindow _:
             case ClanWindow _:
@@ -263,8 +269,8 @@ public static class MainUIScene
                     case "BarrackWindow":
                         List(plain.gameObject, "roleList", typeof(RoleListMgr));
                         break;
-                    case "BotLevelWindow":
-                        List(plain.gameObject, "levelList", typeof(RobotLevelListMgr));
+                    case "OfflineWindow":
+                        FurnishOffline(plain);
                         break;
                 }
                 break;

@@ -33,7 +33,8 @@ namespace com.syvanex.data
     }
 
     /// <summary>
-    /// Robot match level the player can pick, with its rewards.
+    /// Robot match level the player can pick, with its rewards, the map it is fought on and the
+    /// number of robots on each side (alliance: the user's side 1, rebel: side 2).
     /// </summary>
     [Serializable]
     public class AILevel
@@ -45,6 +46,9 @@ namespace com.syvanex.data
         public int rewardGold;
         public int rewardGem;
         public int rewardBloodGem;
+        public int mapId;
+        public int alliance;
+        public int rebel;
     }
 
     [Serializable]

@@ -1,0 +1,40 @@
+using UnityEngine;
+using static Scenes;
+
+public static partial class MainUIScene
+{
+    /// <summary>
+    /// The offline modes' window: its robot entry is a navigation button, which opens the window
+    /// named by it ("BotLevel": the robot levels).
+    /// </summary>
+    static void FurnishOffline(Window offline)
+    {
+        var modes = Child(offline.gameObject, "modes", true);
+        modes.AddComponent<NavigationMgr>();
+        Button(modes, "BotLevel");
+    }
+
+    /// <summary>
+    /// The robot levels' list with the entry it clones for each level, which shows the level's name,
+    /// and the mark it puts on the one chosen.
+    /// </summary>
+    static void FurnishLevels(BotLevelWindow levels)
+    {
+        List(levels, "levelList", typeof(RobotLevelListMgr));
+        var item = Child(levels.gameObject, "LevelItem", false);
+        item.AddComponent<BoxCollider>();
+        item.AddComponent<RobotLevelListItem>();
+        levels.levelList.listItemPrefab = item;
+        var highlight = Child(levels.gameObject, "Highlight", false);
+        highlight.AddComponent<UISprite>();
+        levels.levelList.highlightPrefab = highlight;
+    }
+
+    /// <summary>
+    /// The robot room's start button.
+    /// </summary>
+    static void FurnishRoom(BotRoomWindow room)
+    {
+        room.start = Scenes.Button(room.gameObject, "start", "Start");
+    }
+}
