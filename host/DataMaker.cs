@@ -14,7 +14,9 @@ using System.Runtime.Serialization.Formatters.Binary;
 ///   src/Configs.txt → Configs.bytes: the tables of com.syvanex.data, keyed by their *Mgr type.
 ///     A line "[RoleMgr]" starts a table (or "[XxxMgr.Field]" for a manager with several lists),
 ///     the next line names the row fields, each further line is a row; cells are tab-separated,
-///     arrays comma-separated. Every table without rows in the source is written empty.
+///     arrays comma-separated. Every table without rows in the source is written empty. A manager
+///     holding one object instead of a list ("[GlobalConfigMgr.GlobalConfig]") takes one row, whose
+///     header may name the fields of its parts ("GameUISettings.FontSize").
 /// Lines starting with '#' are comments. A file is made again when its source or the game's
 /// assembly is newer.
 /// </summary>
@@ -58,10 +60,13 @@ public static class DataMaker
             var table = Activator.CreateInstance(type);
             foreach (var field in ListFields(type))
                 field.SetValue(table, Activator.CreateInstance(typeof(List<>).MakeGenericType(RowType(field))));
+            foreach (var field in PartFields(type))
+                field.SetValue(table, Empty(field.FieldType));
             tables[type] = table;
         }
 
         IList rows = null;
+        object single = null;
         Type rowType = null;
         string[] header = null;
         foreach (var line in lines)
@@ -70,26 +75,48 @@ public static class DataMaker
             {
                 string[] name = line.Trim('[', ']', ' ').Split('.');
                 var type = tables.Keys.FirstOrDefault(t => t.Name == name[0]) ?? throw new FormatException("no table " + name[0]);
-                var field = ListFields(type).First(f => name.Length == 1 || f.Name == name[1]);
-                rows = (IList)field.GetValue(tables[type]);
-                rowType = RowType(field);
+                var field = ListFields(type).Concat(PartFields(type)).First(f => name.Length == 1 || f.Name == name[1]);
+                rows = field.GetValue(tables[type]) as IList;
+                single = rows == null ? field.GetValue(tables[type]) : null;
+                rowType = rows != null ? RowType(field) : field.FieldType;
                 header = null;
             }
             else if (header == null)
                 header = line.Split('\t');
             else
             {
-                var row = Activator.CreateInstance(rowType);
+                var row = single ?? Activator.CreateInstance(rowType);
                 string[] cells = line.Split('\t');
                 for (int i = 0; i < header.Length && i < cells.Length; i++)
                 {
-                    var field = rowType.GetField(header[i]) ?? throw new FormatException(rowType.Name + " has no field " + header[i]);
-                    field.SetValue(row, Value(cells[i], field.FieldType));
+                    object owner = row;
+                    string[] path = header[i].Split('.');
+                    for (int j = 0; j < path.Length - 1; j++)
+                        owner = owner.GetType().GetField(path[j]).GetValue(owner);
+                    var field = owner.GetType().GetField(path[path.Length - 1]) ?? throw new FormatException(rowType.Name + " has no field " + header[i]);
+                    field.SetValue(owner, Value(cells[i], field.FieldType));
                 }
-                rows.Add(row);
+                rows?.Add(row);
             }
         }
         return tables;
+    }
+
+    /// <summary>
+    /// The object fields of a manager or of its parts: classes of the tables, not lists or text.
+    /// </summary>
+    static IEnumerable<FieldInfo> PartFields(Type type)
+    {
+        return type.GetFields().Where(f => f.FieldType.IsClass && f.FieldType.IsSerializable && f.FieldType != typeof(string)
+            && !typeof(IEnumerable).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null);
+    }
+
+    static object Empty(Type type)
+    {
+        var part = Activator.CreateInstance(type);
+        foreach (var field in PartFields(type))
+            field.SetValue(part, Empty(field.FieldType));
+        return part;
     }
 
     static IEnumerable<FieldInfo> ListFields(Type type)

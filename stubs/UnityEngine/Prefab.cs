@@ -18,10 +18,11 @@ namespace UnityEngine
     ///     Particle System: ParticleSystem
     /// </code>
     /// Component types are found by name over all loaded assemblies (global namespace first, then UnityEngine, then any);
-    /// values may be strings (bare or quoted), ints, floats, bools and enum names, and set fields or properties.
+    /// values may be strings (bare or quoted), ints, floats, bools, enum names and vectors "(x, y, z)", and set fields or
+    /// properties (a Transform's too: "Head: Transform(localPosition=(0, 1.6, 0))").
     /// A value "@path" refers to an object of the same prefab by its path from the root ("@" alone: the root) and gives
     /// the object, its transform or its component of the member's type; "[@a, @b]" fills an array or list of them.
-    /// A name starting with '!' makes the object inactive.
+    /// A name starting with '!' makes the object inactive; one followed by "#Tag" gives it that tag ("Main Camera #MainCamera").
     /// The result is an inactive template (outside the scene, never awake) that Object.Instantiate clones;
     /// its null Inspector references are filled by Engine.Wire.
     /// </summary>
@@ -51,7 +52,11 @@ namespace UnityEngine
                 int colon = trimmed.IndexOf(':');
                 string name = (colon < 0 ? trimmed : trimmed.Substring(0, colon)).Trim();
                 bool inactive = name.StartsWith("!");
+                int hash = name.IndexOf('#');
+                string tag = hash < 0 ? null : name.Substring(hash + 1).Trim();
+                if (hash >= 0) name = name.Substring(0, hash).Trim();
                 var go = new GameObject(inactive ? name.Substring(1).Trim() : name);
+                if (tag != null) go.tag = tag;
                 if (inactive) go.SetActive(false);
                 if (depth == 0) { go.isAsset = true; root = go; }
                 else go.transform.SetParent(stack[depth - 1].transform, false);
@@ -198,6 +203,12 @@ namespace UnityEngine
                     if (raw.Length >= 2 && raw[0] == '"' && raw[raw.Length - 1] == '"')
                         return raw.Substring(1, raw.Length - 2).Replace("\\\"", "\"").Replace("\\n", "\n").Replace("\\\\", "\\");
                     return raw;
+                }
+                if (type == typeof(Vector3) && raw.StartsWith("(") && raw.EndsWith(")"))
+                {
+                    var xyz = raw.Substring(1, raw.Length - 2).Split(',');
+                    if (xyz.Length != 3) throw new FormatException();
+                    return new Vector3((float)Convert(xyz[0].Trim(), typeof(float), lineNo), (float)Convert(xyz[1].Trim(), typeof(float), lineNo), (float)Convert(xyz[2].Trim(), typeof(float), lineNo));
                 }
                 if (type.IsEnum) return Enum.Parse(type, raw.Replace('|', ','), true);
                 if (type == typeof(bool)) return bool.Parse(raw);
