@@ -8,7 +8,7 @@ using static Scenes;
 /// <summary>
 /// A battle level's scene, built from the level's data (assets/level/NAME.txt, one object a line,
 /// its kind, then its values): Level with its AssetLoader, which holds the battle UI's bundle
-/// (GameUI) while the scene lasts; the server the map carries; the spawn points of each side under
+/// (GameUI) and the team mates' mark while the scene lasts; the server the map carries; the spawn points of each side under
 /// SpawnPoints/police and SpawnPoints/terrist; the islands robots patrol between; the world's
 /// solid boxes; the touch input (TouchManager); and the spectator camera "Seeker". Warriors and weapons come from their prefabs,
 /// loaded by name when the game spawns them.
@@ -23,7 +23,9 @@ public static class BattleLevel
     public static void Build(string level)
     {
         var go = new GameObject("Level");
-        go.AddComponent<AssetLoader>().ManageResource("GameUI");
+        var loader = go.AddComponent<AssetLoader>();
+        loader.ManageResource("GameUI");
+        loader.ManageResource(ACache.FriendMark);
         go.AddComponent<Level>();
 
         new GameObject("TouchManager").AddComponent<TouchManager>();

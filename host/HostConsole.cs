@@ -11,6 +11,7 @@ using UnityEngine;
 ///   click NAME        taps the visible object NAME, or the button showing the text NAME
 ///   type NAME TEXT    types TEXT into the visible input field NAME
 ///   quit              quits the game
+/// and the battle keys (BattleKeys).
 /// </summary>
 public class HostConsole : MonoBehaviour
 {
@@ -24,6 +25,7 @@ public class HostConsole : MonoBehaviour
         var go = new GameObject("HostConsole");
         DontDestroyOnLoad(go);
         go.AddComponent<HostConsole>();
+        BattleKeys.Plug();
         new Thread(() =>
         {
             string line;
@@ -62,7 +64,9 @@ public class HostConsole : MonoBehaviour
                 target.GetComponent<UIInput>().text = words.Length > 2 ? words[2] : "";
                 return;
         }
-        Debug.Log("usage: click NAME | type NAME TEXT | quit  (NAME: a visible object)");
+        if (BattleKeys.Execute(words))
+            return;
+        Debug.Log("usage: click NAME | type NAME TEXT | quit  (NAME: a visible object) | battle keys: move, turn, fire, aim, jump, reload, throw");
     }
 
     // the nearest object taking clicks around a visible label with this text

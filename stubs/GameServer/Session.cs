@@ -12,7 +12,7 @@ namespace GameServer
     /// without a role is told NO_ROLE and may send CsCreateRole; a role's login ends with ScUserInfo,
     /// ScAcountSync and ServerIDResponse. A rejoining client gets its state back on CsReconnectLogin.
     /// </summary>
-    public class Session
+    public partial class Session
     {
         readonly StandInServer server;
         readonly TcpClient client;
@@ -92,6 +92,9 @@ namespace GameServer
                 case CsCreateRole create:
                     CreateRole(create);
                     break;
+                case com.syvanex.user.CsRobotLevelResult result:
+                    RobotLevelResult(result);
+                    break;
                 case CsReconnectLogin rejoin:
                     if (account != null && account.role != null && account.role.id == rejoin.roleid) SendState();
                     break;
@@ -162,6 +165,7 @@ namespace GameServer
             Role role = account.role;
             Send(new com.syvanex.user.ScUserInfo(role.id, role.pro));
             Send(new com.syvanex.item.ScAcountSync(role.gold, role.money, role.diamond));
+            SendRobotLevel();
         }
     }
 }

@@ -218,7 +218,7 @@ namespace GameServer
         public Role role;
     }
 
-    public class Role
+    public partial class Role
     {
         public int id;
         public com.syvanex.user.Property pro;

@@ -1,0 +1,66 @@
+using UnityEngine;
+
+/// <summary>
+/// The console's battle keys, fed to the Input stand-in as a game pad plugged into the host (the
+/// hero's GamePadInput reads it; it turns itself off when no pad is plugged in):
+///   move forward|back|left|right [FRAMES]   the left stick (30 frames)
+///   turn left|right|up|down [FRAMES]        the right stick (10 frames)
+///   fire [FRAMES]                           holds R1 (10 frames), the trigger
+///   aim                                     L1: the sight on or off
+///   jump                                    A
+///   reload                                  X: fills the clip
+///   throw                                   taps the battle UI's grenade button
+/// </summary>
+public static class BattleKeys
+{
+    public static void Plug()
+    {
+        InputState.JoystickNames.Add("Host console");
+    }
+
+    /// <summary>
+    /// Acts on a battle key; false when the words are none.
+    /// </summary>
+    public static bool Execute(string[] words)
+    {
+        int frames;
+        string how = words.Length > 1 ? words[1] : "";
+        bool counted = int.TryParse(words.Length > 2 ? words[2] : words.Length > 1 ? words[1] : "", out frames);
+        switch (words[0])
+        {
+            case "move":
+                Stick(how, "Horizontal", "Vertical", counted && words.Length > 2 ? frames : 30);
+                return true;
+            case "turn":
+                Stick(how, "RightHorizontal", "RightVertical", counted && words.Length > 2 ? frames : 10);
+                return true;
+            case "fire":
+                InputState.Press(KeyCode.JoystickButton5, counted ? frames : 10);
+                return true;
+            case "aim":
+                InputState.Press(KeyCode.JoystickButton4);
+                return true;
+            case "jump":
+                InputState.Press(KeyCode.JoystickButton0);
+                return true;
+            case "reload":
+                InputState.Press(KeyCode.JoystickButton2);
+                return true;
+            case "throw":
+                var grenade = GameObject.Find("GameUI(Clone)/Camera/Operations/Grenade");
+                return grenade != null && UICamera.Click(grenade);
+        }
+        return false;
+    }
+
+    static void Stick(string direction, string horizontal, string vertical, int frames)
+    {
+        switch (direction)
+        {
+            case "forward": case "up": InputState.SetAxis(vertical, 1f, frames); break;
+            case "back": case "down": InputState.SetAxis(vertical, -1f, frames); break;
+            case "left": InputState.SetAxis(horizontal, -1f, frames); break;
+            case "right": InputState.SetAxis(horizontal, 1f, frames); break;
+        }
+    }
+}
