@@ -1,4 +1,4 @@
-// Plain stand-in of the game's servers: the robot fight's result, rewarded from the client's own robot level table.
+// Plain stand-in of the game's servers: the role's loadout and the robot fight's result, from the client's own tables.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,22 +13,39 @@ namespace GameServer
     {
         /// <summary>The highest robot level open to the role (1 for the first).</summary>
         public int robotLevel = 1;
+
+        /// <summary>The role's loadouts; a new role has one holding the first main weapon of the item table.</summary>
+        public List<com.syvanex.equip.Equip> equips;
     }
 
     public partial class Session
     {
-        static List<AILevel> robotLevels;
+        static Dictionary<Type, object> tables;
 
-        /// <summary>The robot levels of the client's tables (Configs.bytes in the resource folder).</summary>
-        static List<AILevel> RobotLevels
+        /// <summary>A table of the client's (Configs.bytes in the resource folder).</summary>
+        static T Table<T>()
         {
-            get
+            if (tables == null)
+                using (var file = File.OpenRead(Path.Combine(AssetLoader.resourceRoot, "Configs.bytes")))
+                    tables = (Dictionary<Type, object>)new BinaryFormatter().Deserialize(file);
+            return (T)tables[typeof(T)];
+        }
+
+        static List<AILevel> RobotLevels => Table<AILevelMgr>().AILevel.ToList();
+
+        /// <summary>The role's loadouts, the active one first.</summary>
+        void SendLoadout()
+        {
+            Role role = account.role;
+            if (role.equips == null)
             {
-                if (robotLevels == null)
-                    using (var file = File.OpenRead(Path.Combine(AssetLoader.resourceRoot, "Configs.bytes")))
-                        robotLevels = ((AILevelMgr)((Dictionary<Type, object>)new BinaryFormatter().Deserialize(file))[typeof(AILevelMgr)]).AILevel.ToList();
-                return robotLevels;
+                var map = new Dictionary<int, int>();
+                Item gun = Table<ItemMgr>().Item.FirstOrDefault(i => i.equipPos == com.syvanex.equip.Equip.POS_MAIN_WEAPON);
+                if (gun != null) map[gun.equipPos] = gun.id;
+                role.equips = new List<com.syvanex.equip.Equip> { new com.syvanex.equip.Equip(map, 0) };
             }
+            Send(new com.syvanex.equip.ScEquipGroup(new com.syvanex.equip.EquipGroup(0, role.equips,
+                new Dictionary<int, int>(), new Dictionary<int, int>(), 0, 0, new Dictionary<int, int>(), 0)));
         }
 
         void SendRobotLevel()

@@ -165,6 +165,7 @@ namespace GameServer
             Role role = account.role;
             Send(new com.syvanex.user.ScUserInfo(role.id, role.pro));
             Send(new com.syvanex.item.ScAcountSync(role.gold, role.money, role.diamond));
+            SendLoadout();
             SendRobotLevel();
         }
     }
