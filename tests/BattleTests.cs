@@ -41,7 +41,7 @@ public class BattleTests
     }
 
     const int Hero = OfflineData.HeroID;
-    const int Rifle = 601001;
+    const int Rifle = Consts.InitialWeapon;
     const int Damage = 40;
 
     /// <summary>

@@ -115,8 +115,8 @@ public class ShopTests : IDisposable
         TickUntil(() => (got = DialogMgr.currentDialog as GetItemDialog) != null && got.itemName.text == "Scout Rifle");
         Assert.Equal(TextPool.Get(204, 1), got.equipLabel.text);
         Click(got.equip.gameObject);
-        TickUntil(() => EquipManager.GetEquip(0).equipmap.ContainsKey(Equip.POS_MAIN_WEAPON));
-        Assert.Equal(ScoutRifle, EquipManager.GetEquip(0).equipmap[Equip.POS_MAIN_WEAPON]);
+        // in place of the initial weapon a new role holds
+        TickUntil(() => EquipManager.GetEquip(0).equipmap[Equip.POS_MAIN_WEAPON] == ScoutRifle);
 
         // a new login gets the package and the loadout back from the server
         GsServer.Instance.Close();

@@ -94,6 +94,9 @@ namespace GameServer
                 case CsCreateRole create:
                     CreateRole(create);
                     break;
+                case com.syvanex.user.CsRobotLevelResult result:
+                    RobotLevelResult(result);
+                    break;
                 case CsReconnectLogin rejoin:
                     if (account != null && account.role != null && account.role.id == rejoin.roleid) SendState();
                     break;
@@ -168,6 +171,7 @@ namespace GameServer
             Send(new com.syvanex.item.ScAcountSync(role.gold, role.money, role.diamond));
             SendInventory();
             SendSocialState();
+            SendRobotLevel();
         }
     }
 }

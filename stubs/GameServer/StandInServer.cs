@@ -214,6 +214,13 @@ namespace GameServer
                     iconid = req.iconid,
                 };
                 account.role = new Role { id = ++lastRoleId, pro = pro, money = settings.StartMoney };
+                // a new role holds the game's initial weapon in its first loadout
+                com.syvanex.data.Item starter = catalog.Item(Consts.InitialWeapon);
+                if (starter != null)
+                {
+                    account.role.Add(starter, 1);
+                    account.role.loadouts[0].equipmap[starter.equipPos] = starter.id;
+                }
                 return 0;
             }
         }
