@@ -90,4 +90,14 @@ DepotListItem: BoxCollider, DepotListItem(weaponName=@weaponName, leftTimeObj=@l
         depot.list.highlightPrefab = Prefab.Parse(HighlightPrefab);
         Toolbar(depot, "depotToolbar", typeof(DepotToolbar), new[] { "Weapon", "Armor", "Grenade", "Goods", "MainGun", "Pistol", "Knife" });
     }
+
+    /// <summary>
+    /// The item got: its equip button and the buttons choosing the loadout, which take no tap
+    /// while disabled.
+    /// </summary>
+    static void FurnishGetItem(GetItemDialog got)
+    {
+        foreach (string button in new[] { "prev", "next", "equip" })
+            Part(got, button, typeof(BoxCollider), typeof(UIButton));
+    }
 }

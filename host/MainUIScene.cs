@@ -235,6 +235,9 @@ public static partial class MainUIScene
             case DepotWindow depot:
                 FurnishDepot(depot);
                 break;
+            case GetItemDialog got:
+                FurnishGetItem(got);
+                break;
             case TalentWindow talent:
                 Part(talent, "talentGraph", typeof(MeshFilter), typeof(MeshRenderer), typeof(TalentGraph));
                 break;

@@ -61,6 +61,7 @@ public class DepotWindow : Window
         List<Item> items = new List<Item>();
         foreach (com.syvanex.item.Item owned in CurrentDepot.filteredItems)
             items.Add(GameData.instance.getItem(owned.id));
+        list.Reset();
         list.SetDataSouce(items);
         yield return StartCoroutine(list.RenderTask());
     }

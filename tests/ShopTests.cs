@@ -16,7 +16,7 @@ using static Frames;
 [Collection("Game")]
 public class ShopTests : IDisposable
 {
-    const int ScoutRifle = 101001, RifleAmmo = 201001, Piece = 301001, ViperSmg = 101003;
+    const int ScoutRifle = 101001, Sidearm = 102001, RifleAmmo = 201001, PistolAmmo = 201002, Piece = 301001, ViperSmg = 101003;
     readonly StandInServer server;
     readonly string dir = Path.Combine(Path.GetTempPath(), "shop-tests-" + Guid.NewGuid().ToString("N"));
 
@@ -82,6 +82,18 @@ public class ShopTests : IDisposable
         TickUntil(() => WindowMgr.current != null && WindowMgr.current.name == "MainWindow" && !WindowMgr.isAnimationPlaying);
         if (DialogMgr.currentDialog != null)
             DialogMgr.HideAndClear(DialogMgr.currentDialog);
+    }
+
+    static T Shown<T>(Func<T, bool> match) where T : Component
+    {
+        T found = null;
+        TickUntil(() => (found = UnityEngine.Object.FindObjectsOfType<T>().FirstOrDefault(match)) != null);
+        return found;
+    }
+
+    static void Notified(string text)
+    {
+        TickUntil(() => HUDMsgManager.Instance.GetComponentsInChildren<UILabel>().Any(l => l.text == text));
     }
 
     static void Open(string window)
@@ -162,5 +174,97 @@ public class ShopTests : IDisposable
         Assert.Equal(60, DepotManager.GetDynamic(RifleAmmo).subcount);
         Assert.Equal(server.settings.StartMoney - 40, UserManager.userInfo.money);
         Assert.Equal(0, UserManager.userInfo.gold);
+    }
+
+    [Fact]
+    public void APistolPickedInTheDepotIsEquippedGetsItsAmmoAndIsRepairedWhileTheGoldLasts()
+    {
+        LogIn("carol");
+        Open("ShopWindow");
+        Click(GameObject.Find("Weapon"));
+        Buy("Sidearm");
+        TickUntil(() => DialogMgr.currentDialog is GetItemDialog);
+        DialogMgr.HideAndClear(DialogMgr.currentDialog);
+
+        // the loadout's pistol slot opens the depot on the pistols owned; the one tapped is equipped
+        Open("EquipWindow");
+        Click(Shown<EquipPicker>(p => p.position == Equip.POS_MINOR_WEAPON).gameObject);
+        TickUntil(() => WindowMgr.current.name == "DepotWindow" && !WindowMgr.current.IsRendering);
+        Click(Shown<DepotListItem>(r => r.weaponName.text == "Sidearm").gameObject);
+        TickUntil(() => WindowMgr.current.name == "EquipWindow" && EquipManager.GetEquip(0).equipmap.ContainsKey(Equip.POS_MINOR_WEAPON));
+        Assert.Equal(Sidearm, EquipManager.GetEquip(0).equipmap[Equip.POS_MINOR_WEAPON]);
+
+        // its ammo slot, once the page knows the pistol, buys the pistol's ammo from the gold row
+        GameObject ammoSlot = Shown<EquipCarouselItemSlot>(p => true).minorWeaponSlot.gameObject;
+        TickUntil(() => UICamera.Click(ammoSlot) && DialogMgr.currentDialog is PurChangeBullet);
+        var bullets = (PurChangeBullet)DialogMgr.currentDialog;
+        Click(bullets.honorGold.goldBuy);
+        TickUntil(() => DepotManager.Contains(PistolAmmo));
+        Assert.Equal(20, DepotManager.GetDynamic(PistolAmmo).subcount);
+        DialogMgr.HideAndClear(DialogMgr.currentDialog);
+        TickUntil(() => DialogMgr.currentDialog == null);
+
+        // worn in battle, it is repaired for a gold a point
+        int money = server.settings.StartMoney - 150 - 10;
+        Assert.Equal(money, UserManager.userInfo.money);
+        server.Wear(30);
+        TickUntil(() => DepotManager.GetDynamic(Sidearm).duration == 50);
+        Click(GameObject.Find("Repair"));
+        TickUntil(() => DepotManager.GetDynamic(Sidearm).duration == 80);
+        Assert.Equal(money - 30, UserManager.userInfo.money);
+
+        // short of gold, the client says so and nothing is repaired
+        server.SetMoney(10);
+        server.Wear(30);
+        TickUntil(() => UserManager.userInfo.money == 10 && DepotManager.GetDynamic(Sidearm).duration == 50);
+        Click(GameObject.Find("Repair"));
+        Notified(TextPool.Get(3003));
+        for (int i = 0; i < 20; i++)
+            Engine.Tick();
+        Assert.Equal(50, DepotManager.GetDynamic(Sidearm).duration);
+    }
+
+    [Fact]
+    public void PiecesAreSoldRefusedFusionWhileTooFewAndFusedIntoTheirGunOnceEnough()
+    {
+        LogIn("dave");
+        Open("ShopWindow");
+        Click(GameObject.Find("Ammo"));
+        Buy("Viper SMG Piece");
+        TickUntil(() => DialogMgr.currentDialog is GetItemDialog);
+        DialogMgr.HideAndClear(DialogMgr.currentDialog);
+
+        // the depot's goods tab lists the four pieces
+        Open("EquipWindow");
+        Click(((EquipWindow)WindowMgr.current).enterDepot);
+        TickUntil(() => WindowMgr.current.name == "DepotWindow" && !WindowMgr.current.IsRendering);
+        Click(GameObject.Find("Goods"));
+        var depot = (DepotWindow)WindowMgr.current;
+        Click(Shown<DepotListItem>(r => r.weaponName.text == "Viper SMG Piece").gameObject);
+        TickUntil(() => depot.pieceDetail.saleInfo.text == TextPool.Get(657, 3, 4, -1));
+
+        Click(depot.pieceDetail.sell);
+        SellPieceDialog sell = Assert.IsType<SellPieceDialog>(DialogMgr.currentDialog);
+        Click(sell.minus);
+        Click(sell.minus);
+        Click(sell.confirm);
+        TickUntil(() => DepotManager.GetDynamic(Piece).subcount == 2);
+        Notified(TextPool.Get(5145, "Viper SMG Piece", 2));
+        TickUntil(() => UserManager.userInfo.money == server.settings.StartMoney - 160 + 80);
+
+        Click(Shown<DepotListItem>(r => r.weaponName.text == "Viper SMG Piece").gameObject);
+        Click(depot.fuse);
+        Notified(TextPool.Get(5137, 2, 3));
+        Assert.False(DepotManager.Contains(ViperSmg));
+
+        DepotManager.SendBuy(3201);
+        TickUntil(() => DepotManager.GetDynamic(Piece).subcount == 6);
+        if (DialogMgr.currentDialog != null)
+            DialogMgr.HideAndClear(DialogMgr.currentDialog);
+        Click(Shown<DepotListItem>(r => r.weaponName.text == "Viper SMG Piece").gameObject);
+        Click(depot.fuse);
+        TickUntil(() => DepotManager.Contains(ViperSmg) && ModalMgr.currentDialog is GunFusionDialog);
+        TickUntil(() => ((GunFusionDialog)ModalMgr.currentDialog).gunName.text == "Viper SMG");
+        Assert.Equal(3, DepotManager.GetDynamic(Piece).subcount);
     }
 }

@@ -147,8 +147,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// What repairing an owned item costs in gold: the row's repairCost for each whole hundred
-        /// of durability lost (as EquipLossPanel shows it).
+        /// What repairing an owned item costs in gold: the row's repairCost for each point of
+        /// durability lost.
         /// </summary>
         int RepairCost(Role role, int itemId)
         {
@@ -156,7 +156,7 @@ namespace GameServer
             com.syvanex.data.Item row = Catalog.Item(itemId);
             if (row == null || !role.package.TryGetValue(itemId, out owned))
                 return 0;
-            return (row.durability - owned.duration) / 100 * row.repairCost;
+            return (row.durability - owned.duration) * row.repairCost;
         }
 
         void Repair(Role role, int itemId)
@@ -202,7 +202,7 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Pieces sold back: each brings what the shop sells one for, into the same purse.
+        /// Pieces sold back: each brings what one costs in the shop's row, into the same purse.
         /// </summary>
         void SellParts(Role role, int partsId, int number)
         {
@@ -213,7 +213,8 @@ namespace GameServer
                 return;
             }
             SendPackageEntry(role, partsId);
-            role.Earn(Cost.Of(shop, number));
+            int bundle = System.Math.Max(1, shop.subCount);
+            role.Earn(Cost.Of(shop.gem / bundle, shop.bloodGem / bundle, shop.gold / bundle, number));
             SendPurses(role);
             Send(new ScSellParts(partsId, number));
         }
