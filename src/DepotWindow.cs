@@ -73,13 +73,24 @@ public class DepotWindow : Window
     {
         CurrentPicker.instance.equipGroup = group;
         CurrentDepot.ChangeWeaponGroup(group, position);
-        StartCoroutine(Render());
+        Refresh();
     }
 
     void OnPackageChanged(LinkedList<com.syvanex.item.Item> items, int type)
     {
         if (IsPrepared())
-            StartCoroutine(Render());
+            Refresh();
+    }
+
+    /// <summary>
+    /// Renders again, stopping a render still running so that it cannot fill the list with stale
+    /// data.
+    /// </summary>
+    void Refresh()
+    {
+        StopAllCoroutines();
+        list.StopAllCoroutines();
+        StartCoroutine(Render());
     }
 
     void OnItemSelected(BaseListItem<Item> entry)
