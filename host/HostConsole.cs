@@ -1,23 +1,29 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Threading;
 using UnityEngine;
 
 /// <summary>
 /// The console as the screen: every visible label whose text changed is printed once per frame
-/// (a message of the notice board as "notice"), so is the window, dialog and modal in front when it
-/// changes (and a line when the config tables have loaded), and lines typed on the input act on the
-/// scene:
+/// (a message of the notice board as "notice"), so is the window, dialog, modal and form in front
+/// when it changes (and a line when the config tables have loaded), and lines typed on the input
+/// act on the scene:
 ///   click NAME        taps the visible object NAME, or the button showing the text NAME
 ///   type NAME TEXT    types TEXT into the visible input field NAME
+///   slide NAME VALUE  moves the visible slider NAME to VALUE (0 to 1)
+///   drag NAME DX DY   drags the visible object NAME by DX, DY screen pixels
+///   look NAME         prints the visible object NAME's slider value, pressed state, or place
+///   key KEY           taps the key KEY (a KeyCode name: escape ...) for one frame
 ///   quit              quits the game
 /// </summary>
 public class HostConsole : MonoBehaviour
 {
     readonly Dictionary<UILabel, string> shown = new Dictionary<UILabel, string>();
     CsRoleMgr roles;
-    Component window, dialog, modal;
+    Component window, dialog, modal, form;
     static readonly Queue<string> commands = new Queue<string>();
+    static readonly List<KeyCode> tapped = new List<KeyCode>();
 
     public static void Open()
     {
@@ -34,7 +40,13 @@ public class HostConsole : MonoBehaviour
 
     void Update()
     {
-        while (true)
+        // a tapped key is let go the frame after it went down, and stays up a frame before the
+        // next command, so each tap is one key-down
+        bool released = tapped.Count > 0;
+        foreach (var key in tapped)
+            InputState.SetKey(key, false);
+        tapped.Clear();
+        while (!released && tapped.Count == 0)
         {
             string line;
             lock (commands)
@@ -61,8 +73,37 @@ public class HostConsole : MonoBehaviour
             case "type" when target != null && target.GetComponent<UIInput>() != null:
                 target.GetComponent<UIInput>().text = words.Length > 2 ? words[2] : "";
                 return;
+            case "slide" when target != null && target.GetComponent<UISlider>() != null && words.Length > 2:
+                target.GetComponent<UISlider>().sliderValue = float.Parse(words[2], CultureInfo.InvariantCulture);
+                Look(target);
+                return;
+            case "drag" when target != null && words.Length > 2:
+                string[] delta = words[2].Split(' ');
+                UICamera.Drag(target, new Vector2(float.Parse(delta[0], CultureInfo.InvariantCulture), float.Parse(delta[1], CultureInfo.InvariantCulture)));
+                Look(target);
+                return;
+            case "look" when target != null:
+                Look(target);
+                return;
+            case "key" when name != null && Enum.TryParse(name, true, out KeyCode key):
+                InputState.SetKey(key, true);
+                tapped.Add(key);
+                return;
         }
-        Debug.Log("usage: click NAME | type NAME TEXT | quit  (NAME: a visible object)");
+        Debug.Log("usage: click NAME | type NAME TEXT | slide NAME VALUE | drag NAME DX DY | look NAME | key KEY | quit  (NAME: a visible object)");
+    }
+
+    // what the object shows: its slider's value, its button's state, or else where it is on its
+    // parent (in the UI's units) and its size
+    static void Look(GameObject go)
+    {
+        var slider = go.GetComponent<UISlider>();
+        var button = go.GetComponent<UIImageButton>();
+        Vector3 at = go.transform.localPosition;
+        string text = slider != null ? string.Format(CultureInfo.InvariantCulture, "value {0:0.##}", slider.sliderValue)
+            : button != null ? (button.isPressed ? "pressed" : "not pressed")
+            : string.Format(CultureInfo.InvariantCulture, "at ({0:0.#}, {1:0.#}), scale {2:0.##}", at.x, at.y, go.transform.localScale.x);
+        Debug.Log("[screen] " + go.name + ": " + text);
     }
 
     // the nearest object taking clicks around a visible label with this text
@@ -96,6 +137,7 @@ public class HostConsole : MonoBehaviour
         ShowFront("window", WindowMgr.current, ref window);
         ShowFront("dialog", DialogMgr.currentDialog, ref dialog);
         ShowFront("modal", ModalMgr.currentDialog, ref modal);
+        ShowFront("form", FormMgr.Current, ref form);
         foreach (var label in FindObjectsOfType<UILabel>())
         {
             string text;

@@ -12,7 +12,7 @@ using static Scenes;
 /// (FriendWindow ...) is a plain Window holding the parts that belong to it. The designer's other
 /// wiring is left to Engine.Wire's blank placeholders.
 /// </summary>
-public static class MainUIScene
+public static partial class MainUIScene
 {
     /// <summary>
     /// Window key and class; the first one is the top-level window shown at start, the others are
@@ -102,6 +102,7 @@ public static class MainUIScene
         { "WinReward", "WinRewardModal" },
         { "HonorLimit", "HonorLimitModal" },
         { "Fusion", "GunFusionDialog" },
+        { "Layout", "LayoutModal" },
     };
 
     /// <summary>
@@ -237,6 +238,12 @@ public static class MainUIScene
                 Button(failed.gameObject, "Comfirm");
                 failed.contentFailedGs = "The connection to the server was lost.";
                 failed.contentFailedRoom = "The connection to the battle server was lost.";
+                break;
+            case OptionsDialog options:
+                FurnishOptions(options);
+                break;
+            case LayoutModal layout:
+                FurnishLayout(layout);
                 break;
             case AnnouceDialog announce:
                 List(announce, "cellMgr", typeof(AnnounceCellMgr));

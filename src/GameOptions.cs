@@ -18,7 +18,6 @@ public static class GameOptions
 	private const string JumpTwins = "Option_JumpTwins";
 	private const string Grenade = "Option_Grenade";
 	private const string Flash = "Option_Flash";
-	private const string Visible = "Option_Visible_";
 
 	private static bool Get(string key, bool value)
 	{
@@ -47,31 +46,47 @@ public static class GameOptions
 	public static bool IsMovable
 	{
 		get { return Get(Movable, false); }
+		set { Set(Movable, value); }
 	}
 
 	public static bool IsSwitch
 	{
 		get { return Get(Switch, true); }
+		set { Set(Switch, value); }
 	}
 
 	public static bool IsJumpTwins
 	{
 		get { return Get(JumpTwins, false); }
+		set { Set(JumpTwins, value); }
 	}
 
 	public static bool IsGrenade
 	{
 		get { return Get(Grenade, true); }
+		set { Set(Grenade, value); }
 	}
 
 	public static bool IsFlash
 	{
 		get { return Get(Flash, true); }
+		set { Set(Flash, value); }
 	}
 
+	/// <summary>
+	/// Whether the control shows: the weapon switch, second jump, grenade and flash buttons follow
+	/// their options, the others always show.
+	/// </summary>
 	public static bool IsVisible(LTitle title)
 	{
-		return Get(Visible + title, true);
+		switch (title)
+		{
+			case LTitle.Switch: return IsSwitch;
+			case LTitle.Jump2: return IsJumpTwins;
+			case LTitle.Grenade: return IsGrenade;
+			case LTitle.Flash: return IsFlash;
+			default: return true;
+		}
 	}
 
 	/// <summary>
@@ -82,10 +97,6 @@ public static class GameOptions
 		foreach (string key in new[] { Voice, Movable, Switch, JumpTwins, Grenade, Flash })
 		{
 			PlayerPrefs.DeleteKey(key);
-		}
-		foreach (LTitle title in Enum.GetValues(typeof(LTitle)))
-		{
-			PlayerPrefs.DeleteKey(Visible + title);
 		}
 		PlayerPrefs.Save();
 	}

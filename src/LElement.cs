@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// One control on the layout board. It hands its title to the LMove and LZoom beside it, and
-/// while active (pressed last) it takes pinch zooming.
+/// One control on the layout board. It hands its title to the LMove and LZoom beside it, takes
+/// its saved place each time the board shows, and while active (pressed last) it takes pinch
+/// zooming.
 /// </summary>
 public class LElement : MonoBehaviour
 {
@@ -23,6 +24,11 @@ public class LElement : MonoBehaviour
         {
             zoom.title = title;
         }
+    }
+
+    public void OnEnable()
+    {
+        Layout();
     }
 
     public void Active(bool active)

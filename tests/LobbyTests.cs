@@ -15,7 +15,7 @@ using static Frames;
 /// NavigationMgr and HeaderMgr driven by clicks.
 /// </summary>
 [Collection("Game")]
-public class LobbyTests : IDisposable
+public partial class LobbyTests : IDisposable
 {
     const int RoleId = 7;
     readonly string dir = Path.Combine(Path.GetTempPath(), "lobby-tests-" + Guid.NewGuid().ToString("N"));
