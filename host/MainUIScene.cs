@@ -46,8 +46,8 @@ public static partial class MainUIScene
         { "BarrackWindow", "Window" },
         { "RouletteWindow", "RoulettePanel" },
         { "OfflineWindow", "Window" },
-        { "BotRoomWindow", "Window" },
-        { "BotLevelWindow", "Window" },
+        { "BotRoomWindow", "BotRoomWindow" },
+        { "BotLevelWindow", "BotLevelWindow" },
     };
 
     static readonly string[,] dialogs =
@@ -254,6 +254,12 @@ public static partial class MainUIScene
             case LobbyWindow lobby:
                 List(lobby, "list", typeof(LobbyListMgr));
                 break;
+            case BotLevelWindow levels:
+                FurnishLevels(levels);
+                break;
+            case BotRoomWindow room:
+                FurnishRoom(room);
+                break;
             case RankingWindow _:
             case MyCardWindow _:
             case ClanWindow _:
@@ -270,8 +276,8 @@ public static partial class MainUIScene
                     case "BarrackWindow":
                         List(plain.gameObject, "roleList", typeof(RoleListMgr));
                         break;
-                    case "BotLevelWindow":
-                        List(plain.gameObject, "levelList", typeof(RobotLevelListMgr));
+                    case "OfflineWindow":
+                        FurnishOffline(plain);
                         break;
                 }
                 break;
