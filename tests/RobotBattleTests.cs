@@ -15,7 +15,7 @@ using static Frames;
 /// from the map's data, where FightServer spawns the fighters from their prefabs.
 /// </summary>
 [Collection("Game")]
-public class RobotBattleTests : IDisposable
+public partial class RobotBattleTests : IDisposable
 {
     readonly string dir = Path.Combine(Path.GetTempPath(), "robot-battle-tests-" + Guid.NewGuid().ToString("N"));
 

@@ -1,0 +1,52 @@
+using UnityEngine;
+using Xunit;
+using static Frames;
+
+/// <summary>
+/// The battle's options overlay (GameOption) in the robot fight: its settings tab sets the same
+/// saved settings as the lobby's options, and its surrender asks first (QuitWarning), then leaves
+/// the fight for the main UI with the match counted as lost.
+/// </summary>
+public partial class RobotBattleTests
+{
+    [Fact]
+    public void TheBattleOptionsSetTheSavedSettingsAndSurrenderAsksThenReturnsToTheMainUIAsALoss()
+    {
+        Application.LoadLevel("MainUI");
+        TickUntil(() => WindowMgr.current != null && !WindowMgr.isAnimationPlaying);
+        RobotLevelData.SelectLevel(1);
+        WindowMgr.LoadWindow("BotRoomWindow");
+        TickUntil(() => GameObject.Find("MainUI/BotRoomWindow/levelName").GetComponent<UILabel>().text == "Recruit");
+        Assert.True(UICamera.Click(GameObject.Find("MainUI/BotRoomWindow/start")));
+        TickUntil(() => GameObject.Find("openRecord") != null, 30000);
+
+        Assert.True(UICamera.Click(GameObject.Find("openRecord")));
+        Assert.True(GameOption.Instance.IsVisible);
+        Assert.True(UICamera.Click(GameObject.Find("btnOption")));
+        GameObject.Find("gameSettings/Music").GetComponent<UISlider>().sliderValue = 0.7f;
+        Assert.True(UICamera.Click(GameObject.Find("gameSettings/IsMovable")));
+        Assert.Equal(0.7f, GlobalConfigs.Music);
+        Assert.True(GameOptions.IsMovable);
+
+        Assert.True(UICamera.Click(GameObject.Find("btnQuit")));
+        Assert.Equal("QuitWarning", DialogMgr.currentDialog.name);
+        Assert.True(UICamera.Click(GameObject.Find("QuitWarning/cancel")));
+        Ticks(30);
+        Assert.Null(DialogMgr.currentDialog);
+        Assert.Equal("Depot", Application.loadedLevelName);
+
+        Assert.True(UICamera.Click(GameObject.Find("btnQuit")));
+        Assert.True(UICamera.Click(GameObject.Find("QuitWarning/confirm")));
+        TickUntil(() => Application.loadedLevelName == "MainUI" && WindowMgr.current != null && !WindowMgr.isAnimationPlaying, 30000);
+        Assert.Equal("MainWindow", WindowMgr.current.name);
+        Assert.Equal(1, UserPrompts.TodayLoses);
+        // the settings are static: the next test starts from the defaults
+        GlobalConfigs.DeleteConfigs();
+    }
+
+    static void Ticks(int frames)
+    {
+        for (int i = 0; i < frames; i++)
+            Engine.Tick();
+    }
+}
