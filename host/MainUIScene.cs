@@ -213,6 +213,7 @@ public static partial class MainUIScene
                 var tabs = Part(shop, "shopToolbar", typeof(ShopToolbar));
                 foreach (string tab in new[] { "Hot", "Weapon", "Armor", "Grenade", "Ammo" })
                     Button(tabs, tab);
+                FurnishShop(shop);
                 break;
             case EquipWindow equip:
                 var pages = Part(equip, "mEquipCarousel", typeof(DynamicListCarousel), typeof(EquipCarousel));
@@ -230,6 +231,10 @@ public static partial class MainUIScene
                 indicator.indicators = new UISprite[10];
                 for (int i = 0; i < indicator.indicators.Length; i++)
                     indicator.indicators[i] = Child(indicator.gameObject, "Indicator" + i, true).AddComponent<UISprite>();
+                FurnishEquip(equip, carousel);
+                break;
+            case DepotWindow depot:
+                FurnishDepot(depot);
                 break;
             case TalentWindow talent:
                 Part(talent, "talentGraph", typeof(MeshFilter), typeof(MeshRenderer), typeof(TalentGraph));

@@ -97,6 +97,8 @@ namespace GameServer
                 case CsReconnectLogin rejoin:
                     if (account != null && account.role != null && account.role.id == rejoin.roleid) SendState();
                     break;
+                case xio.Protocol other when HandleInventory(other):
+                    break;
             }
         }
 
@@ -165,6 +167,7 @@ namespace GameServer
             Send(new com.syvanex.user.ScUserInfo(role.id, role.pro));
             Send(new com.syvanex.item.ScAcountSync(role.gold, role.money, role.diamond));
             SendSocialState();
+            SendInventory();
         }
     }
 }
