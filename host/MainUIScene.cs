@@ -206,6 +206,7 @@ public static partial class MainUIScene
     /// </summary>
     static void Furnish(Component screen)
     {
+        FurnishRank(screen);
         switch (screen)
         {
             case ShopWindow shop:

@@ -40,6 +40,7 @@ public abstract class BaseRankingPanel : MonoBehaviour
         UIEventListener.Get(friendOnly).onClick += OnFriendOnly;
         UIEventListener.Get(mine).onClick += OnMine;
         UIEventListener.Get(share).onClick += OnShare;
+        list.onItemSelected += OnRankingSelected;
     }
 
     /// <summary>
@@ -143,6 +144,14 @@ public abstract class BaseRankingPanel : MonoBehaviour
             return;
         isFriendOnly = false;
         GoPage(myPage);
+    }
+
+    /// <summary>
+    /// A role's entry opens its profile.
+    /// </summary>
+    void OnRankingSelected(BaseListItem<Ranking> item)
+    {
+        ViewManager.View(item.data.roleid);
     }
 
     void OnShare(GameObject sender)

@@ -57,9 +57,25 @@ public partial class TableComponent<T>: MonoBehaviour
         selectedData = default(T);
     }
 
+    /// <summary>
+    /// Builds one item for each entry of the data, in order.
+    /// </summary>
     public virtual IEnumerator RenderTask()
     {
-        yield return null;
+        Reset();
+        if (mData == null) yield break;
+        for (int i = 0; i < mData.size; i++)
+        {
+            var item = CreateListItem();
+            item.SetDataSource(mData.buffer[i]);
+            var crt = item.Render(this);
+            if (crt != null) yield return crt;
+            item.gameObject.SetActive(true);
+            AddChild(item);
+            UIEventListener.Get(item.gameObject).onClick += onSelected;
+            renderedItems.AddLast(item);
+        }
+        Repostion();
     }
     private void AddChild(BaseListItem<T> item)
     {

@@ -400,6 +400,9 @@ public static partial class UserManager
         if (lastRank >= 0 && rank != lastRank && RankChange != null)
             RankChange();
         lastRank = rank;
+        // the rank-up shows for a level a sync raised, once the beginner guide is out of the way
+        if (isGreenHandFinished && isGreenEquipCleared)
+            CheckLevelUp();
     }
 
     /// <summary>

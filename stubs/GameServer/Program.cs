@@ -8,7 +8,8 @@ namespace GameServer
     /// Starts the stand-in with the settings given (see Settings) and runs until killed. Lines on
     /// standard input: "drop" closes every client link, "money N" gives every role in the game N
     /// money and syncs its purses, "wear N" takes N durability off the items in their loadouts,
-    /// "quit" stops.
+    /// "exp NAME N", "medal NAME ID" and "points NAME N" change a role (see
+    /// StandInServer.RoleCommand), "quit" stops.
     /// </summary>
     public static class Program
     {
@@ -24,6 +25,7 @@ namespace GameServer
                 else if (words.Length == 2 && words[0] == "money" && int.TryParse(words[1], out int money)) server.SetMoney(money);
                 else if (words.Length == 2 && words[0] == "wear" && int.TryParse(words[1], out int wear)) server.Wear(wear);
                 else if (line.Trim() == "quit") break;
+                else server.RoleCommand(line);
             }
             if (line == null) Thread.Sleep(Timeout.Infinite);
             server.Stop();

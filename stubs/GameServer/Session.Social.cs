@@ -186,8 +186,9 @@ namespace GameServer
                 return;
             }
             Property pro = role.pro;
+            ScFightStat stat = role.stat;
             Send(new ScGetRoleInfo(role.id, pro.rank, pro.name, pro.iconid, pro.teamname, pro.medals, pro.vipstatus,
-                pro.monthcard, 0, 0, 0f, 0, 0, 0, new List<com.syvanex.equip.Equip>()));
+                pro.monthcard, stat.killnum, stat.headshots, stat.killrate, stat.ranknum, stat.rankwin, stat.rankpoint, new List<com.syvanex.equip.Equip>()));
         }
 
         /// <summary>A new name as role creation takes one: not empty, at most 20 characters, no other role's.</summary>

@@ -99,6 +99,9 @@ namespace GameServer
                     break;
                 case xio.Protocol other when HandleInventory(other):
                     break;
+                case com.syvanex.chart.CsGetChart chart:
+                    GetChart(chart);
+                    break;
             }
         }
 
@@ -168,6 +171,7 @@ namespace GameServer
             Send(new com.syvanex.item.ScAcountSync(role.gold, role.money, role.diamond));
             SendSocialState();
             SendInventory();
+            Send(role.stat);
         }
     }
 }

@@ -29,6 +29,8 @@ namespace GameServer
         public int Capacity;
         /// <summary>Purse of a newly created role.</summary>
         public int StartMoney = 1000;
+        /// <summary>Rows of a page of a server-wide chart.</summary>
+        public int ChartPageSize = 10;
 
         public static Settings Parse(string[] args)
         {
@@ -44,6 +46,7 @@ namespace GameServer
             if (keepAlive != null) s.KeepAlive = double.Parse(keepAlive, CultureInfo.InvariantCulture);
             s.Capacity = Int(args, "capacity", s.Capacity);
             s.StartMoney = Int(args, "start-money", s.StartMoney);
+            s.ChartPageSize = Int(args, "chart-page-size", s.ChartPageSize);
             return s;
         }
 

@@ -1,0 +1,193 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
+using GameServer;
+using UnityEngine;
+using Xunit;
+using static Frames;
+
+/// <summary>
+/// Rankings, medals and rank levels against the game-server stand-in started in-process: the real
+/// GsServer logged in as one of the roles it holds, the main UI the host builds, and the ranking and
+/// card windows driven by clicks.
+/// </summary>
+[Collection("Game")]
+public class RankTests : IDisposable
+{
+    readonly StandInServer server;
+    readonly string dir = Path.Combine(Path.GetTempPath(), "rank-tests-" + Guid.NewGuid().ToString("N"));
+
+    public RankTests()
+    {
+        Directory.CreateDirectory(dir);
+        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
+        Engine.Reset();
+        ThreadSyncher.Clear();
+        server = new StandInServer(new GameServer.Settings { HttpPort = 0, TcpPort = 0, ChartPageSize = 2 }) { Log = _ => { } };
+        server.Start();
+        // the tables as InitializeSystem loads them before the login
+        DataMaker.Make(AssetLoader.resourceRoot);
+        using (var file = File.OpenRead(Path.Combine(AssetLoader.resourceRoot, "Configs.bytes")))
+            Config.initGameData((Dictionary<Type, object>)new BinaryFormatter().Deserialize(file));
+        using (var file = File.OpenRead(Path.Combine(AssetLoader.resourceRoot, "Text.bytes")))
+            TextPool.Load((TextMgr)new BinaryFormatter().Deserialize(file));
+        GameData.InitInstance();
+        Scenes.Register();
+        Engine.RegisterScene("Blank", () => { });
+    }
+
+    public void Dispose()
+    {
+        GsServer.Instance.Close();
+        Application.LoadLevel("Blank");
+        Engine.Tick();
+        server.Stop();
+        Engine.Reset();
+        UserManager.userInfo = null;
+        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
+        Directory.Delete(dir, true);
+    }
+
+    /// <summary>A role the stand-in holds, made as a client's role creation makes it.</summary>
+    Role Seed(string account, string name)
+    {
+        bool created;
+        Account a = server.Authenticate(account, "pw", out created);
+        Assert.Equal(0, server.CreateRole(a, new com.syvanex.login.CsCreateRole { name = name, iconid = 1, policeactorid = 1, terristactorid = 3 }));
+        return a.role;
+    }
+
+    /// <summary>
+    /// The test build's login of the account "alice" (its role seeded as Alice), up to the main
+    /// window with nothing over it.
+    /// </summary>
+    void LogIn(Role alice)
+    {
+        PlayerPrefs.SetString("UserName", "alice");
+        PlayerPrefs.SetString("Password", "pw");
+        PlayerPrefs.SetInt("TriggerEquip" + alice.id, 1);
+        new GameObject("ThirdPartyDelegate").AddComponent<DefaultDelegate>();
+        // the launch scene's message pump, kept across scene loads
+        UnityEngine.Object.DontDestroyOnLoad(new GameObject("ThreadSyncher").AddComponent<ThreadSyncher>().gameObject);
+        GsServer.Instance.SetHost("127.0.0.1", (short)server.TcpPort);
+        SdkHandler.Instance.SdkLoginSuccess();
+        TickUntil(() => WindowMgr.current != null && WindowMgr.current.name == "MainWindow" && !WindowMgr.isAnimationPlaying);
+        if (DialogMgr.currentDialog != null)
+            DialogMgr.HideAndClear(DialogMgr.currentDialog);
+    }
+
+    static void Open(string window)
+    {
+        Assert.NotNull(WindowMgr.LoadWindow(window));
+        TickUntil(() => !WindowMgr.isAnimationPlaying);
+    }
+
+    static void Click(GameObject go)
+    {
+        Assert.True(UICamera.Click(go));
+    }
+
+    /// <summary>The tab of that name on the tab bar of the window in front.</summary>
+    static GameObject Tab(string name)
+    {
+        return WindowMgr.current.GetComponentsInChildren<UIImageButton>().First(b => b.name == name).gameObject;
+    }
+
+    /// <summary>The items a panel's list shows.</summary>
+    static T[] Items<T>(Component panel) where T : Component
+    {
+        return panel.GetComponentInChildren<UIGrid>().GetComponentsInChildren<T>();
+    }
+
+    static string Rows(BaseRankingPanel panel)
+    {
+        return string.Join(" ", panel.list.grid.GetComponentsInChildren<RankingListItem>().Select(i => i.playerName.text + ":" + i.score.text));
+    }
+
+    [Fact]
+    public void TheScoreChartPagesTheRolesByPointsWithTheCallersPlaceAndAnEntryOpensItsProfile()
+    {
+        Seed("carol", "Carol");
+        Seed("bob", "Bob");
+        Role alice = Seed("alice$cyyd", "Alice");
+        foreach (string line in new[] { "points Carol 300", "points Bob 120", "points Alice 50" })
+            Assert.True(server.RoleCommand(line));
+        LogIn(alice);
+        Open("RankingWindow");
+        Click(Tab("Score"));
+        var panel = UnityEngine.Object.FindObjectOfType<ScoreRankingPanel>();
+        TickUntil(() => Rows(panel) == "Carol:300 Bob:120" && panel.userRank.text == TextPool.Get(177, 3));
+        Assert.Equal("1/2", panel.pageInfo.text);
+
+        Click(panel.next.gameObject);
+        TickUntil(() => Rows(panel) == "Alice:50");
+        Assert.Equal("2/2", panel.pageInfo.text);
+        // past the last page there is nothing to go to
+        Assert.False(UICamera.Click(panel.next.gameObject));
+        Click(panel.prev.gameObject);
+        TickUntil(() => Rows(panel) == "Carol:300 Bob:120");
+
+        var bob = panel.list.grid.GetComponentsInChildren<RankingListItem>()[1];
+        Click(bob.gameObject);
+        TickUntil(() => ViewManager.RoleInfo != null && ViewManager.RoleInfo.name == "Bob");
+        Assert.Equal(120, ViewManager.RoleInfo.rankpoint);
+    }
+
+    [Fact]
+    public void TheFriendsOnlySwitchShowsTheCallerAndHisFriendsOnly()
+    {
+        Role carol = Seed("carol", "Carol"), bob = Seed("bob", "Bob"), alice = Seed("alice$cyyd", "Alice");
+        alice.friends.Add(bob.id);
+        bob.friends.Add(alice.id);
+        foreach (string line in new[] { "medal Carol 1", "medal Bob 2", "medal Alice 3" })
+            Assert.True(server.RoleCommand(line));
+        LogIn(alice);
+        Open("RankingWindow");
+        Click(Tab("Medal"));
+        var panel = UnityEngine.Object.FindObjectOfType<MedalRankingPanel>();
+        TickUntil(() => Rows(panel) == "Carol:1/0/0 Bob:0/1/0");
+
+        Click(panel.friendOnly);
+        TickUntil(() => Rows(panel) == "Bob:0/1/0 Alice:0/0/1");
+        Assert.Equal("1/1", panel.pageInfo.text);
+    }
+
+    [Fact]
+    public void TheCardWindowShowsTheLevelAndMedalsTheServerSentAndARaisingSyncShowsTheRankUp()
+    {
+        Role alice = Seed("alice$cyyd", "Alice");
+        foreach (string line in new[] { "medal Alice 1", "medal Alice 3", "medal Alice 3", "exp Alice 350" })
+            Assert.True(server.RoleCommand(line));
+        LogIn(alice);
+        Open("MyCardWindow");
+        var archive = UnityEngine.Object.FindObjectOfType<ArchiveDetail>();
+        TickUntil(() => archive.levelLabel2.text == "LV.2");
+        Assert.Equal("Private", archive.levelLabel.text);
+        Assert.Equal(new[] { "1", "0", "2" }, new[] { archive.goldenLabel.text, archive.silverLabel.text, archive.copperLabel.text });
+
+        Click(Tab("Medal"));
+        MedalPanel medals = null;
+        TickUntil(() => (medals = UnityEngine.Object.FindObjectOfType<MedalPanel>()) != null
+            && Items<MedalListItem>(medals).Length == 3);
+        Assert.Equal(TextPool.Get(198, 3), medals.mendalCount.text);
+        Assert.Equal(new[] { "1", "0", "2" }, Items<MedalListItem>(medals).Select(i => i.count.text));
+
+        // the next rank shows how far the role is on its way there
+        Click(Tab("Rank"));
+        RankPanel ranks = null;
+        TickUntil(() => (ranks = UnityEngine.Object.FindObjectOfType<RankPanel>()) != null && ranks.gameObject.activeInHierarchy
+            && Items<RankListItem>(ranks).Length == 2);
+        Click(Tab("Veteran"));
+        RankListItem corporal = null;
+        TickUntil(() => (corporal = Items<RankListItem>(ranks).FirstOrDefault(i => i.data.rankName == "Corporal")) != null);
+        Click(corporal.gameObject);
+        var info = UnityEngine.Object.FindObjectOfType<RankLevelInfo>();
+        Assert.Equal(new[] { "Corporal", "50", "600" }, new[] { info.levelName.text, info.expCurrent.text, info.expDest.text });
+
+        Assert.True(server.RoleCommand("exp Alice 600"));
+        TickUntil(() => DialogMgr.currentDialog is LevelUpDialog level && level.medalName.text == "Corporal");
+        Assert.Equal(3, UserManager.GetRank());
+    }
+}
