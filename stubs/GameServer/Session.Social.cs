@@ -187,6 +187,7 @@ namespace GameServer
             }
             Property pro = role.pro;
             ScFightStat stat = role.stat;
+            server.Log("role info of " + pro.name + " to " + Me.pro.name);
             Send(new ScGetRoleInfo(role.id, pro.rank, pro.name, pro.iconid, pro.teamname, pro.medals, pro.vipstatus,
                 pro.monthcard, stat.killnum, stat.headshots, stat.killrate, stat.ranknum, stat.rankwin, stat.rankpoint, new List<com.syvanex.equip.Equip>()));
         }
