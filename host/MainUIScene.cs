@@ -207,6 +207,7 @@ public static partial class MainUIScene
     /// </summary>
     static void Furnish(Component screen)
     {
+        FurnishRank(screen);
         switch (screen)
         {
             case ShopWindow shop:

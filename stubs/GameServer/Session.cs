@@ -102,6 +102,9 @@ namespace GameServer
                     break;
                 case xio.Protocol other when HandleInventory(other):
                     break;
+                case com.syvanex.chart.CsGetChart chart:
+                    GetChart(chart);
+                    break;
             }
         }
 
@@ -172,6 +175,7 @@ namespace GameServer
             SendInventory();
             SendSocialState();
             SendRobotLevel();
+            Send(role.stat);
         }
     }
 }
