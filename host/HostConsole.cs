@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using UnityEngine;
 
 /// <summary>
-/// The console as the screen: every visible label whose text changed is printed once per frame
-/// (a message of the notice board as "notice"), so is the window, dialog and modal in front when it
+/// The console as the screen: every visible label is printed when it comes into sight and when its
+/// text changes (a message of the notice board as "notice"), so is the window, dialog and modal in front when it
 /// changes (and a line when the config tables have loaded), and lines typed on the input act on the
 /// scene:
 ///   click NAME        taps the visible object NAME, or the button showing the text NAME
@@ -96,7 +97,11 @@ public class HostConsole : MonoBehaviour
         ShowFront("window", WindowMgr.current, ref window);
         ShowFront("dialog", DialogMgr.currentDialog, ref dialog);
         ShowFront("modal", ModalMgr.currentDialog, ref modal);
-        foreach (var label in FindObjectsOfType<UILabel>())
+        var visible = FindObjectsOfType<UILabel>();
+        // a label out of sight is forgotten, so what it shows when it comes back is printed again
+        foreach (var hidden in shown.Keys.Except(visible).ToList())
+            shown.Remove(hidden);
+        foreach (var label in visible)
         {
             string text;
             if (string.IsNullOrEmpty(label.text) || (shown.TryGetValue(label, out text) && text == label.text))

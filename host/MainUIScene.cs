@@ -12,7 +12,7 @@ using static Scenes;
 /// (FriendWindow ...) is a plain Window holding the parts that belong to it. The designer's other
 /// wiring is left to Engine.Wire's blank placeholders.
 /// </summary>
-public static class MainUIScene
+public static partial class MainUIScene
 {
     /// <summary>
     /// Window key and class; the first one is the top-level window shown at start, the others are
@@ -87,6 +87,9 @@ public static class MainUIScene
         { "SellParts", "SellPieceDialog" },
         { "10TimesResearch", "MultiBetDialog" },
         { "AppointJobs", "JobAppointDlg" },
+        { "ModeSelect", "ModeSelectDialog" },
+        { "BattleRoomDialog", "BattleRoomDialog" },
+        { "GiftSelectPerson", "GiftPersonDialog" },
     };
 
     static readonly string[,] modals =
@@ -269,6 +272,7 @@ public static class MainUIScene
                 }
                 break;
         }
+        FurnishRooms(screen);
     }
 
     /// <summary>

@@ -30,17 +30,24 @@ public static class FightManager
     const int TextDoubleFailed = 5072;
 
     /// <summary>
+    /// Text told to a role put out of its room.
+    /// </summary>
+    const int TextKickedOut = 5076;
+
+    /// <summary>
     /// Opens the line list (or the lobby when there is one line) when the line info arrives.
     /// </summary>
     static bool openLines;
 
     /// <summary>
-    /// The last join: the room or the friend whose room it was, and whether its failure is told
-    /// to the player (a quick join tries the next room silently instead).
+    /// The last join: the room or the friend whose room it was, whether its failure is told to
+    /// the player (a quick join tries the next room silently instead), and whether it carried a
+    /// password (a refused one is wrong; without one the room asks for it).
     /// </summary>
     static int joiningRoom = -1;
     static int joiningFriend = -1;
     static bool joinPrompt;
+    static bool joinWithPassword;
 
     /// <summary>
     /// The rooms of the line shown last, by room id.
@@ -182,6 +189,7 @@ public static class FightManager
         joiningRoom = roomid;
         joiningFriend = -1;
         joinPrompt = prompt;
+        joinWithPassword = false;
         GsServer.Instance.Send(new CsJoinRoom(roomid, string.Empty));
     }
 
@@ -190,6 +198,7 @@ public static class FightManager
         joiningRoom = roomid;
         joiningFriend = -1;
         joinPrompt = true;
+        joinWithPassword = !string.IsNullOrEmpty(password);
         GsServer.Instance.Send(new CsJoinRoom(roomid, password));
     }
 
@@ -206,6 +215,7 @@ public static class FightManager
         joiningRoom = -1;
         joiningFriend = friendid;
         joinPrompt = true;
+        joinWithPassword = !string.IsNullOrEmpty(password);
         GsServer.Instance.Send(new CsJoinFriendRoom(friendid, password));
     }
 
@@ -429,7 +439,7 @@ public static class FightManager
         }
         if (joinPrompt)
         {
-            if (res.retcode == ScJoinRoomRes.ERROR_PASSWORD)
+            if (res.retcode == ScJoinRoomRes.ERROR_PASSWORD && !joinWithPassword)
             {
                 InputModal modal = (InputModal)ModalMgr.Load("Input");
                 if (modal != null)
@@ -569,6 +579,7 @@ public static class FightManager
     static void Kicked()
     {
         CurrentRoom.Reset();
+        Callboard.Show(TextKickedOut);
         if (onKickout != null) onKickout();
     }
 

@@ -12,7 +12,7 @@ namespace GameServer
     /// without a role is told NO_ROLE and may send CsCreateRole; a role's login ends with ScUserInfo,
     /// ScAcountSync and ServerIDResponse. A rejoining client gets its state back on CsReconnectLogin.
     /// </summary>
-    public class Session
+    public partial class Session
     {
         readonly StandInServer server;
         readonly TcpClient client;
@@ -71,6 +71,7 @@ namespace GameServer
 
         public void Close()
         {
+            LeaveRooms();
             InGame = false;
             client.Close();
             server.Remove(this);
@@ -78,6 +79,7 @@ namespace GameServer
 
         void Handle(xio.Protocol p)
         {
+            if (HandleRooms(p)) return;
             switch (p)
             {
                 case CsLogin login:

@@ -29,6 +29,8 @@ namespace GameServer
         public int Capacity;
         /// <summary>Purse of a newly created role.</summary>
         public int StartMoney = 1000;
+        /// <summary>Port of the room server a started room's members are sent to (ScLoginRoom), on 127.0.0.1.</summary>
+        public int RoomPort = 29001;
 
         public static Settings Parse(string[] args)
         {
@@ -44,6 +46,7 @@ namespace GameServer
             if (keepAlive != null) s.KeepAlive = double.Parse(keepAlive, CultureInfo.InvariantCulture);
             s.Capacity = Int(args, "capacity", s.Capacity);
             s.StartMoney = Int(args, "start-money", s.StartMoney);
+            s.RoomPort = Int(args, "room-port", s.RoomPort);
             return s;
         }
 

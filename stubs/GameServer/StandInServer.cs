@@ -14,7 +14,7 @@ namespace GameServer
     /// under any site path: /forceup/... the force-update reply, /serverlist the server list, and
     /// /update/files an empty resource list (nothing to update).
     /// </summary>
-    public class StandInServer
+    public partial class StandInServer
     {
         public readonly Settings settings;
         public Action<string> Log = Console.WriteLine;

@@ -1,0 +1,346 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Threading;
+using com.syvanex.fight;
+using com.syvanex.room;
+using GameServer;
+using UnityEngine;
+using Xunit;
+using static Frames;
+
+/// <summary>
+/// Rooms and matches as the program plays them: the game logged in as Alice through the real
+/// GsServer, FightManager, RankManager and VoteManager, against the game-server stand-in started
+/// in-process, with the other players as plain links to it (Peer). A started room sends its members
+/// to the room-port setting, where a listener stands in for the room server.
+/// </summary>
+[Collection("Game")]
+public class RoomTests : IDisposable
+{
+	readonly string dir = Path.Combine(Path.GetTempPath(), "room-tests-" + Guid.NewGuid().ToString("N"));
+	readonly StandInServer server;
+	readonly TcpListener roomServer;
+	readonly List<Peer> peers = new List<Peer>();
+	readonly int me;
+
+	public RoomTests()
+	{
+		Directory.CreateDirectory(dir);
+		Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
+		Engine.Reset();
+		ThreadSyncher.Clear();
+		DataMaker.Make(AssetLoader.resourceRoot);
+		using (var file = File.OpenRead(Path.Combine(AssetLoader.resourceRoot, "Configs.bytes")))
+			Config.initGameData((Dictionary<Type, object>)new BinaryFormatter().Deserialize(file));
+		roomServer = new TcpListener(IPAddress.Loopback, StandInServer.FreePort());
+		roomServer.Start();
+		server = new StandInServer(new GameServer.Settings { HttpPort = 0, TcpPort = 0, RoomPort = ((IPEndPoint)roomServer.LocalEndpoint).Port }) { Log = _ => { } };
+		server.Start();
+		CurrentRoom.Reset();
+
+		// Alice's role is made over a plain link; the game then logs in to it
+		Peer("alice").Dispose();
+		PlayerPrefs.SetString("UserName", "alice");
+		PlayerPrefs.SetString("Password", "pw");
+		new GameObject("ThirdPartyDelegate").AddComponent<DefaultDelegate>();
+		new GameObject("ThreadSyncher").AddComponent<ThreadSyncher>();
+		Notices.Build(new GameObject("MainUI"));
+		HUDMsgManager.Instance.hudMessage.font = new GameObject("MYH").AddComponent<UIFont>();
+		GsServer.Instance.SetHost("127.0.0.1", (short)server.TcpPort);
+		GsServer.Instance.Login();
+		TickUntil(() => UserManager.userInfo != null && UserManager.GetUserId() != 0 && UserManager.UserName == "alice");
+		me = UserManager.GetUserId();
+	}
+
+	public void Dispose()
+	{
+		foreach (Peer peer in peers)
+			peer.Dispose();
+		GsServer.Instance.Close();
+		RoomServer.Instance.Close();
+		ThreadSyncher.Pause = false;
+		server.Stop();
+		roomServer.Stop();
+		Engine.Reset();
+		CurrentRoom.Reset();
+		RankManager.rankplayers.Clear();
+		UserManager.userInfo = null;
+		Config.initGameData(null);
+		Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
+		Directory.Delete(dir, true);
+	}
+
+	Peer Peer(string name)
+	{
+		var peer = new Peer(server.TcpPort, name);
+		peers.Add(peer);
+		return peer;
+	}
+
+	/// <summary>Whether the notice board shows this text.</summary>
+	static bool Noticed(int text)
+	{
+		return HUDMsgManager.Instance.GetComponentsInChildren<UILabel>().Any(l => l.text == TextPool.Get(text));
+	}
+
+	/// <summary>The room the game's role is in.</summary>
+	static CurrentRoom Room { get { return CurrentRoom.instance; } }
+
+	[Fact]
+	public void ARoomIsCreatedJoinedAndStartedOnceTheOthersAreReady()
+	{
+		int joined = 0;
+		Action onJoined = () => joined++;
+		FightManager.onJoinSuccess += onJoined;
+		try
+		{
+			FightManager.CreateRoom(2);
+			TickUntil(() => joined == 1 && Room.roomInfo != null);
+		}
+		finally
+		{
+			FightManager.onJoinSuccess -= onJoined;
+		}
+		// the first selectable rule of the tables on its map, the largest player limit
+		Assert.Equal(new[] { 901, 901, RoomInfo.MODE_TEAMMATCH, 8 }, new[] { Room.roomInfo.levelid, Room.mapid, Room.gamemode, Room.playerLimits });
+		Assert.True(Room.isOwner(me));
+		Assert.Equal(RoomInfo.SIDE_POLISE, Room.selfSide);
+
+		Peer bob = Peer("bob");
+		bob.Send(new CsRoomList(2));
+		RoomStatus listed = bob.Expect<ScRoomList>().roomstatus.Single();
+		Assert.Equal(new object[] { Room.id, 1, "alice" }, new object[] { listed.roomid, listed.memberscount, listed.owner.name });
+		bob.Send(new CsJoinRoom(Room.id, ""));
+		Assert.Equal(0, bob.Expect<ScJoinRoomRes>().retcode);
+		Assert.Equal(me, bob.Expect<ScSyncRoomInfo>().owner);
+		TickUntil(() => Room.isExist(bob.RoleId));
+		Assert.Equal(RoomInfo.SIDE_TERRIST, Room.getUserInfo(bob.RoleId).playerInfo.side);
+
+		// the owner's start waits for the others to be ready
+		FightManager.Ready(1, Room.id);
+		bob.Send(new CsSetReadyState(1, Room.id));
+		TickUntil(() => Room.isReady(bob.RoleId));
+		FightManager.Ready(1, Room.id);
+		ScLoginRoom login = bob.Expect<ScLoginRoom>();
+		Assert.Equal(new[] { Room.id, ((IPEndPoint)roomServer.LocalEndpoint).Port, 901 }, new[] { login.roomid, login.port, login.levelid });
+
+		// the game takes its own token to the room server
+		var accepting = roomServer.AcceptTcpClientAsync();
+		TickUntil(() => accepting.IsCompleted);
+		var game = new Peer(accepting.Result);
+		peers.Add(game);
+		var token = game.Expect<com.syvanex.gclient.CsLogin>();
+		Assert.Equal(me, token.roleid);
+		Assert.NotEqual(login.token, token.token);
+	}
+
+	[Fact]
+	public void APasswordRoomRefusesAWrongOneAndItsOwnerLeavingHandsTheRoomOn()
+	{
+		Peer bob = Peer("bob");
+		bob.Send(new CsCreateRoom(2));
+		int room = bob.Expect<ScCreateRoomRes>().roomid;
+		bob.Send(new CsRoomPassword(room, "1234"));
+		Assert.NotEqual(0, bob.Expect<ScChangeRoomInfo>().roominfo.flags & RoomInfo.FLAG_PASSWORD);
+
+		int joined = 0, failed = 0;
+		Action onJoined = () => joined++, onFailed = () => failed++;
+		FightManager.onJoinSuccess += onJoined;
+		FightManager.onJoinFailed += onFailed;
+		try
+		{
+			FightManager.JoinRoomPassword(room, "99");
+			// a password typed wrong is told so; the room's password is asked only of a join without one
+			TickUntil(() => failed == 1 && Noticed(5040 + ScJoinRoomRes.ERROR_PASSWORD));
+			Assert.Equal(0, Room.id);
+			FightManager.JoinRoomPassword(room, "1234");
+			TickUntil(() => joined == 1 && Room.getUserSize() == 2);
+		}
+		finally
+		{
+			FightManager.onJoinSuccess -= onJoined;
+			FightManager.onJoinFailed -= onFailed;
+		}
+		Assert.True(Room.isOwner(bob.RoleId));
+
+		bob.Send(new CsQuit(room, 0));
+		TickUntil(() => Room.isOwner(me));
+		Assert.False(Room.isExist(bob.RoleId));
+	}
+
+	[Fact]
+	public void AnInvitationCarriesThePasswordAndAKickedPlayerIsToldAndLeaves()
+	{
+		int joined = 0, kicked = 0;
+		BattleInvitationItemData invitation = null;
+		Action onJoined = () => joined++, onKicked = () => kicked++;
+		Action<BattleInvitationItemData> onInvite = data => invitation = data;
+		FightManager.onJoinSuccess += onJoined;
+		FightManager.onKickout += onKicked;
+		FightManager.onInvite += onInvite;
+		try
+		{
+			Peer bob = Peer("bob");
+			bob.Send(new CsCreateRoom(2));
+			int room = bob.Expect<ScCreateRoomRes>().roomid;
+			bob.Send(new CsRoomPassword(room, "42"));
+			bob.Send(new CsInvite(me, room));
+			TickUntil(() => invitation != null);
+			Assert.Equal(new object[] { room, bob.RoleId, "42" }, new object[] { invitation.roomid, invitation.roleid, invitation.password });
+
+			// a player not in the room may not invite: the invitation comes back refused
+			Peer carl = Peer("carl");
+			carl.Send(new CsInvite(me, room));
+			Assert.Equal(me, carl.Expect<ScReject>().rejector);
+
+			FightManager.JoinRoomPassword(invitation.roomid, invitation.password);
+			TickUntil(() => joined == 1 && Room.getUserSize() == 2);
+			bob.Send(new CsKickout(room, me));
+			TickUntil(() => kicked == 1 && Noticed(5076));
+			Assert.Equal(0, Room.id);
+			bob.Expect<CsKickout>(k => k.kickoutid == me);
+		}
+		finally
+		{
+			FightManager.onJoinSuccess -= onJoined;
+			FightManager.onKickout -= onKicked;
+			FightManager.onInvite -= onInvite;
+		}
+	}
+
+	[Fact]
+	public void AKickVoteNeedsMoreThanHalfOfTheOthersAndAVotedOutPlayerStaysOut()
+	{
+		Peer bob = Peer("bob"), carl = Peer("carl");
+		FightManager.CreateRoom(2);
+		TickUntil(() => Room.roomInfo != null);
+		int room = Room.id;
+		foreach (Peer peer in new[] { bob, carl })
+		{
+			peer.Send(new CsJoinRoom(room, ""));
+			Assert.Equal(0, peer.Expect<ScJoinRoomRes>().retcode);
+		}
+		TickUntil(() => Room.getUserSize() == 3);
+
+		// Alice's own accept is one of the two needed; Bob's no decides it
+		VoteManager.VoteKickout(carl.RoleId, BoardText.VoteTemplate);
+		Assert.Equal(2, bob.Expect<ScVoteKickoutInfo>().neednum);
+		bob.Send(new CsVoteKickoutResponse(room, CsVoteKickoutResponse.RES_REJECT));
+		Assert.Equal(ScVoteKickoutFinal.RES_FAIL, carl.Expect<ScVoteKickoutFinal>().result);
+		TickUntil(() => VoteManager.Rejects == 1);
+		Assert.Equal(1, VoteManager.Accepts);
+
+		// Bob's vote passes with Alice's accept
+		bob.Send(new CsVoteKickout(room, carl.RoleId, BoardText.VoteTemplate));
+		bob.Expect<ScVoteKickoutInfo>();
+		VoteManager.Vote(CsVoteKickoutResponse.RES_ACCEPT);
+		Assert.Equal(ScVoteKickoutFinal.RES_KICK, carl.Expect<ScVoteKickoutFinal>().result);
+		TickUntil(() => !Room.isExist(carl.RoleId));
+		Assert.Equal(2, VoteManager.Accepts);
+		carl.Send(new CsJoinRoom(room, ""));
+		Assert.Equal(ScJoinRoomRes.ERROR_VOTEKICK, carl.Expect<ScJoinRoomRes>().retcode);
+	}
+
+	[Fact]
+	public void TwoQueuedTeamsOfAKindAreMatchedOnOppositeSides()
+	{
+		RankManager.Create(eRankType.Qualifying);
+		RankManager.Ready();
+		TickUntil(() => RankManager.isOwner());
+		Peer bob = Peer("bob");
+		bob.Send(new CsRankReady(CsRankReady.READY, eRankType.Match));
+		Assert.Equal(CsRankReady.READY, bob.Expect<ScRankReady>().ready);
+		bob.Send(new CsRankInfo());
+		Assert.Equal(2, bob.Expect<ScRankInfo>().readynum);
+
+		Peer carl = Peer("carl");
+		carl.Send(new CsRankReady(CsRankReady.READY, eRankType.Qualifying));
+		TickUntil(() => Room.getUserSize() == 2);
+		Assert.Equal(new[] { RoomInfo.SIDE_POLISE, RoomInfo.SIDE_TERRIST }, new[] { Room.selfSide, Room.getUserInfo(carl.RoleId).playerInfo.side });
+		Assert.Equal(Room.id, carl.Expect<ScLoginRoom>().roomid);
+		bob.Send(new CsRankInfo());
+		ScRankInfo queue = bob.Expect<ScRankInfo>();
+		Assert.Equal(new[] { 1, 2 }, new[] { queue.readynum, queue.fightnum });
+	}
+}
+
+/// <summary>
+/// Another player's link to the stand-in: it logs in and makes its role, then sends requests and
+/// takes the replies as the game server's protocol decodes them. Also a link accepted from the game.
+/// </summary>
+sealed class Peer : IDisposable
+{
+	readonly TcpClient tcp;
+	readonly BlockingCollection<xio.Protocol> inbox = new BlockingCollection<xio.Protocol>();
+
+	public int RoleId { get; private set; }
+
+	public Peer(int port, string name) : this(new TcpClient("127.0.0.1", port))
+	{
+		Send(new com.syvanex.login.CsLogin("pw", name + "$cyyd", 0));
+		if (Expect<com.syvanex.login.ScLoginRet>().retcode == com.syvanex.login.ScLoginRet.JOIN_NO_ROLE)
+			Send(new com.syvanex.login.CsCreateRole(name, 1, 1, 3, 0));
+		RoleId = Expect<com.syvanex.login.ScLoginRet>(r => r.retcode == 0).roleid;
+	}
+
+	public Peer(TcpClient tcp)
+	{
+		this.tcp = tcp;
+		new Thread(Read) { IsBackground = true }.Start();
+	}
+
+	void Read()
+	{
+		var reader = new FrameReader();
+		var buf = new byte[4096];
+		try
+		{
+			int n;
+			while ((n = tcp.GetStream().Read(buf, 0, buf.Length)) > 0)
+			{
+				reader.Append(buf, n);
+				int type;
+				com.syvanex.io.OctetsStream body;
+				while (reader.Next(out type, out body))
+				{
+					xio.Protocol p = CodecManager.getCodec(type);
+					if (p == null) continue;
+					p.unmarshal(body);
+					inbox.Add(p);
+				}
+			}
+		}
+		catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is InvalidOperationException) { }
+	}
+
+	public void Send(xio.Protocol p)
+	{
+		byte[] frame = FrameReader.Frame(p);
+		tcp.GetStream().Write(frame, 0, frame.Length);
+	}
+
+	/// <summary>The next T received (that matches), passing over everything else; the game runs frames meanwhile.</summary>
+	public T Expect<T>(Func<T, bool> match = null) where T : xio.Protocol
+	{
+		T found = null;
+		TickUntil(() =>
+		{
+			xio.Protocol p;
+			while (found == null && inbox.TryTake(out p))
+				found = p is T t && (match == null || match(t)) ? t : null;
+			return found != null;
+		}, 10000);
+		return found;
+	}
+
+	public void Dispose()
+	{
+		tcp.Close();
+	}
+}
