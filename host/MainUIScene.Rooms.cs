@@ -3,8 +3,9 @@ using static Scenes;
 
 /// <summary>
 /// The parts of the room and match screens: the lines' and rooms' lists with their items, a
-/// room's two sides of member slots, the qualifying team's slots, the invitation's list and the
-/// buttons of the room dialogs (each calls the dialog's "on" + its name).
+/// room's two sides of member slots, the qualifying team's slots, the lists of the players to
+/// invite and of the invitation, and the buttons of the room dialogs (each calls the dialog's
+/// "on" + its name).
 /// </summary>
 public static partial class MainUIScene
 {
@@ -20,10 +21,10 @@ public static partial class MainUIScene
         {
             case LineWindow line:
                 List(line.gameObject, "lines", typeof(LineListMgr));
-                Items(line.transform.Find("lines").GetComponent<LineListMgr>(), "LineItem: BoxCollider, LineListItem");
+                Rows(line.GetComponentInChildren<LineListMgr>(true), typeof(LineListItem));
                 break;
             case LobbyWindow lobby:
-                Items(lobby.list, "RoomItem: BoxCollider, BattleListItem");
+                Rows(lobby.list, typeof(BattleListItem));
                 break;
             case RoomWindow room:
                 room.police = Side(room, "police", 1);
@@ -36,8 +37,12 @@ public static partial class MainUIScene
                 break;
             case GameInvitation invitation:
                 List(invitation, "list", typeof(InviteListMgr));
-                Items(invitation.list, "Invitation: BoxCollider, BattleInvitationItem");
+                Rows(invitation.list, typeof(BattleInvitationItem));
                 Buttons(invitation, "Agree", "Ignore");
+                break;
+            case GiftPersonDialog people:
+                List(people, "personList", typeof(GiftPersonList));
+                Rows(people.personList, typeof(GiftPersonItem));
                 break;
             case BattleRoomDialog member:
                 Buttons(member, "AddFriend", "Kick", "CheckEquipInfo", "Upgrade");
@@ -66,21 +71,5 @@ public static partial class MainUIScene
             side.members[i] = member;
         }
         return side;
-    }
-
-    /// <summary>
-    /// The list's item prefab, in the plain prefab format, and the highlight it puts on the item
-    /// chosen.
-    /// </summary>
-    static void Items<T>(ListComponent<T> list, string item)
-    {
-        list.listItemPrefab = Prefab.Parse(item);
-        list.highlightPrefab = Prefab.Parse("Highlight: UISprite");
-    }
-
-    static void Buttons(Component dialog, params string[] names)
-    {
-        foreach (string name in names)
-            Button(dialog.gameObject, name);
     }
 }

@@ -41,7 +41,7 @@ namespace GameServer
                     RankInvite(invite.inviteeid, invite.ranktype);
                     return true;
                 case CsRankInviteResp resp:
-                    server.SendTo(resp.inviterid, new ScRankInviteResp(resp.retcode, Me.id));
+                    server.Forward(resp.inviterid, new ScRankInviteResp(resp.retcode, Me.id));
                     if (resp.retcode == CsRankInviteResp.ACCEPT)
                         JoinTeam(Lobby.TeamOf(resp.inviterid));
                     return true;
@@ -49,7 +49,7 @@ namespace GameServer
                     if (leads && kick.kickoutid != Me.id && team.members.Any(r => r.id == kick.kickoutid))
                     {
                         Lobby.LeaveTeam(kick.kickoutid);
-                        server.SendTo(kick.kickoutid, new ScRankDismiss());
+                        server.Forward(kick.kickoutid, new ScRankDismiss());
                         TellTeam(team, kick);
                     }
                     return true;
@@ -68,7 +68,7 @@ namespace GameServer
         void TellTeam(RankTeam team, xio.Protocol p)
         {
             foreach (Role role in team.members.ToList())
-                server.SendTo(role.id, p);
+                server.Forward(role.id, p);
         }
 
         /// <summary>The role's team, a new one sent to him when he had none.</summary>
@@ -97,7 +97,7 @@ namespace GameServer
             for (Room room = Lobby.Match(); room != null; room = Lobby.Match())
             {
                 foreach (Member m in room.members)
-                    server.SendTo(m.role.id, new ScSyncRankRoomInfo(room.id, room.info, room.Players()));
+                    server.Forward(m.role.id, new ScSyncRankRoomInfo(room.id, room.info, room.Players()));
                 StartRoom(room);
             }
         }
@@ -111,7 +111,7 @@ namespace GameServer
             RankTeam team = MyTeam(type);
             bool may = (team.members[0].id == Me.id || team.inviters.Contains(Me.id)) && team.members.Count < Lobby.TeamLimit
                 && team.queued == null && Lobby.TeamOf(roleid) == null;
-            bool sent = may && server.SendTo(roleid, new ScRankInvite(Me.id, team.type, Lobby.Basic(Me)));
+            bool sent = may && server.Forward(roleid, new ScRankInvite(Me.id, team.type, Lobby.Basic(Me)));
             if (!sent)
                 Send(new ScRankInviteResp(CsRankInviteResp.REJECT, roleid));
         }
@@ -126,7 +126,7 @@ namespace GameServer
             Send(new ScRankTeamInfo(team.type, team.Players()));
             var me = team.Players().Last();
             foreach (Role role in team.members.Where(r => r.id != Me.id))
-                server.SendTo(role.id, new ScRankAddPlayer(me));
+                server.Forward(role.id, new ScRankAddPlayer(me));
         }
 
         /// <summary>Takes the role out of its team; the others hear it, and a queued team leaves the queue.</summary>

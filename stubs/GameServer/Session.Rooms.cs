@@ -12,14 +12,6 @@ namespace GameServer
     {
         /// <summary>The lines, rooms and qualifying teams of all roles.</summary>
         public readonly Lobby lobby = new Lobby();
-
-        /// <summary>Sends to the logged-in role of that id; false when it is not in the game.</summary>
-        internal bool SendTo(int roleid, xio.Protocol p)
-        {
-            Session session = Snapshot().FirstOrDefault(s => s.InGame && s.account.role.id == roleid);
-            session?.Send(p);
-            return session != null;
-        }
     }
 
     /// <summary>
@@ -31,7 +23,6 @@ namespace GameServer
     /// </summary>
     public partial class Session
     {
-        Role Me { get { return account.role; } }
         Lobby Lobby { get { return server.lobby; } }
 
         /// <summary>Handles p when it is a room or match request; false for any other.</summary>
@@ -97,7 +88,7 @@ namespace GameServer
                         Invite(MyRoom(invite.roomid), invite.id);
                         return true;
                     case CsReject reject:
-                        server.SendTo(reject.inviter, new ScReject(Me.id));
+                        server.Forward(reject.inviter, new ScReject(Me.id));
                         return true;
                     case ChatMessageInTeam chat:
                         Room chatRoom = MyRoom(chat.roomid);
@@ -140,7 +131,7 @@ namespace GameServer
             foreach (Member m in room.members.ToList())
             {
                 if (m.role.id != except)
-                    server.SendTo(m.role.id, p);
+                    server.Forward(m.role.id, p);
             }
         }
 
@@ -229,7 +220,7 @@ namespace GameServer
                 + (room.robots.Count > 0 ? ", robots " + string.Join(", ", room.robots.Select(r => r.robotid + " side " + r.side)) : "")
                 + "; room server 127.0.0.1:" + server.settings.RoomPort);
             foreach (Member m in room.members)
-                server.SendTo(m.role.id, new ScLoginRoom(room.id, "127.0.0.1", server.settings.RoomPort, m.token, room.info.levelid));
+                server.Forward(m.role.id, new ScLoginRoom(room.id, "127.0.0.1", server.settings.RoomPort, m.token, room.info.levelid));
         }
 
         /// <summary>Moves the role to the other side when it has room for one more; else he gets his side back.</summary>
@@ -258,7 +249,7 @@ namespace GameServer
                 return;
             Lobby.Leave(roleid);
             server.Log("room " + room.id + ": " + Me.pro.name + " put out role " + roleid);
-            server.SendTo(roleid, new ScKickout(room.id));
+            server.Forward(roleid, new ScKickout(room.id));
             Tell(room, new CsKickout(room.id, roleid));
         }
 
@@ -271,7 +262,7 @@ namespace GameServer
             Member me = room?.Get(Me.id);
             bool may = me != null && !room.started && (room.owner == Me.id || (me.flags & PlayerInfo.INVITEBLE) != 0) && room.Get(roleid) == null;
             var invitation = may ? new ScInviteInfo(Me.id, Lobby.Basic(Me), room.id, room.info.gamemode, 0, room.password) : null;
-            bool sent = may && server.SendTo(roleid, invitation);
+            bool sent = may && server.Forward(roleid, invitation);
             server.Log(Me.pro.name + " invites role " + roleid + " to room " + (room == null ? 0 : room.id) + ": " + (sent ? "sent" : "refused"));
             if (!sent)
                 Send(new ScReject(roleid));

@@ -72,6 +72,7 @@ namespace GameServer
         public void Close()
         {
             LeaveRooms();
+            if (InGame) lock (server.social) TellFriends(com.syvanex.friend.ScFriendStatus.OFFLINE);
             InGame = false;
             client.Close();
             server.Remove(this);
@@ -80,6 +81,7 @@ namespace GameServer
         void Handle(xio.Protocol p)
         {
             if (HandleRooms(p)) return;
+            if (HandleSocial(p)) return;
             switch (p)
             {
                 case CsLogin login:
@@ -164,6 +166,7 @@ namespace GameServer
             Role role = account.role;
             Send(new com.syvanex.user.ScUserInfo(role.id, role.pro));
             Send(new com.syvanex.item.ScAcountSync(role.gold, role.money, role.diamond));
+            SendSocialState();
         }
     }
 }
