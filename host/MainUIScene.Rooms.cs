@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using static Scenes;
 
@@ -21,10 +22,10 @@ public static partial class MainUIScene
         {
             case LineWindow line:
                 List(line.gameObject, "lines", typeof(LineListMgr));
-                Rows(line.GetComponentInChildren<LineListMgr>(true), typeof(LineListItem));
+                Items(line.GetComponentInChildren<LineListMgr>(true), typeof(LineListItem));
                 break;
             case LobbyWindow lobby:
-                Rows(lobby.list, typeof(BattleListItem));
+                Items(lobby.list, typeof(BattleListItem));
                 break;
             case RoomWindow room:
                 room.police = Side(room, "police", 1);
@@ -37,12 +38,12 @@ public static partial class MainUIScene
                 break;
             case GameInvitation invitation:
                 List(invitation, "list", typeof(InviteListMgr));
-                Rows(invitation.list, typeof(BattleInvitationItem));
+                Items(invitation.list, typeof(BattleInvitationItem));
                 Buttons(invitation, "Agree", "Ignore");
                 break;
             case GiftPersonDialog people:
                 List(people, "personList", typeof(GiftPersonList));
-                Rows(people.personList, typeof(GiftPersonItem));
+                Items(people.personList, typeof(GiftPersonItem));
                 break;
             case BattleRoomDialog member:
                 Buttons(member, "AddFriend", "Kick", "CheckEquipInfo", "Upgrade");
@@ -71,5 +72,17 @@ public static partial class MainUIScene
             side.members[i] = member;
         }
         return side;
+    }
+
+    /// <summary>
+    /// The row a list clones for each entry (its listItemPrefab), with a collider taking the click
+    /// that selects it, and the sprite marking the row chosen (its highlightPrefab). Both are
+    /// prefab templates outside the scene, so a dialog switching on all its children when it opens
+    /// (NGUITools.SetActive) shows no blank row.
+    /// </summary>
+    static void Items(Component list, Type row)
+    {
+        list.GetType().GetField("listItemPrefab").SetValue(list, Prefab.Parse(row.Name + ": BoxCollider, " + row.Name));
+        list.GetType().GetField("highlightPrefab").SetValue(list, Prefab.Parse("Highlight: UISprite"));
     }
 }

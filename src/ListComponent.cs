@@ -129,6 +129,8 @@ public class ListComponent<T>: MonoBehaviour
 
     public virtual IEnumerator RenderTask()
     {
+        // a dialog filling its list when it opens runs before the list's own Awake
+        while (mDraggablePanel == null) yield return null;
         if (mData != null && mData.size != renderedItems.size)
         {
             var vec4 = mDraggablePanel.panel.clipRange;
