@@ -134,12 +134,17 @@ public static class RankManager
         if (onRankInfo != null) onRankInfo(info);
     }
 
+    /// <summary>
+    /// The team the role is in; one who joined another's team sees it in the qualifying window.
+    /// </summary>
     public static void Response(ScRankTeamInfo team)
     {
         RankType = team.ranktype;
         rankplayers.Clear();
         rankplayers.AddRange(team.players);
         if (onSynRankTeamInfo != null) onSynRankTeamInfo();
+        if (!isOwner() && !(WindowMgr.current is QualifyingWindow))
+            WindowMgr.LoadWindow("QualifyingWindow");
     }
 
     public static void Response(ScRankAddPlayer add)

@@ -248,25 +248,30 @@ public class RoomTests : IDisposable
 	}
 
 	[Fact]
-	public void TwoQueuedTeamsOfAKindAreMatchedOnOppositeSides()
+	public void AnInvitedPlayerJoinsTheTeamAndTwoQueuedTeamsOfAKindAreMatchedOnOppositeSides()
 	{
+		Peer bob = Peer("bob"), carl = Peer("carl"), dave = Peer("dave");
 		RankManager.Create(eRankType.Qualifying);
+		RankManager.RankInvite(bob.RoleId);
+		Assert.Equal(me, bob.Expect<ScRankInvite>().inviterid);
+		bob.Send(new CsRankInviteResp(CsRankInviteResp.ACCEPT, me));
+		TickUntil(() => RankManager.contains(bob.RoleId));
+		Assert.True(RankManager.isOwner());
 		RankManager.Ready();
-		TickUntil(() => RankManager.isOwner());
-		Peer bob = Peer("bob");
-		bob.Send(new CsRankReady(CsRankReady.READY, eRankType.Match));
 		Assert.Equal(CsRankReady.READY, bob.Expect<ScRankReady>().ready);
-		bob.Send(new CsRankInfo());
-		Assert.Equal(2, bob.Expect<ScRankInfo>().readynum);
 
-		Peer carl = Peer("carl");
+		// a team queued for another kind of match waits
+		dave.Send(new CsRankReady(CsRankReady.READY, eRankType.Match));
+		dave.Send(new CsRankInfo());
+		Assert.Equal(3, dave.Expect<ScRankInfo>().readynum);
 		carl.Send(new CsRankReady(CsRankReady.READY, eRankType.Qualifying));
-		TickUntil(() => Room.getUserSize() == 2);
-		Assert.Equal(new[] { RoomInfo.SIDE_POLISE, RoomInfo.SIDE_TERRIST }, new[] { Room.selfSide, Room.getUserInfo(carl.RoleId).playerInfo.side });
+		TickUntil(() => Room.getUserSize() == 3);
+		Assert.Equal(new[] { RoomInfo.SIDE_POLISE, RoomInfo.SIDE_POLISE, RoomInfo.SIDE_TERRIST },
+			new[] { me, bob.RoleId, carl.RoleId }.Select(id => Room.getUserInfo(id).playerInfo.side));
 		Assert.Equal(Room.id, carl.Expect<ScLoginRoom>().roomid);
-		bob.Send(new CsRankInfo());
-		ScRankInfo queue = bob.Expect<ScRankInfo>();
-		Assert.Equal(new[] { 1, 2 }, new[] { queue.readynum, queue.fightnum });
+		dave.Send(new CsRankInfo());
+		ScRankInfo queue = dave.Expect<ScRankInfo>();
+		Assert.Equal(new[] { 1, 3 }, new[] { queue.readynum, queue.fightnum });
 	}
 }
 
