@@ -214,8 +214,8 @@ namespace GameServer
             return room;
         }
 
-        /// <summary>Puts the role into the room on its emptier side; the ScJoinRoomRes error when it may not.</summary>
-        public int Join(Room room, Role role, string password)
+        /// <summary>The ScJoinRoomRes error when the role may not join the room with this password, else 0.</summary>
+        public int JoinError(Room room, Role role, string password)
         {
             if (room == null || room.rankType >= 0)
                 return ScJoinRoomRes.ERROR_NOROOM;
@@ -229,8 +229,15 @@ namespace GameServer
                 return ScJoinRoomRes.ERROR_FULL;
             if (room.password.Length > 0 && room.password != password)
                 return ScJoinRoomRes.ERROR_PASSWORD;
-            room.members.Add(new Member { role = role, side = room.EmptierSide });
             return 0;
+        }
+
+        /// <summary>Puts the role into the room on its emptier side.</summary>
+        public Member Join(Room room, Role role)
+        {
+            var member = new Member { role = role, side = room.EmptierSide };
+            room.members.Add(member);
+            return member;
         }
 
         /// <summary>
@@ -326,17 +333,14 @@ namespace GameServer
             return true;
         }
 
-        /// <summary>Ends the room's vote; a target voted out leaves the room and may not come back.</summary>
+        /// <summary>Ends the room's vote; a target voted out may not come back.</summary>
         public void CloseVote(Room room, int result)
         {
             Vote vote = room.vote;
             room.vote = null;
             vote.timeout?.Dispose();
             if (result == ScVoteKickoutFinal.RES_KICK)
-            {
                 room.votedOut.Add(vote.kickid);
-                Leave(vote.kickid);
-            }
         }
 
         public RankTeam TeamOf(int roleid)

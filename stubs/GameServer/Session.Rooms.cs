@@ -51,9 +51,11 @@ namespace GameServer
                         JoinRoom(friendRoom == null ? 0 : friendRoom.id, friendRoom, join.password);
                         return true;
                     case CsQuit quit:
-                        if (Lobby.RoomOf(Me.id)?.id == quit.roomid)
+                        if (MyRoom(quit.roomid) != null)
+                        {
                             LeaveRoom();
-                        Send(quit);
+                            Send(quit);
+                        }
                         return true;
                     case CsChangeRoomInfo change:
                         ChangeRoom(OwnRoom(change.roomid), change.roominfo);
@@ -146,10 +148,10 @@ namespace GameServer
 
         void JoinRoom(int roomid, Room room, string password)
         {
-            if (room != null && room.Get(Me.id) == null)
+            int result = Lobby.JoinError(room, Me, password ?? string.Empty);
+            if (result == 0)
                 LeaveRoom();
-            int result = Lobby.Join(room, Me, password ?? string.Empty);
-            Member me = room?.Get(Me.id);
+            Member me = result == 0 ? Lobby.Join(room, Me) : null;
             server.Log("join room " + roomid + " by " + Me.pro.name + ": " + (result == 0 ? "side " + me.side : "error " + result));
             Send(new ScJoinRoomRes(roomid, result));
             if (result != 0)
@@ -158,19 +160,27 @@ namespace GameServer
             Send(new ScSyncRoomInfo(room.info, room.owner, room.Players()));
         }
 
-        /// <summary>Takes the role out of its room, if any, and tells the others who left and who owns it now.</summary>
+        /// <summary>Takes the role out of its room, if any.</summary>
         void LeaveRoom()
         {
             Room room = Lobby.RoomOf(Me.id);
             if (room == null)
                 return;
-            int owner = room.owner;
-            if (room.vote != null && (room.vote.kickid == Me.id || room.vote.voteid == Me.id))
-                FinishVote(room, ScVoteKickoutFinal.RES_QUIT);
-            if (Lobby.Leave(Me.id) == null)
-                return;
             server.Log(Me.pro.name + " left room " + room.id);
-            Tell(room, new ScRemovePlayer(Me.id));
+            Remove(room, Me.id, new ScRemovePlayer(Me.id));
+        }
+
+        /// <summary>
+        /// Takes a member out of the room: a vote he launched or faces ends, the others are told
+        /// (with toOthers) and hear who owns the room now.
+        /// </summary>
+        void Remove(Room room, int roleid, xio.Protocol toOthers)
+        {
+            int owner = room.owner;
+            if (room.vote != null && (room.vote.kickid == roleid || room.vote.voteid == roleid))
+                FinishVote(room, ScVoteKickoutFinal.RES_QUIT);
+            Lobby.Leave(roleid);
+            Tell(room, toOthers);
             if (room.members.Count > 0 && room.owner != owner)
                 Tell(room, new ScOwnerChange(room.owner, room.id));
         }
@@ -247,10 +257,9 @@ namespace GameServer
         {
             if (room == null || roleid == Me.id || room.Get(roleid) == null)
                 return;
-            Lobby.Leave(roleid);
             server.Log("room " + room.id + ": " + Me.pro.name + " put out role " + roleid);
             server.Forward(roleid, new ScKickout(room.id));
-            Tell(room, new CsKickout(room.id, roleid));
+            Remove(room, roleid, new CsKickout(room.id, roleid));
         }
 
         /// <summary>
@@ -303,13 +312,9 @@ namespace GameServer
             int kickid = room.vote.kickid;
             server.Log("room " + room.id + ": the vote against role " + kickid + " ends with " + result);
             Tell(room, new ScVoteKickoutFinal(kickid, result));
-            int owner = room.owner;
             Lobby.CloseVote(room, result);
-            if (result != ScVoteKickoutFinal.RES_KICK)
-                return;
-            Tell(room, new ScRemovePlayer(kickid));
-            if (room.members.Count > 0 && room.owner != owner)
-                Tell(room, new ScOwnerChange(room.owner, room.id));
+            if (result == ScVoteKickoutFinal.RES_KICK)
+                Remove(room, kickid, new ScRemovePlayer(kickid));
         }
 
         /// <summary>A closed link leaves its room and its team.</summary>
