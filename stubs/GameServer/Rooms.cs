@@ -11,7 +11,7 @@ namespace GameServer
 {
     /// <summary>
     /// A room: its settings as the client's RoomInfo carries them, its members in the order they
-    /// came (the first one is the owner after the owner leaves), the robots it fights with, and the
+    /// came (the first of them owns the room when its owner leaves), the robots it fights with, and the
     /// kick vote it runs. A ranked room is made by the match queue and listed on no line. The room
     /// server reads what a started room holds: members with their sides and tokens, mode, map, robots.
     /// </summary>
@@ -66,8 +66,7 @@ namespace GameServer
 
         public RoomStatus Status()
         {
-            Member first = Get(owner);
-            return new RoomStatus(id, started ? RoomStatus.STARTED : RoomStatus.CREATED, members.Count, info, Lobby.Basic(first.role));
+            return new RoomStatus(id, started ? RoomStatus.STARTED : RoomStatus.CREATED, members.Count, info, Lobby.Basic(Get(owner).role));
         }
 
         /// <summary>
