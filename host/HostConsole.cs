@@ -1,14 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Threading;
 using UnityEngine;
 
 /// <summary>
-/// The console as the screen: every visible label whose text changed is printed once per frame
-/// (a message of the notice board as "notice"), so is the window, dialog, modal and form in front
-/// when it changes (and a line when the config tables have loaded), and lines typed on the input
-/// act on the scene:
+/// The console as the screen: every visible label is printed when it comes into sight and when its
+/// text changes (a message of the notice board as "notice"), so is the window, dialog, modal and
+/// form in front when it changes (and a line when the config tables have loaded), and lines typed
+/// on the input act on the scene:
 ///   click NAME        taps the visible object NAME, or the button showing the text NAME
 ///   type NAME TEXT    types TEXT into the visible input field NAME
 ///   slide NAME VALUE  moves the visible slider NAME to VALUE (0 to 1)
@@ -142,7 +143,11 @@ public class HostConsole : MonoBehaviour
         ShowFront("dialog", DialogMgr.currentDialog, ref dialog);
         ShowFront("modal", ModalMgr.currentDialog, ref modal);
         ShowFront("form", FormMgr.Current, ref form);
-        foreach (var label in FindObjectsOfType<UILabel>())
+        var visible = FindObjectsOfType<UILabel>();
+        // a label out of sight is forgotten, so what it shows when it comes back is printed again
+        foreach (var hidden in shown.Keys.Except(visible).ToList())
+            shown.Remove(hidden);
+        foreach (var label in visible)
         {
             string text;
             if (string.IsNullOrEmpty(label.text) || (shown.TryGetValue(label, out text) && text == label.text))

@@ -87,6 +87,9 @@ public static partial class MainUIScene
         { "SellParts", "SellPieceDialog" },
         { "10TimesResearch", "MultiBetDialog" },
         { "AppointJobs", "JobAppointDlg" },
+        { "ModeSelect", "ModeSelectDialog" },
+        { "BattleRoomDialog", "BattleRoomDialog" },
+        { "GiftSelectPerson", "GiftPersonDialog" },
     };
 
     static readonly string[,] modals =
@@ -288,6 +291,7 @@ public static partial class MainUIScene
                 }
                 break;
         }
+        FurnishRooms(screen);
         FurnishSocial(screen);
     }
 

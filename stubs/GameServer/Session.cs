@@ -71,6 +71,7 @@ namespace GameServer
 
         public void Close()
         {
+            LeaveRooms();
             if (InGame) lock (server.social) TellFriends(com.syvanex.friend.ScFriendStatus.OFFLINE);
             InGame = false;
             client.Close();
@@ -79,6 +80,7 @@ namespace GameServer
 
         void Handle(xio.Protocol p)
         {
+            if (HandleRooms(p)) return;
             if (HandleSocial(p)) return;
             switch (p)
             {

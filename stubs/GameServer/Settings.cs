@@ -31,6 +31,8 @@ namespace GameServer
         public int StartMoney = 1000;
         /// <summary>Rows of a page of a server-wide chart.</summary>
         public int ChartPageSize = 10;
+        /// <summary>Port of the room server a started room's members are sent to (ScLoginRoom), on 127.0.0.1.</summary>
+        public int RoomPort = 29001;
 
         public static Settings Parse(string[] args)
         {
@@ -47,6 +49,7 @@ namespace GameServer
             s.Capacity = Int(args, "capacity", s.Capacity);
             s.StartMoney = Int(args, "start-money", s.StartMoney);
             s.ChartPageSize = Int(args, "chart-page-size", s.ChartPageSize);
+            s.RoomPort = Int(args, "room-port", s.RoomPort);
             return s;
         }
 

@@ -31,6 +31,7 @@ namespace GameServer
         public StandInServer(Settings settings)
         {
             this.settings = settings;
+            lobby = new Lobby(catalog);
         }
 
         public int TcpPort { get; private set; }
