@@ -257,6 +257,8 @@ public static partial class MainUIScene
             case ClanWindow _:
                 Toolbar(screen, "socialToolbar", typeof(SocialToolbar), socialTabs);
                 break;
+            case Component recharge when FurnishRecharge(recharge):
+                break;
             // the windows that have no class of their own, by the name the code opens them by
             case Window plain when plain.GetType() == typeof(Window):
                 switch (plain.name)

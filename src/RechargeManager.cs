@@ -96,11 +96,13 @@ public static class RechargeManager
     }
 
     /// <summary>
-    /// Exchanges gems for the honor offer at index.
+    /// Exchanges gems for the honor offer at index; short of gems, the player is offered a
+    /// recharge instead.
     /// </summary>
     public static void ExchangeHonor(int index)
     {
-        GsServer.Instance.Send(new CsRechargeHonor(index + 1));
+        if (UserManager.CanBuy(new Price { gem = rechargeHonor[index].payValue }))
+            GsServer.Instance.Send(new CsRechargeHonor(index + 1));
     }
 
     /// <summary>

@@ -646,12 +646,16 @@ public static partial class UserManager
     }
 
     /// <summary>
-    /// The month card's login reward: its dialog shows it.
+    /// The month card's login reward: its dialog shows it; one the login brings before the main UI
+    /// is up waits for the main UI.
     /// </summary>
     public static void Response(ScVipLoginReward reward)
     {
         LoginReward = reward;
-        DialogMgr.queueDialog("MonthCardPrize");
+        if (MainUI.mainUI == null)
+            MainUI.QueueMainUIProtocol(reward);
+        else
+            DialogMgr.queueDialog("MonthCardPrize");
     }
 
     /// <summary>

@@ -52,7 +52,7 @@ public class ShopTests : IDisposable
         return UnityEngine.Object.FindObjectOfType<T>();
     }
 
-    static void Click(GameObject go)
+    internal static void Click(GameObject go)
     {
         Assert.True(UICamera.Click(go));
     }
@@ -61,7 +61,7 @@ public class ShopTests : IDisposable
     /// From the launch scene into the main UI as this account, making its role on its first login;
     /// the dialogs the login queues are closed.
     /// </summary>
-    static void LogIn(string name)
+    internal static void LogIn(string name)
     {
         Application.LoadLevel("Launch");
         LoginUI launch = null;
@@ -84,7 +84,7 @@ public class ShopTests : IDisposable
             DialogMgr.HideAndClear(DialogMgr.currentDialog);
     }
 
-    static void Open(string window)
+    internal static void Open(string window)
     {
         WindowMgr.LoadWindow(window);
         TickUntil(() => WindowMgr.current.name == window && !WindowMgr.isAnimationPlaying && !WindowMgr.current.IsRendering);

@@ -7,8 +7,8 @@ namespace GameServer
     /// <summary>
     /// Starts the stand-in with the settings given (see Settings) and runs until killed. Lines on
     /// standard input: "drop" closes every client link, "money N" gives every role in the game N
-    /// money and syncs its purses, "wear N" takes N durability off the items in their loadouts,
-    /// "quit" stops.
+    /// money and syncs its purses, "gems N" does so with gems, "wear N" takes N durability off the
+    /// items in their loadouts, "quit" stops.
     /// </summary>
     public static class Program
     {
@@ -22,6 +22,7 @@ namespace GameServer
                 string[] words = line.Trim().Split(' ');
                 if (line.Trim() == "drop") server.DropConnections();
                 else if (words.Length == 2 && words[0] == "money" && int.TryParse(words[1], out int money)) server.SetMoney(money);
+                else if (words.Length == 2 && words[0] == "gems" && int.TryParse(words[1], out int gems)) server.SetGems(gems);
                 else if (words.Length == 2 && words[0] == "wear" && int.TryParse(words[1], out int wear)) server.Wear(wear);
                 else if (line.Trim() == "quit") break;
             }

@@ -97,6 +97,8 @@ namespace GameServer
                     break;
                 case xio.Protocol other when HandleInventory(other):
                     break;
+                case xio.Protocol recharge when HandleRecharge(recharge):
+                    break;
             }
         }
 
@@ -165,6 +167,7 @@ namespace GameServer
             Send(new com.syvanex.user.ScUserInfo(role.id, role.pro));
             Send(new com.syvanex.item.ScAcountSync(role.gold, role.money, role.diamond));
             SendInventory();
+            SendRecharge();
         }
     }
 }

@@ -19,6 +19,7 @@ namespace GameServer
         public readonly Settings settings;
         public Action<string> Log = Console.WriteLine;
         internal readonly Catalog catalog = Catalog.FromAssets();
+        public readonly Billing billing = new Billing();
 
         readonly Dictionary<string, Account> accounts = new Dictionary<string, Account>();
         readonly List<Session> sessions = new List<Session>();
@@ -75,6 +76,13 @@ namespace GameServer
         {
             foreach (var s in Snapshot())
                 if (s.InGame) s.SetMoney(money);
+        }
+
+        /// <summary>Every role in the game gets this many gems and its purses synced.</summary>
+        public void SetGems(int gems)
+        {
+            foreach (var s in Snapshot())
+                if (s.InGame) s.SetGems(gems);
         }
 
         /// <summary>The items in every logged-in role's loadouts lose this much durability, as in a battle.</summary>

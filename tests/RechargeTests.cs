@@ -1,0 +1,203 @@
+using System;
+using System.IO;
+using System.Linq;
+using GameServer;
+using UnityEngine;
+using Xunit;
+using static Frames;
+using static ShopTests;
+
+/// <summary>
+/// Recharges, the honor exchange, cards and gift packs as the program runs them: logged in from the
+/// launch scene against the game-server stand-in started in-process, in the MainUI scene the host
+/// builds, through RechargeManager and ActivityManager; an order is paid only by the test's own call
+/// to the stand-in's payment platform.
+/// </summary>
+[Collection("Game")]
+public class RechargeTests : IDisposable
+{
+    const int StormRifle = 101002;
+    readonly StandInServer server;
+    readonly string dir = Path.Combine(Path.GetTempPath(), "recharge-tests-" + Guid.NewGuid().ToString("N"));
+
+    public RechargeTests()
+    {
+        Directory.CreateDirectory(dir);
+        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
+        Engine.Reset();
+        ThreadSyncher.Clear();
+        DataMaker.Make(AssetLoader.resourceRoot);
+        server = new StandInServer(new GameServer.Settings { HttpPort = 0, TcpPort = 0 }) { Log = _ => { } };
+        server.Start();
+        Environment.SetEnvironmentVariable("GAME_RESOURCE_SITE", server.Url + "/bm");
+        Scenes.Register();
+        Engine.RegisterScene("Blank", () => { });
+    }
+
+    public void Dispose()
+    {
+        GsServer.Instance.Close();
+        Application.LoadLevel("Blank");
+        Engine.Tick();
+        server.Stop();
+        Engine.Reset();
+        UserManager.userInfo = null;
+        Environment.SetEnvironmentVariable("GAME_RESOURCE_SITE", null);
+        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
+        Directory.Delete(dir, true);
+    }
+
+    /// <summary>The test build's delegate, noting the order it is asked to pay (and paying nothing).</summary>
+    class AskedDelegate : DefaultDelegate
+    {
+        public string order;
+
+        public override void TriggerBuy(string itemName, int rmb, string serialID, int serverId)
+        {
+            base.TriggerBuy(itemName, rmb, serialID, serverId);
+            order = serialID;
+        }
+    }
+
+    static T Shown<T>() where T : Dialog
+    {
+        T dialog = null;
+        TickUntil(() => (dialog = DialogMgr.currentDialog as T) != null);
+        return dialog;
+    }
+
+    static bool Noticed(string text)
+    {
+        return HUDMsgManager.Instance.GetComponentsInChildren<UILabel>().Any(l => l.text == text);
+    }
+
+    /// <summary>Chooses a row of the shown exchange panel by its price.</summary>
+    static void ChooseOffer(string price)
+    {
+        Click(UnityEngine.Object.FindObjectsOfType<RechargeItem>().First(r => r.costCount.text == price).recharge.gameObject);
+    }
+
+    /// <summary>Orders the first gem offer from the recharge window; the order the delegate was asked to pay.</summary>
+    long Order(AskedDelegate payment)
+    {
+        payment.order = null;
+        RechargeManager.GoRecharge();
+        TickUntil(() => !WindowMgr.isAnimationPlaying && !WindowMgr.current.IsRendering);
+        ChooseOffer("$6.00");
+        TickUntil(() => payment.order != null);
+        Assert.Equal(new[] { long.Parse(payment.order) }, server.billing.Pending);
+        return long.Parse(payment.order);
+    }
+
+    [Fact]
+    public void AnUnpaidOrderBringsNoGemsAndOneTheTestPaysCreditsThemAndRaisesTheVipLevel()
+    {
+        LogIn("dave");
+        var payment = new GameObject("Payment").AddComponent<AskedDelegate>();
+
+        server.billing.PayTime = 0.2;
+        Order(payment);
+        TickUntil(() => Noticed(TextPool.Get(5272)));
+        Assert.Empty(server.billing.Pending);
+        Assert.Equal(0, UserManager.GetGem());
+        Assert.Equal(0, RechargeData.vipLevelCurrent);
+
+        server.billing.PayTime = 30;
+        long order = Order(payment);
+        Assert.True(server.billing.Pay(order));
+        // the first recharge of the offer doubles its 60 gems; its 6 of cash reach VIP1
+        TickUntil(() => UserManager.GetGem() == 120);
+        Assert.False(server.billing.Pay(order));
+        VipLevelUpDlg levelUp = Shown<VipLevelUpDlg>();
+        Assert.Equal("1", levelUp.levelAfter.text);
+        Assert.Equal(1, UserManager.VipStatus);
+        Assert.True(RechargeManager.HasFirstRecharge);
+        Assert.False(RechargeManager.IsDouble(0));
+        Assert.Equal("120", GameObject.Find("MainUI/Camera/HeaderBar/goldCount").GetComponent<UILabel>().text);
+    }
+
+    [Fact]
+    public void GemsBuyHonorAndWithoutThemTheClientOffersARechargeInstead()
+    {
+        LogIn("erin");
+        RechargeManager.ShowRecharge(RechargeWindow.Tab.ExchangeHonor);
+        TickUntil(() => !WindowMgr.isAnimationPlaying && !WindowMgr.current.IsRendering);
+        ChooseOffer("10 gems");
+        Click(GameObject.Find("ConfirmRecharge/confirm"));
+        Assert.Equal(TextPool.Get(3001), Shown<GoRecharge>().content.text);
+
+        DialogMgr.HideAndClear(DialogMgr.currentDialog);
+        server.SetGems(500);
+        TickUntil(() => UserManager.GetGem() == 500);
+        ChooseOffer("10 gems");
+        Click(GameObject.Find("ConfirmRecharge/confirm"));
+        TickUntil(() => UserManager.GetHornor() == 100);
+        Assert.Equal(490, UserManager.GetGem());
+        TickUntil(() => Noticed(TextPool.Get(5265, 10, 100)));
+        Assert.Equal("100", GameObject.Find("MainUI/Camera/HeaderBar/diamondCount").GetComponent<UILabel>().text);
+    }
+
+    [Fact]
+    public void AMonthCardBoughtWithGemsRunsThirtyDaysAndGivesItsPrizeOnceADay()
+    {
+        LogIn("fay");
+        Open("WeekCardWindow");
+        WeekCardWindow window = (WeekCardWindow)WindowMgr.current;
+        Click(window.monthCard.gameObject);
+        TickUntil(() => window.monthPanel.activeSelf);
+        Click(window.buy);
+        Shown<GoRecharge>();
+        DialogMgr.HideAndClear(DialogMgr.currentDialog);
+
+        server.SetGems(1000);
+        TickUntil(() => UserManager.GetGem() == 1000);
+        Click(window.buy);
+        TickUntil(() => window.leftTimeMonthGo.activeSelf);
+        Assert.InRange(ActivityManager.leftMonthCardTime(), 30 * 86400 - 60, 30 * 86400);
+        Assert.Matches("^(29|30)d ", window.leftTimeMonthLabel.text);
+        // the price of 300 gems, then today's prize of 20 gems and 200 honor
+        TickUntil(() => UserManager.GetHornor() == 200);
+        Assert.Equal(720, UserManager.GetGem());
+        Assert.Equal(20, UserManager.LoginReward.addgem);
+        Assert.True(DepotManager.Contains(110001));
+        // the items got show first, then the prize
+        Dialog shown;
+        while (!((shown = Shown<Dialog>()) is MonthCardPrizeDlg))
+            DialogMgr.Hide(shown);
+        Assert.Equal("20", ((MonthCardPrizeDlg)shown).gemCount.text);
+
+        // the same day's next login gives no prize again
+        GsServer.Instance.Close();
+        UserManager.LoginReward = new com.syvanex.shop.ScVipLoginReward();
+        LogIn("fay");
+        Assert.True(ActivityManager.leftMonthCardTime() > 0);
+        Assert.Equal(720, UserManager.GetGem());
+        Assert.Equal(0, UserManager.LoginReward.addgem);
+    }
+
+    [Fact]
+    public void AGiftPackIsForVipsAndBoughtItsContentsLandInThePackage()
+    {
+        LogIn("gus");
+        var payment = new GameObject("Payment").AddComponent<AskedDelegate>();
+        server.SetGems(500);
+        TickUntil(() => UserManager.GetGem() == 500);
+        Click(GameObject.Find("MainUI/MainWindow/vipGift"));
+        TickUntil(() => WindowMgr.current.name == "ActivityForm" && !WindowMgr.isAnimationPlaying);
+        PackPanel packs = UnityEngine.Object.FindObjectOfType<PackPanel>();
+        TickUntil(() => packs.info.text == "A storm rifle with ammo.");
+        Click(packs.buyPack.gameObject);
+        Assert.True(Noticed(TextPool.Get(589)));
+
+        server.billing.Pay(Order(payment));
+        TickUntil(() => UserManager.VipStatus == 1);
+        DialogMgr.HideAndClear(DialogMgr.currentDialog);
+        WindowMgr.GoBack();
+        TickUntil(() => WindowMgr.current.name == "ActivityForm" && !WindowMgr.isAnimationPlaying);
+        Click(packs.buyPack.gameObject);
+        TickUntil(() => ActivityManager.HasGift(1) && DepotManager.Contains(StormRifle));
+        Assert.Equal(120, DepotManager.packageItems[201001].subcount);
+        Assert.Equal(500 + 120 - 100, UserManager.GetGem());
+        Assert.True(GameObject.Find("Pack1/Owned") != null);
+    }
+}
