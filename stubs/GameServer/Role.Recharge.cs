@@ -16,8 +16,7 @@ namespace GameServer
         public readonly Dictionary<int, int> cardEnds = new Dictionary<int, int>();
         public readonly Dictionary<int, int> cardPrizeDays = new Dictionary<int, int>();
 
-        /// <summary>The gift packs (by giftLevel) and the VIP packs bought.</summary>
+        /// <summary>The gift packs bought, by giftLevel.</summary>
         public readonly List<int> gifts = new List<int>();
-        public readonly List<int> vipGifts = new List<int>();
     }
 }

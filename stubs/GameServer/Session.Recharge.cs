@@ -57,7 +57,6 @@ namespace GameServer
                     case CsRechargeHonor req: ExchangeHonor(role, req.rechargeid); return true;
                     case CsBuyCard req: BuyCard(role, req.cardid); return true;
                     case CsBuyGift req: BuyGift(role, req.giftid); return true;
-                    case CsBuyVIPGift req: BuyVipGift(role, req.giftid); return true;
                 }
             }
             return false;
@@ -75,7 +74,6 @@ namespace GameServer
                 foreach (var card in role.cardEnds)
                     SendCard(card.Key, card.Value);
                 Send(new ScGiftSync(new List<int>(role.gifts)));
-                Send(new ScVIPGiftSync(new List<int>(role.vipGifts)));
                 GiveCardPrizes(role);
             }
         }
@@ -237,21 +235,6 @@ namespace GameServer
             }
             Send(new ScBuyGift(giftId));
             server.Log("gift pack " + gift.name + " for " + role.pro.name);
-        }
-
-        /// <summary>A VIP pack of the client's VIPGiftMgr, once, from its VIP level on, for its gems.</summary>
-        void BuyVipGift(Role role, int giftId)
-        {
-            VIPGift gift = Catalog.Rows<VIPGift>(typeof(VIPGiftMgr)).FirstOrDefault(g => g.id == giftId);
-            if (gift == null || role.vipGifts.Contains(giftId) || role.pro.vipstatus < gift.vipLevel)
-            {
-                Send(new ErrorType());
-                return;
-            }
-            if (!Spend(role, new Cost(gift.gem, 0, 0), new ErrorType()))
-                return;
-            role.vipGifts.Add(giftId);
-            Send(new ScBuyVIPGift(giftId));
         }
 
         /// <summary>The role's gems become this, and the client gets its purses synced.</summary>
