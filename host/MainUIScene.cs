@@ -9,7 +9,7 @@ using static Scenes;
 /// toolbar; beside it the managers of the dialogs, modals and forms with their screens, and the
 /// notice board. Screens are added by class name: a screen whose class is not in the build yet
 /// stays a blank object of its name, and a window with no class of its own in the game
-/// (FriendWindow ...) is a plain Window holding the parts that belong to it. The designer's other
+/// (BarrackWindow ...) is a plain Window holding the parts that belong to it. The designer's other
 /// wiring is left to Engine.Wire's blank placeholders.
 /// </summary>
 public static partial class MainUIScene
@@ -42,12 +42,12 @@ public static partial class MainUIScene
         { "NewClanWindow", "ClanWindow" },
         { "PromoteWindow", "PromoteWindow2" },
         { "NewPromoteWindow", "PromoteWindow2" },
-        { "FriendWindow", "Window" },
+        { "FriendWindow", "FriendWindow" },
         { "BarrackWindow", "Window" },
         { "RouletteWindow", "RoulettePanel" },
         { "OfflineWindow", "Window" },
-        { "BotRoomWindow", "Window" },
-        { "BotLevelWindow", "Window" },
+        { "BotRoomWindow", "BotRoomWindow" },
+        { "BotLevelWindow", "BotLevelWindow" },
     };
 
     static readonly string[,] dialogs =
@@ -195,6 +195,7 @@ public static partial class MainUIScene
         slotForm.AddComponent<UIPanel>();
         Add(slotForm, "SlotForm");
 
+        BuildSocial(chat, dialogRoot, modalRoot);
         Notices.Build(root);
     }
 
@@ -235,6 +236,9 @@ public static partial class MainUIScene
             case DepotWindow depot:
                 FurnishDepot(depot);
                 break;
+            case GetItemDialog got:
+                FurnishGetItem(got);
+                break;
             case TalentWindow talent:
                 Part(talent, "talentGraph", typeof(MeshFilter), typeof(MeshRenderer), typeof(TalentGraph));
                 break;
@@ -252,6 +256,12 @@ public static partial class MainUIScene
             case LobbyWindow lobby:
                 List(lobby, "list", typeof(LobbyListMgr));
                 break;
+            case BotLevelWindow levels:
+                FurnishLevels(levels);
+                break;
+            case BotRoomWindow room:
+                FurnishRoom(room);
+                break;
             case RankingWindow _:
             case MyCardWindow _:
             case ClanWindow _:
@@ -263,19 +273,16 @@ public static partial class MainUIScene
             case Window plain when plain.GetType() == typeof(Window):
                 switch (plain.name)
                 {
-                    case "FriendWindow":
-                        Toolbar(plain, "socialToolbar", typeof(SocialToolbar), socialTabs);
-                        List(plain.gameObject, "friendList", typeof(FriendListMgr));
-                        break;
                     case "BarrackWindow":
                         List(plain.gameObject, "roleList", typeof(RoleListMgr));
                         break;
-                    case "BotLevelWindow":
-                        List(plain.gameObject, "levelList", typeof(RobotLevelListMgr));
+                    case "OfflineWindow":
+                        FurnishOffline(plain);
                         break;
                 }
                 break;
         }
+        FurnishSocial(screen);
     }
 
     /// <summary>

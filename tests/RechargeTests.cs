@@ -66,11 +66,6 @@ public class RechargeTests : IDisposable
         return dialog;
     }
 
-    static bool Noticed(string text)
-    {
-        return HUDMsgManager.Instance.GetComponentsInChildren<UILabel>().Any(l => l.text == text);
-    }
-
     /// <summary>Chooses a row of the shown exchange panel by its price.</summary>
     static void ChooseOffer(string price)
     {
@@ -97,7 +92,7 @@ public class RechargeTests : IDisposable
 
         server.billing.PayTime = 0.2;
         Order(payment);
-        TickUntil(() => Noticed(TextPool.Get(5272)));
+        Notified(TextPool.Get(5272));
         Assert.Empty(server.billing.Pending);
         Assert.Equal(0, UserManager.GetGem());
         Assert.Equal(0, RechargeData.vipLevelCurrent);
@@ -133,7 +128,7 @@ public class RechargeTests : IDisposable
         Click(GameObject.Find("ConfirmRecharge/confirm"));
         TickUntil(() => UserManager.GetHornor() == 100);
         Assert.Equal(490, UserManager.GetGem());
-        TickUntil(() => Noticed(TextPool.Get(5265, 10, 100)));
+        Notified(TextPool.Get(5265, 10, 100));
         Assert.Equal("100", GameObject.Find("MainUI/Camera/HeaderBar/diamondCount").GetComponent<UILabel>().text);
     }
 
@@ -187,7 +182,7 @@ public class RechargeTests : IDisposable
         PackPanel packs = UnityEngine.Object.FindObjectOfType<PackPanel>();
         TickUntil(() => packs.info.text == "A storm rifle with ammo.");
         Click(packs.buyPack.gameObject);
-        Assert.True(Noticed(TextPool.Get(589)));
+        Notified(TextPool.Get(589));
 
         server.billing.Pay(Order(payment));
         TickUntil(() => UserManager.VipStatus == 1);

@@ -14,7 +14,7 @@ namespace GameServer
     /// under any site path: /forceup/... the force-update reply, /serverlist the server list, and
     /// /update/files an empty resource list (nothing to update).
     /// </summary>
-    public class StandInServer
+    public partial class StandInServer
     {
         public readonly Settings settings;
         public Action<string> Log = Console.WriteLine;
@@ -222,6 +222,13 @@ namespace GameServer
                     iconid = req.iconid,
                 };
                 account.role = new Role { id = ++lastRoleId, pro = pro, money = settings.StartMoney };
+                // a new role holds the game's initial weapon in its first loadout
+                com.syvanex.data.Item starter = catalog.Item(Consts.InitialWeapon);
+                if (starter != null)
+                {
+                    account.role.Add(starter, 1);
+                    account.role.loadouts[0].equipmap[starter.equipPos] = starter.id;
+                }
                 return 0;
             }
         }
