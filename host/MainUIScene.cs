@@ -195,6 +195,7 @@ public static partial class MainUIScene
         slotForm.AddComponent<UIPanel>();
         Add(slotForm, "SlotForm");
 
+        BuildBoards(camera, dialogRoot, modalRoot);
         Notices.Build(root);
     }
 
@@ -274,6 +275,7 @@ public static partial class MainUIScene
                 }
                 break;
         }
+        FurnishTasks(screen);
     }
 
     /// <summary>

@@ -8,7 +8,7 @@ namespace GameServer
     /// Starts the stand-in with the settings given (see Settings) and runs until killed. Lines on
     /// standard input: "drop" closes every client link, "money N" gives every role in the game N
     /// money and syncs its purses, "wear N" takes N durability off the items in their loadouts,
-    /// "quit" stops.
+    /// "redpack N" hands out a red packet of N exchange tickets, "quit" stops.
     /// </summary>
     public static class Program
     {
@@ -23,6 +23,7 @@ namespace GameServer
                 if (line.Trim() == "drop") server.DropConnections();
                 else if (words.Length == 2 && words[0] == "money" && int.TryParse(words[1], out int money)) server.SetMoney(money);
                 else if (words.Length == 2 && words[0] == "wear" && int.TryParse(words[1], out int wear)) server.Wear(wear);
+                else if (words.Length == 2 && words[0] == "redpack" && int.TryParse(words[1], out int tickets)) server.HandOutRedPacket(tickets);
                 else if (line.Trim() == "quit") break;
             }
             if (line == null) Thread.Sleep(Timeout.Infinite);

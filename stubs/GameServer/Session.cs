@@ -92,6 +92,8 @@ namespace GameServer
                 case CsCreateRole create:
                     CreateRole(create);
                     break;
+                case xio.Protocol other when HandleActivities(other):
+                    break;
                 case CsReconnectLogin rejoin:
                     if (account != null && account.role != null && account.role.id == rejoin.roleid) SendState();
                     break;
@@ -149,6 +151,7 @@ namespace GameServer
             if (!fullSync) return;
             SendState();
             Send(new openau.ServerIDResponse(0, new Octets(Encoding.ASCII.GetBytes(server.settings.ServerId.ToString()))));
+            SendActivities();
         }
 
         /// <summary>The role's money becomes this, and the client gets its purses synced.</summary>

@@ -29,6 +29,8 @@ namespace GameServer
         public int Capacity;
         /// <summary>Purse of a newly created role.</summary>
         public int StartMoney = 1000;
+        /// <summary>The data file of the server's activities (notices, running notice, task rules); see activities.txt.</summary>
+        public string Activities = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "activities.txt");
 
         public static Settings Parse(string[] args)
         {
@@ -44,6 +46,7 @@ namespace GameServer
             if (keepAlive != null) s.KeepAlive = double.Parse(keepAlive, CultureInfo.InvariantCulture);
             s.Capacity = Int(args, "capacity", s.Capacity);
             s.StartMoney = Int(args, "start-money", s.StartMoney);
+            s.Activities = Get(args, "activities") ?? s.Activities;
             return s;
         }
 

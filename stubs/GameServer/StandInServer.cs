@@ -14,7 +14,7 @@ namespace GameServer
     /// under any site path: /forceup/... the force-update reply, /serverlist the server list, and
     /// /update/files an empty resource list (nothing to update).
     /// </summary>
-    public class StandInServer
+    public partial class StandInServer
     {
         public readonly Settings settings;
         public Action<string> Log = Console.WriteLine;
@@ -53,12 +53,14 @@ namespace GameServer
             new Thread(HttpLoop) { IsBackground = true, Name = "stand-in http" }.Start();
             int period = (int)(settings.KeepAlive * 1000);
             keepAlive = new Timer(_ => SendKeepAlive(), null, period, period);
+            StartActivities();
             Log("game-server stand-in: http " + Url + "/ (forceup, serverlist, update/files), tcp 127.0.0.1:" + TcpPort);
         }
 
         public void Stop()
         {
             keepAlive?.Dispose();
+            StopActivities();
             tcp?.Stop();
             http?.Close();
             DropConnections();
