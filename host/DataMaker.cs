@@ -14,7 +14,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 ///   src/Configs.txt → Configs.bytes: the tables of com.syvanex.data, keyed by their *Mgr type.
 ///     A line "[RoleMgr]" starts a table (or "[XxxMgr.Field]" for a manager with several lists),
 ///     the next line names the row fields, each further line is a row; cells are tab-separated,
-///     arrays comma-separated. Every table without rows in the source is written empty.
+///     arrays and lists comma-separated. Every table without rows in the source is written empty.
 /// Lines starting with '#' are comments. A file is made again when its source or the game's
 /// assembly is newer.
 /// </summary>
@@ -115,6 +115,13 @@ public static class DataMaker
             for (int i = 0; i < items.Length; i++)
                 array.SetValue(Value(items[i].Trim(), type.GetElementType()), i);
             return array;
+        }
+        if (type.IsGenericType && typeof(IEnumerable).IsAssignableFrom(type))
+        {
+            var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(type.GetGenericArguments()[0]));
+            foreach (string item in cell.Split(','))
+                list.Add(Value(item.Trim(), type.GetGenericArguments()[0]));
+            return list;
         }
         if (type.IsEnum)
             return Enum.Parse(type, cell);

@@ -3,9 +3,9 @@ using static Scenes;
 
 /// <summary>
 /// The parts of the prize window (daily tasks with the liveness chest, the online and daily login
-/// rewards), of the reward and notice dialogs, and the board bar under the header (running notices
-/// and red packets), as the designer put them: each list with the item prefab it clones, each
-/// button a caption to click.
+/// rewards), of the reward and notice dialogs, of the gacha, the roulette, the exchange and the red
+/// packet prompt, and the board bar under the header (running notices and red packets), as the
+/// designer put them: each list with the item prefab it clones, each button a caption to click.
 /// </summary>
 public static partial class MainUIScene
 {
@@ -55,6 +55,24 @@ AnnounceCellItem: BoxCollider, AnnounceCellItem(title=@title)
     /// </summary>
     const int LiveLevels = 4;
 
+    /// <summary>
+    /// The packs a page of the gift carousel shows, and the kinds of packs it turns through.
+    /// </summary>
+    const int GiftSlots = 3;
+
+    /// <summary>
+    /// An item a gift pack holds: its name, or how many for ammo.
+    /// </summary>
+    const string PrizeCellPrefab = @"
+PrizeCell: BoxCollider, PrizeCell(desc=@desc)
+  desc: UILabel
+";
+
+    /// <summary>
+    /// The cells of a roulette wheel.
+    /// </summary>
+    const int RouletteCells = 8;
+
     static void FurnishTasks(Component screen)
     {
         switch (screen)
@@ -91,6 +109,7 @@ AnnounceCellItem: BoxCollider, AnnounceCellItem(title=@title)
                 gacha.dragPanelTrans = pages.transform;
                 Child(pages, "Grid", true).AddComponent<UIGrid>();
                 Child(Child(pages, "Table", true), "Capsule3", true);
+                Child(Part(gacha, "bigGachaEffect", typeof(BigGachaEffect)), "ArtWords", true);
                 break;
             case GachaPrizeDialog prizes:
                 prizes.confirm = DrawButton(prizes.gameObject, "confirm", "OK");
@@ -105,6 +124,48 @@ AnnounceCellItem: BoxCollider, AnnounceCellItem(title=@title)
                 var list = Holder(exchange.gameObject, "Panel", typeof(ExchangePrizeMgr)).GetComponent<ExchangePrizeMgr>();
                 list.table = Child(list.gameObject, "table", true).AddComponent<UITable>();
                 list.equipTalentItem = Prefab.Parse(ExchangePrizePrefab);
+                exchange.confirm = DrawButton(exchange.gameObject, "confirm", "Exchange").GetComponent<UIButton>();
+                break;
+            case RedPackDialog redPack:
+                redPack.confirm = Scenes.Button(redPack.gameObject, "confirm", "To the exchange");
+                break;
+            case ActivityForm activity:
+                var packs = Part(activity, "packsPanel", typeof(PackPanel)).GetComponent<PackPanel>();
+                List(packs, "weaponList", typeof(PrizeCellMgr));
+                Items(packs.weaponList, PrizeCellPrefab);
+                List(packs, "prizeList", typeof(PrizeCellMgr));
+                Items(packs.prizeList, PrizeCellPrefab);
+                // the carousel of the pack kinds: the page shown and the one filled off screen,
+                // each with the packs of its kind, and a mark for each kind
+                var gifts = Part(packs, "carousel", typeof(GiftCarousel)).GetComponent<GiftCarousel>();
+                gifts.packPanel = packs;
+                gifts.carousel = Holder(gifts.gameObject, "pages", typeof(DynamicListCarousel)).GetComponent<DynamicListCarousel>();
+                gifts.carousel.items = new GameObject[2];
+                for (int i = 0; i < gifts.carousel.items.Length; i++)
+                {
+                    gifts.carousel.items[i] = Child(gifts.carousel.gameObject, "Page" + i, true);
+                    var page = gifts.carousel.items[i].AddComponent<GiftCarouselItem>();
+                    page.packs = new GiftCarouselItemPack[GiftSlots];
+                    for (int j = 0; j < GiftSlots; j++)
+                        page.packs[j] = Holder(page.gameObject, "Pack" + j, typeof(BoxCollider), typeof(GiftCarouselItemPack)).GetComponent<GiftCarouselItemPack>();
+                }
+                var marks = Part(gifts.carousel, "indicator", typeof(StaticIndicator)).GetComponent<StaticIndicator>();
+                marks.carousel = gifts.carousel;
+                marks.indicators = new UISprite[GiftSlots];
+                for (int i = 0; i < marks.indicators.Length; i++)
+                    marks.indicators[i] = Child(marks.gameObject, "Indicator" + i, true).AddComponent<UISprite>();
+                break;
+            case RoulettePanel roulette:
+                var plate = Holder(roulette.gameObject, "NormalPlate", typeof(RoulettePlate)).GetComponent<RoulettePlate>();
+                plate.type = RoulettePlate.Type.Normal;
+                plate.machine = Holder(plate.gameObject, "machine", typeof(RouletteMachine)).GetComponent<RouletteMachine>();
+                plate.machine.cells = new RouletteCell[RouletteCells];
+                for (int i = 0; i < RouletteCells; i++)
+                    plate.machine.cells[i] = Child(plate.machine.gameObject, "Cell" + i, true).AddComponent<RouletteCell>();
+                var spin = DrawButton(roulette.gameObject, "spin", "Spin");
+                roulette.plates = new[] { plate };
+                roulette.spins = new[] { spin };
+                roulette.prices = new[] { Label(spin, "price", null) };
                 break;
         }
     }

@@ -361,6 +361,14 @@ public static class ActivityManager
         GsServer.Instance.Send(new CsGemLotteryInfo((int)type - 1));
     }
 
+    /// <summary>
+    /// Spins a roulette for the gems of its price; the prize comes back as ScGemLottery.
+    /// </summary>
+    public static void GoGemLottery(RoulettePlate.Type type)
+    {
+        GsServer.Instance.Send(new CsGemLottery((int)type - 1));
+    }
+
     public static void GemLottery(LotteryInfo lottery)
     {
         mylotterys.Clear();

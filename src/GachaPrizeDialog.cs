@@ -253,8 +253,8 @@ public class GachaPrizeDialog : Dialog {
         var filteredIds = itemstates.Count == 0 ? GachaPrizeDialog.itemids : GachaPrizeDialog.itemids.Where((item, index) => { return (filteredStates[index] == 1 || filteredStates[index] == 2); }).ToList();
         if (filteredIds.Count > 0) {
             var gachaCount = (from itemid in filteredIds 
-                              select GameData.instance.getItem(itemid)
-                              into item where (item.star == uiGachaTypeItem.fiveStarLevel || item.star == uiGachaTypeItem.fourStarLevel)
+                              select GameData.instance.getItem(GameData.instance.GetGacha(itemid).itemId)
+                              into item where item != null && (item.star == uiGachaTypeItem.fiveStarLevel || item.star == uiGachaTypeItem.fourStarLevel)
                               select item).Count();
             // The flag is set from the four- and five-star count and saved just below, then
             // cleared before the confirm button shows.

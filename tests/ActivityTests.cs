@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net.Sockets;
 using System.Runtime.Serialization.Formatters.Binary;
 using com.syvanex.login;
+using com.syvanex.shop;
 using com.syvanex.user;
 using GameServer;
 using UnityEngine;
@@ -37,6 +39,7 @@ public class ActivityTests : IDisposable
         Engine.RegisterScene("ChooseRole", () => { });
         Engine.RegisterScene("MainUI", () => Notices.Build(new GameObject("MainUI")));
         Engine.RegisterScene("Blank", () => { });
+        UserManager.scDailyRewardInfo = new ScDailyRewardInfo(0, 1);
         new GameObject("ThirdPartyDelegate").AddComponent<DefaultDelegate>();
         var syncher = new GameObject("ThreadSyncher");
         syncher.AddComponent<ThreadSyncher>();
@@ -64,7 +67,59 @@ public class ActivityTests : IDisposable
         SdkHandler.Instance.SdkLoginSuccess();
         TickUntil(() => Application.loadedLevelName == "ChooseRole");
         GsServer.Instance.Send(new CsCreateRole(name, 1, 1, 3, 0));
-        TickUntil(() => Application.loadedLevelName == "MainUI" && HUDMsgManager.Instance != null);
+        // the day's state arrived with the login: today's login reward not taken yet
+        TickUntil(() => Application.loadedLevelName == "MainUI" && HUDMsgManager.Instance != null && UserManager.scDailyRewardInfo.rewarded == 0);
+    }
+
+    /// <summary>
+    /// Another player: a second client speaking the protocol on its own socket, logged in with a new
+    /// role; Next waits for the server's next message of a type.
+    /// </summary>
+    sealed class OtherClient : IDisposable
+    {
+        readonly TcpClient tcp;
+        readonly FrameReader reader = new FrameReader();
+
+        public OtherClient(int port, string name)
+        {
+            tcp = new TcpClient("127.0.0.1", port);
+            Send(new CsLogin("pw", name, 0));
+            Next<ScLoginRet>();
+            Send(new CsCreateRole(name, 2, 2, 4, 0));
+            Next<com.syvanex.user.ScUserInfo>();
+        }
+
+        public void Send(xio.Protocol p)
+        {
+            byte[] frame = FrameReader.Frame(p);
+            tcp.GetStream().Write(frame, 0, frame.Length);
+        }
+
+        public T Next<T>() where T : xio.Protocol
+        {
+            tcp.ReceiveTimeout = 10000;
+            var buf = new byte[4096];
+            while (true)
+            {
+                int type;
+                com.syvanex.io.OctetsStream body;
+                while (reader.Next(out type, out body))
+                {
+                    xio.Protocol p = CodecManager.getCodec(type);
+                    if (!(p is T)) continue;
+                    p.unmarshal(body);
+                    return (T)p;
+                }
+                int n = tcp.GetStream().Read(buf, 0, buf.Length);
+                Assert.True(n > 0, "the server closed the link");
+                reader.Append(buf, n);
+            }
+        }
+
+        public void Dispose()
+        {
+            tcp.Close();
+        }
     }
 
     static bool Told(int text)
@@ -105,6 +160,131 @@ public class ActivityTests : IDisposable
         finally
         {
             ActivityManager.GachaPrize -= onPrize;
+        }
+    }
+
+    [Fact]
+    public void TheLoginRewardIsTakenOnceADayAndTheOnlineRewardNotBeforeItsTime()
+    {
+        LogIn("cat");
+        var taken = new List<ScDailyRewardRet>();
+        Action<ScDailyRewardRet> onTaken = ret => taken.Add(ret);
+        UserManager.dailyrewardGet += onTaken;
+        try
+        {
+            Assert.Equal(1, UserManager.LoginDays);
+            GsServer.Instance.Send(new CsGetDailyReward());
+            GsServer.Instance.Send(new CsGetDailyReward());
+            TickUntil(() => taken.Count == 2);
+            Assert.Equal(new[] { 1, 0 }, taken.Select(t => t.successed));
+            Assert.Equal(20, UserManager.GetGem());
+            Assert.Equal(1, UserManager.LoginDays);
+
+            // the first online reward comes after the wait activities.txt gives it
+            Assert.True(UserManager.nextOnlineRewardTime > Time.realtimeSinceStartup);
+            GsServer.Instance.Send(new CsGetOnlineReward());
+            TickUntil(() => Told(5123));
+            Assert.Equal(1, UserManager.nextOnlineRewardId);
+        }
+        finally
+        {
+            UserManager.dailyrewardGet -= onTaken;
+        }
+    }
+
+    [Fact]
+    public void ASpinCostsItsGemsAndGivesItsPrizeUntilTheGemsRunOut()
+    {
+        LogIn("dan");
+        GsServer.Instance.Send(new CsGetDailyReward());
+        TickUntil(() => UserManager.GetGem() == 20);
+        int spins = 0;
+        Action onSpun = () => spins++;
+        ActivityManager.LotteryDone += onSpun;
+        try
+        {
+            // each spin takes the 10 gems of LotteryPrice 1 and gives its item, or the pool's gems
+            int gems = 20;
+            while (gems >= 10)
+            {
+                int spun = spins;
+                ActivityManager.GoGemLottery(RoulettePlate.Type.Normal);
+                TickUntil(() => spins == spun + 1);
+                var won = ActivityManager.mylotterys[0];
+                var prize = GameData.instance.GetGemLottery(won.id);
+                gems += won.value - 10;
+                TickUntil(() => UserManager.GetGem() == gems);
+                if (prize.itemNum > 0)
+                    TickUntil(() => DepotManager.Contains(prize.item));
+            }
+
+            // short of the price, a spin is refused and nothing is won
+            int before = spins;
+            ActivityManager.GoGemLottery(RoulettePlate.Type.Normal);
+            TickUntil(() => Told(5125));
+            Assert.Equal(before, spins);
+        }
+        finally
+        {
+            ActivityManager.LotteryDone -= onSpun;
+        }
+    }
+
+    [Fact]
+    public void ARedPacketIsTakenOnceAndItsTicketsBuyFromTheExchange()
+    {
+        LogIn("eve");
+        using (var other = new OtherClient(server.TcpPort, "fay"))
+        {
+            HongbaoData packet = null;
+            int got = -1;
+            Action<HongbaoData> onPacket = p => packet = p;
+            Action<int> onGot = n => got = n;
+            ActivityManager.RedPacket += onPacket;
+            ActivityManager.RedPacketRet += onGot;
+            try
+            {
+                int id = server.HandOutRedPacket(50);
+                TickUntil(() => packet != null);
+                Assert.Equal(id, packet.data.hongbaoid);
+                Assert.Equal(id, other.Next<ScHongbaoBrd>().hongbaoid);
+                GsServer.Instance.Send(new CsGetHongbao(id));
+                TickUntil(() => got == 50 && ActivityManager.exchangeTickets == 50);
+                other.Send(new CsGetHongbao(id));
+                Assert.Equal(0, other.Next<ScGetHongbao>().ticket);
+
+                // 20 tickets buy row 2's gold; row 3 asks more than is left
+                int money = UserManager.GetMoney();
+                ActivityManager.GoExchange(GameData.instance.GetlotteryExchange(2));
+                TickUntil(() => ActivityManager.exchangeTickets == 30 && UserManager.GetMoney() == money + 500);
+                ActivityManager.GoExchange(GameData.instance.GetlotteryExchange(3));
+                Assert.True(Told(5090));
+            }
+            finally
+            {
+                ActivityManager.RedPacket -= onPacket;
+                ActivityManager.RedPacketRet -= onGot;
+            }
+        }
+    }
+
+    [Fact]
+    public void TheAnnouncementsLoadTheServersNotices()
+    {
+        LogIn("gus");
+        bool loaded = false;
+        Action onLoaded = () => loaded = NoticeManager.dynamicNotices.Count == 2;
+        NoticeManager.NoticeLoaded += onLoaded;
+        try
+        {
+            Assert.True(NoticeManager.RequestDynmic(false));
+            TickUntil(() => loaded);
+            Assert.Equal("Double gold weekend", NoticeManager.dynamicNotices[1].name);
+            Assert.Equal(20, NoticeManager.dynamicNotices[1].weight);
+        }
+        finally
+        {
+            NoticeManager.NoticeLoaded -= onLoaded;
         }
     }
 

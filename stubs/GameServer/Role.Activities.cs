@@ -29,6 +29,9 @@ namespace GameServer
         /// <summary>Exchange tickets held.</summary>
         public int tickets;
 
+        /// <summary>The gift packs bought (their giftLevel).</summary>
+        public readonly List<int> gifts = new List<int>();
+
         /// <summary>What the role drew: gacha ids, and roulette (GemLottery) ids, in order.</summary>
         public readonly List<int> gachas = new List<int>();
         public readonly List<int> lotteries = new List<int>();

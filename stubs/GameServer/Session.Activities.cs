@@ -11,7 +11,7 @@ namespace GameServer
 {
     /// <summary>
     /// Answers the requests of the prize window, the gacha, the roulette, the exchange, the red
-    /// packets and the announcements from the role's state (Role.Activities), the client's own tables
+    /// packets, the gift packs and the announcements from the role's state (Role.Activities), the client's own tables
     /// (Catalog) and the server's activities (activities.txt). Rewards reach the purses and the
     /// package through the inventory's Earn / GiveItem and their syncs; a refusal is the reply's own
     /// failure (ScGachaFailRes, ScDailyRewardRet, ScGetOnlineReward, an empty red packet) or
@@ -41,8 +41,11 @@ namespace GameServer
                     case CsHonorGacha draw: done = Draw(role, GachaType.Low, draw.multiple); break;
                     case CsBigGemGacha draw: done = Draw(role, GachaType.High, draw.multiple); break;
                     case CsGetBigGemGachaInfo _: Send(new ScGetBigGemGachaInfo(TopDailyGacha())); return true;
+                    case CsGemLottery spin: done = Spin(role, spin.multiple); break;
+                    case CsGemLotteryInfo ask: Send(server.LotteryInfo(ask.lotterytype)); return true;
                     case CsExchange exchange: done = Exchange(role, exchange.exchangeid); break;
                     case CsGetHongbao grab: done = GrabRedPacket(role, grab.hongbaoid); break;
+                    case CsBuyGift buy: done = BuyGift(role, buy.giftid); break;
                     default: return false;
                 }
                 if (done) Advance(role, p.GetType().Name);
@@ -57,20 +60,21 @@ namespace GameServer
             lock (role)
             {
                 role.NewDay(Activities);
+                Send(new ScActivityNoticeInfo(new LinkedList<int>(Activities.notices.Select(n => n.noticeid))));
                 Send(new ScDailyTaskSync(new Dictionary<int, int>(role.tasks)));
                 Send(new ScLivenessSync(role.liveness, role.liveLevel));
                 Send(new ScDailyRewardInfo(role.loginDays, role.loginTaken ? 1 : 0));
                 SendOnlineReward(role);
-                Send(new ScActivityNoticeInfo(new LinkedList<int>(Activities.notices.Select(n => n.noticeid))));
                 Send(new ScFreeGemGachaTime(SecondsTo(role.freeGacha)));
                 Send(new ScHonorGachaTimes(0, 0, 0));
                 Send(new ScExchangeTicketSync(role.tickets));
+                Send(new ScGiftSync(new List<int>(role.gifts)));
             }
         }
 
         static int SecondsTo(DateTime time)
         {
-            return Math.Max(0, (int)Math.Ceiling((time - DateTime.UtcNow).TotalSeconds));
+            return (int)Math.Ceiling(Math.Max(0, (time - DateTime.UtcNow).TotalSeconds));
         }
 
         /// <summary>
@@ -205,7 +209,8 @@ namespace GameServer
         /// <summary>
         /// A draw: times 0 the free gem draw (once its wait passed), else 1 or 10 for their price.
         /// Each prize is a random row of the draw's pools open at the role's rank: its item lands in
-        /// the package, its exp on the role; a top prize is told to everyone.
+        /// the package (as many as the rounds it shows), its exp on the role; a top prize is told to
+        /// everyone.
         /// </summary>
         bool Draw(Role role, GachaType type, int times)
         {
@@ -240,7 +245,7 @@ namespace GameServer
                 prizes.Add(prize.ID);
                 role.gachas.Add(prize.ID);
                 Item item = prize.itemId > 0 ? Catalog.Item(prize.itemId) : null;
-                if (item != null) GiveItem(role, item, 1);
+                if (item != null) GiveItem(role, item, prize.ammoVal > 0 && prize.footer != 0 ? prize.ammoVal : 1);
                 role.pro.exp += prize.exp;
                 if (prize.chanceType > 0) server.Broadcast(new ScGachaBrd(prize.ID, role.pro.name));
             }
@@ -254,6 +259,39 @@ namespace GameServer
         {
             List<GemGacha> tops = Catalog.Rows<GemGacha>(typeof(GemGachaMgr)).Where(g => g.chanceType == 1).ToList();
             return tops.Count == 0 ? 0 : tops[DateTime.Today.DayOfYear % tops.Count].ID;
+        }
+
+        /// <summary>
+        /// A spin of a roulette wheel (CsGemLottery's multiple, the wheel's RoulettePlate.Type less
+        /// one) for the gems of its LotteryPrice row: a random GemLottery row, its item into the
+        /// package, or the wheel's cash pool for a row without one; a prize marked for broadcast is
+        /// told to everyone.
+        /// </summary>
+        bool Spin(Role role, int wheel)
+        {
+            LotteryPrice price = Catalog.Rows<LotteryPrice>(typeof(LotteryPriceMgr)).FirstOrDefault(r => r.id == wheel + 1);
+            List<GemLottery> prizes = Catalog.Rows<GemLottery>(typeof(GemLotteryMgr)).ToList();
+            if (price == null || prizes.Count == 0)
+            {
+                Send(new ErrorType());
+                return false;
+            }
+            if (!Spend(role, new Cost(price.gem, 0, 0), new ErrorType()))
+                return false;
+            GemLottery prize = prizes[new Random().Next(prizes.Count)];
+            Item item = prize.itemNum > 0 ? Catalog.Item(prize.item) : null;
+            int won = server.SpinPool(wheel, price.gem, prize.itemNum == 0);
+            if (item != null) GiveItem(role, item, prize.itemNum);
+            if (won > 0)
+            {
+                role.Earn(new Cost(won, 0, 0));
+                SendPurses(role);
+            }
+            role.lotteries.Add(prize.id);
+            Send(new ScGemLottery(new LotteryInfo(prize.id, won)));
+            if (prize.broadcast != 0) server.TellLotteryWin(wheel, new LotteryHistoryInfo(prize.id, won, role.pro.name));
+            server.Log("roulette " + wheel + " for " + role.pro.name + ": " + prize.id);
+            return true;
         }
 
         /// <summary>Tickets traded for a row of the exchange list: its item, honor, gold or exp.</summary>
@@ -274,6 +312,36 @@ namespace GameServer
             Send(new ScExchangeTicketSync(role.tickets));
             Send(new ScExchange(exchangeId));
             server.Broadcast(new ScExchangeBrd(role.pro.name, exchangeId));
+            return true;
+        }
+
+        /// <summary>
+        /// A gift pack of the activity form, bought once from its VIP level for its price: its items,
+        /// and its rounds of ammo, into the package; everyone is told.
+        /// </summary>
+        bool BuyGift(Role role, int giftId)
+        {
+            Gift gift = Catalog.Rows<Gift>(typeof(GiftMgr)).FirstOrDefault(g => g.giftLevel == giftId);
+            if (gift == null || role.gifts.Contains(giftId) || role.pro.vipstatus < gift.vip)
+            {
+                Send(new ErrorType());
+                return false;
+            }
+            if (!Spend(role, Cost.Of(gift.gem, gift.bloodGem, gift.gold, 1), new ErrorType()))
+                return false;
+            role.gifts.Add(giftId);
+            foreach (int id in gift.item ?? new List<int>())
+            {
+                Item item = Catalog.Item(id);
+                if (item != null) GiveItem(role, item, 1);
+            }
+            for (int i = 0; gift.ammo != null && gift.ammoNum != null && i < gift.ammo.Count && i < gift.ammoNum.Count; i++)
+            {
+                Item ammo = Catalog.Item(gift.ammo[i]);
+                if (ammo != null) GiveItem(role, ammo, gift.ammoNum[i]);
+            }
+            Send(new ScBuyGift(giftId));
+            server.Broadcast(new ScBuyGiftBrd(role.pro.name, giftId));
             return true;
         }
 

@@ -15,6 +15,14 @@ namespace GameServer
         readonly Dictionary<int, (int tickets, DateTime end)> redPackets = new Dictionary<int, (int, DateTime)>();
         int lastRedPacket;
 
+        /// <summary>
+        /// Each roulette wheel's cash pool (the gems paid into it, won whole by its cash prize), and
+        /// its last winners told to everyone.
+        /// </summary>
+        readonly Dictionary<int, int> lotteryPools = new Dictionary<int, int>();
+        readonly Dictionary<int, List<LotteryHistoryInfo>> lotteryWinners = new Dictionary<int, List<LotteryHistoryInfo>>();
+        const int LotteryWinners = 10;
+
         /// <summary>The activities of the settings' data file.</summary>
         internal Activities Activities => activities ?? (activities = Activities.Load(settings.Activities));
 
@@ -53,6 +61,49 @@ namespace GameServer
             Log("red packet " + id + " of " + tickets + " tickets");
             Broadcast(new ScHongbaoBrd(id, Activities.redPacketSeconds, tickets, ""));
             return id;
+        }
+
+        /// <summary>
+        /// A spin of a wheel paid gems into its pool; a cash prize (a GemLottery row without an
+        /// item) takes the pool, which starts again empty. Returns the gems won.
+        /// </summary>
+        internal int SpinPool(int wheel, int paid, bool cashPrize)
+        {
+            lock (lotteryPools)
+            {
+                int pool;
+                lotteryPools.TryGetValue(wheel, out pool);
+                pool += paid;
+                lotteryPools[wheel] = cashPrize ? 0 : pool;
+                return cashPrize ? pool : 0;
+            }
+        }
+
+        /// <summary>A win worth telling: kept among the wheel's last winners and told to every role.</summary>
+        internal void TellLotteryWin(int wheel, LotteryHistoryInfo win)
+        {
+            lock (lotteryPools)
+            {
+                List<LotteryHistoryInfo> winners;
+                if (!lotteryWinners.TryGetValue(wheel, out winners)) lotteryWinners[wheel] = winners = new List<LotteryHistoryInfo>();
+                winners.Insert(0, win);
+                if (winners.Count > LotteryWinners) winners.RemoveAt(LotteryWinners);
+            }
+            Broadcast(new ScGemLotteryBrd(win));
+        }
+
+        /// <summary>A wheel's pool and last winners, the last cash prize won first among them.</summary>
+        internal ScGemLotteryInfo LotteryInfo(int wheel)
+        {
+            lock (lotteryPools)
+            {
+                int pool;
+                lotteryPools.TryGetValue(wheel, out pool);
+                List<LotteryHistoryInfo> winners;
+                lotteryWinners.TryGetValue(wheel, out winners);
+                winners = winners == null ? new List<LotteryHistoryInfo>() : new List<LotteryHistoryInfo>(winners);
+                return new ScGemLotteryInfo(wheel, pool, winners, winners.Find(w => w.value > 0) ?? new LotteryHistoryInfo());
+            }
         }
 
         /// <summary>The tickets a grab of the red packet takes: all of them the first time, then none.</summary>

@@ -88,10 +88,14 @@ namespace com.syvanex.data
         public IList<GemLottery> GemLottery;
     }
 
+    /// <summary>
+    /// The gems a spin of a roulette costs; id is the wheel's RoulettePlate.Type.
+    /// </summary>
     [Serializable]
     public class LotteryPrice
     {
         public int id;
+        public int gem;
     }
 
     [Serializable]
