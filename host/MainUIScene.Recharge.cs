@@ -3,23 +3,15 @@ using static Scenes;
 
 /// <summary>
 /// The parts of the recharge screens: the recharge window's offers, cards and VIP bar, the buttons
-/// of the recharge and VIP dialogs, the card window's tabs and prizes, and the gift packs of the
-/// activity form.
+/// of the recharge and VIP dialogs, and the card window's tabs and prizes.
 /// </summary>
 public static partial class MainUIScene
 {
     /// <summary>The offer slots of the recharge window's gem panel, one for each offer the server lists.</summary>
     const int GemOffers = 6;
 
-    /// <summary>The prize cells of a card's panel, and the pack slots of a gift page.</summary>
+    /// <summary>The prize cells of a card's panel.</summary>
     const int CardPrizes = 2;
-    const int GiftSlots = 3;
-
-    /// <summary>A gift pack's prize: the item's name (or the amount), so "click NAME" shows its detail.</summary>
-    const string PrizeCellPrefab = @"
-PrizeCell: BoxCollider, PrizeCell(desc=@desc)
-  desc: UILabel
-";
 
     static bool FurnishRecharge(Component screen)
     {
@@ -51,9 +43,6 @@ PrizeCell: BoxCollider, PrizeCell(desc=@desc)
                 return true;
             case WeekCardWindow cards:
                 FurnishCardWindow(cards);
-                return true;
-            case ActivityForm activity:
-                FurnishPacks(activity);
                 return true;
         }
         return false;
@@ -161,43 +150,5 @@ PrizeCell: BoxCollider, PrizeCell(desc=@desc)
             cells[i] = cell;
         }
         return cells;
-    }
-
-    /// <summary>
-    /// The packs panel: the carousel of gift types (two pages it turns, each with the pack slots of
-    /// one type), the buy button and the lists of the chosen pack's weapons and ammo.
-    /// </summary>
-    static void FurnishPacks(ActivityForm form)
-    {
-        var panel = Holder(form.gameObject, "packsPanel", typeof(PackPanel)).GetComponent<PackPanel>();
-        form.packsPanel = panel.gameObject;
-        panel.buyPack = Scenes.Button(panel.gameObject, "buyPack", "Buy pack").AddComponent<UIButton>();
-        List(panel, "weaponList", typeof(PrizeCellMgr));
-        List(panel, "prizeList", typeof(PrizeCellMgr));
-        panel.weaponList.listItemPrefab = panel.prizeList.listItemPrefab = Prefab.Parse(PrizeCellPrefab);
-
-        var gifts = Holder(panel.gameObject, "carousel", typeof(GiftCarousel)).GetComponent<GiftCarousel>();
-        panel.carousel = gifts;
-        gifts.packPanel = panel;
-        var carousel = Part(gifts, "carousel", typeof(DynamicListCarousel)).GetComponent<DynamicListCarousel>();
-        carousel.items = new GameObject[2];
-        for (int i = 0; i < carousel.items.Length; i++)
-        {
-            var page = Holder(carousel.gameObject, "Page" + i, typeof(GiftCarouselItem)).GetComponent<GiftCarouselItem>();
-            page.packs = new GiftCarouselItemPack[GiftSlots];
-            for (int j = 0; j < GiftSlots; j++)
-            {
-                var pack = Holder(page.gameObject, "Pack" + (j + 1), typeof(BoxCollider), typeof(GiftCarouselItemPack)).GetComponent<GiftCarouselItemPack>();
-                pack.Name = Label(pack.gameObject, "Name", null);
-                page.packs[j] = pack;
-            }
-            carousel.items[i] = page.gameObject;
-        }
-        // a mark for each gift type
-        var indicator = Part(carousel, "indicator", typeof(StaticIndicator)).GetComponent<StaticIndicator>();
-        indicator.carousel = carousel;
-        indicator.indicators = new UISprite[4];
-        for (int i = 0; i < indicator.indicators.Length; i++)
-            indicator.indicators[i] = Child(indicator.gameObject, "Indicator" + i, true).AddComponent<UISprite>();
     }
 }

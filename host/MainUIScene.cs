@@ -196,6 +196,7 @@ public static partial class MainUIScene
         Add(slotForm, "SlotForm");
 
         BuildSocial(chat, dialogRoot, modalRoot);
+        BuildBoards(camera, dialogRoot, modalRoot);
         Notices.Build(root);
     }
 
@@ -283,6 +284,7 @@ public static partial class MainUIScene
                 break;
         }
         FurnishSocial(screen);
+        FurnishTasks(screen);
     }
 
     /// <summary>

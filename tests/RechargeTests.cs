@@ -16,7 +16,7 @@ using static ShopTests;
 [Collection("Game")]
 public class RechargeTests : IDisposable
 {
-    const int StormRifle = 101002;
+    const int RifleAmmo = 201001;
     readonly StandInServer server;
     readonly string dir = Path.Combine(Path.GetTempPath(), "recharge-tests-" + Guid.NewGuid().ToString("N"));
 
@@ -180,7 +180,7 @@ public class RechargeTests : IDisposable
         Click(GameObject.Find("MainUI/MainWindow/vipGift"));
         TickUntil(() => WindowMgr.current.name == "ActivityForm" && !WindowMgr.isAnimationPlaying);
         PackPanel packs = UnityEngine.Object.FindObjectOfType<PackPanel>();
-        TickUntil(() => packs.info.text == "A storm rifle with ammo.");
+        TickUntil(() => packs.info.text == "A rifle with its rounds.");
         Click(packs.buyPack.gameObject);
         Notified(TextPool.Get(589));
 
@@ -190,9 +190,9 @@ public class RechargeTests : IDisposable
         WindowMgr.GoBack();
         TickUntil(() => WindowMgr.current.name == "ActivityForm" && !WindowMgr.isAnimationPlaying);
         Click(packs.buyPack.gameObject);
-        TickUntil(() => ActivityManager.HasGift(1) && DepotManager.Contains(StormRifle));
-        Assert.Equal(120, DepotManager.packageItems[201001].subcount);
-        Assert.Equal(500 + 120 - 100, UserManager.GetGem());
-        Assert.True(GameObject.Find("Pack1/Owned") != null);
+        TickUntil(() => ActivityManager.HasGift(1) && DepotManager.Contains(RifleAmmo));
+        Assert.Equal(60, DepotManager.packageItems[RifleAmmo].subcount);
+        Assert.Equal(500 + 120 - 30, UserManager.GetGem());
+        Assert.True(GameObject.Find("Pack0/Owned") != null);
     }
 }

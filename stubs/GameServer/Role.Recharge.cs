@@ -1,4 +1,4 @@
-// Plain stand-in of the game's servers: what a role recharged and the cards and packs it holds.
+// Plain stand-in of the game's servers: what a role recharged and the cards it holds.
 using System.Collections.Generic;
 
 namespace GameServer
@@ -15,8 +15,5 @@ namespace GameServer
         /// <summary>Card id to the time (unix seconds) it runs out, and to the day (since 1970) its daily prize was taken.</summary>
         public readonly Dictionary<int, int> cardEnds = new Dictionary<int, int>();
         public readonly Dictionary<int, int> cardPrizeDays = new Dictionary<int, int>();
-
-        /// <summary>The gift packs bought, by giftLevel.</summary>
-        public readonly List<int> gifts = new List<int>();
     }
 }

@@ -1,5 +1,5 @@
 // Plain stand-in of the game's servers: recharges through the payment platform (Billing) and the VIP
-// level they bring, the honor exchange, the month and week cards and the gift packs.
+// level they bring, the honor exchange and the month and week cards.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,8 +12,8 @@ namespace GameServer
     /// <summary>
     /// A recharge is an order opened with the payment platform: the role is credited (gems, the
     /// cash that sets its VIP level) only when the platform reports it paid, and told
-    /// ScAddCashRes ERR_WRONGRMB when it reports it unpaid. Gems buy honor, cards and gift packs at
-    /// the prices of the client's own tables and RechargeManager's honor offers.
+    /// ScAddCashRes ERR_WRONGRMB when it reports it unpaid. Gems buy honor and cards at the prices
+    /// of RechargeManager's honor offers and the client's card table.
     /// </summary>
     public partial class Session
     {
@@ -44,7 +44,7 @@ namespace GameServer
             { 3, new Cost(10, 100, 0) },
         };
 
-        /// <summary>Handles the request when it is one of recharges, cards or packs; false for any other.</summary>
+        /// <summary>Handles the request when it is a recharge, an honor exchange or a card; false for any other.</summary>
         bool HandleRecharge(xio.Protocol p)
         {
             if (account?.role == null || !InGame) return false;
@@ -56,13 +56,12 @@ namespace GameServer
                     case CsAddCashReq req: Order(role, req.cashitemid); return true;
                     case CsRechargeHonor req: ExchangeHonor(role, req.rechargeid); return true;
                     case CsBuyCard req: BuyCard(role, req.cardid); return true;
-                    case CsBuyGift req: BuyGift(role, req.giftid); return true;
                 }
             }
             return false;
         }
 
-        /// <summary>The offers, the VIP level, the cards and packs, as a login gets them; then today's card prizes.</summary>
+        /// <summary>The offers, the VIP level and the cards, as a login gets them; then today's card prizes.</summary>
         void SendRecharge()
         {
             Role role = account.role;
@@ -73,7 +72,6 @@ namespace GameServer
                 SendCashState(role);
                 foreach (var card in role.cardEnds)
                     SendCard(card.Key, card.Value);
-                Send(new ScGiftSync(new List<int>(role.gifts)));
                 GiveCardPrizes(role);
             }
         }
@@ -209,32 +207,6 @@ namespace GameServer
             role.Earn(new Cost(gem, honor, 0));
             SendPurses(role);
             Send(new ScVipLoginReward(gem, honor, 0));
-        }
-
-        /// <summary>
-        /// A gift pack of the client's GiftMgr, once, from VIP level 1 on, at its price: its items
-        /// and ammo land in the package.
-        /// </summary>
-        void BuyGift(Role role, int giftId)
-        {
-            Gift gift = Catalog.Rows<Gift>(typeof(GiftMgr)).FirstOrDefault(g => g.giftLevel == giftId);
-            if (gift == null || role.gifts.Contains(giftId) || role.pro.vipstatus < 1)
-            {
-                Send(new ErrorType());
-                return;
-            }
-            if (!Spend(role, Cost.Of(gift.gem, gift.bloodGem, gift.gold, 1), new ErrorType()))
-                return;
-            role.gifts.Add(giftId);
-            var contents = (gift.item ?? new int[0]).Select(id => (id, 1))
-                .Concat((gift.ammo ?? new int[0]).Zip(gift.ammoNum ?? new int[0], (id, n) => (id, n)));
-            foreach (var (itemId, count) in contents)
-            {
-                Item row = Catalog.Item(itemId);
-                if (row != null) GiveItem(role, row, count);
-            }
-            Send(new ScBuyGift(giftId));
-            server.Log("gift pack " + gift.name + " for " + role.pro.name);
         }
 
         /// <summary>The role's gems become this, and the client gets its purses synced.</summary>

@@ -97,6 +97,8 @@ namespace GameServer
                 case com.syvanex.user.CsRobotLevelResult result:
                     RobotLevelResult(result);
                     break;
+                case xio.Protocol other when HandleActivities(other):
+                    break;
                 case CsReconnectLogin rejoin:
                     if (account != null && account.role != null && account.role.id == rejoin.roleid) SendState();
                     break;
@@ -156,6 +158,7 @@ namespace GameServer
             if (!fullSync) return;
             SendState();
             Send(new openau.ServerIDResponse(0, new Octets(Encoding.ASCII.GetBytes(server.settings.ServerId.ToString()))));
+            SendActivities();
         }
 
         /// <summary>The role's money becomes this, and the client gets its purses synced.</summary>

@@ -54,12 +54,14 @@ namespace GameServer
             new Thread(HttpLoop) { IsBackground = true, Name = "stand-in http" }.Start();
             int period = (int)(settings.KeepAlive * 1000);
             keepAlive = new Timer(_ => SendKeepAlive(), null, period, period);
+            StartActivities();
             Log("game-server stand-in: http " + Url + "/ (forceup, serverlist, update/files), tcp 127.0.0.1:" + TcpPort);
         }
 
         public void Stop()
         {
             keepAlive?.Dispose();
+            StopActivities();
             tcp?.Stop();
             http?.Close();
             DropConnections();
