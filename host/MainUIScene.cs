@@ -102,6 +102,7 @@ public static partial class MainUIScene
         { "WinReward", "WinRewardModal" },
         { "HonorLimit", "HonorLimitModal" },
         { "Fusion", "GunFusionDialog" },
+        { "Layout", "LayoutModal" },
     };
 
     /// <summary>
@@ -207,6 +208,7 @@ public static partial class MainUIScene
     /// </summary>
     static void Furnish(Component screen)
     {
+        FurnishRank(screen);
         switch (screen)
         {
             case ShopWindow shop:
@@ -247,6 +249,12 @@ public static partial class MainUIScene
                 Button(failed.gameObject, "Comfirm");
                 failed.contentFailedGs = "The connection to the server was lost.";
                 failed.contentFailedRoom = "The connection to the battle server was lost.";
+                break;
+            case OptionsDialog options:
+                FurnishOptions(options);
+                break;
+            case LayoutModal layout:
+                FurnishLayout(layout);
                 break;
             case AnnouceDialog announce:
                 List(announce, "cellMgr", typeof(AnnounceCellMgr));

@@ -104,6 +104,9 @@ namespace GameServer
                     break;
                 case xio.Protocol other when HandleInventory(other):
                     break;
+                case com.syvanex.chart.CsGetChart chart:
+                    GetChart(chart);
+                    break;
                 case xio.Protocol recharge when HandleRecharge(recharge):
                     break;
             }
@@ -177,6 +180,7 @@ namespace GameServer
             SendInventory();
             SendSocialState();
             SendRobotLevel();
+            Send(role.stat);
             SendRecharge();
         }
     }

@@ -31,6 +31,8 @@ namespace GameServer
         public int StartMoney = 1000;
         /// <summary>The data file of the server's activities (notices, running notice, task rules); see activities.txt.</summary>
         public string Activities = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "activities.txt");
+        /// <summary>Rows of a page of a server-wide chart.</summary>
+        public int ChartPageSize = 10;
 
         public static Settings Parse(string[] args)
         {
@@ -47,6 +49,7 @@ namespace GameServer
             s.Capacity = Int(args, "capacity", s.Capacity);
             s.StartMoney = Int(args, "start-money", s.StartMoney);
             s.Activities = Get(args, "activities") ?? s.Activities;
+            s.ChartPageSize = Int(args, "chart-page-size", s.ChartPageSize);
             return s;
         }
 
