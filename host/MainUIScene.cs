@@ -200,6 +200,7 @@ public static partial class MainUIScene
         Add(slotForm, "SlotForm");
 
         BuildSocial(chat, dialogRoot, modalRoot);
+        BuildBoards(camera, dialogRoot, modalRoot);
         Notices.Build(root);
     }
 
@@ -278,6 +279,8 @@ public static partial class MainUIScene
             case ClanWindow _:
                 Toolbar(screen, "socialToolbar", typeof(SocialToolbar), socialTabs);
                 break;
+            case Component recharge when FurnishRecharge(recharge):
+                break;
             // the windows that have no class of their own, by the name the code opens them by
             case Window plain when plain.GetType() == typeof(Window):
                 switch (plain.name)
@@ -293,6 +296,7 @@ public static partial class MainUIScene
         }
         FurnishRooms(screen);
         FurnishSocial(screen);
+        FurnishTasks(screen);
     }
 
     /// <summary>

@@ -52,7 +52,7 @@ public class ShopTests : IDisposable
         return UnityEngine.Object.FindObjectOfType<T>();
     }
 
-    static void Click(GameObject go)
+    internal static void Click(GameObject go)
     {
         Assert.True(UICamera.Click(go));
     }
@@ -61,7 +61,7 @@ public class ShopTests : IDisposable
     /// From the launch scene into the main UI as this account, making its role on its first login;
     /// the dialogs the login queues are closed.
     /// </summary>
-    static void LogIn(string name)
+    internal static void LogIn(string name)
     {
         Application.LoadLevel("Launch");
         LoginUI launch = null;
@@ -91,12 +91,12 @@ public class ShopTests : IDisposable
         return found;
     }
 
-    static void Notified(string text)
+    internal static void Notified(string text)
     {
         TickUntil(() => HUDMsgManager.Instance.GetComponentsInChildren<UILabel>().Any(l => l.text == text));
     }
 
-    static void Open(string window)
+    internal static void Open(string window)
     {
         WindowMgr.LoadWindow(window);
         TickUntil(() => WindowMgr.current.name == window && !WindowMgr.isAnimationPlaying && !WindowMgr.current.IsRendering);

@@ -99,6 +99,8 @@ namespace GameServer
                 case com.syvanex.user.CsRobotLevelResult result:
                     RobotLevelResult(result);
                     break;
+                case xio.Protocol other when HandleActivities(other):
+                    break;
                 case CsReconnectLogin rejoin:
                     if (account != null && account.role != null && account.role.id == rejoin.roleid) SendState();
                     break;
@@ -106,6 +108,8 @@ namespace GameServer
                     break;
                 case com.syvanex.chart.CsGetChart chart:
                     GetChart(chart);
+                    break;
+                case xio.Protocol recharge when HandleRecharge(recharge):
                     break;
             }
         }
@@ -159,6 +163,7 @@ namespace GameServer
             if (!fullSync) return;
             SendState();
             Send(new openau.ServerIDResponse(0, new Octets(Encoding.ASCII.GetBytes(server.settings.ServerId.ToString()))));
+            SendActivities();
         }
 
         /// <summary>The role's money becomes this, and the client gets its purses synced.</summary>
@@ -178,6 +183,7 @@ namespace GameServer
             SendSocialState();
             SendRobotLevel();
             Send(role.stat);
+            SendRecharge();
         }
     }
 }

@@ -29,6 +29,8 @@ namespace GameServer
         public int Capacity;
         /// <summary>Purse of a newly created role.</summary>
         public int StartMoney = 1000;
+        /// <summary>The data file of the server's activities (notices, running notice, task rules); see activities.txt.</summary>
+        public string Activities = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "activities.txt");
         /// <summary>Rows of a page of a server-wide chart.</summary>
         public int ChartPageSize = 10;
         /// <summary>Port of the room server a started room's members are sent to (ScLoginRoom), on 127.0.0.1.</summary>
@@ -48,6 +50,7 @@ namespace GameServer
             if (keepAlive != null) s.KeepAlive = double.Parse(keepAlive, CultureInfo.InvariantCulture);
             s.Capacity = Int(args, "capacity", s.Capacity);
             s.StartMoney = Int(args, "start-money", s.StartMoney);
+            s.Activities = Get(args, "activities") ?? s.Activities;
             s.ChartPageSize = Int(args, "chart-page-size", s.ChartPageSize);
             s.RoomPort = Int(args, "room-port", s.RoomPort);
             return s;

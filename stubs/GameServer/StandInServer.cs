@@ -19,6 +19,7 @@ namespace GameServer
         public readonly Settings settings;
         public Action<string> Log = Console.WriteLine;
         internal readonly Catalog catalog = Catalog.FromAssets();
+        public readonly Billing billing = new Billing();
 
         readonly Dictionary<string, Account> accounts = new Dictionary<string, Account>();
         readonly List<Session> sessions = new List<Session>();
@@ -54,12 +55,14 @@ namespace GameServer
             new Thread(HttpLoop) { IsBackground = true, Name = "stand-in http" }.Start();
             int period = (int)(settings.KeepAlive * 1000);
             keepAlive = new Timer(_ => SendKeepAlive(), null, period, period);
+            StartActivities();
             Log("game-server stand-in: http " + Url + "/ (forceup, serverlist, update/files), tcp 127.0.0.1:" + TcpPort);
         }
 
         public void Stop()
         {
             keepAlive?.Dispose();
+            StopActivities();
             tcp?.Stop();
             http?.Close();
             DropConnections();
@@ -76,6 +79,13 @@ namespace GameServer
         {
             foreach (var s in Snapshot())
                 if (s.InGame) s.SetMoney(money);
+        }
+
+        /// <summary>Every role in the game gets this many gems and its purses synced.</summary>
+        public void SetGems(int gems)
+        {
+            foreach (var s in Snapshot())
+                if (s.InGame) s.SetGems(gems);
         }
 
         /// <summary>The items in every logged-in role's loadouts lose this much durability, as in a battle.</summary>
