@@ -93,6 +93,7 @@ PrizeCell: BoxCollider, PrizeCell(desc=@desc)
             case AccountRewardDialog reward:
                 List(reward, "prizeItemMgr", typeof(OnlinePrizeItemMgr));
                 Items(reward.prizeItemMgr, RewardItemPrefab);
+                reward.confirm = Scenes.Button(reward.gameObject, "confirm", "Got it");
                 break;
             case DailyPrizeDialog daily:
                 List(daily, "prizesMgr", typeof(DailyPrizeGetItemMgr));

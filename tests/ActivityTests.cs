@@ -164,6 +164,33 @@ public class ActivityTests : IDisposable
     }
 
     [Fact]
+    public void AClaimInThePrizeWindowShowsItsRewardOnceAfterTheTaskTabWasShownTwice()
+    {
+        Scenes.Register();
+        Engine.RegisterScene("ChooseRole", () => { });
+        LogIn("hal");
+        GsServer.Instance.Send(new CsGetDailyReward());
+        TickUntil(() => UserManager.GetGem() == 20);
+        ActivityManager.GemGacha(1, false);
+        TickUntil(() => ActivityManager.GetDailyTaskProgress(1) == 1);
+        ModalMgr.HideAll();
+        if (DialogMgr.currentDialog != null)
+            DialogMgr.HideAndClear(DialogMgr.currentDialog);
+
+        // the task tab opens with the window, then again after the prize tab
+        var prizes = (PrizeWindow)WindowMgr.LoadWindow("PrizeWindow");
+        TickUntil(() => !WindowMgr.isAnimationPlaying);
+        Assert.True(UICamera.Click(prizes.prizeGet.gameObject));
+        Assert.True(UICamera.Click(prizes.taskGet.gameObject));
+        TaskEntry luckyDraw = null;
+        TickUntil(() => (luckyDraw = UnityEngine.Object.FindObjectsOfType<TaskEntry>().FirstOrDefault(e => e.data.task.id == 1 && e.obtain.activeSelf)) != null);
+        Assert.True(UICamera.Click(luckyDraw.obtain));
+        TickUntil(() => DialogMgr.currentDialog is AccountRewardDialog);
+        Assert.True(UICamera.Click(((AccountRewardDialog)DialogMgr.currentDialog).confirm));
+        TickUntil(() => DialogMgr.currentDialog == null);
+    }
+
+    [Fact]
     public void TheLoginRewardIsTakenOnceADayAndTheOnlineRewardNotBeforeItsTime()
     {
         LogIn("cat");

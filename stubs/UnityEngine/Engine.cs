@@ -337,7 +337,8 @@ namespace UnityEngine
 
         static void DestroyGameObject(GameObject go)
         {
-            if (go.activeInHierarchy) DeactivateTree(go);
+            // an object destroyed while its parent is being deactivated still gets its OnDisable
+            DeactivateTree(go);
             SendOnDestroy(go);
             if (go.destroyed) return;
             go.transform.SetParentRaw(null);
@@ -366,7 +367,7 @@ namespace UnityEngine
         {
             if (c is MonoBehaviour b)
             {
-                if (b.gameObject.activeInHierarchy) Deactivate(b);
+                Deactivate(b);
                 if (b.awoken) Invoke(b, "OnDestroy");
                 Coroutines.Stop(b, co => true);
                 Invokes.Cancel(b, null);
