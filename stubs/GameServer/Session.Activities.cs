@@ -1,4 +1,4 @@
-// Plain stand-in of the game's servers: daily tasks, liveness, login and online rewards, notices, draws, exchange and red packets.
+// Plain stand-in of the game's servers: daily tasks, liveness, login and online rewards, notices, draws, roulette, exchange, red packets and gift packs.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,11 +11,12 @@ namespace GameServer
 {
     /// <summary>
     /// Answers the requests of the prize window, the gacha, the roulette, the exchange, the red
-    /// packets, the gift packs and the announcements from the role's state (Role.Activities), the client's own tables
-    /// (Catalog) and the server's activities (activities.txt). Rewards reach the purses and the
-    /// package through the inventory's Earn / GiveItem and their syncs; a refusal is the reply's own
-    /// failure (ScGachaFailRes, ScDailyRewardRet, ScGetOnlineReward, an empty red packet) or
-    /// ErrorType where the reply has none.
+    /// packets, the gift packs and the announcements from the role's state (Role.Activities), the
+    /// client's own tables (Catalog) and the server's activities (activities.txt). Rewards reach the
+    /// purses and the package through the inventory's Earn / GiveItem and their syncs; a refusal is
+    /// the reply's own failure (ScGachaFailRes, ScDailyRewardRet, ScGetOnlineReward, an empty red
+    /// packet) or ErrorType where the reply has none. A request done advances the daily tasks and
+    /// the liveness that activities.txt ties to it.
     /// </summary>
     public partial class Session
     {
@@ -72,6 +73,14 @@ namespace GameServer
             }
         }
 
+        /// <summary>Experience won: the role rises the ranks it reaches, and the client gets its info again.</summary>
+        void GiveExp(Role role, int exp)
+        {
+            if (exp <= 0) return;
+            server.AddExp(role, exp);
+            Send(new ScUserInfo(role.id, role.pro));
+        }
+
         static int SecondsTo(DateTime time)
         {
             return (int)Math.Ceiling(Math.Max(0, (time - DateTime.UtcNow).TotalSeconds));
@@ -115,7 +124,7 @@ namespace GameServer
             }
             role.tasks[taskId] = -1;
             role.Earn(new Cost(task.gemReward, task.honorReward, task.goldReward));
-            role.pro.exp += task.expReward;
+            GiveExp(role, task.expReward);
             SendPurses(role);
             Send(new ScGetDailyTaskReward(taskId));
             server.Log("task " + taskId + " reward for " + role.pro.name);
@@ -133,7 +142,7 @@ namespace GameServer
             }
             role.liveLevel = chest.liveLevel;
             role.Earn(new Cost(chest.rewardGem, chest.rewardHonor, chest.rewardGold));
-            role.pro.exp += chest.rewardExp;
+            GiveExp(role, chest.rewardExp);
             SendPurses(role);
             Send(new ScGetLivenessReward(chest.liveLevel));
             return true;
@@ -183,7 +192,7 @@ namespace GameServer
             }
             OnlineReward reward = rows[role.onlineReward - 1];
             role.Earn(new Cost(0, reward.bloodGem, reward.gold));
-            role.pro.exp += reward.exp;
+            GiveExp(role, reward.exp);
             role.onlineReward++;
             role.onlineReady = DateTime.UtcNow.AddSeconds(Activities.onlineSeconds);
             SendPurses(role);
@@ -239,6 +248,7 @@ namespace GameServer
                 return false;
             var random = new Random();
             var prizes = new List<int>();
+            int exp = 0;
             for (int i = 0; i < times; i++)
             {
                 GemGacha prize = pool[random.Next(pool.Count)];
@@ -246,9 +256,10 @@ namespace GameServer
                 role.gachas.Add(prize.ID);
                 Item item = prize.itemId > 0 ? Catalog.Item(prize.itemId) : null;
                 if (item != null) GiveItem(role, item, prize.ammoVal > 0 && prize.footer != 0 ? prize.ammoVal : 1);
-                role.pro.exp += prize.exp;
+                exp += prize.exp;
                 if (prize.chanceType > 0) server.Broadcast(new ScGachaBrd(prize.ID, role.pro.name));
             }
+            GiveExp(role, exp);
             Send(new ScGachaResult(prizes, new List<int>()));
             server.Log(type + " draw x" + times + " for " + role.pro.name + ": " + string.Join(",", prizes));
             return true;
@@ -307,7 +318,7 @@ namespace GameServer
             Item item = row.itemNum > 0 ? Catalog.Item(row.item) : null;
             if (item != null) GiveItem(role, item, row.itemNum);
             role.Earn(new Cost(0, row.honor, row.gold));
-            role.pro.exp += row.exp;
+            GiveExp(role, row.exp);
             SendPurses(role);
             Send(new ScExchangeTicketSync(role.tickets));
             Send(new ScExchange(exchangeId));

@@ -69,7 +69,7 @@ namespace GameServer
         }
 
         /// <summary>Experience beyond the next rank's exp is a level up, the rest carries over; at the last rank it adds up.</summary>
-        void AddExp(Role role, int exp)
+        internal void AddExp(Role role, int exp)
         {
             var ranks = catalog.Rows<Rank>(typeof(RankMgr));
             role.pro.exp += exp;
