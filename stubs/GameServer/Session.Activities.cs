@@ -219,7 +219,7 @@ namespace GameServer
         /// A draw: times 0 the free gem draw (once its wait passed), else 1 or 10 for their price.
         /// Each prize is a random row of the draw's pools open at the role's rank: its item lands in
         /// the package (as many as the rounds it shows), its exp on the role; a top prize is told to
-        /// everyone.
+        /// everyone. The prize dialog tells the prizes, so the package is synced whole.
         /// </summary>
         bool Draw(Role role, GachaType type, int times)
         {
@@ -255,11 +255,12 @@ namespace GameServer
                 prizes.Add(prize.ID);
                 role.gachas.Add(prize.ID);
                 Item item = prize.itemId > 0 ? Catalog.Item(prize.itemId) : null;
-                if (item != null) GiveItem(role, item, prize.ammoVal > 0 && prize.footer != 0 ? prize.ammoVal : 1);
+                if (item != null) role.Add(item, prize.ammoVal > 0 && prize.footer != 0 ? prize.ammoVal : 1);
                 exp += prize.exp;
                 if (prize.chanceType > 0) server.Broadcast(new ScGachaBrd(prize.ID, role.pro.name));
             }
             GiveExp(role, exp);
+            Send(new com.syvanex.item.ScPackageSync(com.syvanex.item.ScPackageSync.SYNC_ALL, new LinkedList<com.syvanex.item.Item>(role.package.Values)));
             Send(new ScGachaResult(prizes, new List<int>()));
             server.Log(type + " draw x" + times + " for " + role.pro.name + ": " + string.Join(",", prizes));
             return true;
