@@ -146,13 +146,6 @@ public static class DataMaker
                 array.SetValue(Value(items[i].Trim(), item), i);
             return list ? Activator.CreateInstance(typeof(List<>).MakeGenericType(item), array) : array;
         }
-        if (type.IsGenericType && typeof(IEnumerable).IsAssignableFrom(type))
-        {
-            var values = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(type.GetGenericArguments()[0]));
-            foreach (string item in cell.Split(','))
-                values.Add(Value(item.Trim(), type.GetGenericArguments()[0]));
-            return values;
-        }
         if (type.IsEnum)
             return Enum.Parse(type, cell);
         return Convert.ChangeType(cell, type, CultureInfo.InvariantCulture);
