@@ -5,16 +5,17 @@ using UnityEngine;
 
 /// <summary>
 /// The console as the screen: every visible label whose text changed is printed once per frame
-/// (a message of the notice board as "notice"), so is the window, dialog and modal in front when it
-/// changes (and a line when the config tables have loaded), and lines typed on the input act on the
-/// scene:
-///   click NAME        taps the visible object NAME, or the button showing the text NAME
+/// (a message of the notice board as "notice"), and every visible texture by the name of the image
+/// it now shows; so is the window, dialog and modal in front when it changes (and a line when the
+/// config tables have loaded), and lines typed on the input act on the scene:
+///   click NAME        taps the visible object NAME, or the button showing the text or image NAME
 ///   type NAME TEXT    types TEXT into the visible input field NAME
 ///   quit              quits the game
 /// </summary>
 public class HostConsole : MonoBehaviour
 {
     readonly Dictionary<UILabel, string> shown = new Dictionary<UILabel, string>();
+    readonly Dictionary<UITexture, Texture> shownImages = new Dictionary<UITexture, Texture>();
     CsRoleMgr roles;
     Component window, dialog, modal;
     static readonly Queue<string> commands = new Queue<string>();
@@ -65,13 +66,16 @@ public class HostConsole : MonoBehaviour
         Debug.Log("usage: click NAME | type NAME TEXT | quit  (NAME: a visible object)");
     }
 
-    // the nearest object taking clicks around a visible label with this text
+    // the nearest object taking clicks around a visible label with this text or texture of this image
     static GameObject ShowingText(string text)
     {
-        foreach (var label in FindObjectsOfType<UILabel>())
+        foreach (var widget in FindObjectsOfType<UIWidget>())
         {
-            if (label.text != text) continue;
-            for (var t = label.transform; t != null; t = t.parent)
+            var label = widget as UILabel;
+            var texture = widget as UITexture;
+            if (label != null ? label.text != text : texture == null || texture.mainTexture == null || texture.mainTexture.name != text)
+                continue;
+            for (var t = widget.transform; t != null; t = t.parent)
                 if (t.GetComponent<UIEventListener>() != null) return t.gameObject;
         }
         return null;
@@ -104,6 +108,14 @@ public class HostConsole : MonoBehaviour
             shown[label] = label.text;
             string name = NGUITools.FindInParents<HUDMessage>(label.gameObject) != null ? "notice" : label.name;
             Debug.Log("[screen] " + name + ": " + label.text);
+        }
+        foreach (var texture in FindObjectsOfType<UITexture>())
+        {
+            Texture image;
+            if (texture.mainTexture == null || (shownImages.TryGetValue(texture, out image) && image == texture.mainTexture))
+                continue;
+            shownImages[texture] = texture.mainTexture;
+            Debug.Log("[screen] " + texture.name + ": " + texture.mainTexture.name);
         }
     }
 }

@@ -3,14 +3,16 @@ using UnityEngine;
 using static Scenes;
 
 /// <summary>
-/// The social screens of the "MainUI" scene: the friend window's list, the dialogs of adding a
-/// friend, the friend requests and the blacklist, and the rows their lists clone.
+/// The social screens of the "MainUI" scene: the chat box (the brief line of the last world message
+/// and the board it expands into), the friend window's list, the dialogs of adding a friend, the
+/// friend requests and the blacklist, the modals of a chat line's talker and of the gender, and the
+/// rows their lists clone.
 /// </summary>
 public static partial class MainUIScene
 {
     /// <summary>
-    /// Dialog key and class: the friend dialogs the friend window opens, and the request dialog
-    /// FriendManager queues when a player asks.
+    /// Dialog key and class: the friend dialogs the friend window opens, the request dialog
+    /// FriendManager queues when a player asks, and the profile ViewManager shows.
     /// </summary>
     static readonly string[,] socialDialogs =
     {
@@ -18,6 +20,16 @@ public static partial class MainUIScene
         { "FriendRequestList", "FriendRequestList" },
         { "FriendRequestDialog", "FriendRequestDialog" },
         { "BlackList", "BlackList" },
+        { "RoleInfo", "RoleInfoDialog" },
+    };
+
+    /// <summary>
+    /// Modal key and class: what can be done with the talker of a chat line, and the role's gender.
+    /// </summary>
+    static readonly string[,] socialModals =
+    {
+        { "ChatShortcut", "ChatShortcutModal" },
+        { "Gender", "GenderModal" },
     };
 
     static void BuildSocial(GameObject chat, GameObject dialogRoot, GameObject modalRoot)
@@ -28,6 +40,29 @@ public static partial class MainUIScene
             go.AddComponent<UIPanel>();
             Furnish(Add(go, socialDialogs[i, 1]));
         }
+        for (int i = 0; i < socialModals.GetLength(0); i++)
+        {
+            var go = Child(modalRoot, socialModals[i, 0], false);
+            go.AddComponent<UIPanel>();
+            Furnish(Add(go, socialModals[i, 1]));
+        }
+        // the dimmer behind the modals, whose background tap closes the chat line's modal
+        Child(modalRoot, "ModalDimmer", true).AddComponent<ModalDimmer>();
+
+        var brief = Child(chat, "brief", true).AddComponent<ChatBrief>();
+        brief.talkName = Label(brief.gameObject, "talkName", null);
+        brief.talkName.font = UIFont.myh;
+
+        var board = Child(chat, "board", false);
+        chat.GetComponent<ChatContainer>().board = board;
+        var talk = board.AddComponent<TalkBoard>();
+        UIInput typed = Input(board, "chatInput");
+        talk.input = typed.gameObject.AddComponent<ChatUIInput>();
+        talk.input.input = typed;
+        // the emotion picker stays hidden until asked for
+        talk.emotion = Child(board, "emotion", false).AddComponent<Emotion>();
+        List(talk, "list", typeof(TalkContentList));
+        Rows(talk.list, typeof(TalkContentItem));
     }
 
     static void FurnishSocial(Component screen)
@@ -51,6 +86,26 @@ public static partial class MainUIScene
                 List(blacks, "listMgr", typeof(BlackListMgr));
                 Rows(blacks.listMgr, typeof(BlacklistItem));
                 Buttons(blacks, "Relieve", "Close");
+                break;
+            // the rename card of the shop opens the rename dialog: its row, until the shop has one
+            case ShopWindow shop when shop.list.listItemPrefab == null:
+                Rows(shop.list, typeof(ShopListItem));
+                break;
+            case HeadIconSelectDialog heads:
+                List(heads, "headIconTable", typeof(HeadIconTableComponent));
+                Rows(heads.headIconTable, typeof(HeadIconTableItem));
+                Buttons(heads, "Confirm", "Close");
+                break;
+            case RoleInfoDialog info:
+                Buttons(info, "Close");
+                break;
+            case ChatShortcutModal shortcut:
+                // the two actions it turns off for a friend or on their own channel
+                Part(shortcut, "friend", typeof(BoxCollider), typeof(UIButton));
+                Part(shortcut, "whisper", typeof(BoxCollider), typeof(UIButton));
+                break;
+            case GenderModal gender:
+                UIEventListener.Get(Child(gender.gameObject, "Close", true)).onClick += go => gender.onClose();
                 break;
         }
     }

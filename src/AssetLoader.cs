@@ -178,11 +178,12 @@ public class AssetLoader : MonoBehaviour
     }
 
     /// <summary>
-    /// Releases one bundle; one that no loader manages goes at once.
+    /// Releases one bundle; one that no loader manages goes at once. No name releases nothing (an
+    /// item's icon released again after it was cleared).
     /// </summary>
     public void Release(string name)
     {
-        if (!Drop(name))
+        if (name != null && !Drop(name))
             Unload(name);
     }
 

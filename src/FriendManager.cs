@@ -191,8 +191,14 @@ public static class FriendManager
             friend.fightType = info.fightinfo != null ? info.fightinfo.fighttype : FightInfo.TYPE_NONE;
     }
 
+    /// <summary>
+    /// The server's whole list of the role's friends and blacklisted players.
+    /// </summary>
     public static void SynFriendList(ScFriendList list)
     {
+        blacks.Clear();
+        foreach (KeyValuePair<int, Property> pair in list.blacklist)
+            blacks[pair.Key] = new FriendStatus { roleid = pair.Key, property = pair.Value };
         friends.Clear();
         foreach (KeyValuePair<int, Property> pair in list.friendlist)
         {

@@ -12,20 +12,20 @@ public class FriendWindow : Window
     public FriendListMgr list;
     public GameObject add;
     public GameObject requests;
-    public GameObject blacks;
+    public GameObject blackList;
     public GameObject view;
     public GameObject talk;
-    public GameObject black;
+    public GameObject addBlack;
 
     public override void Awake()
     {
         base.Awake();
         UIEventListener.Get(add).onClick += go => DialogMgr.Load("AddFriend");
         UIEventListener.Get(requests).onClick += go => DialogMgr.Load("FriendRequestList");
-        UIEventListener.Get(blacks).onClick += go => DialogMgr.Load("BlackList");
+        UIEventListener.Get(blackList).onClick += go => DialogMgr.Load("BlackList");
         UIEventListener.Get(view).onClick += OnView;
         UIEventListener.Get(talk).onClick += OnTalk;
-        UIEventListener.Get(black).onClick += OnBlack;
+        UIEventListener.Get(addBlack).onClick += OnBlack;
     }
 
     public void OnEnable()

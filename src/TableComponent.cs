@@ -57,9 +57,28 @@ public partial class TableComponent<T>: MonoBehaviour
         selectedData = default(T);
     }
 
+    /// <summary>
+    /// Makes an item for each entry not shown yet, in order; the one holding selectedData comes
+    /// selected.
+    /// </summary>
     public virtual IEnumerator RenderTask()
     {
-        yield return null;
+        T selected = selectedData;
+        for (int i = renderedItems.Count; mData != null && i < mData.size; i++)
+        {
+            var item = CreateListItem();
+            item.SetDataSource(mData.buffer[i]);
+            UIEventListener.Get(item.gameObject).onClick += onSelected;
+            renderedItems.AddLast(item);
+            var crt = item.Render(this);
+            if (crt != null)
+                yield return crt;
+            item.gameObject.SetActive(true);
+            AddChild(item);
+            if (EqualityComparer<T>.Default.Equals(item.data, selected))
+                onSelected(item.gameObject);
+        }
+        grid.Reposition();
     }
     private void AddChild(BaseListItem<T> item)
     {

@@ -50,6 +50,11 @@ public static class TalkManager
     public static event Action<TalkMessage> WorldMessage;
 
     /// <summary>
+    /// A message was kept on its channel: one received, or the role's own private one.
+    /// </summary>
+    public static event Action<TalkMessage> MessageKept;
+
+    /// <summary>
     /// A horn broadcast or a player's rolling message, for the rolling board.
     /// </summary>
     public static event Action<string> LabaMessage;
@@ -102,11 +107,13 @@ public static class TalkManager
     }
 
     /// <summary>
-    /// Stops hearing a player: the server blacklists him.
+    /// Stops hearing a player: the server blacklists him, and what he said is no longer kept.
     /// </summary>
     public static void Black(int roleid)
     {
         GsServer.Instance.Send(new com.syvanex.friend.AddBlackList(roleid));
+        foreach (List<TalkMessage> list in history.Values)
+            list.RemoveAll(msg => msg.roleid == roleid);
     }
 
     /// <summary>
@@ -199,6 +206,7 @@ public static class TalkManager
         list.Add(msg);
         if (list.Count > HistorySize)
             list.RemoveAt(0);
+        if (MessageKept != null) MessageKept(msg);
     }
 
     /// <summary>

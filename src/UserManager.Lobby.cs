@@ -49,6 +49,11 @@ public static partial class UserManager
     const int TextGiftCode = 5130;
 
     /// <summary>
+    /// Texts of a refused new name (5290 + ScChangeName result).
+    /// </summary>
+    const int TextRename = 5290;
+
+    /// <summary>
     /// The level an invited player reaches to complete the invitation task.
     /// </summary>
     public const int DORSALIOTaskLevel = 10;
@@ -481,7 +486,10 @@ public static partial class UserManager
     public static void Response(ScChangeName ret)
     {
         if (ret.result != ScChangeName.ERR_SUCCESS)
+        {
+            Callboard.Show(TextRename + ret.result);
             return;
+        }
         userInfo.pro.name = ret.rolename;
         if (UserNameChanged != null) UserNameChanged();
     }

@@ -25,10 +25,14 @@ public static class ViewManager
         GsServer.Instance.Send(new CsGetRoleInfo(roleid));
     }
 
+    /// <summary>
+    /// The profile arrived: the profile dialog shows it.
+    /// </summary>
     public static void Response(ScGetRoleInfo info)
     {
         RoleInfo = info;
         if (onRoleInfo != null) onRoleInfo(info);
+        DialogMgr.Load("RoleInfo");
     }
 
     public static void Response(ScThirdpartySocietyInfo info)

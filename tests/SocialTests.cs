@@ -1,20 +1,24 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
+using com.syvanex.chat;
 using com.syvanex.friend;
 using com.syvanex.login;
+using com.syvanex.user;
 using GameServer;
 using UnityEngine;
 using Xunit;
 using static Frames;
 
 /// <summary>
-/// Friends and chat between two roles on the stand-in started in-process: the program's own
-/// GsServer and managers are in the game as Alice, and Bob is a second client speaking the
-/// protocol on his own link.
+/// Friends, chat and the profile between roles on the stand-in started in-process: the program's
+/// own GsServer, managers and MainUI scene are in the game as Alice, and Bob (and Carol) are other
+/// clients speaking the protocol on their own links.
 /// </summary>
 [Collection("Game")]
 public class SocialTests : IDisposable
@@ -31,8 +35,13 @@ public class SocialTests : IDisposable
         ThreadSyncher.Clear();
         server = new StandInServer(new GameServer.Settings { HttpPort = 0, TcpPort = 0 }) { Log = _ => { } };
         server.Start();
-        // the login ends in the main UI; only its notice board is needed here
-        Engine.RegisterScene("MainUI", () => Notices.Build(new GameObject("MainUI")));
+        // the shipped tables, as InitializeSystem loads them before the login
+        DataMaker.Make(AssetLoader.resourceRoot);
+        using (var file = File.OpenRead(Path.Combine(AssetLoader.resourceRoot, "Configs.bytes")))
+            Config.initGameData((Dictionary<Type, object>)new BinaryFormatter().Deserialize(file));
+        GameData.InitInstance();
+        Scenes.Register();
+        Engine.RegisterScene("Blank", () => { });
         // kept by every scene, as the launch scene keeps them
         var syncher = new GameObject("ThreadSyncher");
         syncher.AddComponent<ThreadSyncher>();
@@ -44,15 +53,25 @@ public class SocialTests : IDisposable
         bob = new Peer(server, "bob$cyyd", "Bob");
         PlayerPrefs.SetString("UserName", "alice");
         PlayerPrefs.SetString("Password", "pw");
+        // already shown the equipping help, which would otherwise pop up
+        PlayerPrefs.SetInt("TriggerEquip" + aliceId, 1);
         GsServer.Instance.SetHost("127.0.0.1", (short)server.TcpPort);
         GsServer.Instance.Login();
-        TickUntil(() => Application.loadedLevelName == "MainUI" && HUDMsgManager.Instance != null);
+        TickUntil(() => WindowMgr.current != null && WindowMgr.current.name == "MainWindow" && !WindowMgr.isAnimationPlaying);
+        // the notices the main window queues once it has rendered are put away
+        TickUntil(() => !WindowMgr.current.IsRendering);
+        if (DialogMgr.currentDialog != null)
+            DialogMgr.HideAndClear(DialogMgr.currentDialog);
     }
 
     public void Dispose()
     {
+        // the role's friends and blacklist as a next login starts them
+        new ScFriendList().run();
         bob.Dispose();
         GsServer.Instance.Close();
+        Application.LoadLevel("Blank");
+        Engine.Tick();
         server.Stop();
         Engine.Reset();
         UserManager.userInfo = null;
@@ -111,13 +130,18 @@ public class SocialTests : IDisposable
             stream.Write(frame, 0, frame.Length);
         }
 
-        /// <summary>The next T the server sent, skipping what came before it.</summary>
+        /// <summary>The next protocol the server sent that is a T, skipping the others.</summary>
         public T Expect<T>() where T : xio.Protocol
+        {
+            return (T)Next(p => p is T);
+        }
+
+        public xio.Protocol Next(Func<xio.Protocol, bool> wanted)
         {
             xio.Protocol p;
             while (received.TryTake(out p, 10000))
-                if (p is T t) return t;
-            throw new TimeoutException("no " + typeof(T).Name);
+                if (wanted(p)) return p;
+            throw new TimeoutException("nothing wanted came");
         }
 
         public void Dispose()
@@ -126,10 +150,56 @@ public class SocialTests : IDisposable
         }
     }
 
+    static T Find<T>() where T : UnityEngine.Object
+    {
+        return UnityEngine.Object.FindObjectOfType<T>();
+    }
+
+    static void Click(GameObject go)
+    {
+        Assert.True(UICamera.Click(go));
+    }
+
+    static bool Shows(string text)
+    {
+        return UnityEngine.Object.FindObjectsOfType<UILabel>().Any(l => l.text == text);
+    }
+
     static bool Noticed(int text)
     {
         return HUDMsgManager.Instance.GetComponentsInChildren<UILabel>().Any(l => l.text == TextPool.Get(text));
     }
+
+    /// <summary>The chat board, opened on the world channel from the brief line.</summary>
+    static TalkBoard OpenChat()
+    {
+        Click(Find<ChatBrief>().bg);
+        TickUntil(() => Find<TalkBoard>() != null);
+        return Find<TalkBoard>();
+    }
+
+    /// <summary>The board's line of that text; null while none shows it.</summary>
+    static TalkContentItem Line(string text)
+    {
+        return UnityEngine.Object.FindObjectsOfType<TalkContentItem>().FirstOrDefault(l => l.data != null && l.data.content == text);
+    }
+
+    /// <summary>
+    /// Taps the board's line of that text once it shows, opening what can be done with its talker.
+    /// </summary>
+    static void ClickLine(string text)
+    {
+        TickUntil(() => Line(text) != null);
+        Click(Line(text).gameObject);
+    }
+
+    static void Say(TalkBoard board, string text)
+    {
+        board.input.input.text = text;
+        Click(board.send);
+    }
+
+    // ---- friends ----
 
     [Fact]
     public void AFriendRequestIsForwardedAcceptedAndBothSeeEachOtherOnline()
@@ -171,5 +241,113 @@ public class SocialTests : IDisposable
         Callboard.Clear();
         FriendManager.Request(bob.roleId);
         TickUntil(() => Noticed(5250 + ScRequestRet.ERR_BLACKLIST));
+    }
+
+    // ---- chat ----
+
+    [Fact]
+    public void TheWorldHearsABoardMessageAWhisperOnlyItsTargetAndNothingEmptyOrTooFastIsSent()
+    {
+        using (var carol = new Peer(server, "carol$cyyd", "Carol"))
+        {
+            TalkBoard board = OpenChat();
+            Say(board, "");
+            Say(board, "hello");
+            // the first chat the others hear is the second message
+            foreach (Peer peer in new[] { bob, carol })
+            {
+                ChatMessage heard = peer.Expect<ChatMessage>();
+                Assert.Equal(aliceId, heard.roleid);
+                Assert.Contains("\"hello\"", heard.content);
+            }
+            TickUntil(() => Shows("hello"));
+            Say(board, "again");
+            TickUntil(() => Noticed(5175));
+
+            bob.Send(new PrivateMessage("psst", aliceId, "Bob", 0, 0, 0, 0));
+            bob.Send(new ChatMessage(bob.roleId, "after"));
+            Assert.Equal("after", ((ChatMessage)carol.Next(p => p is ChatMessage || p is PrivateMessage)).content);
+            Click(board.whisperTab);
+            TickUntil(() => Shows("psst"));
+            Assert.Equal("Bob", TalkManager.GetMessages(TalkChannel.Whisper).Single().rolename);
+        }
+    }
+
+    [Fact]
+    public void ATalkerBlacklistedFromHisChatLineIsNoLongerHeard()
+    {
+        using (var carol = new Peer(server, "carol$cyyd", "Carol"))
+        {
+            TalkBoard board = OpenChat();
+            bob.Send(new ChatMessage(bob.roleId, "first"));
+            ClickLine("first");
+            TickUntil(() => ModalMgr.currentDialog is ChatShortcutModal);
+            Click(((ChatShortcutModal)ModalMgr.currentDialog).black);
+            TickUntil(() => FriendManager.getBlacks().Any(black => black.roleid == bob.roleId) && Line("first") == null);
+
+            // what he says later does not come; Carol, heard after him, does
+            bob.Send(new ChatMessage(bob.roleId, "second"));
+            carol.Next(p => p is ChatMessage heard && heard.content == "second");
+            carol.Send(new ChatMessage(carol.roleId, "third"));
+            TickUntil(() => Line("third") != null);
+            Assert.Null(Line("second"));
+        }
+    }
+
+    // ---- the profile ----
+
+    [Fact]
+    public void AChatLineShowsItsTalkersProfileAndAnUnknownRoleIsRefused()
+    {
+        OpenChat();
+        bob.Send(new ChatMessage(bob.roleId, "look at me"));
+        ClickLine("look at me");
+        TickUntil(() => ModalMgr.currentDialog is ChatShortcutModal);
+        Click(((ChatShortcutModal)ModalMgr.currentDialog).check);
+        TickUntil(() => DialogMgr.currentDialog is RoleInfoDialog);
+        TickUntil(() => ((RoleInfoDialog)DialogMgr.currentDialog).roleName.text == "Bob");
+
+        ViewManager.View(bob.roleId + 100);
+        TickUntil(() => Noticed(5125));
+    }
+
+    [Fact]
+    public void ARenameRefusesAnEmptyAndATakenNameAndTheHeaderShowsTheNewOne()
+    {
+        var rename = (RenameDialog)DialogMgr.Load("ChangeName");
+        TickUntil(() => rename.gameObject.activeInHierarchy);
+        rename.input.text = "";
+        Click(rename.confirm);
+        Assert.True(Noticed(395));
+        rename.input.text = "Bob";
+        Click(rename.confirm);
+        TickUntil(() => Noticed(5290 + ScChangeName.ERR_DUPLICATENAME));
+
+        rename.input.text = "Alicia";
+        Click(rename.confirm);
+        TickUntil(() => Find<HeaderMgr>().userInfo.userName.text == "Alicia");
+        Assert.Null(DialogMgr.currentDialog);
+        bob.Send(new CsGetRoleInfo(aliceId));
+        Assert.Equal("Alicia", bob.Expect<ScGetRoleInfo>().name);
+    }
+
+    [Fact]
+    public void TheGenderGoesWithTheRolesMessagesAndTheChosenHeadToTheHeader()
+    {
+        TalkBoard board = OpenChat();
+        Click(board.gender);
+        TickUntil(() => ModalMgr.currentDialog is GenderModal);
+        Click(((GenderModal)ModalMgr.currentDialog).male);
+        TickUntil(() => UserManager.Gender == CsSetSex.MALE);
+        TalkManager.QueueFPSMsg(new TalkMessage { roleid = aliceId, content = "hi" });
+        Assert.Contains("\"gender\":0", bob.Expect<ChatMessage>().content);
+
+        var heads = (HeadIconSelectDialog)DialogMgr.Load("ChangeAvatar");
+        TickUntil(() => heads.headIconTable.GetListItems().Count == 3 && !heads.waitIcon.activeSelf);
+        Click(heads.headIconTable.GetListItems().First.Next.Value.gameObject);
+        heads.SendMessage("onConfirm");
+        TickUntil(() => Find<HeaderMgr>().userInfo.logo.mainTexture.name.EndsWith("/Icon_Head_2"));
+        bob.Send(new CsGetRoleInfo(aliceId));
+        Assert.Equal(2, bob.Expect<ScGetRoleInfo>().iconid);
     }
 }

@@ -47,6 +47,7 @@ namespace GameServer
                             Send(new RemoveBlackList(remove.roleid));
                         return true;
                     case ChatMessage chat:
+                        server.Log("world chat of role " + Me.id + ": " + chat.content);
                         foreach (Session s in server.InGame())
                             if (!s.Me.blacks.Contains(Me.id))
                                 s.Send(new ChatMessage(Me.id, chat.content));
@@ -62,11 +63,13 @@ namespace GameServer
                         return true;
                     case CsSetSex sex:
                         Me.sex = sex.sex;
+                        server.Log("role " + Me.id + " sets sex " + sex.sex);
                         Send(new ScSetSex(Me.id, Me.sex));
                         return true;
                     case ChangeIcon icon:
                         if (icon.iconid > 0)
                             Me.pro.iconid = icon.iconid;
+                        server.Log("role " + Me.id + " sets head " + Me.pro.iconid);
                         Send(new ChangeIcon(Me.pro.iconid));
                         return true;
                 }
@@ -129,6 +132,7 @@ namespace GameServer
                 : target.blacks.Contains(Me.id) ? ScRequestRet.ERR_BLACKLIST
                 : target.requests.Contains(Me.id) ? ScRequestRet.ERR_ALREADY_ASKED
                 : ScRequestRet.ERR_SUCCESS;
+            server.Log("friend request of role " + Me.id + ": " + error);
             Send(new ScRequestRet(error));
             if (error != ScRequestRet.ERR_SUCCESS) return;
             target.requests.Add(Me.id);
@@ -141,6 +145,7 @@ namespace GameServer
             Role other = server.RoleById(roleid);
             if (other == null || !Me.requests.Remove(roleid)) return;
             other.requests.Remove(Me.id);
+            server.Log("roles " + Me.id + " and " + other.id + " are friends");
             Me.friends.Add(other.id);
             other.friends.Add(Me.id);
             int status = server.Online(other.id) != null ? ScFriendStatus.ONLINE : ScFriendStatus.OFFLINE;
@@ -155,6 +160,7 @@ namespace GameServer
         void Blacklist(Role other)
         {
             if (other == null || other == Me) return;
+            server.Log("role " + Me.id + " blacklists " + other.id);
             Me.blacks.Add(other.id);
             Me.friends.Remove(other.id);
             Me.requests.Remove(other.id);
@@ -172,6 +178,7 @@ namespace GameServer
         void Whisper(Role target, string content)
         {
             if (target == null || target.blacks.Contains(Me.id)) return;
+            server.Log("private message of role " + Me.id + " to " + target.id + ": " + content);
             var message = new PrivateMessage(content, Me.id, Me.pro.name, Me.pro.vipstatus, Me.pro.monthcard, Me.pro.iconid, Me.pro.rank);
             if (!server.Forward(target.id, message) && target.friends.Contains(Me.id))
                 target.offlineMessages.AddLast(new FriendMessage(Me.id, (int)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds, content));
