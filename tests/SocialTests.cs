@@ -219,8 +219,11 @@ public class SocialTests : IDisposable
         Assert.Equal(aliceId, confirmed.targetid);
         Assert.Equal(ScFriendStatus.ONLINE, confirmed.onlinestatus);
 
+        // the friend window lists him online, then offline when he leaves
+        WindowMgr.LoadWindow("FriendWindow");
+        TickUntil(() => Shows("Bob") && Shows(TextPool.Get(107)));
         bob.Dispose();
-        TickUntil(() => !friend.online);
+        TickUntil(() => !friend.online && Shows(TextPool.Get(108)));
     }
 
     [Fact]
