@@ -197,6 +197,7 @@ public static partial class MainUIScene
         Add(slotForm, "SlotForm");
 
         BuildSocial(chat, dialogRoot, modalRoot);
+        BuildGuild(dialogRoot, modalRoot);
         Notices.Build(root);
     }
 
@@ -288,6 +289,7 @@ public static partial class MainUIScene
                 break;
         }
         FurnishSocial(screen);
+        FurnishGuild(screen);
     }
 
     /// <summary>

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using com.syvanex.society;
 
 /// <summary>
@@ -5,4 +6,14 @@ using com.syvanex.society;
 /// </summary>
 public class ClanMemberList : ListComponent<SocietyRoleInfo>
 {
+    /// <summary>
+    /// A new page, or the page after a duty changed or a member left, replaces the rows shown.
+    /// </summary>
+    public override void SetDataSouce(IEnumerable<SocietyRoleInfo> data)
+    {
+        Reset(true);
+        ReleaseHighLight();
+        base.SetDataSouce(data);
+        mDraggablePanel.ResetPosition();
+    }
 }

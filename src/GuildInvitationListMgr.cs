@@ -6,5 +6,14 @@ using UnityEngine;
 /// </summary>
 public class GuildInvitationListMgr : ListComponent<FriendStatus>
 {
-
+    /// <summary>
+    /// The requests left after one was answered replace the rows shown.
+    /// </summary>
+    public override void SetDataSouce(System.Collections.Generic.IEnumerable<FriendStatus> data)
+    {
+        Reset(true);
+        ReleaseHighLight();
+        base.SetDataSouce(data);
+        mDraggablePanel.ResetPosition();
+    }
 }

@@ -154,6 +154,14 @@ public static class SocietyManager
     }
 
     /// <summary>
+    /// Leaves the role's clan.
+    /// </summary>
+    public static void Quit()
+    {
+        GsServer.Instance.Send(new com.syvanex.society.CsQuit());
+    }
+
+    /// <summary>
     /// Asks a page of the clan list.
     /// </summary>
     public static void SocietyList(int page)
@@ -184,10 +192,18 @@ public static class SocietyManager
         if (onRequestChanged != null) onRequestChanged();
     }
 
+    /// <summary>
+    /// A player asks to join: the request dialog asks the role to take him in.
+    /// </summary>
     public static void Response(ScNewMemberRequest request)
     {
         joinRequests[request.id] = request.prop;
         if (onRequestChanged != null) onRequestChanged();
+        NewMemberGuildDialog dialog = DialogMgr.Get("NewMemberGuild") as NewMemberGuildDialog;
+        if (dialog == null)
+            return;
+        dialog.SetData(new KeyValuePair<int, Property>(request.id, request.prop));
+        DialogMgr.queueDialog(dialog);
     }
 
     public static void Response(ScRefuseJoinRet ret)
@@ -220,9 +236,13 @@ public static class SocietyManager
         Callboard.Show(TextJoined, joined.societyname);
     }
 
+    /// <summary>
+    /// The role's clan, after a login, a creation or being taken in.
+    /// </summary>
     public static void Response(ScSocietyInfo info)
     {
         SocietyInfo = info;
+        UserManager.userInfo.pro.teamid = info.id;
         SocietyChanged();
     }
 

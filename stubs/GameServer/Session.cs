@@ -79,7 +79,7 @@ namespace GameServer
 
         void Handle(xio.Protocol p)
         {
-            if (HandleSocial(p)) return;
+            if (HandleSocial(p) || HandleSociety(p)) return;
             switch (p)
             {
                 case CsLogin login:
@@ -171,6 +171,7 @@ namespace GameServer
             Send(new com.syvanex.item.ScAcountSync(role.gold, role.money, role.diamond));
             SendInventory();
             SendSocialState();
+            SendSocietyState();
             SendRobotLevel();
         }
     }

@@ -51,6 +51,23 @@ namespace com.syvanex.society
 	}
 
 	/// <summary>
+	/// Leaves the role's clan; ScQuit answers the role and the other members.
+	/// </summary>
+	public class CsQuit : xio.Protocol
+	{
+		public const int PROTOCOL_TYPE = 1310737;
+
+		public override int getType() { return PROTOCOL_TYPE; }
+		public override OctetsStream marshal(OctetsStream _os_) { return _os_; }
+		public override OctetsStream unmarshal(OctetsStream _os_) { return _os_; }
+
+		public class Factory : IFactory
+		{
+			public xio.Protocol Create() { return new CsQuit(); }
+		}
+	}
+
+	/// <summary>
 	/// Puts a member out of the clan; ScKickoutRet answers.
 	/// </summary>
 	public class CsKickout : xio.Protocol
