@@ -7,9 +7,9 @@ using com.syvanex.society;
 public class ClanMemberListItem : BaseListItem<SocietyRoleInfo>
 {
     /// <summary>
-    /// The names of the duties: 5290 + ScSocietyInfo.ADMIN_* (captain ... member).
+    /// The names of the duties: 5300 + ScSocietyInfo.ADMIN_* (captain ... member).
     /// </summary>
-    const int TextJob = 5290;
+    const int TextJob = 5300;
 
     public UILabel playerName;
     public UILabel job;
