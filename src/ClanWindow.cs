@@ -50,12 +50,14 @@ public class ClanWindow : Window
     public void OnEnable()
     {
         SocietyManager.onSocietyChanged += OnSocietyChanged;
+        SocietyManager.onKickout += OnSocietyChanged;
     }
 
     public override void OnDisable()
     {
         base.OnDisable();
         SocietyManager.onSocietyChanged -= OnSocietyChanged;
+        SocietyManager.onKickout -= OnSocietyChanged;
     }
 
     protected override IEnumerator RenderTask()

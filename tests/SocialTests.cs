@@ -21,7 +21,7 @@ using static Frames;
 /// clients speaking the protocol on their own links.
 /// </summary>
 [Collection("Game")]
-public class SocialTests : IDisposable
+public partial class SocialTests : IDisposable
 {
     readonly StandInServer server;
     readonly string dir = Path.Combine(Path.GetTempPath(), "social-tests-" + Guid.NewGuid().ToString("N"));
@@ -66,8 +66,10 @@ public class SocialTests : IDisposable
 
     public void Dispose()
     {
-        // the role's friends and blacklist as a next login starts them
+        // the role's friends and blacklist, and its clan, as a next login starts them
         new ScFriendList().run();
+        SocietyManager.SocietyInfo = null;
+        SocietyManager.SocietyPage = null;
         bob.Dispose();
         GsServer.Instance.Close();
         Application.LoadLevel("Blank");

@@ -12,7 +12,8 @@ namespace GameServer
     /// captain and assistants in the game, and their answer to the role asking. The captain gives
     /// duties or hands the clan over, captain and assistants put members out and change the notice,
     /// and every change reaches the members in the game. A captain leaving hands the clan to the
-    /// member of the highest duty; the last one leaving ends it.
+    /// member of the highest duty; the last one leaving ends it. What a member says on the clan's
+    /// channel reaches the members in the game who did not blacklist him.
     /// </summary>
     public partial class Session
     {
@@ -67,6 +68,12 @@ namespace GameServer
                         return true;
                     case ChangeNotice notice when guild != null:
                         SetNotice(guild, notice.info);
+                        return true;
+                    case com.syvanex.chat.ChatMessageInSociety chat when guild != null:
+                        server.Log("clan chat of role " + Me.id + ": " + chat.content);
+                        foreach (GuildMember m in guild.members)
+                            if (!server.RoleById(m.roleid).blacks.Contains(Me.id))
+                                server.Forward(m.roleid, new com.syvanex.chat.ChatMessageInSociety(Me.id, chat.content));
                         return true;
                 }
             }
