@@ -14,6 +14,5 @@ public class GuildInvitationListMgr : ListComponent<FriendStatus>
         Reset(true);
         ReleaseHighLight();
         base.SetDataSouce(data);
-        mDraggablePanel.ResetPosition();
     }
 }
