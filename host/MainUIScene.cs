@@ -201,6 +201,7 @@ public static partial class MainUIScene
 
         BuildSocial(chat, dialogRoot, modalRoot);
         BuildBoards(camera, dialogRoot, modalRoot);
+        BuildGuild(dialogRoot, modalRoot);
         Notices.Build(root);
     }
 
@@ -297,6 +298,7 @@ public static partial class MainUIScene
         FurnishRooms(screen);
         FurnishSocial(screen);
         FurnishTasks(screen);
+        FurnishGuild(screen);
     }
 
     /// <summary>

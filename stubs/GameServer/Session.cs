@@ -81,7 +81,7 @@ namespace GameServer
         void Handle(xio.Protocol p)
         {
             if (HandleRooms(p)) return;
-            if (HandleSocial(p)) return;
+            if (HandleSocial(p) || HandleSociety(p)) return;
             switch (p)
             {
                 case CsLogin login:
@@ -181,6 +181,7 @@ namespace GameServer
             Send(new com.syvanex.item.ScAcountSync(role.gold, role.money, role.diamond));
             SendInventory();
             SendSocialState();
+            SendSocietyState();
             SendRobotLevel();
             Send(role.stat);
             SendRecharge();
