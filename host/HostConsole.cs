@@ -5,7 +5,7 @@ using UnityEngine;
 
 /// <summary>
 /// The console as the screen: every visible label whose text changed is printed once per frame
-/// (a message of the notice board as "notice"), so is the window, dialog and modal in front when it
+/// (a message of the notice board as "notice"), so is every visible bar whose fill changed (in percent), so is the window, dialog and modal in front when it
 /// changes (and a line when the config tables have loaded), and lines typed on the input act on the
 /// scene:
 ///   click NAME        taps the visible object NAME, or the button showing the text NAME
@@ -16,6 +16,7 @@ using UnityEngine;
 public class HostConsole : MonoBehaviour
 {
     readonly Dictionary<UILabel, string> shown = new Dictionary<UILabel, string>();
+    readonly Dictionary<UISlider, int> filled = new Dictionary<UISlider, int>();
     CsRoleMgr roles;
     Component window, dialog, modal;
     static readonly Queue<string> commands = new Queue<string>();
@@ -108,6 +109,12 @@ public class HostConsole : MonoBehaviour
             shown[label] = label.text;
             string name = NGUITools.FindInParents<HUDMessage>(label.gameObject) != null ? "notice" : label.name;
             Debug.Log("[screen] " + name + ": " + label.text);
+        }
+        foreach (var bar in FindObjectsOfType<UISlider>())
+        {
+            int fill = Mathf.RoundToInt(bar.sliderValue * 100f), was;
+            if (!filled.TryGetValue(bar, out was) || was != fill)
+                Debug.Log("[screen] " + bar.name + ": " + (filled[bar] = fill) + "%");
         }
     }
 }

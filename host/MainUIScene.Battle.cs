@@ -37,4 +37,17 @@ public static partial class MainUIScene
     {
         room.start = Scenes.Button(room.gameObject, "start", "Start");
     }
+
+    /// <summary>
+    /// The robot fight's result: the list of each fighter's record with the row it clones, which
+    /// shows the fighter's name, kills, deaths and score on its side's background.
+    /// </summary>
+    static void FurnishReward(RewardRobotDialog reward)
+    {
+        List(reward.gameObject, "records", typeof(BattleRecordListMgr));
+        var item = Child(reward.gameObject, "RecordItem", false);
+        Child(item, "bg", true).AddComponent<UISprite>();
+        item.AddComponent<BattleRecordListItem>();
+        reward.transform.FindChild("records").GetComponent<BattleRecordListMgr>().listItemPrefab = item;
+    }
 }

@@ -259,6 +259,9 @@ public static partial class MainUIScene
             case BotRoomWindow room:
                 FurnishRoom(room);
                 break;
+            case RewardRobotDialog reward:
+                FurnishReward(reward);
+                break;
             case RankingWindow _:
             case MyCardWindow _:
             case ClanWindow _:

@@ -276,13 +276,15 @@ public class AssetLoader : MonoBehaviour
 
     /// <summary>
     /// Loads a role's model for this loader to manage: the first-person arms or the third-person
-    /// body, which also needs the animation set of its build.
+    /// body, which also needs the animation set of its build, and the body the role leaves when
+    /// killed (Level counts it as the role spawns).
     /// </summary>
     public IEnumerator LoadRole(bool fps, com.syvanex.data.Role role)
     {
         yield return Load(CsRoleMgr.RoleAssetPath(role, fps), true);
         if (!fps)
             yield return Load(CsRoleMgr.AnimAssetPath(role), true);
+        yield return Load(CsRoleMgr.DeadSource(role), true);
     }
 
     public static GameObject getRoleResource(com.syvanex.data.Role role, bool fps)

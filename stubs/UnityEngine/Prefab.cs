@@ -23,6 +23,7 @@ namespace UnityEngine
     /// A value "@path" refers to an object of the same prefab by its path from the root ("@" alone: the root) and gives
     /// the object, its transform or its component of the member's type; "[@a, @b]" fills an array or list of them.
     /// A name starting with '!' makes the object inactive; one followed by "#Tag" gives it that tag ("Main Camera #MainCamera").
+    /// "GameObject(...)" in the list sets the object's own members ("Bip01 Head: GameObject(layer=21), BoxCollider").
     /// The result is an inactive template (outside the scene, never awake) that Object.Instantiate clones;
     /// its null Inspector references are filled by Engine.Wire.
     /// </summary>
@@ -113,8 +114,8 @@ namespace UnityEngine
         {
             int open = spec.IndexOf('(');
             string typeName = (open < 0 ? spec : spec.Substring(0, open)).Trim();
-            Type type = FindType(typeName) ?? throw Error(lineNo, "unknown component type '" + typeName + "'");
-            Component c = type == typeof(Transform) ? go.transform : go.GetComponent(type) ?? go.AddComponent(type);
+            Type type = typeName == "GameObject" ? typeof(GameObject) : FindType(typeName) ?? throw Error(lineNo, "unknown component type '" + typeName + "'");
+            object c = type == typeof(GameObject) ? go : type == typeof(Transform) ? go.transform : go.GetComponent(type) ?? go.AddComponent(type);
             if (c == null) throw Error(lineNo, "cannot add component '" + typeName + "'");
             if (open < 0) return;
             if (!spec.EndsWith(")")) throw Error(lineNo, "missing ')' after values of " + typeName);
@@ -155,7 +156,7 @@ namespace UnityEngine
             }
         }
 
-        static void SetMember(Component c, string member, string raw, int lineNo)
+        static void SetMember(object c, string member, string raw, int lineNo)
         {
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
             for (var t = c.GetType(); t != null; t = t.BaseType)
