@@ -47,6 +47,7 @@ public static class RobotLevelData
         Honor = reward.bloodgem;
         Gem = reward.gem;
         Exp = reward.exp;
+        VirtualServer.ResultTaken();
     }
 
     /// <summary>

@@ -36,6 +36,7 @@ public static class VirtualServer
     private static int dropSerial;
     private static float startTime;
     private static CsRobotLevelResult result;
+    private static int winner;
 
     /// <summary>
     /// Shots count only while a round runs; in the tutorial, once it lets the user kill.
@@ -299,9 +300,10 @@ public static class VirtualServer
     }
 
     /// <summary>
-    /// Once the match is over (time out, or a side won): ends it on the client with every
-    /// fighter's result, and reports the hero's result to the game server. Called again (after a
-    /// reconnect to the game server) it only reports the result again.
+    /// Once the match is over (time out, or a side won): stops the fight, keeps every fighter's
+    /// result and reports the hero's to the game server; the match ends on the client when the
+    /// server's reward comes back (ResultTaken), so the result dialog shows it. Called again
+    /// (after a reconnect to the game server) it only reports the result again.
     /// </summary>
     public static void SynResult()
     {
@@ -330,9 +332,19 @@ public static class VirtualServer
                                             (int)(Time.time - startTime),
                                             ExtraData.diamond,
                                             side);
-            server.Result(winside);
+            winner = winside;
+            Status.Rounding = false;
         }
         GsServer.Instance.Send(result);
+    }
+
+    /// <summary>
+    /// The game server answered the match's result: the match ends on the client.
+    /// </summary>
+    public static void ResultTaken()
+    {
+        if (result != null && FightServer.Instance != null)
+            FightServer.Instance.Result(winner);
     }
 
     /// <summary>

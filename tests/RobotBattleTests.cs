@@ -2,76 +2,135 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Runtime.Serialization.Formatters.Binary;
 using client;
-using com.syvanex.user;
+using com.syvanex.gclient;
+using gcode;
+using GameServer;
 using UnityEngine;
 using Xunit;
 using static Frames;
 
 /// <summary>
-/// The robot fight entered from the lobby as the program plays it: the MainUI scene, the robot room
-/// of the chosen level, and its start through the GameLoading scene into the level the host builds
-/// from the map's data, where FightServer spawns the fighters from their prefabs.
+/// The robot fight entered from the lobby as the program plays it: logged in on the stand-in
+/// started in-process, the robot room of the chosen level, and its start through the GameLoading
+/// scene into the level the host builds from the map's data, where FightServer spawns the
+/// fighters from their prefabs, brings the killed back and ends the round.
 /// </summary>
 [Collection("Game")]
 public class RobotBattleTests : IDisposable
 {
+    const int Hero = OfflineData.HeroID;
+    readonly StandInServer server;
     readonly string dir = Path.Combine(Path.GetTempPath(), "robot-battle-tests-" + Guid.NewGuid().ToString("N"));
 
     public RobotBattleTests()
     {
+        Directory.CreateDirectory(dir);
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
         Engine.Reset();
         ThreadSyncher.Clear();
         DataMaker.Make(AssetLoader.resourceRoot);
-        using (var file = File.OpenRead(Path.Combine(AssetLoader.resourceRoot, "Configs.bytes")))
-            Config.initGameData((Dictionary<Type, object>)new BinaryFormatter().Deserialize(file));
-        GameData.InitInstance();
-        CsRoleMgr.InitInstance();
+        server = new StandInServer(new GameServer.Settings { HttpPort = 0, TcpPort = 0 }) { Log = _ => { } };
+        server.Start();
+        Environment.SetEnvironmentVariable("GAME_RESOURCE_SITE", server.Url + "/bm");
         Scenes.Register();
         Engine.RegisterScene("Blank", () => { });
-        new GameObject("ThreadSyncher").AddComponent<ThreadSyncher>();
-        UnityEngine.Object.DontDestroyOnLoad(GameObject.Find("ThreadSyncher"));
-        new ScUserInfo(7, new Property { name = "Alice", rank = 50 }).run();
-        PlayerPrefs.SetInt("TriggerEquip7", 1);
         CurrentRoom.Reset();
         AGreenGuider.Reset(true);
     }
 
     public void Dispose()
     {
+        ClientManager.Destroy();
+        if (DialogMgr.currentDialog != null)
+            DialogMgr.HideAndClear(DialogMgr.currentDialog);
+        BattleManager.QuitMode = -2;
+        GsServer.Instance.Close();
         Application.LoadLevel("Blank");
         Engine.Tick();
+        server.Stop();
         Engine.Reset();
-        Status.Reset();
         UserManager.userInfo = null;
+        Environment.SetEnvironmentVariable("GAME_RESOURCE_SITE", null);
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-        if (Directory.Exists(dir))
-            Directory.Delete(dir, true);
+        Directory.Delete(dir, true);
+    }
+
+    /// <summary>
+    /// Logged in as a new role, the robot room of the first level starts its fight: the hero and
+    /// the level's three robots spawn.
+    /// </summary>
+    static void EnterLevel()
+    {
+        ShopTests.LogIn("alice");
+        RobotLevelData.SelectLevel(1);
+        WindowMgr.LoadWindow("BotRoomWindow");
+        TickUntil(() => WindowMgr.current.name == "BotRoomWindow" && !WindowMgr.isAnimationPlaying && !WindowMgr.current.IsRendering);
+        Assert.True(UICamera.Click(GameObject.Find("MainUI/BotRoomWindow/start")));
+        TickUntil(() => ClientManager.AllPlayers.Length == 4, 30000);
+    }
+
+    /// <summary>The hero's shot hitting the role in this part.</summary>
+    static void Shoot(int target, int part)
+    {
+        Commander.Shoot(Hero, Vector3.zero, Vector3.forward, new List<TargetHit> { new TargetHit(target, 10f, part, new Vec3(), new Vec3()) });
     }
 
     [Fact]
     public void RobotRoomStartSpawnsHeroAndRobotsOnTheirSides()
     {
-        Application.LoadLevel("MainUI");
-        TickUntil(() => WindowMgr.current != null && !WindowMgr.isAnimationPlaying);
-        RobotLevelData.SelectLevel(1);
-        WindowMgr.LoadWindow("BotRoomWindow");
-        TickUntil(() => OfflineData.robots.Count == 3);
-        Assert.True(UICamera.Click(GameObject.Find("MainUI/BotRoomWindow/start")));
-
-        TickUntil(() => ClientManager.AllPlayers.Length == 4, 30000);
+        EnterLevel();
         Assert.Equal(OfflineEvents.RobotMode, Status.mode);
         Assert.False(Status.online);
         Warrior hero = ClientManager.GetUser();
         Assert.NotNull(hero);
-        Assert.Equal(OfflineData.HeroID, hero.roleid);
+        Assert.Equal(Hero, hero.roleid);
         foreach (Warrior warrior in ClientManager.AllPlayers)
         {
             Transform[] points = warrior.side == 1 ? Level.Instance.PolicePoints : Level.Instance.TerristPoints;
             Assert.Contains(points, p => (p.position - warrior.transform.position).magnitude < 0.5f);
             Assert.Equal(warrior != hero, DataPool.IsRobot(warrior.roleid));
         }
+    }
+
+    [Fact]
+    public void AKilledRobotComesBackAfterItsDelayUnderSpawnProtection()
+    {
+        EnterLevel();
+        int robot = ClientManager.AllPlayers.First(w => w.side == 2).roleid;
+        TickUntil(() => !VirtualServer.Get(robot).invincible);
+        while (DataPool.IsAlive(robot))
+            Shoot(robot, 1);
+        float died = Time.time;
+
+        TickUntil(() => DataPool.IsAlive(robot));
+        Assert.InRange(Time.time - died, 10f, 10.2f);
+        float reborn = Time.time, full = DataPool.GetPlayerData(robot).hpmax;
+        Shoot(robot, 2);
+        Assert.Equal(full, DataPool.GetPlayerData(robot).hp);
+
+        TickUntil(() => !VirtualServer.Get(robot).invincible);
+        Assert.InRange(Time.time - reborn, 5f, 5.2f);
+        Shoot(robot, 2);
+        Assert.True(DataPool.GetPlayerData(robot).hp < full);
+    }
+
+    [Fact]
+    public void TheRoundsLastKillSendsTheResultAndTheMainUIShowsTheReward()
+    {
+        EnterLevel();
+        int robot = ClientManager.AllPlayers.First(w => w.side == 2).roleid;
+        TickUntil(() => !VirtualServer.Get(robot).invincible);
+        VirtualServer.Get(Hero).kills = FightServer.Instance.WinKillCount - 1;
+        while (DataPool.IsAlive(robot))
+            Shoot(robot, 1);
+
+        RewardRobotDialog reward = null;
+        TickUntil(() => (reward = DialogMgr.currentDialog as RewardRobotDialog) != null, 30000);
+        Assert.Equal("MainUI", Application.loadedLevelName);
+        Assert.True(RobotLevelData.IsMyWin);
+        Assert.Equal(TextPool.Get(301, 1, 100, TextPool.GetConcept(1), 0), reward.labelFirstWin.text);
+        Assert.Equal(100, UserManager.userInfo.gold);
+        Assert.Equal(2, RobotLevelData.OpenID);
     }
 }

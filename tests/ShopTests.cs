@@ -61,7 +61,7 @@ public class ShopTests : IDisposable
     /// From the launch scene into the main UI as this account, making its role on its first login;
     /// the dialogs the login queues are closed.
     /// </summary>
-    static void LogIn(string name)
+    internal static void LogIn(string name)
     {
         Application.LoadLevel("Launch");
         LoginUI launch = null;
