@@ -197,11 +197,12 @@ public static partial class MainUIScene
         Add(formRoot, "FormMgr");
         var slotForm = Child(formRoot, "SlotForm", false);
         slotForm.AddComponent<UIPanel>();
-        Add(slotForm, "SlotForm");
+        Furnish(Add(slotForm, "SlotForm"));
 
         BuildSocial(chat, dialogRoot, modalRoot);
         BuildBoards(camera, dialogRoot, modalRoot);
-        Notices.Build(root);
+        // on a root of its own, so the messages show over a form, which hides the MainUI
+        Notices.Build(new GameObject("Notices"));
     }
 
     /// <summary>
@@ -212,6 +213,7 @@ public static partial class MainUIScene
     static void Furnish(Component screen)
     {
         FurnishRank(screen);
+        FurnishUpgrade(screen);
         switch (screen)
         {
             case ShopWindow shop:

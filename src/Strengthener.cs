@@ -24,13 +24,13 @@ public static class Strengthener
     /// <summary>
     /// Extra reel spins one result may have.
     /// </summary>
-    const int MaxAppends = 3;
+    public const int MaxAppends = 3;
 
     /// <summary>
     /// The points one stake wins by the matching reels (none, a pair, three, four), as the form
-    /// previews them; the server decides the real win.
+    /// previews them and the game server pays them.
     /// </summary>
-    static readonly int[] Odds = { 200, 200, 1000, 10000, 100000 };
+    public static readonly int[] Odds = { 200, 200, 1000, 10000, 100000 };
 
     /// <summary>
     /// Texts shown when the points or the pieces are short, when a spin is refused

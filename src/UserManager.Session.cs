@@ -79,6 +79,7 @@ public static partial class UserManager
         {
             userInfo = new UserProfile();
         }
+        bool changed = userInfo.money != account.money || userInfo.gold != account.gold || userInfo.diamond != account.diamond;
         userInfo.money = account.money;
         userInfo.gold = account.gold;
         userInfo.diamond = account.diamond;
@@ -86,6 +87,8 @@ public static partial class UserManager
         {
             onSynAccount();
         }
+        if (changed && onAccountChange != null)
+            onAccountChange(account.money, account.gold, account.diamond);
     }
 
     public static void onRoleCreateResult(ScCreateRole ret)

@@ -106,6 +106,8 @@ namespace GameServer
                     break;
                 case xio.Protocol other when HandleInventory(other):
                     break;
+                case xio.Protocol other when HandleUpgrade(other):
+                    break;
                 case com.syvanex.chart.CsGetChart chart:
                     GetChart(chart);
                     break;
@@ -184,6 +186,7 @@ namespace GameServer
             SendRobotLevel();
             Send(role.stat);
             SendRecharge();
+            SendUpgrade();
         }
     }
 }

@@ -46,6 +46,7 @@ namespace GameServer
             {
                 case "exp":
                     AddExp(role, n);
+                    session?.SendTalentPoints();
                     session?.Send(new ScUserInfo(role.id, role.pro));
                     break;
                 case "medal":

@@ -1,0 +1,130 @@
+using System;
+using System.IO;
+using System.Linq;
+using com.syvanex.equip;
+using GameServer;
+using UnityEngine;
+using Xunit;
+using static Frames;
+using static ShopTests;
+
+/// <summary>
+/// The slot machine, weapon upgrades and talents as the program runs them: logged in from the
+/// launch scene against the game-server stand-in started in-process, in the MainUI scene the host
+/// builds, through Strengthener, TalentManager and their screens.
+/// </summary>
+[Collection("Game")]
+public class UpgradeTests : IDisposable
+{
+    const int Falcon = 106001, Falcon2 = 106002, FalconPiece = 306001;
+    readonly StandInServer server;
+    readonly string dir = Path.Combine(Path.GetTempPath(), "upgrade-tests-" + Guid.NewGuid().ToString("N"));
+
+    public UpgradeTests()
+    {
+        Directory.CreateDirectory(dir);
+        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
+        Engine.Reset();
+        ThreadSyncher.Clear();
+        DataMaker.Make(AssetLoader.resourceRoot);
+        server = new StandInServer(new GameServer.Settings { HttpPort = 0, TcpPort = 0 }) { Log = _ => { } };
+        server.Start();
+        Environment.SetEnvironmentVariable("GAME_RESOURCE_SITE", server.Url + "/bm");
+        Scenes.Register();
+        Engine.RegisterScene("Blank", () => { });
+    }
+
+    public void Dispose()
+    {
+        // the equipping help a new role gets may still be up
+        ModalMgr.HideAll();
+        TickUntil(() => ModalMgr.IsEmpty);
+        GsServer.Instance.Close();
+        Application.LoadLevel("Blank");
+        Engine.Tick();
+        server.Stop();
+        Engine.Reset();
+        UserManager.userInfo = null;
+        Environment.SetEnvironmentVariable("GAME_RESOURCE_SITE", null);
+        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
+        Directory.Delete(dir, true);
+    }
+
+    /// <summary>Taps a button of the promote window once its last animation let it go.</summary>
+    static void Tap(UIButton button)
+    {
+        TickUntil(() => button.isEnabled && button.gameObject.activeInHierarchy);
+        Click(button.gameObject);
+    }
+
+    [Fact]
+    public void ASpinPaysItsStakeForItsReelsPrizeAndAResearchedWeaponIsPromotedWithItsPieces()
+    {
+        LogIn("alice");
+        server.SetGems(10);
+        TickUntil(() => UserManager.GetGem() == 10);
+        Strengthener.DoStake(CsSlotMachineStart.TYPE_RMB, 2);
+        Strengthener.AppSurplus = 0;
+        Assert.True(Strengthener.GoStart(1, true));
+        TickUntil(() => UserManager.GetGem() == 8 && Strengthener.AppSurplus == Strengthener.MaxAppends);
+        int prize = Strengthener.GetOdds(3) * 2;
+        Strengthener.GoEnd();
+        TickUntil(() => Strengthener.studyPoint == prize);
+
+        DepotManager.SendBuy(3301);
+        TickUntil(() => DepotManager.Contains(Falcon));
+        DialogMgr.HideAndClear(DialogMgr.currentDialog);
+        Open("UpgradeListWindow");
+        Click(UnityEngine.Object.FindObjectsOfType<PartItemSolt>().First(s => s.partsName.text == "Falcon Rifle").gameObject);
+        TickUntil(() => WindowMgr.current.name == "NewPromoteWindow" && !WindowMgr.current.IsRendering);
+        var unit = ((PromoteWindow2)WindowMgr.current).promoteDivision;
+        TickUntil(() => unit.title.text == "Falcon Rifle");
+        Tap(unit.strength);
+        Tap(unit.strength);
+        TickUntil(() => Strengthener.GetGunProgress(Falcon) == 2);
+        Assert.Equal(prize - 200, Strengthener.studyPoint);
+
+        // the pieces short, the client says so
+        Tap(unit.promote);
+        Notified(TextPool.Get(5136));
+        DepotManager.SendBuy(3303);
+        TickUntil(() => Strengthener.GetPieces(ResearchData.GetPart(Falcon)) == 2);
+        Tap(unit.promote);
+        TickUntil(() => unit.title.text == "Falcon Rifle II");
+        Assert.True(DepotManager.Contains(Falcon2));
+        Assert.False(DepotManager.Contains(Falcon) || DepotManager.Contains(FalconPiece));
+        Assert.Equal("3", unit.stars.levelLabel.text);
+        // the upgraded gun gives a research talent point
+        TickUntil(() => TalentManager.researchPoint == 1);
+    }
+
+    [Fact]
+    public void ATalentPointOfTheRankIsSpentOnceAndAPaidResetGivesItBack()
+    {
+        LogIn("bob");
+        Assert.Equal(0, TalentManager.VisibleTalentPoint);
+        server.RoleCommand("exp bob 300");
+        TickUntil(() => TalentManager.VisibleTalentPoint == 1);
+        TalentManager.GoAddTalent(1);
+        TickUntil(() => TalentManager.GetTalentPoint(1) == 1 && TalentManager.VisibleTalentPoint == 0);
+        TalentManager.GoAddTalent(2);
+        Notified(TextPool.Get(5125));
+        Assert.Equal(0, TalentManager.GetTalentPoint(2));
+
+        // the reset is offered for its price; short of gems the client prompts a recharge
+        Open("TalentWindow");
+        Click(((TalentWindow)WindowMgr.current).resetTalentPoints);
+        var reset = (TalentResetDlg)DialogMgr.currentDialog;
+        Assert.Equal(TextPool.Get(409, "Talents", 10), reset.content.text);
+        Click(reset.ok);
+        Assert.IsType<GoRecharge>(DialogMgr.currentDialog);
+        DialogMgr.HideAndClear(DialogMgr.currentDialog);
+
+        server.SetGems(15);
+        TickUntil(() => UserManager.GetGem() == 15);
+        Click(((TalentWindow)WindowMgr.current).resetTalentPoints);
+        Click(((TalentResetDlg)DialogMgr.currentDialog).ok);
+        TickUntil(() => TalentManager.VisibleTalentPoint == 1 && TalentManager.GetTalentPoint(1) == 0);
+        Assert.Equal(5, UserManager.GetGem());
+    }
+}
