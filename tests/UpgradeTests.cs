@@ -99,6 +99,34 @@ public class UpgradeTests : IDisposable
     }
 
     [Fact]
+    public void AStakeThePurseCannotPayIsRefusedAndTheExtraReelSpinsThreeTimesAtMostForItsPrice()
+    {
+        LogIn("carol");
+        Strengthener.DoStake(CsSlotMachineStart.TYPE_RMB, 1);
+        Assert.False(Strengthener.GoStart(1, true));
+        Notified(TextPool.Get(5141));
+
+        server.SetGems(100000);
+        TickUntil(() => UserManager.GetGem() == 100000);
+        Strengthener.AppSurplus = 0;
+        Strengthener.GoStart(1, true);
+        TickUntil(() => Strengthener.AppSurplus == Strengthener.MaxAppends);
+        int gems = UserManager.GetGem(), sames = Strengthener.GetSames(3);
+        for (int taken = 0; taken < Strengthener.MaxAppends; taken++)
+        {
+            gems -= Strengthener.GetAppendPrice(sames, Strengthener.GetMaxSlot4(), taken);
+            Strengthener.GoExtra();
+            TickUntil(() => Strengthener.AppSurplus == Strengthener.MaxAppends - taken - 1 && UserManager.GetGem() == gems);
+        }
+        Strengthener.GoExtra();
+        Notified(TextPool.Get(5142));
+        int prize = Strengthener.GetOdds(4);
+        Strengthener.GoEnd();
+        TickUntil(() => Strengthener.studyPoint == prize);
+        Assert.Equal(gems, UserManager.GetGem());
+    }
+
+    [Fact]
     public void ATalentPointOfTheRankIsSpentOnceAndAPaidResetGivesItBack()
     {
         LogIn("bob");
