@@ -7,10 +7,10 @@ using UnityEngine;
 
 /// <summary>
 /// The console as the screen: every visible label is printed when it comes into sight and when its
-/// text changes (a message of the notice board as "notice"), so is the window, dialog, modal and
-/// form in front when it changes (and a line when the config tables have loaded), and lines typed
-/// on the input act on the scene:
-///   click NAME        taps the visible object NAME, or the button showing the text NAME
+/// text changes (a message of the notice board as "notice"), and every visible texture by the name
+/// of the image it now shows; so is the window, dialog, modal and form in front when it changes
+/// (and a line when the config tables have loaded), and lines typed on the input act on the scene:
+///   click NAME        taps the visible object NAME, or the button showing the text or image NAME
 ///   type NAME TEXT    types TEXT into the visible input field NAME
 ///   slide NAME VALUE  moves the visible slider NAME to VALUE (0 to 1)
 ///   drag NAME DX DY   drags the visible object NAME by DX, DY screen pixels
@@ -22,6 +22,7 @@ using UnityEngine;
 public class HostConsole : MonoBehaviour
 {
     readonly Dictionary<UILabel, string> shown = new Dictionary<UILabel, string>();
+    readonly Dictionary<UITexture, Texture> shownImages = new Dictionary<UITexture, Texture>();
     CsRoleMgr roles;
     Component window, dialog, modal, form;
     static readonly Queue<string> commands = new Queue<string>();
@@ -111,13 +112,16 @@ public class HostConsole : MonoBehaviour
         Debug.Log("[screen] " + go.name + ": " + text);
     }
 
-    // the nearest object taking clicks around a visible label with this text
+    // the nearest object taking clicks around a visible label with this text or texture of this image
     static GameObject ShowingText(string text)
     {
-        foreach (var label in FindObjectsOfType<UILabel>())
+        foreach (var widget in FindObjectsOfType<UIWidget>())
         {
-            if (label.text != text) continue;
-            for (var t = label.transform; t != null; t = t.parent)
+            var label = widget as UILabel;
+            var texture = widget as UITexture;
+            if (label != null ? label.text != text : texture == null || texture.mainTexture == null || texture.mainTexture.name != text)
+                continue;
+            for (var t = widget.transform; t != null; t = t.parent)
                 if (t.GetComponent<UIEventListener>() != null) return t.gameObject;
         }
         return null;
@@ -155,6 +159,14 @@ public class HostConsole : MonoBehaviour
             shown[label] = label.text;
             string name = NGUITools.FindInParents<HUDMessage>(label.gameObject) != null ? "notice" : label.name;
             Debug.Log("[screen] " + name + ": " + label.text);
+        }
+        foreach (var texture in FindObjectsOfType<UITexture>())
+        {
+            Texture image;
+            if (texture.mainTexture == null || (shownImages.TryGetValue(texture, out image) && image == texture.mainTexture))
+                continue;
+            shownImages[texture] = texture.mainTexture;
+            Debug.Log("[screen] " + texture.name + ": " + texture.mainTexture.name);
         }
     }
 }

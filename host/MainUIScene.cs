@@ -201,6 +201,7 @@ public static partial class MainUIScene
 
         BuildSocial(chat, dialogRoot, modalRoot);
         BuildBoards(camera, dialogRoot, modalRoot);
+        BuildGuild(dialogRoot, modalRoot);
         // on a root of its own, so the messages show over a form, which hides the MainUI
         Notices.Build(new GameObject("Notices"));
     }
@@ -299,6 +300,7 @@ public static partial class MainUIScene
         FurnishRooms(screen);
         FurnishSocial(screen);
         FurnishTasks(screen);
+        FurnishGuild(screen);
     }
 
     /// <summary>

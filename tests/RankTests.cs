@@ -130,6 +130,7 @@ public class RankTests : IDisposable
         TickUntil(() => Rows(panel) == "Carol:300 Bob:120");
 
         var bob = panel.list.grid.GetComponentsInChildren<RankingListItem>()[1];
+        ViewManager.RoleInfo = null;
         Click(bob.gameObject);
         TickUntil(() => ViewManager.RoleInfo != null && ViewManager.RoleInfo.name == "Bob");
         Assert.Equal(120, ViewManager.RoleInfo.rankpoint);

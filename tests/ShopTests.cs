@@ -152,7 +152,7 @@ public class ShopTests : IDisposable
         GoRecharge prompt = DialogMgr.currentDialog as GoRecharge;
         Assert.NotNull(prompt);
         Assert.Equal(TextPool.Get(3001), prompt.content.text);
-        Assert.Null(ModalMgr.currentDialog);
+        Assert.True(ModalMgr.currentDialog == null);
 
         // the server takes nothing for a row the purse cannot pay; the next purchase is counted
         // from the same purse
