@@ -11,9 +11,11 @@ using static Scenes;
 /// (GameUI) and the team mates' mark while the scene lasts; the server the map carries; the spawn points of each side under
 /// SpawnPoints/police and SpawnPoints/terrist; the islands robots patrol between; the world's
 /// solid boxes; the touch input (TouchManager); and the spectator camera "Seeker". Warriors and weapons come from their prefabs,
-/// loaded by name when the game spawns them.
+/// loaded by name when the game spawns them. A shooting range adds its hero's spawn point, the
+/// holders of its targets' places (PanelNear ... PanelBoxOuter) and the targets' models
+/// (BattleLevel.Range.cs).
 /// </summary>
-public static class BattleLevel
+public static partial class BattleLevel
 {
     public static string DataPath(string level)
     {
@@ -63,6 +65,13 @@ public static class BattleLevel
                     var box = Child(world, "box" + count++, true);
                     box.transform.position = Position(values);
                     box.AddComponent<BoxCollider>().size = new Vector3(values[3], values[4], values[5]);
+                    break;
+                case "spawn":
+                case "panel":
+                case "point":
+                case "target":
+                case "crate":
+                    Range(world, cells, values, count++);
                     break;
             }
         }

@@ -5,13 +5,16 @@ public static partial class MainUIScene
 {
     /// <summary>
     /// The offline modes' window: its robot entry is a navigation button, which opens the window
-    /// named by it ("BotLevel": the robot levels).
+    /// named by it ("BotLevel": the robot levels); its range entry sends the mode's event, as the
+    /// battle window's tutorial entry sends "GreenMode".
     /// </summary>
     static void FurnishOffline(Window offline)
     {
         var modes = Child(offline.gameObject, "modes", true);
         modes.AddComponent<NavigationMgr>();
         Button(modes, "BotLevel");
+        var range = Scenes.Button(offline.gameObject, OfflineEvents.RangeMode, "Shooting range");
+        UIEventListener.Get(range).onClick += go => EventManager.Dispatch(OfflineEvents.RangeMode);
     }
 
     /// <summary>

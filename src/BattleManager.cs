@@ -26,6 +26,17 @@ public static class BattleManager
         QuitMode = -2;
 
         EventManager.AddListener(BattleEvent.Battle_Quit, onBattleQuit);
+        EventManager.AddListener(OfflineEvents.RangeMode, onRangeMode);
+    }
+
+    /// <summary>
+    /// The shooting range is played offline on one of the range maps, drawn at random.
+    /// </summary>
+    private static void onRangeMode(GameEvent e)
+    {
+        CurrentRoom.instance.mapid = CsGameRuleMgr.instance.RandomRangeMap();
+        Status.mode = OfflineEvents.RangeMode;
+        ClientManager.LoadLevelAsync(false);
     }
 
     private static void onBattleQuit(GameEvent e)

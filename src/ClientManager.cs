@@ -1323,14 +1323,23 @@ public static class ClientManager
     }
 
     /// <summary>
-    /// The run ended: its result shows, then the client leaves for the range's score dialog.
+    /// The run ended: its end shows, and the client leaves once the game server answered its
+    /// result (RangeResult).
     /// </summary>
     public static void RangeEnd(RangeStyle style)
     {
         Status.Rounding = false;
         if (BattlePanel.Instance != null)
             BattlePanel.Instance.GameEnd();
-        if (Level.Instance != null)
+    }
+
+    /// <summary>
+    /// The game server answered a run's result: after the run's end the client leaves for the
+    /// range's score dialog, which shows the answer.
+    /// </summary>
+    public static void RangeResult()
+    {
+        if (Level.Instance != null && RangeServer.Instance != null && RangeServer.Instance.RangeStyle != RangeStyle.None)
             Level.Instance.DelayReward(2, rangeEndDelay);
     }
 

@@ -53,6 +53,7 @@ public class MainUI : WindowMgr
 		assetLoader.ManageResource("Advertise");
 
 		mainUI = this;
+		BattleManager.Initialize();
 	}
 
 

@@ -11,5 +11,6 @@ public static class RangeLevelData
     public static void RangeResult(ScRangeResult result)
     {
         Reward = result;
+        ClientManager.RangeResult();
     }
 }

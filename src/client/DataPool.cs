@@ -361,7 +361,7 @@ namespace client
             {
                 if (CurrentRoom.instance.roomInfo != null)
                     return CurrentRoom.instance.gamemode;
-                GameRule rule = CurrentGameRule;
+                GameRule rule = RuleID < 0 ? null : CurrentGameRule;
                 return rule != null ? rule.gameMode : RoomInfo.MODE_TEAMMATCH;
             }
         }

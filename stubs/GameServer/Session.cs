@@ -99,6 +99,8 @@ namespace GameServer
                 case com.syvanex.user.CsRobotLevelResult result:
                     RobotLevelResult(result);
                     break;
+                case xio.Protocol other when HandleModes(other):
+                    break;
                 case xio.Protocol other when HandleActivities(other):
                     break;
                 case CsReconnectLogin rejoin:
