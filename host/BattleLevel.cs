@@ -13,7 +13,8 @@ using static Scenes;
 /// solid boxes; the touch input (TouchManager); and the spectator camera "Seeker". Warriors and weapons come from their prefabs,
 /// loaded by name when the game spawns them. A shooting range adds its hero's spawn point, the
 /// holders of its targets' places (PanelNear ... PanelBoxOuter) and the targets' models
-/// (BattleLevel.Range.cs).
+/// (BattleLevel.Range.cs); a level the tutorial is played on, the tutorial's places
+/// (BattleLevel.Green.cs).
 /// </summary>
 public static partial class BattleLevel
 {
@@ -72,6 +73,9 @@ public static partial class BattleLevel
                 case "target":
                 case "crate":
                     Range(world, cells, values, count++);
+                    break;
+                case "green":
+                    Green(cells, values, count++);
                     break;
             }
         }

@@ -267,6 +267,7 @@ public static partial class MainUIScene
                 break;
             case BattleWindow battle:
                 Toolbar(battle, "battleToolbar", typeof(BattleToolbar), battleModes);
+                battle.greenWizzard = Scenes.Button(battle.gameObject, "greenWizzard", "Tutorial");
                 break;
             case LobbyWindow lobby:
                 List(lobby, "list", typeof(LobbyListMgr));

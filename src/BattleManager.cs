@@ -27,6 +27,21 @@ public static class BattleManager
 
         EventManager.AddListener(BattleEvent.Battle_Quit, onBattleQuit);
         EventManager.AddListener(OfflineEvents.RangeMode, onRangeMode);
+        EventManager.AddListener(OfflineEvents.GreenMode, onGreenMode);
+    }
+
+    /// <summary>
+    /// The beginner's fight is the fight of the robot level open to the role, with the tutorial's
+    /// steps (AGreenGuider) before it.
+    /// </summary>
+    private static void onGreenMode(GameEvent e)
+    {
+        com.syvanex.data.AILevel level = RobotConfigs.Instance.GetAILevel(RobotLevelData.OpenID);
+        OfflineData.Enlist(level);
+        CurrentRoom.instance.mapid = level.mapId;
+        AGreenGuider.Reset(false);
+        Status.mode = OfflineEvents.GreenMode;
+        ClientManager.LoadLevelAsync(false);
     }
 
     /// <summary>

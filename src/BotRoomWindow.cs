@@ -29,12 +29,7 @@ public class BotRoomWindow : Window
     protected override IEnumerator RenderTask()
     {
         level = RobotConfigs.Instance.GetAILevel(RobotLevelData.SelectedID);
-        OfflineData.Reset();
-        OfflineData.LevelID = level.id;
-        for (int i = 0; i < level.alliance; i++)
-            OfflineData.AddRobot(OfflineAssist.RandomPrototype(1), 1);
-        for (int i = 0; i < level.rebel; i++)
-            OfflineData.AddRobot(OfflineAssist.RandomPrototype(2), 2);
+        OfflineData.Enlist(level);
 
         levelName.text = level.name;
         mapName.text = CsGameRuleMgr.instance.getMap(level.mapId).name;

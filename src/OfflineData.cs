@@ -81,4 +81,17 @@ public static class OfflineData
     {
         robots.Remove(roleid);
     }
+
+    /// <summary>
+    /// A fight of the robot level: its robots of each side, drawn at random.
+    /// </summary>
+    public static void Enlist(com.syvanex.data.AILevel level)
+    {
+        Reset();
+        LevelID = level.id;
+        for (int i = 0; i < level.alliance; i++)
+            AddRobot(OfflineAssist.RandomPrototype(1), 1);
+        for (int i = 0; i < level.rebel; i++)
+            AddRobot(OfflineAssist.RandomPrototype(2), 2);
+    }
 }

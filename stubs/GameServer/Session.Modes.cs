@@ -1,4 +1,5 @@
-// Plain stand-in of the game's servers: the shooting range's results, from the client's own tables.
+// Plain stand-in of the game's servers: the shooting range's results, from the client's own tables,
+// and the beginner's guide and fight as each role went through them.
 using System;
 using System.Linq;
 using com.syvanex.data;
@@ -10,6 +11,15 @@ namespace GameServer
     {
         /// <summary>The role's best shooting-range score.</summary>
         public int rangeRecord;
+
+        /// <summary>
+        /// The step the role reached in the lobby's beginner guide: one whose guide has no steps
+        /// (the client's GreenHandWizzard here) starts past it, at its end (14).
+        /// </summary>
+        public int freshmanProgress = 14;
+
+        /// <summary>The beginner's fight played through (CsFreshmanResult.RES_FINISH).</summary>
+        public bool freshmanFinished;
     }
 
     public partial class Session
@@ -21,8 +31,25 @@ namespace GameServer
                 case CsRangeResult range:
                     RangeResult(range);
                     return true;
+                case CsFreshmanProgress progress when account != null && account.role != null:
+                    account.role.freshmanProgress = progress.progress;
+                    return true;
+                case CsFreshmanResult result when account != null && account.role != null:
+                    server.Log("beginner's fight of " + account.name + ": " + (result.result == CsFreshmanResult.RES_FINISH ? "finished" : result.result == CsFreshmanResult.RES_START ? "started" : "skipped"));
+                    account.role.freshmanFinished |= result.result == CsFreshmanResult.RES_FINISH;
+                    return true;
             }
             return false;
+        }
+
+        /// <summary>
+        /// The guide's step at login; once the beginner's fight was played through, the end of
+        /// everything (int.MaxValue), which takes the fight's entry off the battle window.
+        /// </summary>
+        void SendFreshman()
+        {
+            Role role = account.role;
+            Send(new ScFreshmanProgress(role.freshmanFinished ? int.MaxValue : role.freshmanProgress));
         }
 
         /// <summary>

@@ -187,6 +187,7 @@ namespace GameServer
             SendSocialState();
             SendSocietyState();
             SendRobotLevel();
+            SendFreshman();
             Send(role.stat);
             SendRecharge();
             SendUpgrade();

@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine (the Unity host is not available here): colliders as plain shapes, the scene queries (ray, sphere cast,
-// overlap) against them by layer mask, and a character controller that stops at them. Rigidbodies keep their data: nothing is
-// simulated and no trigger or collision message is sent.
+// overlap) against them by layer mask, and a character controller that stops at them and tells the trigger colliders it
+// enters or leaves (OnTriggerEnter/OnTriggerExit, to both). Rigidbodies keep their data: nothing is simulated and no
+// collision message is sent.
 using System;
 using System.Collections.Generic;
 
@@ -185,8 +186,19 @@ namespace UnityEngine
             isGrounded = (flags & CollisionFlags.Below) != 0;
             collisionFlags = flags;
             foreach (var hit in touched) gameObject.SendMessage("OnControllerColliderHit", hit, SendMessageOptions.DontRequireReceiver);
+            foreach (Collider other in Physics.Live(Physics.AllLayers))
+            {
+                if (!other.isTrigger || other == this) continue;
+                bool overlaps = Shape.Contact(Shape, other.Shape, out _, out _, out _);
+                string message = overlaps && triggers.Add(other) ? "OnTriggerEnter" : !overlaps && triggers.Remove(other) ? "OnTriggerExit" : null;
+                if (message == null) continue;
+                other.gameObject.SendMessage(message, this, SendMessageOptions.DontRequireReceiver);
+                gameObject.SendMessage(message, other, SendMessageOptions.DontRequireReceiver);
+            }
             return flags;
         }
+
+        readonly HashSet<Collider> triggers = new HashSet<Collider>();   // the trigger colliders it is in
     }
 
     public sealed class Rigidbody : Component
