@@ -7,9 +7,9 @@ using UnityEngine;
 
 /// <summary>
 /// The console as the screen: every visible label is printed when it comes into sight and when its
-/// text changes (a message of the notice board as "notice"), so is the window, dialog, modal and
-/// form in front when it changes (and a line when the config tables have loaded), and lines typed
-/// on the input act on the scene:
+/// text changes (a message of the notice board as "notice"), so is every visible bar whose fill
+/// changed (in percent), so is the window, dialog, modal and form in front when it changes (and a
+/// line when the config tables have loaded), and lines typed on the input act on the scene:
 ///   click NAME        taps the visible object NAME, or the button showing the text NAME
 ///   type NAME TEXT    types TEXT into the visible input field NAME
 ///   slide NAME VALUE  moves the visible slider NAME to VALUE (0 to 1)
@@ -22,6 +22,7 @@ using UnityEngine;
 public class HostConsole : MonoBehaviour
 {
     readonly Dictionary<UILabel, string> shown = new Dictionary<UILabel, string>();
+    readonly Dictionary<UISlider, int> filled = new Dictionary<UISlider, int>();
     CsRoleMgr roles;
     Component window, dialog, modal, form;
     static readonly Queue<string> commands = new Queue<string>();
@@ -155,6 +156,12 @@ public class HostConsole : MonoBehaviour
             shown[label] = label.text;
             string name = NGUITools.FindInParents<HUDMessage>(label.gameObject) != null ? "notice" : label.name;
             Debug.Log("[screen] " + name + ": " + label.text);
+        }
+        foreach (var bar in FindObjectsOfType<UISlider>())
+        {
+            int fill = Mathf.RoundToInt(bar.sliderValue * 100f), was;
+            if (!filled.TryGetValue(bar, out was) || was != fill)
+                Debug.Log("[screen] " + bar.name + ": " + (filled[bar] = fill) + "%");
         }
     }
 }
