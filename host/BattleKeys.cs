@@ -10,6 +10,7 @@ using UnityEngine;
 ///   jump                                    A
 ///   reload                                  X: fills the clip
 ///   throw                                   taps the battle UI's grenade button
+///   where                                   prints where each fighter in sight is, and his health
 /// </summary>
 public static class BattleKeys
 {
@@ -49,6 +50,15 @@ public static class BattleKeys
             case "throw":
                 var grenade = GameObject.Find("GameUI(Clone)/Camera/Operations/Grenade");
                 return grenade != null && UICamera.Click(grenade);
+            case "where":
+                foreach (Warrior warrior in ClientManager.AllPlayers)
+                {
+                    var data = client.DataPool.GetPlayerData(warrior.roleid);
+                    Vector3 at = warrior.transform.position;
+                    Debug.Log(string.Format(System.Globalization.CultureInfo.InvariantCulture, "[screen] {0}: at ({1:0.#}, {2:0.#}, {3:0.#}), hp {4:0}",
+                        data != null ? data.name : warrior.roleid.ToString(), at.x, at.y, at.z, data != null ? data.hp : 0f));
+                }
+                return true;
         }
         return false;
     }

@@ -277,6 +277,9 @@ public static partial class MainUIScene
             case RewardRobotDialog reward:
                 FurnishReward(reward);
                 break;
+            case RewardDialog result:
+                FurnishFightResult(result);
+                break;
             case RankingWindow _:
             case MyCardWindow _:
             case ClanWindow _:

@@ -16,13 +16,14 @@ public partial class RoomServer
 
     /// <summary>
     /// The game server put the role into a room's fight: the room server is connected and logged
-    /// into with the fight's token.
+    /// into with the fight's token, and the position reports go to it over UDP.
     /// </summary>
     public void SetLoginInfo(ScLoginRoom info)
     {
         loginInfo = info;
         willClosed = false;
         SetAddress(info.ip, (short)info.port);
+        UdpChannel.instance.SetServerAddr(info.ip, info.port);
         Connect();
         loginPending = true;
     }

@@ -58,7 +58,16 @@ public class UdpChannel
     private void OnReceive(IAsyncResult result)
     {
         result.AsyncWaitHandle.Close();
-        var bytes = client.EndReceive(result, ref remoteAddr);
+        byte[] bytes;
+        try
+        {
+            // the receive belongs to the socket it was started on, which Send may have closed since
+            bytes = ((UdpClient)result.AsyncState).EndReceive(result, ref remoteAddr);
+        }
+        catch (Exception e) when (e is ObjectDisposedException || e is SocketException)
+        {
+            return;
+        }
         if (!remoteAddr.Equals(serverAddr))
         {
             return;

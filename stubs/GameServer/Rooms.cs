@@ -59,9 +59,13 @@ namespace GameServer
             get { return info.gamemode != RoomInfo.MODE_KILLMATCH && info.gamemode != RoomInfo.MODE_BIOCHEMISTRY && info.gamemode != RoomInfo.MODE_TERMINATOR; }
         }
 
+        /// <summary>The members and the robots by role id (a robot's is its RobotDesc id).</summary>
         public Dictionary<int, PlayerInfo> Players()
         {
-            return members.ToDictionary(m => m.role.id, m => m.Info());
+            var players = members.ToDictionary(m => m.role.id, m => m.Info());
+            foreach (RoomRobot r in robots)
+                players[r.robotid] = new PlayerInfo(r.pro, new Dictionary<int, com.syvanex.equip.SubjoinMap>(), 0, r.side);
+            return players;
         }
 
         public RoomStatus Status()
@@ -97,11 +101,12 @@ namespace GameServer
         }
     }
 
-    /// <summary>A robot a room fights with: its RobotDesc row and its side.</summary>
+    /// <summary>A robot a room fights with: its RobotDesc row, its side, and its name and rank as players see them.</summary>
     public class RoomRobot
     {
         public int robotid;
         public int side;
+        public com.syvanex.user.Property pro;
     }
 
     /// <summary>A kick vote: who launched it against whom, the ballots, and the accepts it needs.</summary>
@@ -417,7 +422,7 @@ namespace GameServer
             else
             {
                 foreach (RobotDesc robot in catalog.Rows<RobotDesc>(typeof(RobotDescMgr)).Take(first.members.Count))
-                    room.robots.Add(new RoomRobot { robotid = robot.id, side = RoomInfo.SIDE_TERRIST });
+                    room.robots.Add(new RoomRobot { robotid = robot.id, side = RoomInfo.SIDE_TERRIST, pro = new com.syvanex.user.Property { name = robot.name, rank = first.members[0].pro.rank } });
             }
             first.queued = null;
             if (second != null)

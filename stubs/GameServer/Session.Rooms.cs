@@ -161,7 +161,7 @@ namespace GameServer
         }
 
         /// <summary>Takes the role out of its room, if any.</summary>
-        void LeaveRoom()
+        internal void LeaveRoom()
         {
             Room room = Lobby.RoomOf(Me.id);
             if (room == null)
@@ -228,9 +228,10 @@ namespace GameServer
             Lobby.Start(room);
             server.Log("room " + room.id + " started: level " + room.info.levelid + ", " + string.Join(", ", room.members.Select(m => m.role.pro.name + " side " + m.side))
                 + (room.robots.Count > 0 ? ", robots " + string.Join(", ", room.robots.Select(r => r.robotid + " side " + r.side)) : "")
-                + "; room server 127.0.0.1:" + server.settings.RoomPort);
+                + "; room server 127.0.0.1:" + server.RoomPort);
+            server.OpenFight(room);
             foreach (Member m in room.members)
-                server.Forward(m.role.id, new ScLoginRoom(room.id, "127.0.0.1", server.settings.RoomPort, m.token, room.info.levelid));
+                server.Forward(m.role.id, new ScLoginRoom(room.id, "127.0.0.1", server.RoomPort, m.token, room.info.levelid));
         }
 
         /// <summary>Moves the role to the other side when it has room for one more; else he gets his side back.</summary>

@@ -56,6 +56,7 @@ namespace GameServer
             int period = (int)(settings.KeepAlive * 1000);
             keepAlive = new Timer(_ => SendKeepAlive(), null, period, period);
             StartActivities();
+            StartRoomServer();
             Log("game-server stand-in: http " + Url + "/ (forceup, serverlist, update/files), tcp 127.0.0.1:" + TcpPort);
         }
 
@@ -63,6 +64,7 @@ namespace GameServer
         {
             keepAlive?.Dispose();
             StopActivities();
+            StopRoomServer();
             tcp?.Stop();
             http?.Close();
             DropConnections();

@@ -1,0 +1,26 @@
+using UnityEngine;
+using static Scenes;
+
+public static partial class MainUIScene
+{
+    /// <summary>
+    /// A room fight's result: its record tab's list of every fighter's record, with the row it
+    /// clones showing the fighter's name, kills, deaths and score on his side's background, and
+    /// the equipment-loss tab's list with its row.
+    /// </summary>
+    static void FurnishFightResult(RewardDialog reward)
+    {
+        var record = Part(reward, "recordPanel", typeof(BattleRecordPanel)).GetComponent<BattleRecordPanel>();
+        List(record, "list", typeof(BattleRecordListMgr));
+        var row = Child(record.gameObject, "RecordItem", false);
+        Child(row, "bg", true).AddComponent<UISprite>();
+        row.AddComponent<BattleRecordListItem>();
+        record.list.listItemPrefab = row;
+
+        var loss = Part(reward, "equipLossPanel", typeof(EquipLossPanel)).GetComponent<EquipLossPanel>();
+        List(loss, "list", typeof(EquipLossListMgr));
+        var lossRow = Child(loss.gameObject, "LossItem", false);
+        lossRow.AddComponent<EquipLossListItem>();
+        loss.list.listItemPrefab = lossRow;
+    }
+}

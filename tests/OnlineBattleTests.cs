@@ -1,0 +1,210 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.Serialization.Formatters.Binary;
+using client;
+using com.syvanex.fight;
+using com.syvanex.gclient;
+using com.syvanex.room;
+using GameServer;
+using UnityEngine;
+using Xunit;
+using static Frames;
+
+/// <summary>
+/// A room's fight as the program plays it: the game logged in as Alice through the real GsServer,
+/// its room started with Bob (a plain link to the game-server stand-in, then to its room server),
+/// the level loaded through the GameLoading scene, and the fight played through the real
+/// RoomServer, UdpChannel and ClientManager against the stand-in's room server.
+/// </summary>
+[Collection("Game")]
+public class OnlineBattleTests : IDisposable
+{
+    readonly string dir = Path.Combine(Path.GetTempPath(), "online-tests-" + Guid.NewGuid().ToString("N"));
+    readonly StandInServer server;
+    readonly List<Peer> peers = new List<Peer>();
+    readonly int me;
+
+    public OnlineBattleTests()
+    {
+        Directory.CreateDirectory(dir);
+        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
+        Engine.Reset();
+        ThreadSyncher.Clear();
+        DataMaker.Make(AssetLoader.resourceRoot);
+        using (var file = File.OpenRead(Path.Combine(AssetLoader.resourceRoot, "Configs.bytes")))
+            Config.initGameData((Dictionary<Type, object>)new BinaryFormatter().Deserialize(file));
+        GameData.InitInstance();
+        CsRoleMgr.InitInstance();
+        Scenes.Register();
+        Engine.RegisterScene("Blank", () => { });
+        server = new StandInServer(new GameServer.Settings { HttpPort = 0, TcpPort = 0, RoomPort = 0 }) { Log = _ => { } };
+        server.Start();
+        CurrentRoom.Reset();
+
+        Peer("alice").Dispose();
+        PlayerPrefs.SetString("UserName", "alice");
+        PlayerPrefs.SetString("Password", "pw");
+        UnityEngine.Object.DontDestroyOnLoad(new GameObject("ThirdPartyDelegate").AddComponent<DefaultDelegate>().gameObject);
+        UnityEngine.Object.DontDestroyOnLoad(new GameObject("ThreadSyncher").AddComponent<ThreadSyncher>().gameObject);
+        GsServer.Instance.SetHost("127.0.0.1", (short)server.TcpPort);
+        GsServer.Instance.Login();
+        TickUntil(() => UserManager.userInfo != null && UserManager.GetUserId() != 0);
+        me = UserManager.GetUserId();
+    }
+
+    public void Dispose()
+    {
+        foreach (Peer peer in peers)
+            peer.Dispose();
+        GsServer.Instance.Close();
+        RoomServer.Instance.Close();
+        ThreadSyncher.Pause = false;
+        server.Stop();
+        Application.LoadLevel("Blank");
+        Engine.Tick();
+        Engine.Reset();
+        Status.Reset();
+        CurrentRoom.Reset();
+        UserManager.userInfo = null;
+        Config.initGameData(null);
+        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
+        Directory.Delete(dir, true);
+    }
+
+    Peer Peer(string name)
+    {
+        var peer = new Peer(server.TcpPort, name);
+        peers.Add(peer);
+        return peer;
+    }
+
+    /// <summary>
+    /// Alice's room on line 2 with Bob on the other side is started: the game loads the level and
+    /// logs in to the room server; Bob logs in with his token over a link of his own.
+    /// </summary>
+    Peer StartFight(Peer bob)
+    {
+        FightManager.CreateRoom(2);
+        TickUntil(() => CurrentRoom.instance.roomInfo != null);
+        bob.Send(new CsJoinRoom(CurrentRoom.instance.id, ""));
+        bob.Expect<ScJoinRoomRes>();
+        bob.Send(new CsSetReadyState(1, CurrentRoom.instance.id));
+        TickUntil(() => CurrentRoom.instance.isReady(bob.RoleId));
+        FightManager.Ready(1, CurrentRoom.instance.id);
+        ScLoginRoom login = bob.Expect<ScLoginRoom>();
+        var link = new Peer(new TcpClient("127.0.0.1", login.port));
+        peers.Add(link);
+        link.Send(new CsLogin(login.token, "bob", bob.RoleId));
+        Assert.Equal(ScLoginRet.JOIN_SUCCESS, link.Expect<ScLoginRet>().retcode);
+        TickUntil(() => ClientManager.GetUser() != null && ClientManager.GetPlayer(bob.RoleId) != null, 30000);
+        return link;
+    }
+
+    [Fact]
+    public void BothSpawnOnTheirSidesAndAShotTakesTheTablesDamageUntilItKills()
+    {
+        Peer bob = Peer("bob");
+        Peer link = StartFight(bob);
+        Warrior hero = ClientManager.GetUser();
+        Assert.Equal(me, hero.roleid);
+        Assert.Contains(Level.Instance.PolicePoints, p => (p.position - hero.transform.position).magnitude < 0.5f);
+        Assert.Contains(Level.Instance.TerristPoints, p => (p.position - ClientManager.GetPlayer(bob.RoleId).transform.position).magnitude < 0.5f);
+        Assert.Equal(me, link.Expect<ScBorn>(b => b.roleid == me).roleid);
+
+        // the training rifle's 40 on the head (coefficient 2), twice: the second kills
+        var head = new List<TargetHit> { new TargetHit(bob.RoleId, 30f, 1, new Vec3(), new Vec3()) };
+        hero.Shoot(hero.transform.position, Vector3.forward, head);
+        Assert.Equal(80f, link.Expect<ScShoot>().shoot.targets.Single().hpdamage);
+        TickUntil(() => DataPool.GetPlayerData(bob.RoleId).hp == 20f);
+        hero.Shoot(hero.transform.position, Vector3.forward, head);
+        ScKill kill = link.Expect<ScKill>();
+        Assert.Equal(new[] { bob.RoleId, me, Consts.InitialWeapon, ScKill.SHOOT_HEAD }, new[] { kill.roleid, kill.killerid, kill.weaponid, kill.killtype });
+        TickUntil(() => DataPool.HeroData.killnum == 1 && !DataPool.IsAlive(bob.RoleId));
+        Assert.Equal(1, DataPool.GetPlayerData(bob.RoleId).deathtimes);
+    }
+
+    /// <summary>The training rifle's shot on Bob's head: 80 of his 100.</summary>
+    void HeadShot(int target)
+    {
+        Warrior hero = ClientManager.GetUser();
+        hero.Shoot(hero.transform.position, Vector3.forward, new List<TargetHit> { new TargetHit(target, 30f, 1, new Vec3(), new Vec3()) });
+    }
+
+    [Fact]
+    public void TheRoundEndsAtItsKillsAndTheGameGoesBackToTheMainUIWithTheResult()
+    {
+        Peer bob = Peer("bob");
+        Peer link = StartFight(bob);
+        lock (server.lobby.sync)
+            server.fights.Values.Single().killsToWin = 1;
+        HeadShot(bob.RoleId);
+        TickUntil(() => DataPool.GetPlayerData(bob.RoleId).hp == 20f);
+        HeadShot(bob.RoleId);
+        Assert.Equal(RoomInfo.SIDE_POLISE, link.Expect<ScRoundEnd>().winside);
+        link.Expect<ScFightEnd>();
+        ScFightResult result = bob.Expect<ScFightResult>();
+        Assert.Equal(new[] { RoomInfo.SIDE_POLISE, 1, 1 }, new[] { result.winside, result.resulttable[me].killcount, result.resulttable[bob.RoleId].diecount });
+        TickUntil(() => Application.loadedLevelName == "MainUI" && DialogMgr.currentDialog is RewardDialog, 30000);
+        Assert.True(CurrentRoom.instance.isMyWin);
+        Assert.False(RoomServer.Instance.IsConnected);
+        lock (server.lobby.sync)
+            Assert.False(server.lobby.rooms.Values.Single().started);
+    }
+
+    [Fact]
+    public void APlayerWhoQuitsIsGoneFromTheOthersBoardAndTheRoom()
+    {
+        Peer bob = Peer("bob");
+        Peer link = StartFight(bob);
+        link.Send(new RoleQuit(bob.RoleId));
+        Assert.Equal(bob.RoleId, link.Expect<RoleQuit>().roleid);
+        TickUntil(() => ClientManager.GetPlayer(bob.RoleId) == null && DataPool.GetPlayerData(bob.RoleId) == null && !CurrentRoom.instance.isExist(bob.RoleId));
+        Assert.Empty(DataPool.GetPlayerDatas(RoomInfo.SIDE_TERRIST));
+    }
+
+    [Fact]
+    public void ADroppedRoomLinkIsNotTakenBackAndTheGameSaysSoAndGoesBackToTheMainUI()
+    {
+        StartFight(Peer("bob"));
+        server.DropRoomLinks();
+        TickUntil(() => DialogMgr.currentDialog is FailedConnectionDialog);
+        Assert.Equal("The connection to the battle server was lost.", ((FailedConnectionDialog)DialogMgr.currentDialog).failedContent.text);
+        UICamera.Click(DialogMgr.currentDialog.transform.FindChild("Comfirm").gameObject);
+        TickUntil(() => Application.loadedLevelName == "MainUI", 30000);
+    }
+
+    [Fact]
+    public void TheRobotsOfAMatchAreHandedToAPlayerWhoRunsThem()
+    {
+        RankManager.Create(eRankType.AI);
+        RankManager.Ready();
+        TickUntil(() => Level.Instance != null && ClientManager.AllPlayers.Length == 2, 30000);
+        Warrior robot = ClientManager.AllPlayers.Single(w => w.roleid != me);
+        Assert.True(DataPool.IsRobot(robot.roleid));
+        Assert.NotNull(robot.GetComponent<Robot>());
+        Assert.Equal(new object[] { "Bot", RoomInfo.SIDE_TERRIST }, new object[] { DataPool.GetPlayerData(robot.roleid).name, DataPool.GetPlayerData(robot.roleid).side });
+    }
+
+    [Fact]
+    public void AMoveReportedOverUdpMovesThePlayerOnTheOthersScreen()
+    {
+        Peer bob = Peer("bob");
+        StartFight(bob);
+        Warrior body = ClientManager.GetPlayer(bob.RoleId);
+        // sent again each frame until the room server knows where Alice's own reports come from
+        var report = new CsRoleStatusReport(bob.RoleId, new RoleSyncStatus(new Vec4(20000, 0, 0, 0), new Vec3(300, 0, 1500), new Vec3()), 0);
+        using (var udp = new UdpClient())
+        {
+            byte[] frame = FrameReader.Frame(report);
+            TickUntil(() =>
+            {
+                udp.Send(frame, frame.Length, new IPEndPoint(IPAddress.Loopback, server.RoomPort));
+                return (body.transform.position - new Vector3(3f, 0f, 15f)).magnitude < 0.5f;
+            });
+        }
+    }
+}
