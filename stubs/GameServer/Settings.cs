@@ -33,7 +33,7 @@ namespace GameServer
         public string Activities = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "activities.txt");
         /// <summary>Rows of a page of a server-wide chart.</summary>
         public int ChartPageSize = 10;
-        /// <summary>Port of the room server a started room's members are sent to (ScLoginRoom), on 127.0.0.1.</summary>
+        /// <summary>Port of the room server a started room's members are sent to (ScLoginRoom), on 127.0.0.1, TCP and UDP; 0 picks a free one.</summary>
         public int RoomPort = 29001;
 
         public static Settings Parse(string[] args)
