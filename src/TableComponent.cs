@@ -58,24 +58,28 @@ public partial class TableComponent<T>: MonoBehaviour
     }
 
     /// <summary>
-    /// Builds one item for each entry of the data, in order.
+    /// Makes an item for each entry of the data, in order, in place of those shown before; the one
+    /// holding selectedData comes selected.
     /// </summary>
     public virtual IEnumerator RenderTask()
     {
+        T selected = selectedData;
         Reset();
-        if (mData == null) yield break;
-        for (int i = 0; i < mData.size; i++)
+        for (int i = 0; mData != null && i < mData.size; i++)
         {
             var item = CreateListItem();
             item.SetDataSource(mData.buffer[i]);
-            var crt = item.Render(this);
-            if (crt != null) yield return crt;
-            item.gameObject.SetActive(true);
-            AddChild(item);
             UIEventListener.Get(item.gameObject).onClick += onSelected;
             renderedItems.AddLast(item);
+            var crt = item.Render(this);
+            if (crt != null)
+                yield return crt;
+            item.gameObject.SetActive(true);
+            AddChild(item);
+            if (EqualityComparer<T>.Default.Equals(item.data, selected))
+                onSelected(item.gameObject);
         }
-        Repostion();
+        grid.Reposition();
     }
     private void AddChild(BaseListItem<T> item)
     {

@@ -121,7 +121,7 @@ public partial class LobbyTests
         Assert.Null(DialogMgr.currentDialog);
         Assert.Equal("ConfirmBox", ModalMgr.currentDialog.name);
         Back();
-        Assert.Null(ModalMgr.currentDialog);
+        Assert.True(ModalMgr.currentDialog == null);
         Assert.Equal("SlotForm", FormMgr.Current.name);
         Back();
         Assert.Null(FormMgr.Current);

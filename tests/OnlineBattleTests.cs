@@ -41,7 +41,8 @@ public class OnlineBattleTests : IDisposable
         CsRoleMgr.InitInstance();
         Scenes.Register();
         Engine.RegisterScene("Blank", () => { });
-        server = new StandInServer(new GameServer.Settings { HttpPort = 0, TcpPort = 0, RoomPort = 0 }) { Log = _ => { } };
+        // keep-alives often enough that the game's frames, which run ahead of real time, see no silence
+        server = new StandInServer(new GameServer.Settings { HttpPort = 0, TcpPort = 0, RoomPort = 0, KeepAlive = 0.5 }) { Log = _ => { } };
         server.Start();
         CurrentRoom.Reset();
 

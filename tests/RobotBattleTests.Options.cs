@@ -12,12 +12,7 @@ public partial class RobotBattleTests
     [Fact]
     public void TheBattleOptionsSetTheSavedSettingsAndSurrenderAsksThenReturnsToTheMainUIAsALoss()
     {
-        Application.LoadLevel("MainUI");
-        TickUntil(() => WindowMgr.current != null && !WindowMgr.isAnimationPlaying);
-        RobotLevelData.SelectLevel(1);
-        WindowMgr.LoadWindow("BotRoomWindow");
-        TickUntil(() => GameObject.Find("MainUI/BotRoomWindow/levelName").GetComponent<UILabel>().text == "Recruit");
-        Assert.True(UICamera.Click(GameObject.Find("MainUI/BotRoomWindow/start")));
+        EnterLevel();
         TickUntil(() => GameObject.Find("TopPanel/Options") != null, 30000);
 
         Assert.True(UICamera.Click(GameObject.Find("TopPanel/Options")));
