@@ -170,12 +170,17 @@ public class SocialTests : IDisposable
         return HUDMsgManager.Instance.GetComponentsInChildren<UILabel>().Any(l => l.text == TextPool.Get(text));
     }
 
-    /// <summary>The chat board, opened on the world channel from the brief line.</summary>
+    /// <summary>
+    /// The chat board, opened on the world channel from the brief line, once it shows the lines
+    /// kept before (a line coming while it still draws them waits for a drag).
+    /// </summary>
     static TalkBoard OpenChat()
     {
         Click(Find<ChatBrief>().bg);
         TickUntil(() => Find<TalkBoard>() != null);
-        return Find<TalkBoard>();
+        TalkBoard board = Find<TalkBoard>();
+        TickUntil(() => board.list.GetListItems().size == TalkManager.GetMessages(TalkChannel.World).Count);
+        return board;
     }
 
     /// <summary>The board's line of that text; null while none shows it.</summary>
