@@ -7,9 +7,10 @@ using UnityEngine;
 
 /// <summary>
 /// The console as the screen: every visible label is printed when it comes into sight and when its
-/// text changes (a message of the notice board as "notice"), and every visible texture by the name
-/// of the image it now shows; so is the window, dialog, modal and form in front when it changes
-/// (and a line when the config tables have loaded), and lines typed on the input act on the scene:
+/// text changes (a message of the notice board as "notice"), every visible texture by the name of
+/// the image it now shows and every visible bar whose fill changed (in percent); so is the window,
+/// dialog, modal and form in front when it changes (and a line when the config tables have loaded),
+/// and lines typed on the input act on the scene:
 ///   click NAME        taps the visible object NAME, or the button showing the text or image NAME
 ///   type NAME TEXT    types TEXT into the visible input field NAME
 ///   slide NAME VALUE  moves the visible slider NAME to VALUE (0 to 1)
@@ -23,6 +24,7 @@ public class HostConsole : MonoBehaviour
 {
     readonly Dictionary<UILabel, string> shown = new Dictionary<UILabel, string>();
     readonly Dictionary<UITexture, Texture> shownImages = new Dictionary<UITexture, Texture>();
+    readonly Dictionary<UISlider, int> filled = new Dictionary<UISlider, int>();
     CsRoleMgr roles;
     Component window, dialog, modal, form;
     static readonly Queue<string> commands = new Queue<string>();
@@ -167,6 +169,12 @@ public class HostConsole : MonoBehaviour
                 continue;
             shownImages[texture] = texture.mainTexture;
             Debug.Log("[screen] " + texture.name + ": " + texture.mainTexture.name);
+        }
+        foreach (var bar in FindObjectsOfType<UISlider>())
+        {
+            int fill = Mathf.RoundToInt(bar.sliderValue * 100f), was;
+            if (!filled.TryGetValue(bar, out was) || was != fill)
+                Debug.Log("[screen] " + bar.name + ": " + (filled[bar] = fill) + "%");
         }
     }
 }

@@ -197,11 +197,13 @@ public static partial class MainUIScene
         Add(formRoot, "FormMgr");
         var slotForm = Child(formRoot, "SlotForm", false);
         slotForm.AddComponent<UIPanel>();
-        Add(slotForm, "SlotForm");
+        Furnish(Add(slotForm, "SlotForm"));
 
         BuildSocial(chat, dialogRoot, modalRoot);
         BuildBoards(camera, dialogRoot, modalRoot);
-        Notices.Build(root);
+        BuildGuild(dialogRoot, modalRoot);
+        // on a root of its own, so the messages show over a form, which hides the MainUI
+        Notices.Build(new GameObject("Notices"));
     }
 
     /// <summary>
@@ -212,6 +214,7 @@ public static partial class MainUIScene
     static void Furnish(Component screen)
     {
         FurnishRank(screen);
+        FurnishUpgrade(screen);
         switch (screen)
         {
             case ShopWindow shop:
@@ -274,6 +277,9 @@ public static partial class MainUIScene
             case BotRoomWindow room:
                 FurnishRoom(room);
                 break;
+            case RewardRobotDialog reward:
+                FurnishReward(reward);
+                break;
             case RankingWindow _:
             case MyCardWindow _:
             case ClanWindow _:
@@ -297,6 +303,7 @@ public static partial class MainUIScene
         FurnishRooms(screen);
         FurnishSocial(screen);
         FurnishTasks(screen);
+        FurnishGuild(screen);
     }
 
     /// <summary>

@@ -81,7 +81,7 @@ namespace GameServer
         void Handle(xio.Protocol p)
         {
             if (HandleRooms(p)) return;
-            if (HandleSocial(p)) return;
+            if (HandleSocial(p) || HandleSociety(p)) return;
             switch (p)
             {
                 case CsLogin login:
@@ -105,6 +105,8 @@ namespace GameServer
                     if (account != null && account.role != null && account.role.id == rejoin.roleid) SendState();
                     break;
                 case xio.Protocol other when HandleInventory(other):
+                    break;
+                case xio.Protocol other when HandleUpgrade(other):
                     break;
                 case com.syvanex.chart.CsGetChart chart:
                     GetChart(chart);
@@ -181,9 +183,11 @@ namespace GameServer
             Send(new com.syvanex.item.ScAcountSync(role.gold, role.money, role.diamond));
             SendInventory();
             SendSocialState();
+            SendSocietyState();
             SendRobotLevel();
             Send(role.stat);
             SendRecharge();
+            SendUpgrade();
         }
     }
 }
