@@ -377,7 +377,7 @@ namespace GameServer
                     break;
                 case CsAIJoin join when (f = Get(join.roleid)) != null && f.Robot && f.manager == me.roleid:
                     f.joined = true;
-                    if (stage == Stage.Running && !f.born)
+                    if (stage == Stage.Running && !f.record.alive && f.bornAt < 0)
                         f.bornAt = server.Now;
                     break;
                 case RoleQuit quit when quit.roleid == me.roleid:
