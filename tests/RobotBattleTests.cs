@@ -130,7 +130,7 @@ public partial class RobotBattleTests : IDisposable
         Assert.Equal("MainUI", Application.loadedLevelName);
         Assert.True(RobotLevelData.IsMyWin);
         Assert.Equal(TextPool.Get(301, 1, 100, TextPool.GetConcept(1), 0), reward.labelFirstWin.text);
-        Assert.Equal(100, UserManager.userInfo.gold);
+        Assert.Equal(server.settings.StartMoney + 100, UserManager.userInfo.money);
         Assert.Equal(2, RobotLevelData.OpenID);
     }
 }

@@ -37,8 +37,7 @@ namespace GameServer
                 Send(new ScRobotLevelReward(result.score, 0, 0, result.level, 0, 0));
                 return;
             }
-            role.gold += level.rewardGold;
-            role.diamond += level.rewardGem;
+            role.Earn(new Cost(level.rewardGem, level.rewardBloodGem, level.rewardGold));
             if (RobotLevels.Any(l => l.id == level.id + 1))
                 role.robotLevel = level.id + 1;
             Send(new ScRobotLevelReward(result.score, level.rewardGold, level.rewardBloodGem, level.id, 0, level.rewardGem));
