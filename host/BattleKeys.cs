@@ -10,6 +10,7 @@ using UnityEngine;
 ///   jump                                    A
 ///   reload                                  X: fills the clip
 ///   throw                                   taps the battle UI's grenade button
+///   bomb [FRAMES]                           holds the pad's right key (330 frames, 11 s): plants or defuses the bomb
 ///   where                                   prints where each fighter in sight is, and his health
 /// </summary>
 public static class BattleKeys
@@ -46,6 +47,9 @@ public static class BattleKeys
                 return true;
             case "reload":
                 InputState.Press(KeyCode.JoystickButton2);
+                return true;
+            case "bomb":
+                InputState.Press(KeyCode.JoystickButton15, counted ? frames : 330);
                 return true;
             case "throw":
                 var grenade = GameObject.Find("GameUI(Clone)/Camera/Operations/Grenade");

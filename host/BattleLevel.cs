@@ -10,7 +10,7 @@ using static Scenes;
 /// its kind, then its values): Level with its AssetLoader, which holds the battle UI's bundle
 /// (GameUI) and the team mates' mark while the scene lasts; the server the map carries; the spawn points of each side under
 /// SpawnPoints/police and SpawnPoints/terrist; the islands robots patrol between; the world's
-/// solid boxes; the touch input (TouchManager); and the spectator camera "Seeker". Warriors and weapons come from their prefabs,
+/// solid boxes; the bomb sites (ABlastArea); the touch input (TouchManager); and the spectator camera "Seeker". Warriors and weapons come from their prefabs,
 /// loaded by name when the game spawns them. A shooting range adds its hero's spawn point, the
 /// holders of its targets' places (PanelNear ... PanelBoxOuter) and the targets' models
 /// (BattleLevel.Range.cs); a level the tutorial is played on, the tutorial's places
@@ -76,6 +76,12 @@ public static partial class BattleLevel
                     break;
                 case "green":
                     Green(cells, values, count++);
+                    break;
+                case "site":
+                    var site = Child(world, "site" + count++, true);
+                    site.transform.position = Position(values);
+                    site.AddComponent<BoxCollider>().size = new Vector3(values[3], values[4], values[5]);
+                    site.AddComponent<ABlastArea>();
                     break;
             }
         }

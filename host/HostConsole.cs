@@ -98,7 +98,7 @@ public class HostConsole : MonoBehaviour
         }
         if (BattleKeys.Execute(words))
             return;
-        Debug.Log("usage: click NAME | type NAME TEXT | slide NAME VALUE | drag NAME DX DY | look NAME | key KEY | quit  (NAME: a visible object) | battle keys: move, turn, fire, aim, jump, reload, throw");
+        Debug.Log("usage: click NAME | type NAME TEXT | slide NAME VALUE | drag NAME DX DY | look NAME | key KEY | quit  (NAME: a visible object) | battle keys: move, turn, fire, aim, jump, reload, throw, bomb");
     }
 
     // what the object shows: its slider's value, its button's state, or else where it is on its

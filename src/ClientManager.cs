@@ -1283,7 +1283,8 @@ public static class ClientManager
     /// </summary>
     public static void OnExplosiveCreated(GameObject bomb)
     {
-        RemoveExplosive();
+        if (explosive != null)
+            UnityEngine.Object.Destroy(explosive);
         explosive = bomb;
         bomb.transform.position = bombPos;
     }

@@ -21,7 +21,7 @@ using static Frames;
 /// RoomServer, UdpChannel and ClientManager against the stand-in's room server.
 /// </summary>
 [Collection("Game")]
-public class OnlineBattleTests : IDisposable
+public partial class OnlineBattleTests : IDisposable
 {
     readonly string dir = Path.Combine(Path.GetTempPath(), "online-tests-" + Guid.NewGuid().ToString("N"));
     readonly StandInServer server;
@@ -85,12 +85,14 @@ public class OnlineBattleTests : IDisposable
 
     /// <summary>
     /// Alice's room on line 2 with Bob on the other side is started: the game loads the level and
-    /// logs in to the room server; Bob logs in with his token over a link of his own.
+    /// logs in to the room server; Bob logs in with his token over a link of his own. The room
+    /// may be set up by Alice before Bob comes.
     /// </summary>
-    Peer StartFight(Peer bob)
+    Peer StartFight(Peer bob, Action setUp = null)
     {
         FightManager.CreateRoom(2);
         TickUntil(() => CurrentRoom.instance.roomInfo != null);
+        setUp?.Invoke();
         bob.Send(new CsJoinRoom(CurrentRoom.instance.id, ""));
         bob.Expect<ScJoinRoomRes>();
         bob.Send(new CsSetReadyState(1, CurrentRoom.instance.id));

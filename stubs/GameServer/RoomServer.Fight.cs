@@ -17,7 +17,7 @@ namespace GameServer
     /// loadout, actor and weapon he fights with, his armour, where he was last reported and when he
     /// is due to (re)spawn.
     /// </summary>
-    public class Fighter
+    public partial class Fighter
     {
         public int roleid;
         public string name;
@@ -57,7 +57,7 @@ namespace GameServer
     /// server. A player who quits leaves the fight and the room; one whose link drops, the fight.
     /// Callers hold the lobby's sync.
     /// </summary>
-    public class Fight
+    public partial class Fight
     {
         /// <summary>Seconds of the prepare step before a spawn (the client's prepare countdown).</summary>
         public const int PrepareTime = (int)ClientManager.PrapareAnimLength;
@@ -154,6 +154,7 @@ namespace GameServer
                 foreach (Fighter other in fighters.Where(o => o.born && o.record.alive))
                     link.Send(BornOf(other));
                 link.Send(new ScRoundStart(RemainingTime));
+                BombShow(link);
                 Manage();
                 f.prepareAt = server.Now;
             }
@@ -224,6 +225,7 @@ namespace GameServer
                     }
                     if (now >= roundEnd)
                         TimeOut();
+                    BombTick(now);
                     break;
             }
         }
@@ -236,6 +238,7 @@ namespace GameServer
             foreach (Fighter f in fighters.Where(f => f.Robot ? f.joined : f.link != null).ToList())
                 Born(f);
             Tell(new ScRoundStart(roundTime));
+            BombStart();
         }
 
         /// <summary>
@@ -366,6 +369,9 @@ namespace GameServer
                     Tell(new ScGrenadeExplode(f.roleid, blast.pos, blast.grenadeid, blast.serial, targets));
                     Kill(f, targets, blast.grenadeid);
                     break;
+                case CsBombOper oper when (f = Live(link, oper.roleid)) != null:
+                    BombOper(f, oper.operate);
+                    break;
                 case CsChooseEquip choose:
                     if (choose.equipindex >= 0 && choose.equipindex < me.role.loadouts.Count)
                         me.loadout = choose.equipindex;
@@ -461,6 +467,7 @@ namespace GameServer
 
         void Died(Fighter victim, Fighter killer, int weaponid, int hitpart)
         {
+            BombDropped(victim);
             victim.record.Killed();
             bool suicide = victim == killer;
             int combo = 0;
@@ -524,6 +531,8 @@ namespace GameServer
                 {
                     bool policeOut = !fighters.Any(f => f.side == RoomInfo.SIDE_POLISE && f.record.alive);
                     bool terristOut = !fighters.Any(f => f.side == RoomInfo.SIDE_TERRIST && f.record.alive);
+                    if (BombDecides(policeOut))
+                        return;
                     if (policeOut || terristOut)
                         End(policeOut && terristOut ? 0 : policeOut ? RoomInfo.SIDE_TERRIST : RoomInfo.SIDE_POLISE, 0);
                 }
@@ -537,6 +546,8 @@ namespace GameServer
         /// <summary>The time is up: the side (the player) with more kills wins, as many make a draw.</summary>
         void TimeOut()
         {
+            if (BombTimeOut())
+                return;
             if (FightRules.BothSides(Mode))
             {
                 int police = SideKills(RoomInfo.SIDE_POLISE), terrist = SideKills(RoomInfo.SIDE_TERRIST);
@@ -575,6 +586,7 @@ namespace GameServer
         {
             Log(me.name + (leaveRoom ? " quits" : "'s link dropped"));
             Tell(new RoleQuit(me.roleid));
+            BombDropped(me);
             fighters.Remove(me);
             if (leaveRoom)
                 server.Online(me.roleid)?.LeaveRoom();

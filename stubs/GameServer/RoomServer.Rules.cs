@@ -21,7 +21,7 @@ namespace GameServer
     /// streak bonus (ComboKillSocre of the level's GameReward row). The spawn points of a map are
     /// its level data's (assets/level/NAME.txt, as the host builds the scene from it).
     /// </summary>
-    public class FightRules
+    public partial class FightRules
     {
         readonly Catalog catalog;
 
