@@ -113,6 +113,14 @@ public class AssetLoader : MonoBehaviour
     }
 
     /// <summary>
+    /// Stops the loads this loader is running, those an earlier pass started.
+    /// </summary>
+    public void StopOthers()
+    {
+        StopAllCoroutines();
+    }
+
+    /// <summary>
     /// Loads a bundle for this loader to manage, to be run by the caller's coroutine.
     /// </summary>
     public IEnumerator PreLoad(string name)

@@ -1382,7 +1382,7 @@ public static class ClientManager
     }
 
     /// <summary>
-    /// A human was infected and turns zombie.
+    /// A human was infected and turns zombie; the infection's countdown notice is over.
     /// </summary>
     public static void Response(ScBioInfected infected)
     {
@@ -1390,7 +1390,7 @@ public static class ClientManager
         if (data != null)
             data.side = 2;
         if (BattleEvent.NoticeBio != null)
-            BattleEvent.NoticeBio(infected.roleid, 0);
+            BattleEvent.NoticeBio(-1, 0);
         if (BattleEvent.ZombieChange != null)
             BattleEvent.ZombieChange();
         OnIndicatorChanged();

@@ -15,11 +15,14 @@ public class CountTimer : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Starts over from the seconds given; a count already running is dropped.
+	/// Starts over from the seconds given; a count already running is dropped. It may be called
+	/// before this object woke, by its window opening.
 	/// </summary>
 	public void Setup(int seconds)
 	{
 		StopAllCoroutines();
+		if (label == null)
+			label = GetComponent<UILabel>();
 		label.text = Mathf.Max(seconds, 0).ToString();
 		if (seconds > 0 && gameObject.activeInHierarchy)
 		{

@@ -30,6 +30,11 @@ public class ListComponent<T>: MonoBehaviour
     public UIGrid.AnimationType animType = UIGrid.AnimationType.WRAP_X;
     private Vector4 mResetClipRange;
 
+    /// <summary>
+    /// The loader of the window the list is on, which its items load their images with.
+    /// </summary>
+    protected AssetLoader loader { get { return NGUITools.FindInParents<Window>(gameObject).loader; } }
+
     public event Action<BaseListItem<T>> onItemSelected;
     
     public event Action onFinishedRendered;

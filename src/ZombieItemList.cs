@@ -15,10 +15,7 @@ public class ZombieItemList : ListComponent<Role>
         while (rendering) yield return null;
         rendering = true;
         loader.StopOthers();
-        foreach (BaseListItem<Role> item in items)
-        {
-            yield return item.Render();
-        }
+        yield return StartCoroutine(base.RenderTask());
         rendering = false;
     }
 }

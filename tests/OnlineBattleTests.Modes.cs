@@ -1,7 +1,10 @@
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using client;
+using com.syvanex.fight;
 using com.syvanex.gclient;
 using com.syvanex.room;
 using GameServer;
@@ -77,5 +80,75 @@ public partial class OnlineBattleTests
         link.Expect<ScBombOper>(o => o.operate == CsBombOper.OPER_REMOVED);
         Assert.Equal(RoomInfo.SIDE_POLISE, link.Expect<ScRoundEnd>().winside);
         TickUntil(() => !Status.BombPlanted);
+    }
+
+    /// <summary>A claw of a role's link: his swing hits the target.</summary>
+    static void Hit(Peer link, int roleid, int target, int part = 2)
+    {
+        link.Send(new CsShoot(roleid, new ShootHit(new Vec3(), new Vec3(), new List<TargetHit> { new TargetHit(target, 1f, part, new Vec3(), new Vec3()) })));
+    }
+
+    [Fact]
+    public void AnInfectedPlayerTurnsZombieUsesItsSkillAndComesBackAsTheClassChosenInThePicker()
+    {
+        // Alice's biochem room with Bob and Carol: each logs in to the room server with his token
+        Peer bob = Peer("bob"), carol = Peer("carol");
+        FightManager.CreateRoom(2);
+        TickUntil(() => CurrentRoom.instance.roomInfo != null);
+        Mode(RoomInfo.MODE_BIOCHEMISTRY, RoomInfo.SIDE_POLISE);
+        var links = new Dictionary<int, Peer>();
+        foreach (Peer peer in new[] { bob, carol })
+        {
+            peer.Send(new CsJoinRoom(CurrentRoom.instance.id, ""));
+            peer.Send(new CsSetReadyState(1, CurrentRoom.instance.id));
+            TickUntil(() => CurrentRoom.instance.isReady(peer.RoleId));
+        }
+        FightManager.Ready(1, CurrentRoom.instance.id);
+        foreach (Peer peer in new[] { bob, carol })
+        {
+            ScLoginRoom login = peer.Expect<ScLoginRoom>();
+            links[peer.RoleId] = new Peer(new TcpClient("127.0.0.1", login.port));
+            peers.Add(links[peer.RoleId]);
+            links[peer.RoleId].Send(new CsLogin(login.token, "peer", peer.RoleId));
+        }
+        TickUntil(() => ClientManager.GetUser() != null && DataPool.AllPlayerDatas.Count() == 3, 30000);
+        Assert.All(DataPool.AllPlayerDatas, p => Assert.Equal(RoomInfo.SIDE_POLISE, p.side));
+        lock (server.lobby.sync)
+        {
+            server.fights.Values.Single().infectTime = 0;
+            server.fights.Values.Single().reliveTime = 0;
+        }
+
+        // the mother zombie, if not Alice, claws her: she turns zombie as the first class she has
+        int mother = links[bob.RoleId].Expect<ScBioBoss>().roleid;
+        if (mother != me)
+            Hit(links[mother], mother, me);
+        TickUntil(() => DataPool.IsHeroZombie && ClientManager.GetUser() != null && ClientManager.GetUser().isZombie);
+        Assert.Equal(new[] { 5, RoomInfo.SIDE_TERRIST }, new[] { DataPool.HeroData.actorid, DataPool.HeroData.side });
+
+        // once its cooldown ran, her rage (the Ghoul's skill) costs 100 of her health
+        float full = DataPool.HeroData.hpmax;
+        TickUntil(() => Settings.Instance != null && Settings.Instance.skillSlider.gameObject.activeInHierarchy && Settings.Instance.skillSlider.GetComponent<UISlider>().sliderValue == 1f);
+        UICamera.Click(Settings.Instance.skillSlider.gameObject);
+        TickUntil(() => DataPool.HeroData.hp == full - 100);
+
+        // a human kills her; as she comes back the picker lets her take a class she has
+        var humans = new[] { bob.RoleId, carol.RoleId }.Where(id => !DataPool.IsZombie(id)).ToList();
+        for (int i = 0; i < 20; i++)
+            Hit(links[humans[0]], humans[0], me, 1);
+        TickUntil(() => WindowMgr.current is ZombieSelectWindow && ((ZombieSelectWindow)WindowMgr.current).zombieList.GetListItems().size == 3);
+        var picker = (ZombieSelectWindow)WindowMgr.current;
+        UICamera.Click(picker.zombieList.GetListItems().ToArray().Single(z => z.data.name == "Titan").gameObject);
+        Assert.False(picker.highlight.gameObject.activeSelf);
+        UICamera.Click(picker.zombieList.GetListItems().ToArray().Single(z => z.data.name == "Wraith").gameObject);
+        UICamera.Click(picker.start.gameObject);
+        TickUntil(() => DataPool.HeroData.Alive && DataPool.HeroData.actorid == 6);
+        Assert.Equal(mother == me ? 800 + 3 * 80 : 800, DataPool.HeroData.hpmax);
+
+        // her claws infect the humans left, and the zombies win the round
+        foreach (int human in humans)
+            ClientManager.GetUser().Shoot(Vector3.zero, Vector3.forward, new List<TargetHit> { new TargetHit(human, 1f, 2, new Vec3(), new Vec3()) });
+        Assert.Equal(humans.Last(), links[bob.RoleId].Expect<ScBioInfected>(i => i.roleid == humans.Last()).roleid);
+        Assert.Equal(RoomInfo.SIDE_TERRIST, links[bob.RoleId].Expect<ScRoundEnd>().winside);
     }
 }

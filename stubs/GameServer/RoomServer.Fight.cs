@@ -101,6 +101,7 @@ namespace GameServer
             }
             roundTime = rules.Rule(room.info.levelid)?.roundTime ?? 0;
             killsToWin = rules.KillsToWin(room.info.equiplimitid);
+            BioOpen();
             opened = keepAliveAt = server.Now;
             timer = new Timer(_ => { lock (Sync) Tick(); }, null, 100, 100);
         }
@@ -226,6 +227,7 @@ namespace GameServer
                     if (now >= roundEnd)
                         TimeOut();
                     BombTick(now);
+                    BioTick(now);
                     break;
             }
         }
@@ -239,6 +241,7 @@ namespace GameServer
                 Born(f);
             Tell(new ScRoundStart(roundTime));
             BombStart();
+            BioStart();
         }
 
         /// <summary>
@@ -268,6 +271,7 @@ namespace GameServer
                 f.actor = actor != null ? actor.id : 0;
                 hp = rules.Health(actor);
                 f.ac = rules.Armor(f.equips);
+                BioBorn(f, ref hp);
             }
             if (!f.equips.ContainsKey(f.weaponpos))
                 f.weaponpos = client.data.PlayerData.WeaponSlots.FirstOrDefault(pos => f.equips.ContainsKey(pos));
@@ -324,6 +328,9 @@ namespace GameServer
             Fighter f;
             switch (p)
             {
+                case CsShoot claw when (f = Live(link, claw.roleid)) != null && Zombie(f):
+                    Claw(f, claw.shoot);
+                    break;
                 case CsShoot shoot when (f = Live(link, shoot.roleid)) != null:
                     ShootDamage damage = Shoot(f, shoot.shoot);
                     Tell(new ScShoot(damage, f.roleid));
@@ -372,6 +379,9 @@ namespace GameServer
                 case CsBombOper oper when (f = Live(link, oper.roleid)) != null:
                     BombOper(f, oper.operate);
                     break;
+                case CsBioUseSkill use when (f = Live(link, use.roleid)) != null:
+                    UseSkill(f, use.skillid);
+                    break;
                 case CsChooseEquip choose:
                     if (choose.equipindex >= 0 && choose.equipindex < me.role.loadouts.Count)
                         me.loadout = choose.equipindex;
@@ -417,7 +427,7 @@ namespace GameServer
                 Fighter t = Get(target.targetid);
                 if (t == null || !t.record.alive)
                     continue;
-                TargetDamage damage = rules.Damage(WeaponOf(shooter), t.equips, t.ac, target);
+                TargetDamage damage = BioHit(shooter, t, rules.Damage(WeaponOf(shooter), t.equips, t.ac, target));
                 t.ac = Math.Max(0, t.ac - damage.acdamage);
                 targets.Add(damage);
                 Log(shooter.name + " hits " + t.name + " (part " + target.hitpart + ", " + target.sd.ToString("0.#") + " away) for " + damage.hpdamage.ToString("0.#") + " hp");
@@ -520,6 +530,8 @@ namespace GameServer
 
         void CheckEnd()
         {
+            if (BioDecides())
+                return;
             if (FightRules.BothSides(Mode))
             {
                 int police = SideKills(RoomInfo.SIDE_POLISE), terrist = SideKills(RoomInfo.SIDE_TERRIST);
@@ -546,7 +558,7 @@ namespace GameServer
         /// <summary>The time is up: the side (the player) with more kills wins, as many make a draw.</summary>
         void TimeOut()
         {
-            if (BombTimeOut())
+            if (BombTimeOut() || BioTimeOut())
                 return;
             if (FightRules.BothSides(Mode))
             {

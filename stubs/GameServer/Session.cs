@@ -184,6 +184,7 @@ namespace GameServer
             Send(new com.syvanex.user.ScUserInfo(role.id, role.pro));
             Send(new com.syvanex.item.ScAcountSync(role.gold, role.money, role.diamond));
             SendInventory();
+            SendActors();
             SendSocialState();
             SendSocietyState();
             SendRobotLevel();
