@@ -6,7 +6,7 @@ using static Scenes;
 /// The parts of the room and match screens: the lines' and rooms' lists with their items, a
 /// room's two sides of member slots, the qualifying team's slots, the lists of the players to
 /// invite and of the invitation, and the buttons of the room dialogs (each calls the dialog's
-/// "on" + its name).
+/// "on" + its name); a room's watcher has his panel (ObservePanel).
 /// </summary>
 public static partial class MainUIScene
 {
@@ -30,6 +30,7 @@ public static partial class MainUIScene
             case RoomWindow room:
                 room.police = Side(room, "police", 1);
                 room.terrist = Side(room, "terrist", 2);
+                Part(room, "observePanel", typeof(ObservePanel)).SetActive(false);
                 break;
             case QualifyingWindow qualifying:
                 qualifying.itemSlots = new QualifyingMember[TeamSlots];

@@ -151,4 +151,39 @@ public partial class OnlineBattleTests
         Assert.Equal(humans.Last(), links[bob.RoleId].Expect<ScBioInfected>(i => i.roleid == humans.Last()).roleid);
         Assert.Equal(RoomInfo.SIDE_TERRIST, links[bob.RoleId].Expect<ScRoundEnd>().winside);
     }
+
+    [Fact]
+    public void AWatcherComesIntoARunningFightAndTheSeekerCameraFollowsAPlayer()
+    {
+        // Bob's room with Carol is fighting
+        Peer bob = Peer("bob"), carol = Peer("carol");
+        bob.Send(new CsCreateRoom(2));
+        int roomid = bob.Expect<ScCreateRoomRes>().roomid;
+        carol.Send(new CsJoinRoom(roomid, ""));
+        carol.Send(new CsSetReadyState(1, roomid));
+        bob.Expect<ScSyncPlayerFlag>(f => f.roleid == carol.RoleId);
+        bob.Send(new CsSetReadyState(1, roomid));
+        foreach (Peer peer in new[] { bob, carol })
+        {
+            ScLoginRoom login = peer.Expect<ScLoginRoom>();
+            peers.Add(new Peer(new TcpClient("127.0.0.1", login.port)));
+            peers.Last().Send(new CsLogin(login.token, "peer", peer.RoleId));
+        }
+        peers.Last().Expect<ScRoundStart>();
+
+        // Alice watches it: ready, she comes into the fight with nobody of her own
+        FightManager.WatchRoom(roomid, "");
+        TickUntil(() => CurrentRoom.instance.isObserver && CurrentRoom.instance.roomInfo != null);
+        FightManager.WatchReady(roomid, 1);
+        TickUntil(() => ClientManager.AllPlayers.Length == 2 && WindowMgr.current is BattleDeath, 30000);
+        Assert.Null(ClientManager.GetUser());
+
+        // the death window's forward button sets the seeker camera on a player, whom it follows as he moves
+        ((BattleDeath)WindowMgr.current).View(true);
+        TickUntil(() => ASeeker.Target != null && ASeeker.SeekerCamera.gameObject.activeInHierarchy);
+        Warrior followed = ASeeker.Target;
+        Report(followed.roleid == bob.RoleId ? bob : carol, new Vector3(3, 0, 15));
+        TickUntil(() => (followed.transform.position - new Vector3(3, 0, 15)).magnitude < 0.5f
+            && (ASeeker.SeekerCamera.transform.position - followed.transform.position).magnitude < 2f);
+    }
 }

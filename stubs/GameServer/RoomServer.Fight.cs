@@ -114,7 +114,7 @@ namespace GameServer
         public bool Holds(int roleid, Octets token)
         {
             Fighter f = Get(roleid);
-            return f != null && !f.Robot && f.link == null && f.token != null && f.token.Equals(token) && stage != Stage.Over;
+            return (f != null && !f.Robot && f.link == null && f.token != null && f.token.Equals(token) && stage != Stage.Over) || Watches(roleid, token);
         }
 
         public bool Has(int roleid) => Get(roleid) != null;
@@ -124,6 +124,7 @@ namespace GameServer
         {
             foreach (Fighter m in Members.ToList())
                 m.link?.Send(p);
+            See(p);
         }
 
         void Log(string text) => server.Log("fight " + room.id + ": " + text);
@@ -134,6 +135,8 @@ namespace GameServer
         /// </summary>
         public bool Login(RoomLink link, int roleid)
         {
+            if (WatchLogin(link, roleid))
+                return true;
             Fighter f = Get(roleid);
             if (f == null || f.Robot || f.link != null || stage == Stage.Over)
                 return false;
@@ -242,6 +245,7 @@ namespace GameServer
             Tell(new ScRoundStart(roundTime));
             BombStart();
             BioStart();
+            WatchStart();
         }
 
         /// <summary>
@@ -322,6 +326,8 @@ namespace GameServer
         /// <summary>A message of a logged-in member.</summary>
         public void Handle(RoomLink link, xio.Protocol p)
         {
+            if (Watching(link, p))
+                return;
             Fighter me = Get(link.roleid);
             if (me == null || me.link != link)
                 return;
@@ -587,6 +593,7 @@ namespace GameServer
                 server.Forward(m.roleid, new ScSelfFightDetail(0, 0, 0, 0, 0, 0, 0, new Dictionary<int, int>(), 0, m.record.score));
                 server.Forward(m.roleid, new ScFightResult(room.id, winside, winrole, table));
             }
+            WatchEnd(new ScFightResult(room.id, winside, winrole, table));
             Finish();
         }
 
@@ -614,6 +621,8 @@ namespace GameServer
         /// <summary>A member's link closed: he is out of the fight.</summary>
         public void Dropped(RoomLink link)
         {
+            if (WatcherDropped(link))
+                return;
             Fighter me = Get(link.roleid);
             if (me == null || me.link != link || stage == Stage.Over)
                 return;
@@ -635,6 +644,7 @@ namespace GameServer
             var sync = new ScRoleStatusSync(new Dictionary<int, SRoleSync> { { f.roleid, new SRoleSync(report.status, now) } }, now);
             foreach (Fighter m in Members.Where(m => m != sender && m.udp != null && m.link != null).ToList())
                 server.SendUdp(m.udp, sync);
+            See(sync);
         }
 
         /// <summary>The fight is over (or nobody came): the room is ready to start again.</summary>

@@ -32,6 +32,8 @@ namespace GameServer
                 return false;
             lock (Lobby.sync)
             {
+                if (HandleWatch(p))
+                    return true;
                 switch (p)
                 {
                     case CsShowLineStatus _:
@@ -180,6 +182,7 @@ namespace GameServer
             if (room.vote != null && (room.vote.kickid == roleid || room.vote.voteid == roleid))
                 FinishVote(room, ScVoteKickoutFinal.RES_QUIT);
             Lobby.Leave(roleid);
+            PlaceFreed(room);
             Tell(room, toOthers);
             if (room.members.Count > 0 && room.owner != owner)
                 Tell(room, new ScOwnerChange(room.owner, room.id));
@@ -232,6 +235,7 @@ namespace GameServer
             server.OpenFight(room);
             foreach (Member m in room.members)
                 server.Forward(m.role.id, new ScLoginRoom(room.id, "127.0.0.1", server.RoomPort, m.token, room.info.levelid));
+            SendWatchersIn(room);
         }
 
         /// <summary>Moves the role to the other side when it has room for one more; else he gets his side back.</summary>
@@ -327,6 +331,7 @@ namespace GameServer
             {
                 LeaveRoom();
                 LeaveTeam();
+                StopWatching(0);
             }
         }
     }
