@@ -118,6 +118,7 @@ namespace GameServer
                 try { datagram = roomUdp.Receive(ref from); }
                 catch (SocketException) { continue; }
                 catch (ObjectDisposedException) { return; }
+                catch (NullReferenceException) { return; } // Mono's UdpClient closed while Receive started
                 var reader = new FrameReader();
                 reader.Append(datagram, datagram.Length);
                 int type;
