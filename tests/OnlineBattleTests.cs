@@ -21,7 +21,7 @@ using static Frames;
 /// RoomServer, UdpChannel and ClientManager against the stand-in's room server.
 /// </summary>
 [Collection("Game")]
-public class OnlineBattleTests : IDisposable
+public partial class OnlineBattleTests : IDisposable
 {
     readonly string dir = Path.Combine(Path.GetTempPath(), "online-tests-" + Guid.NewGuid().ToString("N"));
     readonly StandInServer server;
@@ -70,6 +70,7 @@ public class OnlineBattleTests : IDisposable
         Engine.Reset();
         Status.Reset();
         CurrentRoom.Reset();
+        RankManager.rankplayers.Clear();
         UserManager.userInfo = null;
         Config.initGameData(null);
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);

@@ -1,0 +1,57 @@
+using System.Linq;
+using System.Net.Sockets;
+using com.syvanex.fight;
+using com.syvanex.gclient;
+using UnityEngine;
+using Xunit;
+using static Frames;
+
+/// <summary>
+/// The kick vote in a room's fight as the program plays it: called from the battle options' score
+/// tab and shown on the battle screen, counted by the stand-in.
+/// </summary>
+public partial class OnlineBattleTests
+{
+    /// <summary>
+    /// Carl fights on Alice's side: the score tab's vote puts a button on his row, which opens the
+    /// reasons; the reason picked goes to the room, the vote's panel shows, and Bob's accept with
+    /// Alice's own puts Carl out of the room.
+    /// </summary>
+    [Fact]
+    public void AKickVoteCalledFromTheScoreTabShowsOnTheBattleScreenAndPutsThePlayerOut()
+    {
+        Peer bob = Peer("bob"), carl = Peer("carl");
+        FightManager.CreateRoom(2);
+        TickUntil(() => CurrentRoom.instance.roomInfo != null);
+        int room = CurrentRoom.instance.id;
+        foreach (Peer peer in new[] { bob, carl })
+        {
+            peer.Send(new CsJoinRoom(room, ""));
+            peer.Expect<ScJoinRoomRes>();
+            peer.Send(new CsSetReadyState(1, room));
+            TickUntil(() => CurrentRoom.instance.isReady(peer.RoleId));
+        }
+        FightManager.Ready(1, room);
+        foreach (Peer peer in new[] { bob, carl })
+        {
+            ScLoginRoom login = peer.Expect<ScLoginRoom>();
+            var link = new Peer(new TcpClient("127.0.0.1", login.port));
+            peers.Add(link);
+            link.Send(new CsLogin(login.token, "peer", peer.RoleId));
+        }
+        TickUntil(() => ClientManager.GetUser() != null && ClientManager.GetPlayer(carl.RoleId) != null, 30000);
+
+        UICamera.Click(GameObject.Find("TopPanel/Options"));
+        Assert.True(UICamera.Click(GameObject.Find("scorePanel/vote")));
+        KillLine row = GameOption.Instance.GetComponentsInChildren<KillLine>().Single(l => l.playerName.text == "carl");
+        Assert.True(UICamera.Click(row.vote));
+        Assert.True(UICamera.Click(DialogMgr.currentDialog.transform.FindChild("Vote1").gameObject));
+        ScVoteKickoutInfo info = bob.Expect<ScVoteKickoutInfo>();
+        Assert.Equal(new[] { me, carl.RoleId, BoardText.VoteTemplate + 1 }, new[] { info.voteid, info.kickid, info.reason });
+        TickUntil(() => VoteIndicator.Instance.panel.activeSelf);
+
+        bob.Send(new CsVoteKickoutResponse(room, CsVoteKickoutResponse.RES_ACCEPT));
+        Assert.Equal(ScVoteKickoutFinal.RES_KICK, carl.Expect<ScVoteKickoutFinal>().result);
+        TickUntil(() => !VoteIndicator.Instance.panel.activeSelf && !CurrentRoom.instance.isExist(carl.RoleId));
+    }
+}
