@@ -57,6 +57,46 @@ namespace GameServer
             return first < 0x80 ? 1 : first < 0xC0 ? 2 : first < 0xE0 ? 4 : 5;
         }
 
+        /// <summary>
+        /// Reads the stream until it ends, handing each frame's message, as the codecs decode it, to
+        /// handle in turn; a frame of a type no codec knows is passed over. A link that breaks or
+        /// sends a broken frame ends the reading as its close does.
+        /// </summary>
+        public static void ReadAll(Stream stream, Action<xio.Protocol> handle)
+        {
+            var reader = new FrameReader();
+            var buf = new byte[4096];
+            try
+            {
+                int n;
+                while ((n = stream.Read(buf, 0, buf.Length)) > 0)
+                {
+                    reader.Append(buf, n);
+                    int type;
+                    OctetsStream body;
+                    while (reader.Next(out type, out body))
+                    {
+                        xio.Protocol p = CodecManager.getCodec(type);
+                        if (p == null) continue;
+                        p.unmarshal(body);
+                        handle(p);
+                    }
+                }
+            }
+            catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is InvalidDataException) { }
+        }
+
+        /// <summary>Writes p's frame to the stream, one writer at a time; a link that is gone takes nothing.</summary>
+        public static void Write(Stream stream, xio.Protocol p)
+        {
+            byte[] frame = Frame(p);
+            try
+            {
+                lock (stream) stream.Write(frame, 0, frame.Length);
+            }
+            catch (Exception e) when (e is IOException || e is ObjectDisposedException) { }
+        }
+
         /// <summary>One frame as it goes on the wire.</summary>
         public static byte[] Frame(xio.Protocol p)
         {

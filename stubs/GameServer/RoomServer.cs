@@ -159,7 +159,6 @@ namespace GameServer
         readonly StandInServer server;
         readonly TcpClient client;
         readonly NetworkStream stream;
-        readonly FrameReader reader = new FrameReader();
         Fight fight;
         internal int roleid;
 
@@ -172,25 +171,7 @@ namespace GameServer
 
         public void Run()
         {
-            try
-            {
-                var buf = new byte[4096];
-                int n;
-                while ((n = stream.Read(buf, 0, buf.Length)) > 0)
-                {
-                    reader.Append(buf, n);
-                    int type;
-                    OctetsStream body;
-                    while (reader.Next(out type, out body))
-                    {
-                        xio.Protocol p = CodecManager.getCodec(type);
-                        if (p == null) continue;
-                        p.unmarshal(body);
-                        Handle(p);
-                    }
-                }
-            }
-            catch (Exception e) when (e is System.IO.IOException || e is ObjectDisposedException || e is System.IO.InvalidDataException) { }
+            FrameReader.ReadAll(stream, Handle);
             Close();
         }
 
@@ -218,12 +199,7 @@ namespace GameServer
 
         public void Send(xio.Protocol p)
         {
-            byte[] frame = FrameReader.Frame(p);
-            try
-            {
-                lock (stream) stream.Write(frame, 0, frame.Length);
-            }
-            catch (Exception e) when (e is System.IO.IOException || e is ObjectDisposedException) { }
+            FrameReader.Write(stream, p);
         }
 
         public void Close()

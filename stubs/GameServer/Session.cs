@@ -17,7 +17,6 @@ namespace GameServer
         readonly StandInServer server;
         readonly TcpClient client;
         readonly NetworkStream stream;
-        readonly FrameReader reader = new FrameReader();
         readonly Octets nonce;
         internal Account account;
 
@@ -36,37 +35,14 @@ namespace GameServer
 
         public void Run()
         {
-            try
-            {
-                Send(new gnet.KeyExchange(nonce, 0));
-                var buf = new byte[4096];
-                int n;
-                while ((n = stream.Read(buf, 0, buf.Length)) > 0)
-                {
-                    reader.Append(buf, n);
-                    int type;
-                    OctetsStream body;
-                    while (reader.Next(out type, out body))
-                    {
-                        xio.Protocol p = CodecManager.getCodec(type);
-                        if (p == null) continue;
-                        p.unmarshal(body);
-                        Handle(p);
-                    }
-                }
-            }
-            catch (Exception e) when (e is System.IO.IOException || e is ObjectDisposedException || e is System.IO.InvalidDataException) { }
+            Send(new gnet.KeyExchange(nonce, 0));
+            FrameReader.ReadAll(stream, Handle);
             Close();
         }
 
         public void Send(xio.Protocol p)
         {
-            byte[] frame = FrameReader.Frame(p);
-            try
-            {
-                lock (stream) stream.Write(frame, 0, frame.Length);
-            }
-            catch (Exception e) when (e is System.IO.IOException || e is ObjectDisposedException) { }
+            FrameReader.Write(stream, p);
         }
 
         public void Close()
