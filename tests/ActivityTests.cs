@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net.Sockets;
 using System.Runtime.Serialization.Formatters.Binary;
 using com.syvanex.login;
 using com.syvanex.shop;
@@ -69,57 +68,6 @@ public class ActivityTests : IDisposable
         GsServer.Instance.Send(new CsCreateRole(name, 1, 1, 3, 0));
         // the day's state arrived with the login: today's login reward not taken yet
         TickUntil(() => Application.loadedLevelName == "MainUI" && HUDMsgManager.Instance != null && UserManager.scDailyRewardInfo.rewarded == 0);
-    }
-
-    /// <summary>
-    /// Another player: a second client speaking the protocol on its own socket, logged in with a new
-    /// role; Next waits for the server's next message of a type.
-    /// </summary>
-    sealed class OtherClient : IDisposable
-    {
-        readonly TcpClient tcp;
-        readonly FrameReader reader = new FrameReader();
-
-        public OtherClient(int port, string name)
-        {
-            tcp = new TcpClient("127.0.0.1", port);
-            Send(new CsLogin("pw", name, 0));
-            Next<ScLoginRet>();
-            Send(new CsCreateRole(name, 2, 2, 4, 0));
-            Next<com.syvanex.user.ScUserInfo>();
-        }
-
-        public void Send(xio.Protocol p)
-        {
-            byte[] frame = FrameReader.Frame(p);
-            tcp.GetStream().Write(frame, 0, frame.Length);
-        }
-
-        public T Next<T>() where T : xio.Protocol
-        {
-            tcp.ReceiveTimeout = 10000;
-            var buf = new byte[4096];
-            while (true)
-            {
-                int type;
-                com.syvanex.io.OctetsStream body;
-                while (reader.Next(out type, out body))
-                {
-                    xio.Protocol p = CodecManager.getCodec(type);
-                    if (!(p is T)) continue;
-                    p.unmarshal(body);
-                    return (T)p;
-                }
-                int n = tcp.GetStream().Read(buf, 0, buf.Length);
-                Assert.True(n > 0, "the server closed the link");
-                reader.Append(buf, n);
-            }
-        }
-
-        public void Dispose()
-        {
-            tcp.Close();
-        }
     }
 
     static bool Told(int text)
@@ -261,7 +209,7 @@ public class ActivityTests : IDisposable
     public void ARedPacketIsTakenOnceAndItsTicketsBuyFromTheExchange()
     {
         LogIn("eve");
-        using (var other = new OtherClient(server.TcpPort, "fay"))
+        using (var other = new Peer(server.TcpPort, "fay", ticks: false))
         {
             HongbaoData packet = null;
             int got = -1;
@@ -274,11 +222,11 @@ public class ActivityTests : IDisposable
                 int id = server.HandOutRedPacket(50);
                 TickUntil(() => packet != null);
                 Assert.Equal(id, packet.data.hongbaoid);
-                Assert.Equal(id, other.Next<ScHongbaoBrd>().hongbaoid);
+                Assert.Equal(id, other.Expect<ScHongbaoBrd>().hongbaoid);
                 GsServer.Instance.Send(new CsGetHongbao(id));
                 TickUntil(() => got == 50 && ActivityManager.exchangeTickets == 50);
                 other.Send(new CsGetHongbao(id));
-                Assert.Equal(0, other.Next<ScGetHongbao>().ticket);
+                Assert.Equal(0, other.Expect<ScGetHongbao>().ticket);
 
                 // 20 tickets buy row 2's gold; row 3 asks more than is left
                 int money = UserManager.GetMoney();

@@ -2,7 +2,6 @@
 // by a listener standing in for the game server, whose replies travel back through
 // ConnectionObject, CodecManager and ThreadSyncher to their process().
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
@@ -27,8 +26,7 @@ public class LobbyFeatureTests : IDisposable
     const int RoleId = 7;
     readonly string dir = Path.Combine(Path.GetTempPath(), "lobby-features-" + Guid.NewGuid().ToString("N"));
     readonly TcpListener listener;
-    readonly BlockingCollection<xio.Protocol> received = new BlockingCollection<xio.Protocol>();
-    NetworkStream stream;
+    readonly Peer game;
 
     public LobbyFeatureTests()
     {
@@ -46,12 +44,9 @@ public class LobbyFeatureTests : IDisposable
         listener.Start();
         GsServer.Instance.SetHost("127.0.0.1", (short)port);
         GsServer.Instance.Login();
-        TcpClient peer = null;
         var accepting = listener.AcceptTcpClientAsync();
         TickUntil(() => accepting.IsCompleted && GsServer.Instance.IsConnected);
-        peer = accepting.Result;
-        stream = peer.GetStream();
-        new Thread(Read) { IsBackground = true }.Start();
+        game = new Peer(accepting.Result);
     }
 
     public void Dispose()
@@ -65,32 +60,6 @@ public class LobbyFeatureTests : IDisposable
             Directory.Delete(dir, true);
     }
 
-    /// <summary>
-    /// Collects what the client sends, as the game server would decode it.
-    /// </summary>
-    void Read()
-    {
-        var reader = new FrameReader();
-        var buf = new byte[4096];
-        try
-        {
-            int n;
-            while ((n = stream.Read(buf, 0, buf.Length)) > 0)
-            {
-                reader.Append(buf, n);
-                int type;
-                com.syvanex.io.OctetsStream body;
-                while (reader.Next(out type, out body))
-                {
-                    xio.Protocol p = CodecManager.getCodec(type);
-                    p.unmarshal(body);
-                    received.Add(p);
-                }
-            }
-        }
-        catch (Exception e) when (e is IOException || e is ObjectDisposedException) { }
-    }
-
     static void TickUntil(Func<bool> done)
     {
         Frames.TickUntil(done, 10000);
@@ -101,9 +70,7 @@ public class LobbyFeatureTests : IDisposable
     /// </summary>
     T Expect<T>() where T : xio.Protocol
     {
-        xio.Protocol p = null;
-        TickUntil(() => received.TryTake(out p));
-        return Assert.IsType<T>(p);
+        return Assert.IsType<T>(game.Expect<xio.Protocol>());
     }
 
     void NothingSent()
@@ -111,13 +78,12 @@ public class LobbyFeatureTests : IDisposable
         for (int i = 0; i < 5; i++)
             Engine.Tick();
         Thread.Sleep(50);
-        Assert.Equal(0, received.Count);
+        Assert.Equal(0, game.Waiting);
     }
 
     void Send(xio.Protocol p)
     {
-        byte[] frame = FrameReader.Frame(p);
-        stream.Write(frame, 0, frame.Length);
+        game.Send(p);
     }
 
     /// <summary>

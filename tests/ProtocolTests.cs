@@ -7,6 +7,7 @@ using com.syvanex.io;
 using com.syvanex.login;
 using UnityEngine;
 using Xunit;
+using static GameServer.FrameReader;
 
 /// <summary>
 /// The protocol core on a real socket: ConnectionObject frames a message, CodecManager decodes what
@@ -51,16 +52,6 @@ public class ProtocolTests : IDisposable
 			Thread.Sleep(2);
 			ThreadSyncher.DumpAll();
 		}
-	}
-
-	static byte[] Frame(xio.Protocol p)
-	{
-		byte[] body = new OctetsStream(0).marshal(p).getBytes();
-		byte[] header = new OctetsStream(0).compact_uint32(p.getType()).compact_uint32(body.Length).getBytes();
-		byte[] frame = new byte[header.Length + body.Length];
-		header.CopyTo(frame, 0);
-		body.CopyTo(frame, header.Length);
-		return frame;
 	}
 
 	[Fact]

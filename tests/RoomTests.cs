@@ -1,12 +1,10 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.Serialization.Formatters.Binary;
-using System.Threading;
 using com.syvanex.fight;
 using com.syvanex.room;
 using GameServer;
@@ -272,80 +270,5 @@ public class RoomTests : IDisposable
 		dave.Send(new CsRankInfo());
 		ScRankInfo queue = dave.Expect<ScRankInfo>();
 		Assert.Equal(new[] { 1, 3 }, new[] { queue.readynum, queue.fightnum });
-	}
-}
-
-/// <summary>
-/// Another player's link to the stand-in: it logs in and makes its role, then sends requests and
-/// takes the replies as the game server's protocol decodes them. Also a link accepted from the game.
-/// </summary>
-sealed class Peer : IDisposable
-{
-	readonly TcpClient tcp;
-	readonly BlockingCollection<xio.Protocol> inbox = new BlockingCollection<xio.Protocol>();
-
-	public int RoleId { get; private set; }
-
-	public Peer(int port, string name) : this(new TcpClient("127.0.0.1", port))
-	{
-		Send(new com.syvanex.login.CsLogin("pw", name + "$cyyd", 0));
-		if (Expect<com.syvanex.login.ScLoginRet>().retcode == com.syvanex.login.ScLoginRet.JOIN_NO_ROLE)
-			Send(new com.syvanex.login.CsCreateRole(name, 1, 1, 3, 0));
-		RoleId = Expect<com.syvanex.login.ScLoginRet>(r => r.retcode == 0).roleid;
-	}
-
-	public Peer(TcpClient tcp)
-	{
-		this.tcp = tcp;
-		new Thread(Read) { IsBackground = true }.Start();
-	}
-
-	void Read()
-	{
-		var reader = new FrameReader();
-		var buf = new byte[4096];
-		try
-		{
-			int n;
-			while ((n = tcp.GetStream().Read(buf, 0, buf.Length)) > 0)
-			{
-				reader.Append(buf, n);
-				int type;
-				com.syvanex.io.OctetsStream body;
-				while (reader.Next(out type, out body))
-				{
-					xio.Protocol p = CodecManager.getCodec(type);
-					if (p == null) continue;
-					p.unmarshal(body);
-					inbox.Add(p);
-				}
-			}
-		}
-		catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is InvalidOperationException) { }
-	}
-
-	public void Send(xio.Protocol p)
-	{
-		byte[] frame = FrameReader.Frame(p);
-		tcp.GetStream().Write(frame, 0, frame.Length);
-	}
-
-	/// <summary>The next T received (that matches), passing over everything else; the game runs frames meanwhile.</summary>
-	public T Expect<T>(Func<T, bool> match = null) where T : xio.Protocol
-	{
-		T found = null;
-		TickUntil(() =>
-		{
-			xio.Protocol p;
-			while (found == null && inbox.TryTake(out p))
-				found = p is T t && (match == null || match(t)) ? t : null;
-			return found != null;
-		}, 10000);
-		return found;
-	}
-
-	public void Dispose()
-	{
-		tcp.Close();
 	}
 }

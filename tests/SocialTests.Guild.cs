@@ -79,7 +79,7 @@ public partial class SocialTests
     [Fact]
     public void TheCaptainGivesADutyAndPutsOutWhileTheNoticeAndClanChatReachTheMembersOnly()
     {
-        using (var carol = new Peer(server, "carol$cyyd", "Carol"))
+        using (var carol = new Peer(server.TcpPort, "carol", "Carol", ticks: false))
         {
             SocietyManager.Create("Bears", 1, 1, CsCreate.TYPE_GOLD);
             TickUntil(() => SocietyManager.HasJoin());
@@ -88,7 +88,7 @@ public partial class SocialTests
             WindowMgr.LoadWindow("NewClanWindow");
             TickUntil(() => Duty("Alice") == TextPool.Get(5300) && Duty("Bob") == TextPool.Get(5306));
 
-            SocietyManager.SignDuty(bob.roleId, ScSocietyInfo.ADMIN_ASSISTANT);
+            SocietyManager.SignDuty(bob.RoleId, ScSocietyInfo.ADMIN_ASSISTANT);
             Assert.Equal(ScSocietyInfo.ADMIN_ASSISTANT, bob.Expect<ScRemoveAsign>().membertype);
             TickUntil(() => Duty("Bob") == TextPool.Get(5301));
             // an assistant may not put out his captain
@@ -99,12 +99,12 @@ public partial class SocialTests
             Assert.Equal("Meet at nine", bob.Expect<ChangeNotice>().info);
             TalkManager.QueueFPSMsg(new TalkMessage { channel = TalkChannel.Society, roleid = aliceId, content = "clan only" });
             Assert.Contains("clan only", bob.Expect<ChatMessageInSociety>().content);
-            carol.Send(new ChatMessage(carol.roleId, "world"));
-            Assert.IsType<ChatMessage>(carol.Next(p => p is ChatMessage || p is ChatMessageInSociety));
+            carol.Send(new ChatMessage(carol.RoleId, "world"));
+            Assert.IsType<ChatMessage>(carol.Expect<xio.Protocol>(p => p is ChatMessage || p is ChatMessageInSociety));
             TickUntil(() => TalkManager.GetMessages(TalkChannel.Society).Any(m => m.content == "clan only"));
 
-            SocietyManager.Kickout(bob.roleId, "Bob");
-            Assert.Equal(bob.roleId, bob.Expect<ScQuit>().id);
+            SocietyManager.Kickout(bob.RoleId, "Bob");
+            Assert.Equal(bob.RoleId, bob.Expect<ScQuit>().id);
             TickUntil(() => Duty("Bob") == null && SocietyManager.SocietyInfo.membercount == 1);
         }
     }
@@ -119,7 +119,7 @@ public partial class SocialTests
         TickUntil(() => SocietyManager.HasJoin());
 
         bob.Send(new CsQuit());
-        Assert.Equal(bob.roleId, bob.Expect<ScQuit>().id);
+        Assert.Equal(bob.RoleId, bob.Expect<ScQuit>().id);
         TickUntil(() => SocietyManager.SocietyInfo.owner == aliceId && SocietyManager.SocietyInfo.membercount == 1);
 
         SocietyManager.Quit();

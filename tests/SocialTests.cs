@@ -1,14 +1,10 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net.Sockets;
 using System.Runtime.Serialization.Formatters.Binary;
-using System.Threading;
 using com.syvanex.chat;
 using com.syvanex.friend;
-using com.syvanex.login;
 using com.syvanex.user;
 using GameServer;
 using UnityEngine;
@@ -48,9 +44,9 @@ public partial class SocialTests : IDisposable
         syncher.AddComponent<DefaultDelegate>();
         UnityEngine.Object.DontDestroyOnLoad(syncher);
 
-        using (var alice = new Peer(server, "alice$cyyd", "Alice"))
-            aliceId = alice.roleId;
-        bob = new Peer(server, "bob$cyyd", "Bob");
+        using (var alice = new Peer(server.TcpPort, "alice", "Alice", ticks: false))
+            aliceId = alice.RoleId;
+        bob = new Peer(server.TcpPort, "bob", "Bob", ticks: false);
         PlayerPrefs.SetString("UserName", "alice");
         PlayerPrefs.SetString("Password", "pw");
         // already shown the equipping help, which would otherwise pop up
@@ -79,77 +75,6 @@ public partial class SocialTests : IDisposable
         UserManager.userInfo = null;
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
         Directory.Delete(dir, true);
-    }
-
-    /// <summary>
-    /// A client of its own on the stand-in: logs in with a new account, creates its role and keeps
-    /// what the server sends it.
-    /// </summary>
-    sealed class Peer : IDisposable
-    {
-        readonly TcpClient client = new TcpClient();
-        readonly NetworkStream stream;
-        readonly BlockingCollection<xio.Protocol> received = new BlockingCollection<xio.Protocol>();
-        public readonly int roleId;
-
-        public Peer(StandInServer server, string account, string role)
-        {
-            client.Connect("127.0.0.1", server.TcpPort);
-            stream = client.GetStream();
-            new Thread(Read) { IsBackground = true }.Start();
-            Send(new CsLogin("pw", account, 0));
-            Expect<ScLoginRet>();
-            Send(new CsCreateRole(role, 1, 1, 3, 0));
-            roleId = Expect<ScLoginRet>().roleid;
-        }
-
-        void Read()
-        {
-            var reader = new FrameReader();
-            var buf = new byte[4096];
-            try
-            {
-                int n;
-                while ((n = stream.Read(buf, 0, buf.Length)) > 0)
-                {
-                    reader.Append(buf, n);
-                    int type;
-                    com.syvanex.io.OctetsStream body;
-                    while (reader.Next(out type, out body))
-                    {
-                        xio.Protocol p = CodecManager.getCodec(type);
-                        p.unmarshal(body);
-                        received.Add(p);
-                    }
-                }
-            }
-            catch (Exception e) when (e is IOException || e is ObjectDisposedException) { }
-        }
-
-        public void Send(xio.Protocol p)
-        {
-            byte[] frame = FrameReader.Frame(p);
-            stream.Write(frame, 0, frame.Length);
-        }
-
-        /// <summary>The next protocol the server sent that is a T, skipping the others.</summary>
-        public T Expect<T>() where T : xio.Protocol
-        {
-            return (T)Next(p => p is T);
-        }
-
-        public xio.Protocol Next(Func<xio.Protocol, bool> wanted)
-        {
-            xio.Protocol p;
-            while (received.TryTake(out p, 10000))
-                if (wanted(p)) return p;
-            throw new TimeoutException("nothing wanted came");
-        }
-
-        public void Dispose()
-        {
-            client.Close();
-        }
     }
 
     static T Find<T>() where T : UnityEngine.Object
@@ -218,7 +143,7 @@ public partial class SocialTests : IDisposable
         TickUntil(() => Noticed(5250));
 
         bob.Send(new CsRequestConfirmed(aliceId));
-        TickUntil(() => FriendManager.isFriend(bob.roleId));
+        TickUntil(() => FriendManager.isFriend(bob.RoleId));
         FriendStatus friend = FriendManager.getFriends().Single();
         Assert.Equal("Bob", friend.property.name);
         Assert.True(friend.online);
@@ -239,9 +164,9 @@ public partial class SocialTests : IDisposable
         FriendManager.Request("Nobody");
         TickUntil(() => Noticed(5250 + ScRequestRet.ERR_NOSUCH_USER));
 
-        FriendManager.Request(bob.roleId);
+        FriendManager.Request(bob.RoleId);
         bob.Expect<ScRequest>();
-        FriendManager.Request(bob.roleId);
+        FriendManager.Request(bob.RoleId);
         TickUntil(() => Noticed(5250 + ScRequestRet.ERR_ALREADY_ASKED));
 
         // blacklisting drops the request, and the blacklisted role may not ask again (the board
@@ -249,7 +174,7 @@ public partial class SocialTests : IDisposable
         bob.Send(new AddBlackList(aliceId));
         Assert.Equal(aliceId, bob.Expect<AddedBlackList>().roleid);
         Callboard.Clear();
-        FriendManager.Request(bob.roleId);
+        FriendManager.Request(bob.RoleId);
         TickUntil(() => Noticed(5250 + ScRequestRet.ERR_BLACKLIST));
     }
 
@@ -258,7 +183,7 @@ public partial class SocialTests : IDisposable
     [Fact]
     public void TheWorldHearsABoardMessageAWhisperOnlyItsTargetAndNothingEmptyOrTooFastIsSent()
     {
-        using (var carol = new Peer(server, "carol$cyyd", "Carol"))
+        using (var carol = new Peer(server.TcpPort, "carol", "Carol", ticks: false))
         {
             TalkBoard board = OpenChat();
             Say(board, "");
@@ -275,8 +200,8 @@ public partial class SocialTests : IDisposable
             TickUntil(() => Noticed(5175));
 
             bob.Send(new PrivateMessage("psst", aliceId, "Bob", 0, 0, 0, 0));
-            bob.Send(new ChatMessage(bob.roleId, "after"));
-            Assert.Equal("after", ((ChatMessage)carol.Next(p => p is ChatMessage || p is PrivateMessage)).content);
+            bob.Send(new ChatMessage(bob.RoleId, "after"));
+            Assert.Equal("after", ((ChatMessage)carol.Expect<xio.Protocol>(p => p is ChatMessage || p is PrivateMessage)).content);
             Click(board.whisperTab);
             TickUntil(() => Shows("psst"));
             Assert.Equal("Bob", TalkManager.GetMessages(TalkChannel.Whisper).Single().rolename);
@@ -286,19 +211,19 @@ public partial class SocialTests : IDisposable
     [Fact]
     public void ATalkerBlacklistedFromHisChatLineIsNoLongerHeard()
     {
-        using (var carol = new Peer(server, "carol$cyyd", "Carol"))
+        using (var carol = new Peer(server.TcpPort, "carol", "Carol", ticks: false))
         {
             TalkBoard board = OpenChat();
-            bob.Send(new ChatMessage(bob.roleId, "first"));
+            bob.Send(new ChatMessage(bob.RoleId, "first"));
             ClickLine("first");
             TickUntil(() => ModalMgr.currentDialog is ChatShortcutModal);
             Click(((ChatShortcutModal)ModalMgr.currentDialog).black);
-            TickUntil(() => FriendManager.getBlacks().Any(black => black.roleid == bob.roleId) && Line("first") == null);
+            TickUntil(() => FriendManager.getBlacks().Any(black => black.roleid == bob.RoleId) && Line("first") == null);
 
             // what he says later does not come; Carol, heard after him, does
-            bob.Send(new ChatMessage(bob.roleId, "second"));
-            carol.Next(p => p is ChatMessage heard && heard.content == "second");
-            carol.Send(new ChatMessage(carol.roleId, "third"));
+            bob.Send(new ChatMessage(bob.RoleId, "second"));
+            carol.Expect<ChatMessage>(heard => heard.content == "second");
+            carol.Send(new ChatMessage(carol.RoleId, "third"));
             TickUntil(() => Line("third") != null);
             Assert.Null(Line("second"));
         }
@@ -310,14 +235,14 @@ public partial class SocialTests : IDisposable
     public void AChatLineShowsItsTalkersProfileAndAnUnknownRoleIsRefused()
     {
         OpenChat();
-        bob.Send(new ChatMessage(bob.roleId, "look at me"));
+        bob.Send(new ChatMessage(bob.RoleId, "look at me"));
         ClickLine("look at me");
         TickUntil(() => ModalMgr.currentDialog is ChatShortcutModal);
         Click(((ChatShortcutModal)ModalMgr.currentDialog).check);
         TickUntil(() => DialogMgr.currentDialog is RoleInfoDialog);
         TickUntil(() => ((RoleInfoDialog)DialogMgr.currentDialog).roleName.text == "Bob");
 
-        ViewManager.View(bob.roleId + 100);
+        ViewManager.View(bob.RoleId + 100);
         TickUntil(() => Noticed(5125));
     }
 
