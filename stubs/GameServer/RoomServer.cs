@@ -117,7 +117,8 @@ namespace GameServer
                 byte[] datagram;
                 try { datagram = roomUdp.Receive(ref from); }
                 catch (SocketException) { continue; }
-                catch (ObjectDisposedException) { return; }
+                // closed: Mono's UdpClient closed under a Receive may throw a NullReferenceException
+                catch (Exception) { return; }
                 var reader = new FrameReader();
                 reader.Append(datagram, datagram.Length);
                 int type;
