@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Runtime.Serialization.Formatters.Binary;
 using com.syvanex.login;
 using com.syvanex.shop;
 using com.syvanex.user;
-using GameServer;
 using UnityEngine;
 using Xunit;
 using static Frames;
@@ -17,52 +14,21 @@ using static Frames;
 /// from the client's own tables and its activities.txt.
 /// </summary>
 [Collection("Game")]
-public class ActivityTests : IDisposable
+public class ActivityTests : StandInTests
 {
-    readonly StandInServer server;
-    readonly string dir = Path.Combine(Path.GetTempPath(), "activity-tests-" + Guid.NewGuid().ToString("N"));
-
     public ActivityTests()
     {
-        Directory.CreateDirectory(dir);
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
-        Engine.Reset();
-        ThreadSyncher.Clear();
-        DataMaker.Make(AssetLoader.resourceRoot);
-        using (var file = File.OpenRead(Path.Combine(AssetLoader.resourceRoot, "Configs.bytes")))
-            Config.initGameData((Dictionary<Type, object>)new BinaryFormatter().Deserialize(file));
-        GameData.InitInstance();
-        server = new StandInServer(new GameServer.Settings { HttpPort = 0, TcpPort = 0 }) { Log = _ => { } };
-        server.Start();
+        LoadTables();
         // the scenes of the login stand in blank: the main UI holds only the notice board
         Engine.RegisterScene("ChooseRole", () => { });
         Engine.RegisterScene("MainUI", () => Notices.Build(new GameObject("MainUI")));
-        Engine.RegisterScene("Blank", () => { });
         UserManager.scDailyRewardInfo = new ScDailyRewardInfo(0, 1);
-        new GameObject("ThirdPartyDelegate").AddComponent<DefaultDelegate>();
-        var syncher = new GameObject("ThreadSyncher");
-        syncher.AddComponent<ThreadSyncher>();
-        UnityEngine.Object.DontDestroyOnLoad(syncher);
-    }
-
-    public void Dispose()
-    {
-        GsServer.Instance.Close();
-        Application.LoadLevel("Blank");
-        Engine.Tick();
-        server.Stop();
-        Engine.Reset();
-        UserManager.userInfo = null;
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-        Directory.Delete(dir, true);
     }
 
     /// <summary>A new account logs in and creates its role, as the ChooseRole scene sends it.</summary>
-    void LogIn(string name)
+    void NewRole(string name)
     {
-        PlayerPrefs.SetString("UserName", name);
-        PlayerPrefs.SetString("Password", "pw");
-        GsServer.Instance.SetHost("127.0.0.1", (short)server.TcpPort);
+        Launched(name);
         SdkHandler.Instance.SdkLoginSuccess();
         TickUntil(() => Application.loadedLevelName == "ChooseRole");
         GsServer.Instance.Send(new CsCreateRole(name, 1, 1, 3, 0));
@@ -70,15 +36,10 @@ public class ActivityTests : IDisposable
         TickUntil(() => Application.loadedLevelName == "MainUI" && HUDMsgManager.Instance != null && UserManager.scDailyRewardInfo.rewarded == 0);
     }
 
-    static bool Told(int text)
-    {
-        return HUDMsgManager.Instance.GetComponentsInChildren<UILabel>().Any(l => l.text == TextPool.Get(text));
-    }
-
     [Fact]
     public void AGemPullLandsInTheDepotAndItsTaskRewardIsTakenOnce()
     {
-        LogIn("ann");
+        NewRole("ann");
         IList<int> prizes = null;
         Action<IList<int>> onPrize = p => prizes = p;
         ActivityManager.GachaPrize += onPrize;
@@ -102,7 +63,7 @@ public class ActivityTests : IDisposable
             TickUntil(() => ActivityManager.GetDailyTaskProgress(1) < 0);
             TickUntil(() => UserManager.GetMoney() == money + task.goldReward);
             ActivityManager.RequestDailyTaskReward(1);
-            TickUntil(() => Told(5125));
+            TickUntil(() => Noticed(5125));
             Assert.Equal(money + task.goldReward, UserManager.GetMoney());
         }
         finally
@@ -116,7 +77,7 @@ public class ActivityTests : IDisposable
     {
         Scenes.Register();
         Engine.RegisterScene("ChooseRole", () => { });
-        LogIn("hal");
+        NewRole("hal");
         GsServer.Instance.Send(new CsGetDailyReward());
         TickUntil(() => UserManager.GetGem() == 20);
         ActivityManager.GemGacha(1, false);
@@ -141,7 +102,7 @@ public class ActivityTests : IDisposable
     [Fact]
     public void TheLoginRewardIsTakenOnceADayAndTheOnlineRewardNotBeforeItsTime()
     {
-        LogIn("cat");
+        NewRole("cat");
         var taken = new List<ScDailyRewardRet>();
         Action<ScDailyRewardRet> onTaken = ret => taken.Add(ret);
         UserManager.dailyrewardGet += onTaken;
@@ -158,7 +119,7 @@ public class ActivityTests : IDisposable
             // the first online reward comes after the wait activities.txt gives it
             Assert.True(UserManager.nextOnlineRewardTime > Time.realtimeSinceStartup);
             GsServer.Instance.Send(new CsGetOnlineReward());
-            TickUntil(() => Told(5123));
+            TickUntil(() => Noticed(5123));
             Assert.Equal(1, UserManager.nextOnlineRewardId);
         }
         finally
@@ -170,7 +131,7 @@ public class ActivityTests : IDisposable
     [Fact]
     public void ASpinCostsItsGemsAndGivesItsPrizeUntilTheGemsRunOut()
     {
-        LogIn("dan");
+        NewRole("dan");
         GsServer.Instance.Send(new CsGetDailyReward());
         TickUntil(() => UserManager.GetGem() == 20);
         int spins = 0;
@@ -196,7 +157,7 @@ public class ActivityTests : IDisposable
             // short of the price, a spin is refused and nothing is won
             int before = spins;
             ActivityManager.GoGemLottery(RoulettePlate.Type.Normal);
-            TickUntil(() => Told(5125));
+            TickUntil(() => Noticed(5125));
             Assert.Equal(before, spins);
         }
         finally
@@ -208,7 +169,7 @@ public class ActivityTests : IDisposable
     [Fact]
     public void ARedPacketIsTakenOnceAndItsTicketsBuyFromTheExchange()
     {
-        LogIn("eve");
+        NewRole("eve");
         using (var other = new Peer(server.TcpPort, "fay", ticks: false))
         {
             HongbaoData packet = null;
@@ -233,7 +194,7 @@ public class ActivityTests : IDisposable
                 ActivityManager.GoExchange(GameData.instance.GetlotteryExchange(2));
                 TickUntil(() => ActivityManager.exchangeTickets == 30 && UserManager.GetMoney() == money + 500);
                 ActivityManager.GoExchange(GameData.instance.GetlotteryExchange(3));
-                Assert.True(Told(5090));
+                Assert.True(Noticed(5090));
             }
             finally
             {
@@ -246,7 +207,7 @@ public class ActivityTests : IDisposable
     [Fact]
     public void TheAnnouncementsLoadTheServersNotices()
     {
-        LogIn("gus");
+        NewRole("gus");
         bool loaded = false;
         Action onLoaded = () => loaded = NoticeManager.dynamicNotices.Count == 2;
         NoticeManager.NoticeLoaded += onLoaded;
@@ -266,7 +227,7 @@ public class ActivityTests : IDisposable
     [Fact]
     public void APullWithoutTheGemsIsRefusedWithTheClientsMessage()
     {
-        LogIn("ben");
+        NewRole("ben");
         IList<int> prizes = new List<int>();
         Action<IList<int>> onPrize = p => prizes = p;
         ActivityManager.GachaPrize += onPrize;
@@ -274,7 +235,7 @@ public class ActivityTests : IDisposable
         {
             ActivityManager.GemGacha(10, false);
             TickUntil(() => prizes == null);
-            Assert.True(Told(5080 + com.syvanex.shop.ScGachaFailRes.ERR_NO_GEM));
+            Assert.True(Noticed(5080 + com.syvanex.shop.ScGachaFailRes.ERR_NO_GEM));
             Assert.False(ActivityManager.GachaAgaining);
         }
         finally

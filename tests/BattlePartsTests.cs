@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Frames;
 
 /// <summary>
 /// Rules of the battle's helper parts: the touch layout's anchoring and pixel rects, the spawner's
@@ -121,18 +122,18 @@ public class BattlePartsTests : IDisposable
         Assert.False(timer.Running);
 
         timer.StartJob();
-        for (int i = 0; i < 31; i++) Engine.Tick();
+        Ticks(31);
         Assert.True(timer.Running);
         Assert.Equal("1:04", label.text);
 
         // stopped, the time left holds; a restart counts again from time
         timer.StopJob();
         float left = timer.leftTime;
-        for (int i = 0; i < 10; i++) Engine.Tick();
+        Ticks(10);
         Assert.Equal(left, timer.leftTime);
         timer.time = 1f;
         timer.StartJob();
-        for (int i = 0; i < 40; i++) Engine.Tick();
+        Ticks(40);
         Assert.False(timer.Running);
         Assert.Equal(0f, timer.leftTime);
         Assert.Equal("0:00", label.text);

@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Runtime.Serialization.Formatters.Binary;
 using client;
 using client.data;
 using com.syvanex.gclient;
 using gcode;
 using UnityEngine;
 using Xunit;
+using static Frames;
 
 /// <summary>
 /// The offline robot fight as FightServer runs it, without its scene (the warriors' prefabs are not
@@ -61,10 +60,7 @@ public class BattleTests
     /// </summary>
     void StartFight()
     {
-        DataMaker.Make(AssetLoader.resourceRoot);
-        using (var file = File.OpenRead(Path.Combine(AssetLoader.resourceRoot, "Configs.bytes")))
-            Config.initGameData((Dictionary<Type, object>)new BinaryFormatter().Deserialize(file));
-        GameData.InitInstance();
+        StandInTests.LoadTables();
         CsRoleMgr.InitInstance();
 
         Engine.Reset();
@@ -259,11 +255,11 @@ public class BattleTests
             hero.AddComponent<FPSOfflineBehaviour>().Init();
             hero.transform.position = new Vector3(0f, 3f, 0f);
 
-            for (int i = 0; i < 60; i++) Engine.Tick();
+            Ticks(60);
             Assert.Equal(0f, hero.transform.position.y, 2);
             // 3 a second for 3 s, stopped by the wall's face at 4.5 less the body's radius
             warrior.Speed = Vector3.forward * 3f;
-            for (int i = 0; i < 90; i++) Engine.Tick();
+            Ticks(90);
             Assert.Equal(4.15f, hero.transform.position.z, 2);
             Assert.Equal(0f, hero.transform.position.y, 2);
         }

@@ -20,4 +20,11 @@ static class Frames
 			Thread.Sleep(1);
 		}
 	}
+
+	/// <summary>Runs this many frames.</summary>
+	public static void Ticks(int frames)
+	{
+		for (int i = 0; i < frames; i++)
+			Engine.Tick();
+	}
 }

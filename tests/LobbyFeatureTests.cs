@@ -19,6 +19,7 @@ using com.syvanex.user;
 using GameServer;
 using UnityEngine;
 using Xunit;
+using static Frames;
 
 [Collection("Game")]
 public class LobbyFeatureTests : IDisposable
@@ -75,8 +76,7 @@ public class LobbyFeatureTests : IDisposable
 
     void NothingSent()
     {
-        for (int i = 0; i < 5; i++)
-            Engine.Tick();
+        Ticks(5);
         Thread.Sleep(50);
         Assert.Equal(0, game.Waiting);
     }
@@ -169,8 +169,7 @@ public class LobbyFeatureTests : IDisposable
         Expect<ChatMessage>();
         Assert.True(TalkManager.InCD("two"));
 
-        for (int i = 0; i < 100; i++)
-            Engine.Tick();
+        Ticks(100);
         Assert.False(TalkManager.InCD("two"));
         TalkManager.WhisperRole = new TalkPartner { roleid = 9, name = "Bob" };
         TalkManager.QueueFPSMsg(new TalkMessage { channel = TalkChannel.Whisper, roleid = RoleId, rolename = "Alice", content = "psst" });

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Runtime.Serialization.Formatters.Binary;
 using com.syvanex.equip;
 using com.syvanex.item;
 using com.syvanex.user;
@@ -25,11 +24,7 @@ public partial class LobbyTests : IDisposable
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
         Engine.Reset();
         ThreadSyncher.Clear();
-        // the shipped tables, as InitializeSystem loads them before the login
-        DataMaker.Make(AssetLoader.resourceRoot);
-        using (var file = File.OpenRead(Path.Combine(AssetLoader.resourceRoot, "Configs.bytes")))
-            Config.initGameData((Dictionary<Type, object>)new BinaryFormatter().Deserialize(file));
-        GameData.InitInstance();
+        StandInTests.LoadTables();
         Scenes.Register();
         Engine.RegisterScene("Blank", () => { });
         // the platform delegate the launch scene leaves (the announcements read its platform)
@@ -54,21 +49,13 @@ public partial class LobbyTests : IDisposable
         Directory.Delete(dir, true);
     }
 
-    static void Ticks(int frames)
-    {
-        for (int i = 0; i < frames; i++)
-            Engine.Tick();
-    }
-
     /// <summary>
     /// Loads the main UI and waits until MainWindow is shown with no dialog over it.
     /// </summary>
     static void EnterMainUI()
     {
         Application.LoadLevel("MainUI");
-        TickUntil(() => WindowMgr.current != null && WindowMgr.current.name == "MainWindow" && !WindowMgr.isAnimationPlaying);
-        if (DialogMgr.currentDialog != null)
-            DialogMgr.HideAndClear(DialogMgr.currentDialog);
+        StandInTests.MainWindowShown();
         Ticks(2);
     }
 

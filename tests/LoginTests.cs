@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Threading;
 using GameServer;
 using UnityEngine;
@@ -12,22 +11,10 @@ using static Frames;
 /// the real GsServer and the scenes the login leads to.
 /// </summary>
 [Collection("Game")]
-public class LoginTests : IDisposable
+public class LoginTests : StandInTests
 {
-	readonly StandInServer server;
-	readonly string dir = Path.Combine(Path.GetTempPath(), "login-tests-" + Guid.NewGuid().ToString("N"));
-
-	public LoginTests()
+	public LoginTests() : base(settings => settings.KeepAlive = 0.2)
 	{
-		Directory.CreateDirectory(dir);
-		Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
-		Engine.Reset();
-		ThreadSyncher.Clear();
-		server = new StandInServer(new GameServer.Settings { HttpPort = 0, TcpPort = 0, KeepAlive = 0.2 }) { Log = _ => { } };
-		server.Start();
-		Environment.SetEnvironmentVariable("GAME_RESOURCE_SITE", server.Url + "/bm");
-		DataMaker.Make(AssetLoader.resourceRoot);
-		Scenes.Register();
 		// the main UI itself is not under test here: a stand-in holds only its modals with the
 		// Disconnect modal, left active as the designer does (its Awake hides it)
 		Engine.RegisterScene("MainUI", () =>
@@ -39,48 +26,17 @@ public class LoginTests : IDisposable
 			disconnect.AddComponent<UIPanel>();
 			disconnect.AddComponent<DisconnectModal>();
 		});
-		Engine.RegisterScene("Blank", () => { });
 	}
 
-	public void Dispose()
+	public override void Dispose()
 	{
 		StartTests.Settle();
-		GsServer.Instance.Close();
-		Application.LoadLevel("Blank");
-		Engine.Tick();
-		server.Stop();
-		Engine.Reset();
-		Environment.SetEnvironmentVariable("GAME_RESOURCE_SITE", null);
-		Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-		Directory.Delete(dir, true);
-	}
-
-	static T Find<T>() where T : UnityEngine.Object
-	{
-		return UnityEngine.Object.FindObjectOfType<T>();
+		base.Dispose();
 	}
 
 	static bool InScene(string scene)
 	{
 		return Application.loadedLevelName == scene;
-	}
-
-	/// <summary>From the launch scene to the Login scene: Enter on the server the list offers.</summary>
-	static void EnterLoginScene()
-	{
-		Application.LoadLevel("Launch");
-		LoginUI launch = null;
-		TickUntil(() => (launch = Find<LoginUI>()) != null && launch.enterGameGo.activeInHierarchy);
-		Assert.True(UICamera.Click(launch.btnEnterGame));
-		TickUntil(() => InScene("Login") && Find<LoginWindow>() != null);
-	}
-
-	static void TypeAndLogin(string name, string password)
-	{
-		LoginWindow form = Find<LoginWindow>();
-		form.userName.text = name;
-		form.password.text = password;
-		Assert.True(UICamera.Click(form.loginBtn));
 	}
 
 	[Fact]
@@ -96,7 +52,7 @@ public class LoginTests : IDisposable
 		Assert.True(UICamera.Click(creater.confirm.gameObject));
 		Assert.True(creater.confirm.isEnabled);
 		Assert.False(UIDimmer.instance.isShowed);
-		Assert.Contains(HUDMsgManager.Instance.GetComponentsInChildren<UILabel>(), l => l.text == TextPool.Get(394));
+		Assert.True(Noticed(394));
 
 		creater.nameInput.SendMessage("OnInput", "Alice");
 		Assert.True(UICamera.Click(creater.confirm.gameObject));

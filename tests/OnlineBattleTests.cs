@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Runtime.Serialization.Formatters.Binary;
 using client;
 using com.syvanex.fight;
 using com.syvanex.gclient;
@@ -21,66 +19,32 @@ using static Frames;
 /// RoomServer, UdpChannel and ClientManager against the stand-in's room server.
 /// </summary>
 [Collection("Game")]
-public class OnlineBattleTests : IDisposable
+public class OnlineBattleTests : StandInTests
 {
-    readonly string dir = Path.Combine(Path.GetTempPath(), "online-tests-" + Guid.NewGuid().ToString("N"));
-    readonly StandInServer server;
-    readonly List<Peer> peers = new List<Peer>();
     readonly int me;
 
-    public OnlineBattleTests()
+    // keep-alives often enough that the game's frames, which run ahead of real time, see no silence
+    public OnlineBattleTests() : base(settings => settings.KeepAlive = 0.5)
     {
-        Directory.CreateDirectory(dir);
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
-        Engine.Reset();
-        ThreadSyncher.Clear();
-        DataMaker.Make(AssetLoader.resourceRoot);
-        using (var file = File.OpenRead(Path.Combine(AssetLoader.resourceRoot, "Configs.bytes")))
-            Config.initGameData((Dictionary<Type, object>)new BinaryFormatter().Deserialize(file));
-        GameData.InitInstance();
+        LoadTables();
         CsRoleMgr.InitInstance();
-        Scenes.Register();
-        Engine.RegisterScene("Blank", () => { });
-        // keep-alives often enough that the game's frames, which run ahead of real time, see no silence
-        server = new StandInServer(new GameServer.Settings { HttpPort = 0, TcpPort = 0, RoomPort = 0, KeepAlive = 0.5 }) { Log = _ => { } };
-        server.Start();
         CurrentRoom.Reset();
 
         Peer("alice").Dispose();
-        PlayerPrefs.SetString("UserName", "alice");
-        PlayerPrefs.SetString("Password", "pw");
-        UnityEngine.Object.DontDestroyOnLoad(new GameObject("ThirdPartyDelegate").AddComponent<DefaultDelegate>().gameObject);
-        UnityEngine.Object.DontDestroyOnLoad(new GameObject("ThreadSyncher").AddComponent<ThreadSyncher>().gameObject);
-        GsServer.Instance.SetHost("127.0.0.1", (short)server.TcpPort);
+        Launched("alice");
         GsServer.Instance.Login();
         TickUntil(() => UserManager.userInfo != null && UserManager.GetUserId() != 0);
         me = UserManager.GetUserId();
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
-        foreach (Peer peer in peers)
-            peer.Dispose();
-        GsServer.Instance.Close();
         RoomServer.Instance.Close();
         ThreadSyncher.Pause = false;
-        server.Stop();
-        Application.LoadLevel("Blank");
-        Engine.Tick();
-        Engine.Reset();
+        base.Dispose();
         Status.Reset();
         CurrentRoom.Reset();
-        UserManager.userInfo = null;
         Config.initGameData(null);
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-        Directory.Delete(dir, true);
-    }
-
-    Peer Peer(string name)
-    {
-        var peer = new Peer(server.TcpPort, name);
-        peers.Add(peer);
-        return peer;
     }
 
     /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -14,40 +13,13 @@ using static Frames;
 /// card windows driven by clicks.
 /// </summary>
 [Collection("Game")]
-public class RankTests : IDisposable
+public class RankTests : StandInTests
 {
-    readonly StandInServer server;
-    readonly string dir = Path.Combine(Path.GetTempPath(), "rank-tests-" + Guid.NewGuid().ToString("N"));
-
-    public RankTests()
+    public RankTests() : base(settings => settings.ChartPageSize = 2)
     {
-        Directory.CreateDirectory(dir);
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
-        Engine.Reset();
-        ThreadSyncher.Clear();
-        server = new StandInServer(new GameServer.Settings { HttpPort = 0, TcpPort = 0, ChartPageSize = 2 }) { Log = _ => { } };
-        server.Start();
-        // the tables as InitializeSystem loads them before the login
-        DataMaker.Make(AssetLoader.resourceRoot);
-        using (var file = File.OpenRead(Path.Combine(AssetLoader.resourceRoot, "Configs.bytes")))
-            Config.initGameData((Dictionary<Type, object>)new BinaryFormatter().Deserialize(file));
+        LoadTables();
         using (var file = File.OpenRead(Path.Combine(AssetLoader.resourceRoot, "Text.bytes")))
             TextPool.Load((TextMgr)new BinaryFormatter().Deserialize(file));
-        GameData.InitInstance();
-        Scenes.Register();
-        Engine.RegisterScene("Blank", () => { });
-    }
-
-    public void Dispose()
-    {
-        GsServer.Instance.Close();
-        Application.LoadLevel("Blank");
-        Engine.Tick();
-        server.Stop();
-        Engine.Reset();
-        UserManager.userInfo = null;
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-        Directory.Delete(dir, true);
     }
 
     /// <summary>A role the stand-in holds, made as a client's role creation makes it.</summary>
@@ -65,28 +37,10 @@ public class RankTests : IDisposable
     /// </summary>
     void LogIn(Role alice)
     {
-        PlayerPrefs.SetString("UserName", "alice");
-        PlayerPrefs.SetString("Password", "pw");
+        Launched("alice");
         PlayerPrefs.SetInt("TriggerEquip" + alice.id, 1);
-        new GameObject("ThirdPartyDelegate").AddComponent<DefaultDelegate>();
-        // the launch scene's message pump, kept across scene loads
-        UnityEngine.Object.DontDestroyOnLoad(new GameObject("ThreadSyncher").AddComponent<ThreadSyncher>().gameObject);
-        GsServer.Instance.SetHost("127.0.0.1", (short)server.TcpPort);
         SdkHandler.Instance.SdkLoginSuccess();
-        TickUntil(() => WindowMgr.current != null && WindowMgr.current.name == "MainWindow" && !WindowMgr.isAnimationPlaying);
-        if (DialogMgr.currentDialog != null)
-            DialogMgr.HideAndClear(DialogMgr.currentDialog);
-    }
-
-    static void Open(string window)
-    {
-        Assert.NotNull(WindowMgr.LoadWindow(window));
-        TickUntil(() => !WindowMgr.isAnimationPlaying);
-    }
-
-    static void Click(GameObject go)
-    {
-        Assert.True(UICamera.Click(go));
+        MainWindowShown();
     }
 
     /// <summary>The tab of that name on the tab bar of the window in front.</summary>

@@ -1,11 +1,8 @@
 using System;
-using System.IO;
 using System.Linq;
-using GameServer;
 using UnityEngine;
 using Xunit;
 using static Frames;
-using static ShopTests;
 
 /// <summary>
 /// Recharges, the honor exchange, cards and gift packs as the program runs them: logged in from the
@@ -14,38 +11,9 @@ using static ShopTests;
 /// to the stand-in's payment platform.
 /// </summary>
 [Collection("Game")]
-public class RechargeTests : IDisposable
+public class RechargeTests : StandInTests
 {
     const int RifleAmmo = 201001;
-    readonly StandInServer server;
-    readonly string dir = Path.Combine(Path.GetTempPath(), "recharge-tests-" + Guid.NewGuid().ToString("N"));
-
-    public RechargeTests()
-    {
-        Directory.CreateDirectory(dir);
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
-        Engine.Reset();
-        ThreadSyncher.Clear();
-        DataMaker.Make(AssetLoader.resourceRoot);
-        server = new StandInServer(new GameServer.Settings { HttpPort = 0, TcpPort = 0 }) { Log = _ => { } };
-        server.Start();
-        Environment.SetEnvironmentVariable("GAME_RESOURCE_SITE", server.Url + "/bm");
-        Scenes.Register();
-        Engine.RegisterScene("Blank", () => { });
-    }
-
-    public void Dispose()
-    {
-        GsServer.Instance.Close();
-        Application.LoadLevel("Blank");
-        Engine.Tick();
-        server.Stop();
-        Engine.Reset();
-        UserManager.userInfo = null;
-        Environment.SetEnvironmentVariable("GAME_RESOURCE_SITE", null);
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-        Directory.Delete(dir, true);
-    }
 
     /// <summary>The test build's delegate, noting the order it is asked to pay (and paying nothing).</summary>
     class AskedDelegate : DefaultDelegate

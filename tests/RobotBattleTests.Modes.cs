@@ -23,7 +23,7 @@ public partial class RobotBattleTests
     [Fact]
     public void ARangeWavesTargetsScoreByTheirBandAndTheRunsEndShowsTheGoalReached()
     {
-        ShopTests.LogIn("alice");
+        LogIn("alice");
         int money = UserManager.userInfo.money;
         WindowMgr.LoadWindow("OfflineWindow");
         TickUntil(() => WindowMgr.current.name == "OfflineWindow" && !WindowMgr.isAnimationPlaying);
@@ -70,7 +70,7 @@ public partial class RobotBattleTests
     [Fact]
     public void TheTutorialGatesMovingAndKillingStepByStepAndOncePlayedIsNotOfferedAgain()
     {
-        ShopTests.LogIn("alice");
+        LogIn("alice");
         Assert.True(UICamera.Click(TutorialEntry()));
         TickUntil(() => GreenPanel.Instance != null && ClientManager.GetUser() != null, 30000);
         Warrior hero = ClientManager.GetUser();
@@ -104,7 +104,7 @@ public partial class RobotBattleTests
         ClientManager.Destroy();
         GsServer.Instance.Close();
         PlayerPrefs.DeleteAll();
-        ShopTests.LogIn("alice");
+        LogIn("alice");
         Assert.False(TutorialEntry().activeSelf);
     }
 

@@ -38,10 +38,4 @@ public partial class RobotBattleTests
         // the settings are static: the next test starts from the defaults
         GlobalConfigs.DeleteConfigs();
     }
-
-    static void Ticks(int frames)
-    {
-        for (int i = 0; i < frames; i++)
-            Engine.Tick();
-    }
 }

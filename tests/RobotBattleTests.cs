@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using client;
 using com.syvanex.gclient;
 using gcode;
-using GameServer;
 using UnityEngine;
 using Xunit;
 using static Frames;
@@ -17,43 +15,23 @@ using static Frames;
 /// fighters from their prefabs, brings the killed back and ends the round.
 /// </summary>
 [Collection("Game")]
-public partial class RobotBattleTests : IDisposable
+public partial class RobotBattleTests : StandInTests
 {
     const int Hero = OfflineData.HeroID;
-    readonly StandInServer server;
-    readonly string dir = Path.Combine(Path.GetTempPath(), "robot-battle-tests-" + Guid.NewGuid().ToString("N"));
 
     public RobotBattleTests()
     {
-        Directory.CreateDirectory(dir);
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
-        Engine.Reset();
-        ThreadSyncher.Clear();
-        DataMaker.Make(AssetLoader.resourceRoot);
-        server = new StandInServer(new GameServer.Settings { HttpPort = 0, TcpPort = 0 }) { Log = _ => { } };
-        server.Start();
-        Environment.SetEnvironmentVariable("GAME_RESOURCE_SITE", server.Url + "/bm");
-        Scenes.Register();
-        Engine.RegisterScene("Blank", () => { });
         CurrentRoom.Reset();
         AGreenGuider.Reset(true);
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         ClientManager.Destroy();
         if (DialogMgr.currentDialog != null)
             DialogMgr.HideAndClear(DialogMgr.currentDialog);
         BattleManager.QuitMode = -2;
-        GsServer.Instance.Close();
-        Application.LoadLevel("Blank");
-        Engine.Tick();
-        server.Stop();
-        Engine.Reset();
-        UserManager.userInfo = null;
-        Environment.SetEnvironmentVariable("GAME_RESOURCE_SITE", null);
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-        Directory.Delete(dir, true);
+        base.Dispose();
     }
 
     /// <summary>
@@ -62,10 +40,9 @@ public partial class RobotBattleTests : IDisposable
     /// </summary>
     static void EnterLevel()
     {
-        ShopTests.LogIn("alice");
+        LogIn("alice");
         RobotLevelData.SelectLevel(1);
-        WindowMgr.LoadWindow("BotRoomWindow");
-        TickUntil(() => WindowMgr.current.name == "BotRoomWindow" && !WindowMgr.isAnimationPlaying && !WindowMgr.current.IsRendering);
+        Open("BotRoomWindow");
         Assert.True(UICamera.Click(GameObject.Find("MainUI/BotRoomWindow/start")));
         TickUntil(() => ClientManager.AllPlayers.Length == 4, 30000);
     }

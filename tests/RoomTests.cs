@@ -1,10 +1,7 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Runtime.Serialization.Formatters.Binary;
 using com.syvanex.fight;
 using com.syvanex.room;
 using GameServer;
@@ -19,72 +16,48 @@ using static Frames;
 /// to the room-port setting, where a listener stands in for the room server.
 /// </summary>
 [Collection("Game")]
-public class RoomTests : IDisposable
+public class RoomTests : StandInTests
 {
-	readonly string dir = Path.Combine(Path.GetTempPath(), "room-tests-" + Guid.NewGuid().ToString("N"));
-	readonly StandInServer server;
 	readonly TcpListener roomServer;
-	readonly List<Peer> peers = new List<Peer>();
 	readonly int me;
 
-	public RoomTests()
+	public RoomTests() : this(Listening())
 	{
-		Directory.CreateDirectory(dir);
-		Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
-		Engine.Reset();
-		ThreadSyncher.Clear();
-		DataMaker.Make(AssetLoader.resourceRoot);
-		using (var file = File.OpenRead(Path.Combine(AssetLoader.resourceRoot, "Configs.bytes")))
-			Config.initGameData((Dictionary<Type, object>)new BinaryFormatter().Deserialize(file));
-		roomServer = new TcpListener(IPAddress.Loopback, StandInServer.FreePort());
-		roomServer.Start();
-		server = new StandInServer(new GameServer.Settings { HttpPort = 0, TcpPort = 0, RoomPort = ((IPEndPoint)roomServer.LocalEndpoint).Port }) { Log = _ => { } };
-		server.Start();
+	}
+
+	RoomTests(TcpListener roomServer) : base(settings => settings.RoomPort = ((IPEndPoint)roomServer.LocalEndpoint).Port, scenes: false)
+	{
+		this.roomServer = roomServer;
+		LoadTables();
 		CurrentRoom.Reset();
 
 		// Alice's role is made over a plain link; the game then logs in to it
 		Peer("alice").Dispose();
-		PlayerPrefs.SetString("UserName", "alice");
-		PlayerPrefs.SetString("Password", "pw");
-		new GameObject("ThirdPartyDelegate").AddComponent<DefaultDelegate>();
-		new GameObject("ThreadSyncher").AddComponent<ThreadSyncher>();
+		Launched("alice");
 		Notices.Build(new GameObject("MainUI"));
 		HUDMsgManager.Instance.hudMessage.font = new GameObject("MYH").AddComponent<UIFont>();
-		GsServer.Instance.SetHost("127.0.0.1", (short)server.TcpPort);
 		GsServer.Instance.Login();
 		TickUntil(() => UserManager.userInfo != null && UserManager.GetUserId() != 0 && UserManager.UserName == "alice");
 		me = UserManager.GetUserId();
 	}
 
-	public void Dispose()
+	/// <summary>A listener on a free port, standing in for the room server.</summary>
+	static TcpListener Listening()
 	{
-		foreach (Peer peer in peers)
-			peer.Dispose();
-		GsServer.Instance.Close();
+		var listener = new TcpListener(IPAddress.Loopback, StandInServer.FreePort());
+		listener.Start();
+		return listener;
+	}
+
+	public override void Dispose()
+	{
 		RoomServer.Instance.Close();
 		ThreadSyncher.Pause = false;
-		server.Stop();
+		base.Dispose();
 		roomServer.Stop();
-		Engine.Reset();
 		CurrentRoom.Reset();
 		RankManager.rankplayers.Clear();
-		UserManager.userInfo = null;
 		Config.initGameData(null);
-		Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-		Directory.Delete(dir, true);
-	}
-
-	Peer Peer(string name)
-	{
-		var peer = new Peer(server.TcpPort, name);
-		peers.Add(peer);
-		return peer;
-	}
-
-	/// <summary>Whether the notice board shows this text.</summary>
-	static bool Noticed(int text)
-	{
-		return HUDMsgManager.Instance.GetComponentsInChildren<UILabel>().Any(l => l.text == TextPool.Get(text));
 	}
 
 	/// <summary>The room the game's role is in.</summary>

@@ -1,9 +1,7 @@
 using System;
-using System.IO;
 using System.Linq;
 using com.syvanex.equip;
 using com.syvanex.shop;
-using GameServer;
 using UnityEngine;
 using Xunit;
 using static Frames;
@@ -14,92 +12,15 @@ using static Frames;
 /// real managers and the stand-in's answers from the shipped tables.
 /// </summary>
 [Collection("Game")]
-public class ShopTests : IDisposable
+public class ShopTests : StandInTests
 {
     const int ScoutRifle = 101001, Sidearm = 102001, RifleAmmo = 201001, PistolAmmo = 201002, Piece = 301001, ViperSmg = 101003;
-    readonly StandInServer server;
-    readonly string dir = Path.Combine(Path.GetTempPath(), "shop-tests-" + Guid.NewGuid().ToString("N"));
-
-    public ShopTests()
-    {
-        Directory.CreateDirectory(dir);
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
-        Engine.Reset();
-        ThreadSyncher.Clear();
-        DataMaker.Make(AssetLoader.resourceRoot);
-        server = new StandInServer(new GameServer.Settings { HttpPort = 0, TcpPort = 0 }) { Log = _ => { } };
-        server.Start();
-        Environment.SetEnvironmentVariable("GAME_RESOURCE_SITE", server.Url + "/bm");
-        Scenes.Register();
-        Engine.RegisterScene("Blank", () => { });
-    }
-
-    public void Dispose()
-    {
-        GsServer.Instance.Close();
-        Application.LoadLevel("Blank");
-        Engine.Tick();
-        server.Stop();
-        Engine.Reset();
-        UserManager.userInfo = null;
-        Environment.SetEnvironmentVariable("GAME_RESOURCE_SITE", null);
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-        Directory.Delete(dir, true);
-    }
-
-    static T Find<T>() where T : UnityEngine.Object
-    {
-        return UnityEngine.Object.FindObjectOfType<T>();
-    }
-
-    internal static void Click(GameObject go)
-    {
-        Assert.True(UICamera.Click(go));
-    }
-
-    /// <summary>
-    /// From the launch scene into the main UI as this account, making its role on its first login;
-    /// the dialogs the login queues are closed.
-    /// </summary>
-    internal static void LogIn(string name)
-    {
-        Application.LoadLevel("Launch");
-        LoginUI launch = null;
-        TickUntil(() => (launch = Find<LoginUI>()) != null && launch.enterGameGo.activeInHierarchy);
-        Click(launch.btnEnterGame);
-        LoginWindow form = null;
-        TickUntil(() => (form = Find<LoginWindow>()) != null);
-        form.userName.text = name;
-        form.password.text = "pw";
-        Click(form.loginBtn);
-        CharacterCreater creater = null;
-        TickUntil(() => (creater = Find<CharacterCreater>()) != null || WindowMgr.current != null);
-        if (creater != null)
-        {
-            creater.nameInput.SendMessage("OnInput", name);
-            Click(creater.confirm.gameObject);
-        }
-        TickUntil(() => WindowMgr.current != null && WindowMgr.current.name == "MainWindow" && !WindowMgr.isAnimationPlaying);
-        if (DialogMgr.currentDialog != null)
-            DialogMgr.HideAndClear(DialogMgr.currentDialog);
-    }
 
     static T Shown<T>(Func<T, bool> match) where T : Component
     {
         T found = null;
         TickUntil(() => (found = UnityEngine.Object.FindObjectsOfType<T>().FirstOrDefault(match)) != null);
         return found;
-    }
-
-    internal static void Notified(string text)
-    {
-        TickUntil(() => HUDMsgManager.Instance.GetComponentsInChildren<UILabel>().Any(l => l.text == text));
-    }
-
-    internal static void Open(string window)
-    {
-        WindowMgr.LoadWindow(window);
-        TickUntil(() => WindowMgr.current.name == window && !WindowMgr.isAnimationPlaying && !WindowMgr.current.IsRendering);
     }
 
     /// <summary>Taps the buy button of the shop's row showing this item and says yes to the price.</summary>
@@ -219,8 +140,7 @@ public class ShopTests : IDisposable
         TickUntil(() => UserManager.userInfo.money == 10 && DepotManager.GetDynamic(Sidearm).duration == 50);
         Click(GameObject.Find("Repair"));
         Notified(TextPool.Get(3003));
-        for (int i = 0; i < 20; i++)
-            Engine.Tick();
+        Ticks(20);
         Assert.Equal(50, DepotManager.GetDynamic(Sidearm).duration);
     }
 

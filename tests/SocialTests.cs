@@ -1,12 +1,8 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Runtime.Serialization.Formatters.Binary;
 using com.syvanex.chat;
 using com.syvanex.friend;
 using com.syvanex.user;
-using GameServer;
 using UnityEngine;
 using Xunit;
 using static Frames;
@@ -17,84 +13,37 @@ using static Frames;
 /// clients speaking the protocol on their own links.
 /// </summary>
 [Collection("Game")]
-public partial class SocialTests : IDisposable
+public partial class SocialTests : StandInTests
 {
-    readonly StandInServer server;
-    readonly string dir = Path.Combine(Path.GetTempPath(), "social-tests-" + Guid.NewGuid().ToString("N"));
     readonly Peer bob;
     readonly int aliceId;
 
     public SocialTests()
     {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
-        Engine.Reset();
-        ThreadSyncher.Clear();
-        server = new StandInServer(new GameServer.Settings { HttpPort = 0, TcpPort = 0 }) { Log = _ => { } };
-        server.Start();
-        // the shipped tables, as InitializeSystem loads them before the login
-        DataMaker.Make(AssetLoader.resourceRoot);
-        using (var file = File.OpenRead(Path.Combine(AssetLoader.resourceRoot, "Configs.bytes")))
-            Config.initGameData((Dictionary<Type, object>)new BinaryFormatter().Deserialize(file));
-        GameData.InitInstance();
-        Scenes.Register();
-        Engine.RegisterScene("Blank", () => { });
-        // kept by every scene, as the launch scene keeps them
-        var syncher = new GameObject("ThreadSyncher");
-        syncher.AddComponent<ThreadSyncher>();
-        syncher.AddComponent<DefaultDelegate>();
-        UnityEngine.Object.DontDestroyOnLoad(syncher);
-
+        LoadTables();
         using (var alice = new Peer(server.TcpPort, "alice", "Alice", ticks: false))
             aliceId = alice.RoleId;
-        bob = new Peer(server.TcpPort, "bob", "Bob", ticks: false);
-        PlayerPrefs.SetString("UserName", "alice");
-        PlayerPrefs.SetString("Password", "pw");
+        bob = Peer("bob", "Bob", ticks: false);
+        Launched("alice");
         // already shown the equipping help, which would otherwise pop up
         PlayerPrefs.SetInt("TriggerEquip" + aliceId, 1);
-        GsServer.Instance.SetHost("127.0.0.1", (short)server.TcpPort);
         GsServer.Instance.Login();
-        TickUntil(() => WindowMgr.current != null && WindowMgr.current.name == "MainWindow" && !WindowMgr.isAnimationPlaying);
         // the notices the main window queues once it has rendered are put away
-        TickUntil(() => !WindowMgr.current.IsRendering);
-        if (DialogMgr.currentDialog != null)
-            DialogMgr.HideAndClear(DialogMgr.currentDialog);
+        MainWindowShown();
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         // the role's friends and blacklist, and its clan, as a next login starts them
         new ScFriendList().run();
         SocietyManager.SocietyInfo = null;
         SocietyManager.SocietyPage = null;
-        bob.Dispose();
-        GsServer.Instance.Close();
-        Application.LoadLevel("Blank");
-        Engine.Tick();
-        server.Stop();
-        Engine.Reset();
-        UserManager.userInfo = null;
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-        Directory.Delete(dir, true);
-    }
-
-    static T Find<T>() where T : UnityEngine.Object
-    {
-        return UnityEngine.Object.FindObjectOfType<T>();
-    }
-
-    static void Click(GameObject go)
-    {
-        Assert.True(UICamera.Click(go));
+        base.Dispose();
     }
 
     static bool Shows(string text)
     {
         return UnityEngine.Object.FindObjectsOfType<UILabel>().Any(l => l.text == text);
-    }
-
-    static bool Noticed(int text)
-    {
-        return HUDMsgManager.Instance.GetComponentsInChildren<UILabel>().Any(l => l.text == TextPool.Get(text));
     }
 
     /// <summary>

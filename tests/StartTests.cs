@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Security.Cryptography;
 using UnityEngine;
 using Xunit;
+using static Frames;
 
 /// <summary>
 /// The start as the program runs it, from the launch scene the host builds: text and config tables,
@@ -164,7 +165,7 @@ public class StartTests : IDisposable
 		Assert.Equal(TextPool.Get(2000), ui.serverMaintainsInfo.text);
 		Assert.StartsWith("This server is under maintenance", ui.serverMaintainsInfo.text);
 
-		for (int i = 0; i < 10; i++) Engine.Tick();
+		Ticks(10);
 		Assert.Equal("Launch", Application.loadedLevelName);
 	}
 

@@ -1,12 +1,9 @@
 using System;
-using System.IO;
 using System.Linq;
 using com.syvanex.equip;
-using GameServer;
 using UnityEngine;
 using Xunit;
 using static Frames;
-using static ShopTests;
 
 /// <summary>
 /// The slot machine, weapon upgrades and talents as the program runs them: logged in from the
@@ -14,40 +11,16 @@ using static ShopTests;
 /// builds, through Strengthener, TalentManager and their screens.
 /// </summary>
 [Collection("Game")]
-public class UpgradeTests : IDisposable
+public class UpgradeTests : StandInTests
 {
     const int Falcon = 106001, Falcon2 = 106002, FalconPiece = 306001;
-    readonly StandInServer server;
-    readonly string dir = Path.Combine(Path.GetTempPath(), "upgrade-tests-" + Guid.NewGuid().ToString("N"));
 
-    public UpgradeTests()
-    {
-        Directory.CreateDirectory(dir);
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
-        Engine.Reset();
-        ThreadSyncher.Clear();
-        DataMaker.Make(AssetLoader.resourceRoot);
-        server = new StandInServer(new GameServer.Settings { HttpPort = 0, TcpPort = 0 }) { Log = _ => { } };
-        server.Start();
-        Environment.SetEnvironmentVariable("GAME_RESOURCE_SITE", server.Url + "/bm");
-        Scenes.Register();
-        Engine.RegisterScene("Blank", () => { });
-    }
-
-    public void Dispose()
+    public override void Dispose()
     {
         // the equipping help a new role gets may still be up
         ModalMgr.HideAll();
         TickUntil(() => ModalMgr.IsEmpty);
-        GsServer.Instance.Close();
-        Application.LoadLevel("Blank");
-        Engine.Tick();
-        server.Stop();
-        Engine.Reset();
-        UserManager.userInfo = null;
-        Environment.SetEnvironmentVariable("GAME_RESOURCE_SITE", null);
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-        Directory.Delete(dir, true);
+        base.Dispose();
     }
 
     /// <summary>Taps a button of the promote window once its last animation let it go.</summary>
