@@ -81,7 +81,7 @@ ClanMemberListItem: BoxCollider, ClanMemberListItem(playerName=@playerName, job=
                 break;
             case JoinGuildDialog join:
                 List(join.gameObject, "list", typeof(GuildListMgr));
-                Rows(join.GetComponentInChildren<GuildListMgr>(true), GuildItemPrefab);
+                Items(join.GetComponentInChildren<GuildListMgr>(true), GuildItemPrefab);
                 join.clanName = Input(join.gameObject, "clanName");
                 Buttons(join, "Join", "Close");
                 break;
@@ -125,20 +125,10 @@ ClanMemberListItem: BoxCollider, ClanMemberListItem(playerName=@playerName, job=
         var panel = Holder(clan.gameObject, "ClanTab", typeof(CaptainMemberPanel)).GetComponent<CaptainMemberPanel>();
         clan.memberPanel = panel;
         List(panel, "memberList", typeof(ClanMemberList));
-        Rows(panel.memberList, MemberItemPrefab);
+        Items(panel.memberList, MemberItemPrefab);
         foreach (string button in new[] { "appoint", "changeCaptain", "kickout" })
             Part(panel, button, typeof(BoxCollider), typeof(UIButton));
         clan.showDetail = Scenes.Button(panel.gameObject, "showDetail", "Detail");
         panel.gameObject.SetActive(false);
-    }
-
-    /// <summary>
-    /// The row a list clones for each entry, in the plain prefab format, and the mark it puts under
-    /// the selected one.
-    /// </summary>
-    static void Rows(Component list, string prefab)
-    {
-        list.GetType().GetField("listItemPrefab").SetValue(list, Prefab.Parse(prefab));
-        list.GetType().GetField("highlightPrefab").SetValue(list, Prefab.Parse(HighlightPrefab));
     }
 }

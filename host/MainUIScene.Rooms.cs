@@ -82,7 +82,6 @@ public static partial class MainUIScene
     /// </summary>
     static void Items(Component list, Type row)
     {
-        list.GetType().GetField("listItemPrefab").SetValue(list, Prefab.Parse(row.Name + ": BoxCollider, " + row.Name));
-        list.GetType().GetField("highlightPrefab").SetValue(list, Prefab.Parse("Highlight: UISprite"));
+        Items(list, row.Name + ": BoxCollider, " + row.Name);
     }
 }

@@ -43,8 +43,7 @@ DepotListItem: BoxCollider, DepotListItem(weaponName=@weaponName, leftTimeObj=@l
 
     static void FurnishShop(ShopWindow shop)
     {
-        shop.list.listItemPrefab = Prefab.Parse(ShopItemPrefab);
-        shop.list.highlightPrefab = Prefab.Parse(HighlightPrefab);
+        Items(shop.list, ShopItemPrefab);
         // the detail of the row chosen, with the weapon bars its views fill
         Part(shop, "shopDetail", typeof(ItemDetailControl));
         FilterPanel(shop, "currencyPanel", (typeof(CurrencyFilter), Filter.Currency));
@@ -86,8 +85,7 @@ DepotListItem: BoxCollider, DepotListItem(weaponName=@weaponName, leftTimeObj=@l
     static void FurnishDepot(DepotWindow depot)
     {
         List(depot, "list", typeof(DepotListMgr));
-        depot.list.listItemPrefab = Prefab.Parse(DepotItemPrefab);
-        depot.list.highlightPrefab = Prefab.Parse(HighlightPrefab);
+        Items(depot.list, DepotItemPrefab);
         Toolbar(depot, "depotToolbar", typeof(DepotToolbar), new[] { "Weapon", "Armor", "Grenade", "Goods", "MainGun", "Pistol", "Knife" });
     }
 

@@ -193,7 +193,7 @@ ExchangePrizeItem: BoxCollider, ExchangePrizeItem(label=@label, score=@score)
     {
         var type = list.GetType();
         type.GetField("listItemPrefab").SetValue(list, Prefab.Parse(prefab));
-        type.GetField("highlightPrefab").SetValue(list, Prefab.Parse("Highlight: UISprite"));
+        type.GetField("highlightPrefab").SetValue(list, Prefab.Parse(HighlightPrefab));
     }
 
     /// <summary>

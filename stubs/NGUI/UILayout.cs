@@ -42,8 +42,13 @@ public class UIGrid : MonoBehaviour
 
     public List<Transform> GetChildList()
     {
+        return Children(transform, hideInactive, sorted);
+    }
+
+    // The children a grid or table lays out: without the inactive ones when hideInactive, by name when sorted.
+    internal static List<Transform> Children(Transform t, bool hideInactive, bool sorted)
+    {
         var list = new List<Transform>();
-        Transform t = transform;
         for (int i = 0; i < t.childCount; ++i)
         {
             Transform c = t.GetChild(i);
@@ -129,18 +134,7 @@ public class UITable : MonoBehaviour
 
     public List<Transform> children
     {
-        get
-        {
-            var list = new List<Transform>();
-            Transform t = transform;
-            for (int i = 0; i < t.childCount; ++i)
-            {
-                Transform c = t.GetChild(i);
-                if (!hideInactive || c.gameObject.activeSelf) list.Add(c);
-            }
-            if (sorted) list.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
-            return list;
-        }
+        get { return UIGrid.Children(transform, hideInactive, sorted); }
     }
 
     void Start() { mStarted = true; Reposition(); }
