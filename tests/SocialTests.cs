@@ -1,16 +1,8 @@
 using System;
-using System.Collections.Concurrent;
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Net.Sockets;
-using System.Runtime.Serialization.Formatters.Binary;
-using System.Threading;
 using com.syvanex.chat;
 using com.syvanex.friend;
-using com.syvanex.login;
 using com.syvanex.user;
-using GameServer;
 using UnityEngine;
 using Xunit;
 using static Frames;
@@ -21,155 +13,37 @@ using static Frames;
 /// clients speaking the protocol on their own links.
 /// </summary>
 [Collection("Game")]
-public partial class SocialTests : IDisposable
+public partial class SocialTests : StandInTests
 {
-    readonly StandInServer server;
-    readonly string dir = Path.Combine(Path.GetTempPath(), "social-tests-" + Guid.NewGuid().ToString("N"));
     readonly Peer bob;
     readonly int aliceId;
 
     public SocialTests()
     {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
-        Engine.Reset();
-        ThreadSyncher.Clear();
-        server = new StandInServer(new GameServer.Settings { HttpPort = 0, TcpPort = 0 }) { Log = _ => { } };
-        server.Start();
-        // the shipped tables, as InitializeSystem loads them before the login
-        DataMaker.Make(AssetLoader.resourceRoot);
-        using (var file = File.OpenRead(Path.Combine(AssetLoader.resourceRoot, "Configs.bytes")))
-            Config.initGameData((Dictionary<Type, object>)new BinaryFormatter().Deserialize(file));
-        GameData.InitInstance();
-        Scenes.Register();
-        Engine.RegisterScene("Blank", () => { });
-        // kept by every scene, as the launch scene keeps them
-        var syncher = new GameObject("ThreadSyncher");
-        syncher.AddComponent<ThreadSyncher>();
-        syncher.AddComponent<DefaultDelegate>();
-        UnityEngine.Object.DontDestroyOnLoad(syncher);
-
-        using (var alice = new Peer(server, "alice$cyyd", "Alice"))
-            aliceId = alice.roleId;
-        bob = new Peer(server, "bob$cyyd", "Bob");
-        PlayerPrefs.SetString("UserName", "alice");
-        PlayerPrefs.SetString("Password", "pw");
+        LoadTables();
+        using (var alice = new Peer(server.TcpPort, "alice", "Alice", ticks: false))
+            aliceId = alice.RoleId;
+        bob = Peer("bob", "Bob", ticks: false);
+        Launched("alice");
         // already shown the equipping help, which would otherwise pop up
         PlayerPrefs.SetInt("TriggerEquip" + aliceId, 1);
-        GsServer.Instance.SetHost("127.0.0.1", (short)server.TcpPort);
         GsServer.Instance.Login();
-        TickUntil(() => WindowMgr.current != null && WindowMgr.current.name == "MainWindow" && !WindowMgr.isAnimationPlaying);
         // the notices the main window queues once it has rendered are put away
-        TickUntil(() => !WindowMgr.current.IsRendering);
-        if (DialogMgr.currentDialog != null)
-            DialogMgr.HideAndClear(DialogMgr.currentDialog);
+        MainWindowShown();
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         // the role's friends and blacklist, and its clan, as a next login starts them
         new ScFriendList().run();
         SocietyManager.SocietyInfo = null;
         SocietyManager.SocietyPage = null;
-        bob.Dispose();
-        GsServer.Instance.Close();
-        Application.LoadLevel("Blank");
-        Engine.Tick();
-        server.Stop();
-        Engine.Reset();
-        UserManager.userInfo = null;
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-        Directory.Delete(dir, true);
-    }
-
-    /// <summary>
-    /// A client of its own on the stand-in: logs in with a new account, creates its role and keeps
-    /// what the server sends it.
-    /// </summary>
-    sealed class Peer : IDisposable
-    {
-        readonly TcpClient client = new TcpClient();
-        readonly NetworkStream stream;
-        readonly BlockingCollection<xio.Protocol> received = new BlockingCollection<xio.Protocol>();
-        public readonly int roleId;
-
-        public Peer(StandInServer server, string account, string role)
-        {
-            client.Connect("127.0.0.1", server.TcpPort);
-            stream = client.GetStream();
-            new Thread(Read) { IsBackground = true }.Start();
-            Send(new CsLogin("pw", account, 0));
-            Expect<ScLoginRet>();
-            Send(new CsCreateRole(role, 1, 1, 3, 0));
-            roleId = Expect<ScLoginRet>().roleid;
-        }
-
-        void Read()
-        {
-            var reader = new FrameReader();
-            var buf = new byte[4096];
-            try
-            {
-                int n;
-                while ((n = stream.Read(buf, 0, buf.Length)) > 0)
-                {
-                    reader.Append(buf, n);
-                    int type;
-                    com.syvanex.io.OctetsStream body;
-                    while (reader.Next(out type, out body))
-                    {
-                        xio.Protocol p = CodecManager.getCodec(type);
-                        p.unmarshal(body);
-                        received.Add(p);
-                    }
-                }
-            }
-            catch (Exception e) when (e is IOException || e is ObjectDisposedException) { }
-        }
-
-        public void Send(xio.Protocol p)
-        {
-            byte[] frame = FrameReader.Frame(p);
-            stream.Write(frame, 0, frame.Length);
-        }
-
-        /// <summary>The next protocol the server sent that is a T, skipping the others.</summary>
-        public T Expect<T>() where T : xio.Protocol
-        {
-            return (T)Next(p => p is T);
-        }
-
-        public xio.Protocol Next(Func<xio.Protocol, bool> wanted)
-        {
-            xio.Protocol p;
-            while (received.TryTake(out p, 10000))
-                if (wanted(p)) return p;
-            throw new TimeoutException("nothing wanted came");
-        }
-
-        public void Dispose()
-        {
-            client.Close();
-        }
-    }
-
-    static T Find<T>() where T : UnityEngine.Object
-    {
-        return UnityEngine.Object.FindObjectOfType<T>();
-    }
-
-    static void Click(GameObject go)
-    {
-        Assert.True(UICamera.Click(go));
+        base.Dispose();
     }
 
     static bool Shows(string text)
     {
         return UnityEngine.Object.FindObjectsOfType<UILabel>().Any(l => l.text == text);
-    }
-
-    static bool Noticed(int text)
-    {
-        return HUDMsgManager.Instance.GetComponentsInChildren<UILabel>().Any(l => l.text == TextPool.Get(text));
     }
 
     /// <summary>
@@ -218,7 +92,7 @@ public partial class SocialTests : IDisposable
         TickUntil(() => Noticed(5250));
 
         bob.Send(new CsRequestConfirmed(aliceId));
-        TickUntil(() => FriendManager.isFriend(bob.roleId));
+        TickUntil(() => FriendManager.isFriend(bob.RoleId));
         FriendStatus friend = FriendManager.getFriends().Single();
         Assert.Equal("Bob", friend.property.name);
         Assert.True(friend.online);
@@ -239,9 +113,9 @@ public partial class SocialTests : IDisposable
         FriendManager.Request("Nobody");
         TickUntil(() => Noticed(5250 + ScRequestRet.ERR_NOSUCH_USER));
 
-        FriendManager.Request(bob.roleId);
+        FriendManager.Request(bob.RoleId);
         bob.Expect<ScRequest>();
-        FriendManager.Request(bob.roleId);
+        FriendManager.Request(bob.RoleId);
         TickUntil(() => Noticed(5250 + ScRequestRet.ERR_ALREADY_ASKED));
 
         // blacklisting drops the request, and the blacklisted role may not ask again (the board
@@ -249,7 +123,7 @@ public partial class SocialTests : IDisposable
         bob.Send(new AddBlackList(aliceId));
         Assert.Equal(aliceId, bob.Expect<AddedBlackList>().roleid);
         Callboard.Clear();
-        FriendManager.Request(bob.roleId);
+        FriendManager.Request(bob.RoleId);
         TickUntil(() => Noticed(5250 + ScRequestRet.ERR_BLACKLIST));
     }
 
@@ -258,7 +132,7 @@ public partial class SocialTests : IDisposable
     [Fact]
     public void TheWorldHearsABoardMessageAWhisperOnlyItsTargetAndNothingEmptyOrTooFastIsSent()
     {
-        using (var carol = new Peer(server, "carol$cyyd", "Carol"))
+        using (var carol = new Peer(server.TcpPort, "carol", "Carol", ticks: false))
         {
             TalkBoard board = OpenChat();
             Say(board, "");
@@ -275,8 +149,8 @@ public partial class SocialTests : IDisposable
             TickUntil(() => Noticed(5175));
 
             bob.Send(new PrivateMessage("psst", aliceId, "Bob", 0, 0, 0, 0));
-            bob.Send(new ChatMessage(bob.roleId, "after"));
-            Assert.Equal("after", ((ChatMessage)carol.Next(p => p is ChatMessage || p is PrivateMessage)).content);
+            bob.Send(new ChatMessage(bob.RoleId, "after"));
+            Assert.Equal("after", ((ChatMessage)carol.Expect<xio.Protocol>(p => p is ChatMessage || p is PrivateMessage)).content);
             Click(board.whisperTab);
             TickUntil(() => Shows("psst"));
             Assert.Equal("Bob", TalkManager.GetMessages(TalkChannel.Whisper).Single().rolename);
@@ -286,19 +160,19 @@ public partial class SocialTests : IDisposable
     [Fact]
     public void ATalkerBlacklistedFromHisChatLineIsNoLongerHeard()
     {
-        using (var carol = new Peer(server, "carol$cyyd", "Carol"))
+        using (var carol = new Peer(server.TcpPort, "carol", "Carol", ticks: false))
         {
             TalkBoard board = OpenChat();
-            bob.Send(new ChatMessage(bob.roleId, "first"));
+            bob.Send(new ChatMessage(bob.RoleId, "first"));
             ClickLine("first");
             TickUntil(() => ModalMgr.currentDialog is ChatShortcutModal);
             Click(((ChatShortcutModal)ModalMgr.currentDialog).black);
-            TickUntil(() => FriendManager.getBlacks().Any(black => black.roleid == bob.roleId) && Line("first") == null);
+            TickUntil(() => FriendManager.getBlacks().Any(black => black.roleid == bob.RoleId) && Line("first") == null);
 
             // what he says later does not come; Carol, heard after him, does
-            bob.Send(new ChatMessage(bob.roleId, "second"));
-            carol.Next(p => p is ChatMessage heard && heard.content == "second");
-            carol.Send(new ChatMessage(carol.roleId, "third"));
+            bob.Send(new ChatMessage(bob.RoleId, "second"));
+            carol.Expect<ChatMessage>(heard => heard.content == "second");
+            carol.Send(new ChatMessage(carol.RoleId, "third"));
             TickUntil(() => Line("third") != null);
             Assert.Null(Line("second"));
         }
@@ -310,14 +184,14 @@ public partial class SocialTests : IDisposable
     public void AChatLineShowsItsTalkersProfileAndAnUnknownRoleIsRefused()
     {
         OpenChat();
-        bob.Send(new ChatMessage(bob.roleId, "look at me"));
+        bob.Send(new ChatMessage(bob.RoleId, "look at me"));
         ClickLine("look at me");
         TickUntil(() => ModalMgr.currentDialog is ChatShortcutModal);
         Click(((ChatShortcutModal)ModalMgr.currentDialog).check);
         TickUntil(() => DialogMgr.currentDialog is RoleInfoDialog);
         TickUntil(() => ((RoleInfoDialog)DialogMgr.currentDialog).roleName.text == "Bob");
 
-        ViewManager.View(bob.roleId + 100);
+        ViewManager.View(bob.RoleId + 100);
         TickUntil(() => Noticed(5125));
     }
 
