@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Net.Sockets;
-using System.Runtime.Serialization.Formatters.Binary;
 using com.syvanex.login;
 using com.syvanex.shop;
 using com.syvanex.user;
-using GameServer;
 using UnityEngine;
 using Xunit;
 using static Frames;
@@ -18,52 +14,21 @@ using static Frames;
 /// from the client's own tables and its activities.txt.
 /// </summary>
 [Collection("Game")]
-public class ActivityTests : IDisposable
+public class ActivityTests : StandInTests
 {
-    readonly StandInServer server;
-    readonly string dir = Path.Combine(Path.GetTempPath(), "activity-tests-" + Guid.NewGuid().ToString("N"));
-
     public ActivityTests()
     {
-        Directory.CreateDirectory(dir);
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
-        Engine.Reset();
-        ThreadSyncher.Clear();
-        DataMaker.Make(AssetLoader.resourceRoot);
-        using (var file = File.OpenRead(Path.Combine(AssetLoader.resourceRoot, "Configs.bytes")))
-            Config.initGameData((Dictionary<Type, object>)new BinaryFormatter().Deserialize(file));
-        GameData.InitInstance();
-        server = new StandInServer(new GameServer.Settings { HttpPort = 0, TcpPort = 0 }) { Log = _ => { } };
-        server.Start();
+        LoadTables();
         // the scenes of the login stand in blank: the main UI holds only the notice board
         Engine.RegisterScene("ChooseRole", () => { });
         Engine.RegisterScene("MainUI", () => Notices.Build(new GameObject("MainUI")));
-        Engine.RegisterScene("Blank", () => { });
         UserManager.scDailyRewardInfo = new ScDailyRewardInfo(0, 1);
-        new GameObject("ThirdPartyDelegate").AddComponent<DefaultDelegate>();
-        var syncher = new GameObject("ThreadSyncher");
-        syncher.AddComponent<ThreadSyncher>();
-        UnityEngine.Object.DontDestroyOnLoad(syncher);
-    }
-
-    public void Dispose()
-    {
-        GsServer.Instance.Close();
-        Application.LoadLevel("Blank");
-        Engine.Tick();
-        server.Stop();
-        Engine.Reset();
-        UserManager.userInfo = null;
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-        Directory.Delete(dir, true);
     }
 
     /// <summary>A new account logs in and creates its role, as the ChooseRole scene sends it.</summary>
-    void LogIn(string name)
+    void NewRole(string name)
     {
-        PlayerPrefs.SetString("UserName", name);
-        PlayerPrefs.SetString("Password", "pw");
-        GsServer.Instance.SetHost("127.0.0.1", (short)server.TcpPort);
+        Launched(name);
         SdkHandler.Instance.SdkLoginSuccess();
         TickUntil(() => Application.loadedLevelName == "ChooseRole");
         GsServer.Instance.Send(new CsCreateRole(name, 1, 1, 3, 0));
@@ -71,66 +36,10 @@ public class ActivityTests : IDisposable
         TickUntil(() => Application.loadedLevelName == "MainUI" && HUDMsgManager.Instance != null && UserManager.scDailyRewardInfo.rewarded == 0);
     }
 
-    /// <summary>
-    /// Another player: a second client speaking the protocol on its own socket, logged in with a new
-    /// role; Next waits for the server's next message of a type.
-    /// </summary>
-    sealed class OtherClient : IDisposable
-    {
-        readonly TcpClient tcp;
-        readonly FrameReader reader = new FrameReader();
-
-        public OtherClient(int port, string name)
-        {
-            tcp = new TcpClient("127.0.0.1", port);
-            Send(new CsLogin("pw", name, 0));
-            Next<ScLoginRet>();
-            Send(new CsCreateRole(name, 2, 2, 4, 0));
-            Next<com.syvanex.user.ScUserInfo>();
-        }
-
-        public void Send(xio.Protocol p)
-        {
-            byte[] frame = FrameReader.Frame(p);
-            tcp.GetStream().Write(frame, 0, frame.Length);
-        }
-
-        public T Next<T>() where T : xio.Protocol
-        {
-            tcp.ReceiveTimeout = 10000;
-            var buf = new byte[4096];
-            while (true)
-            {
-                int type;
-                com.syvanex.io.OctetsStream body;
-                while (reader.Next(out type, out body))
-                {
-                    xio.Protocol p = CodecManager.getCodec(type);
-                    if (!(p is T)) continue;
-                    p.unmarshal(body);
-                    return (T)p;
-                }
-                int n = tcp.GetStream().Read(buf, 0, buf.Length);
-                Assert.True(n > 0, "the server closed the link");
-                reader.Append(buf, n);
-            }
-        }
-
-        public void Dispose()
-        {
-            tcp.Close();
-        }
-    }
-
-    static bool Told(int text)
-    {
-        return HUDMsgManager.Instance.GetComponentsInChildren<UILabel>().Any(l => l.text == TextPool.Get(text));
-    }
-
     [Fact]
     public void AGemPullLandsInTheDepotAndItsTaskRewardIsTakenOnce()
     {
-        LogIn("ann");
+        NewRole("ann");
         IList<int> prizes = null;
         Action<IList<int>> onPrize = p => prizes = p;
         ActivityManager.GachaPrize += onPrize;
@@ -154,7 +63,7 @@ public class ActivityTests : IDisposable
             TickUntil(() => ActivityManager.GetDailyTaskProgress(1) < 0);
             TickUntil(() => UserManager.GetMoney() == money + task.goldReward);
             ActivityManager.RequestDailyTaskReward(1);
-            TickUntil(() => Told(5125));
+            TickUntil(() => Noticed(5125));
             Assert.Equal(money + task.goldReward, UserManager.GetMoney());
         }
         finally
@@ -168,7 +77,7 @@ public class ActivityTests : IDisposable
     {
         Scenes.Register();
         Engine.RegisterScene("ChooseRole", () => { });
-        LogIn("hal");
+        NewRole("hal");
         GsServer.Instance.Send(new CsGetDailyReward());
         TickUntil(() => UserManager.GetGem() == 20);
         ActivityManager.GemGacha(1, false);
@@ -193,7 +102,7 @@ public class ActivityTests : IDisposable
     [Fact]
     public void TheLoginRewardIsTakenOnceADayAndTheOnlineRewardNotBeforeItsTime()
     {
-        LogIn("cat");
+        NewRole("cat");
         var taken = new List<ScDailyRewardRet>();
         Action<ScDailyRewardRet> onTaken = ret => taken.Add(ret);
         UserManager.dailyrewardGet += onTaken;
@@ -210,7 +119,7 @@ public class ActivityTests : IDisposable
             // the first online reward comes after the wait activities.txt gives it
             Assert.True(UserManager.nextOnlineRewardTime > Time.realtimeSinceStartup);
             GsServer.Instance.Send(new CsGetOnlineReward());
-            TickUntil(() => Told(5123));
+            TickUntil(() => Noticed(5123));
             Assert.Equal(1, UserManager.nextOnlineRewardId);
         }
         finally
@@ -222,7 +131,7 @@ public class ActivityTests : IDisposable
     [Fact]
     public void ASpinCostsItsGemsAndGivesItsPrizeUntilTheGemsRunOut()
     {
-        LogIn("dan");
+        NewRole("dan");
         GsServer.Instance.Send(new CsGetDailyReward());
         TickUntil(() => UserManager.GetGem() == 20);
         int spins = 0;
@@ -248,7 +157,7 @@ public class ActivityTests : IDisposable
             // short of the price, a spin is refused and nothing is won
             int before = spins;
             ActivityManager.GoGemLottery(RoulettePlate.Type.Normal);
-            TickUntil(() => Told(5125));
+            TickUntil(() => Noticed(5125));
             Assert.Equal(before, spins);
         }
         finally
@@ -260,8 +169,8 @@ public class ActivityTests : IDisposable
     [Fact]
     public void ARedPacketIsTakenOnceAndItsTicketsBuyFromTheExchange()
     {
-        LogIn("eve");
-        using (var other = new OtherClient(server.TcpPort, "fay"))
+        NewRole("eve");
+        using (var other = new Peer(server.TcpPort, "fay", ticks: false))
         {
             HongbaoData packet = null;
             int got = -1;
@@ -274,18 +183,18 @@ public class ActivityTests : IDisposable
                 int id = server.HandOutRedPacket(50);
                 TickUntil(() => packet != null);
                 Assert.Equal(id, packet.data.hongbaoid);
-                Assert.Equal(id, other.Next<ScHongbaoBrd>().hongbaoid);
+                Assert.Equal(id, other.Expect<ScHongbaoBrd>().hongbaoid);
                 GsServer.Instance.Send(new CsGetHongbao(id));
                 TickUntil(() => got == 50 && ActivityManager.exchangeTickets == 50);
                 other.Send(new CsGetHongbao(id));
-                Assert.Equal(0, other.Next<ScGetHongbao>().ticket);
+                Assert.Equal(0, other.Expect<ScGetHongbao>().ticket);
 
                 // 20 tickets buy row 2's gold; row 3 asks more than is left
                 int money = UserManager.GetMoney();
                 ActivityManager.GoExchange(GameData.instance.GetlotteryExchange(2));
                 TickUntil(() => ActivityManager.exchangeTickets == 30 && UserManager.GetMoney() == money + 500);
                 ActivityManager.GoExchange(GameData.instance.GetlotteryExchange(3));
-                Assert.True(Told(5090));
+                Assert.True(Noticed(5090));
             }
             finally
             {
@@ -298,7 +207,7 @@ public class ActivityTests : IDisposable
     [Fact]
     public void TheAnnouncementsLoadTheServersNotices()
     {
-        LogIn("gus");
+        NewRole("gus");
         bool loaded = false;
         Action onLoaded = () => loaded = NoticeManager.dynamicNotices.Count == 2;
         NoticeManager.NoticeLoaded += onLoaded;
@@ -318,7 +227,7 @@ public class ActivityTests : IDisposable
     [Fact]
     public void APullWithoutTheGemsIsRefusedWithTheClientsMessage()
     {
-        LogIn("ben");
+        NewRole("ben");
         IList<int> prizes = new List<int>();
         Action<IList<int>> onPrize = p => prizes = p;
         ActivityManager.GachaPrize += onPrize;
@@ -326,7 +235,7 @@ public class ActivityTests : IDisposable
         {
             ActivityManager.GemGacha(10, false);
             TickUntil(() => prizes == null);
-            Assert.True(Told(5080 + com.syvanex.shop.ScGachaFailRes.ERR_NO_GEM));
+            Assert.True(Noticed(5080 + com.syvanex.shop.ScGachaFailRes.ERR_NO_GEM));
             Assert.False(ActivityManager.GachaAgaining);
         }
         finally
