@@ -13,7 +13,8 @@ namespace GameServer
     /// then on everything its players are told, their moves too (over his room link), but for the
     /// prepare step of a spawn; with no fighter of his own he is told to wait (ScWaitRelive 0),
     /// which brings up the view of the players the seeker camera follows. He leaves with RoleQuit;
-    /// at the end he gets the fight's result from the game server, as its players do.
+    /// at the end he gets the fight's result from the game server, as its players do (his own part
+    /// nothing).
     /// </summary>
     public partial class Fight
     {
@@ -105,11 +106,14 @@ namespace GameServer
             return true;
         }
 
-        /// <summary>The fight's result goes to its watchers as it goes to its players.</summary>
+        /// <summary>The fight's result goes to its watchers as it goes to its players, with a part of their own that is nothing.</summary>
         void WatchEnd(ScFightResult result)
         {
             foreach (Watcher w in watchers.ToList())
+            {
+                server.Forward(w.roleid, new ScSelfFightDetail(0, 0, 0, 0, 0, 0, 0, new Dictionary<int, int>(), 0, 0));
                 server.Forward(w.roleid, result);
+            }
         }
     }
 }
