@@ -73,7 +73,7 @@ namespace GameServer
             role.Earn(new Cost(0, honor, gold));
             server.AddExp(role, exp);
             Send(new ScUserInfo(role.id, role.pro));
-            Send(new com.syvanex.item.ScAcountSync(role.gold, role.money, role.diamond));
+            SendPurses(role);
         }
     }
 }

@@ -41,7 +41,7 @@ namespace GameServer
             if (RobotLevels.Any(l => l.id == level.id + 1))
                 role.robotLevel = level.id + 1;
             Send(new ScRobotLevelReward(result.score, level.rewardGold, level.rewardBloodGem, level.id, 0, level.rewardGem));
-            Send(new com.syvanex.item.ScAcountSync(role.gold, role.money, role.diamond));
+            SendPurses(role);
             SendRobotLevel();
         }
     }

@@ -151,14 +151,14 @@ namespace GameServer
         {
             Role role = account.role;
             role.money = money;
-            Send(new com.syvanex.item.ScAcountSync(role.gold, role.money, role.diamond));
+            SendPurses(role);
         }
 
         void SendState()
         {
             Role role = account.role;
             Send(new com.syvanex.user.ScUserInfo(role.id, role.pro));
-            Send(new com.syvanex.item.ScAcountSync(role.gold, role.money, role.diamond));
+            SendPurses(role);
             SendInventory();
             SendActors();
             SendSocialState();
