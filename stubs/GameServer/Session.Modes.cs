@@ -71,8 +71,7 @@ namespace GameServer
             role.rangeRecord = Math.Max(role.rangeRecord, result.score);
             if (reached.Count == 0) return;
             role.Earn(new Cost(0, honor, gold));
-            server.AddExp(role, exp);
-            Send(new ScUserInfo(role.id, role.pro));
+            GiveExp(role, exp);
             SendPurses(role);
         }
     }
