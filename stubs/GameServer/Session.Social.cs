@@ -1,6 +1,5 @@
 // Plain stand-in of the game's servers: friends, the blacklist, chat, looking at a role's profile and
 // changing one's own, between the roles logged in.
-using System;
 using System.Collections.Generic;
 using com.syvanex.chat;
 using com.syvanex.friend;
@@ -181,7 +180,7 @@ namespace GameServer
             server.Log("private message of role " + Me.id + " to " + target.id + ": " + content);
             var message = new PrivateMessage(content, Me.id, Me.pro.name, Me.pro.vipstatus, Me.pro.monthcard, Me.pro.iconid, Me.pro.rank);
             if (!server.Forward(target.id, message) && target.friends.Contains(Me.id))
-                target.offlineMessages.AddLast(new FriendMessage(Me.id, (int)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds, content));
+                target.offlineMessages.AddLast(new FriendMessage(Me.id, Role.UnixNow(), content));
         }
 
         /// <summary>The profile of that role; an unknown role is refused.</summary>
