@@ -23,34 +23,29 @@ namespace GameServer
         Activities Activities => server.Activities;
 
         /// <summary>Handles the request when it is one of the activities'; false for any other.</summary>
-        bool HandleActivities(xio.Protocol p)
+        bool HandleActivities(Role role, xio.Protocol p)
         {
-            if (account?.role == null || !InGame) return false;
-            Role role = account.role;
             bool done;
-            lock (role)
+            role.NewDay(Activities);
+            switch (p)
             {
-                role.NewDay(Activities);
-                switch (p)
-                {
-                    case CsGetDailyTaskReward take: done = TakeTaskReward(role, take.taskid); break;
-                    case CsGetLivenessReward _: done = OpenLivenessChest(role); break;
-                    case CsGetDailyReward _: done = TakeLoginReward(role); break;
-                    case CsGetOnlineReward _: done = TakeOnlineReward(role); break;
-                    case CsGetActivityNotice ask: SendNotices(ask.noticeids); return true;
-                    case CsGemGacha draw: done = Draw(role, GachaType.Mid, draw.multiple); break;
-                    case CsHonorGacha draw: done = Draw(role, GachaType.Low, draw.multiple); break;
-                    case CsBigGemGacha draw: done = Draw(role, GachaType.High, draw.multiple); break;
-                    case CsGetBigGemGachaInfo _: Send(new ScGetBigGemGachaInfo(TopDailyGacha())); return true;
-                    case CsGemLottery spin: done = Spin(role, spin.multiple); break;
-                    case CsGemLotteryInfo ask: Send(server.LotteryInfo(ask.lotterytype)); return true;
-                    case CsExchange exchange: done = Exchange(role, exchange.exchangeid); break;
-                    case CsGetHongbao grab: done = GrabRedPacket(role, grab.hongbaoid); break;
-                    case CsBuyGift buy: done = BuyGift(role, buy.giftid); break;
-                    default: return false;
-                }
-                if (done) Advance(role, p.GetType().Name);
+                case CsGetDailyTaskReward take: done = TakeTaskReward(role, take.taskid); break;
+                case CsGetLivenessReward _: done = OpenLivenessChest(role); break;
+                case CsGetDailyReward _: done = TakeLoginReward(role); break;
+                case CsGetOnlineReward _: done = TakeOnlineReward(role); break;
+                case CsGetActivityNotice ask: SendNotices(ask.noticeids); return true;
+                case CsGemGacha draw: done = Draw(role, GachaType.Mid, draw.multiple); break;
+                case CsHonorGacha draw: done = Draw(role, GachaType.Low, draw.multiple); break;
+                case CsBigGemGacha draw: done = Draw(role, GachaType.High, draw.multiple); break;
+                case CsGetBigGemGachaInfo _: Send(new ScGetBigGemGachaInfo(TopDailyGacha())); return true;
+                case CsGemLottery spin: done = Spin(role, spin.multiple); break;
+                case CsGemLotteryInfo ask: Send(server.LotteryInfo(ask.lotterytype)); return true;
+                case CsExchange exchange: done = Exchange(role, exchange.exchangeid); break;
+                case CsGetHongbao grab: done = GrabRedPacket(role, grab.hongbaoid); break;
+                case CsBuyGift buy: done = BuyGift(role, buy.giftid); break;
+                default: return false;
             }
+            if (done) Advance(role, p.GetType().Name);
             return true;
         }
 

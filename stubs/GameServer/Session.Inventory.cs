@@ -20,22 +20,17 @@ namespace GameServer
         Catalog Catalog => server.catalog;
 
         /// <summary>Handles the request when it is one of the inventory's; false for any other.</summary>
-        bool HandleInventory(xio.Protocol p)
+        bool HandleInventory(Role role, xio.Protocol p)
         {
-            if (account?.role == null || !InGame) return false;
-            Role role = account.role;
-            lock (role)
+            switch (p)
             {
-                switch (p)
-                {
-                    case CsBuy buy: Buy(role, buy.id, buy.count); return true;
-                    case CsEquip equip: Equip(role, equip.tab, equip.position, equip.weaponid); return true;
-                    case CsCreateNewEquipTab _: AddLoadout(role); return true;
-                    case CsRepairItem repair: RepairItem(role, repair.id); return true;
-                    case CsRepairEquipGroup repair: RepairLoadout(role, repair.id); return true;
-                    case CsSellParts sell: SellParts(role, sell.partsid, sell.number); return true;
-                    case CsPartsHecheng fuse: Fuse(role, fuse.partsid); return true;
-                }
+                case CsBuy buy: Buy(role, buy.id, buy.count); return true;
+                case CsEquip equip: Equip(role, equip.tab, equip.position, equip.weaponid); return true;
+                case CsCreateNewEquipTab _: AddLoadout(role); return true;
+                case CsRepairItem repair: RepairItem(role, repair.id); return true;
+                case CsRepairEquipGroup repair: RepairLoadout(role, repair.id); return true;
+                case CsSellParts sell: SellParts(role, sell.partsid, sell.number); return true;
+                case CsPartsHecheng fuse: Fuse(role, fuse.partsid); return true;
             }
             return false;
         }

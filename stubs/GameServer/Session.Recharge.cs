@@ -45,18 +45,13 @@ namespace GameServer
         };
 
         /// <summary>Handles the request when it is a recharge, an honor exchange or a card; false for any other.</summary>
-        bool HandleRecharge(xio.Protocol p)
+        bool HandleRecharge(Role role, xio.Protocol p)
         {
-            if (account?.role == null || !InGame) return false;
-            Role role = account.role;
-            lock (role)
+            switch (p)
             {
-                switch (p)
-                {
-                    case CsAddCashReq req: Order(role, req.cashitemid); return true;
-                    case CsRechargeHonor req: ExchangeHonor(role, req.rechargeid); return true;
-                    case CsBuyCard req: BuyCard(role, req.cardid); return true;
-                }
+                case CsAddCashReq req: Order(role, req.cashitemid); return true;
+                case CsRechargeHonor req: ExchangeHonor(role, req.rechargeid); return true;
+                case CsBuyCard req: BuyCard(role, req.cardid); return true;
             }
             return false;
         }

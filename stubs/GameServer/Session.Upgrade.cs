@@ -26,23 +26,18 @@ namespace GameServer
         static readonly Random random = new Random();
 
         /// <summary>Handles the request when it is one of the upgrades'; false for any other.</summary>
-        bool HandleUpgrade(xio.Protocol p)
+        bool HandleUpgrade(Role role, xio.Protocol p)
         {
-            if (account?.role == null || !InGame) return false;
-            Role role = account.role;
-            lock (role)
+            switch (p)
             {
-                switch (p)
-                {
-                    case CsGunResearch research: Research(role, research.gunid); return true;
-                    case CsTransform promote: Promote(role, promote.gunid, promote.newgunid); return true;
-                    case CsSlotMachineStart start: Spin(role, start.moneytype, start.multiple); return true;
-                    case CsSlotMachineAdd _: SpinExtra(role); return true;
-                    case CsSlotMachineEnd _: EndSpin(role); return true;
-                    case CsAddTalent add: AddTalent(role, add.talentid, false); return true;
-                    case CsAddResearchTalent add: AddTalent(role, add.talentid, true); return true;
-                    case CsResetTalent reset: ResetTalents(role, reset.talenttype); return true;
-                }
+                case CsGunResearch research: Research(role, research.gunid); return true;
+                case CsTransform promote: Promote(role, promote.gunid, promote.newgunid); return true;
+                case CsSlotMachineStart start: Spin(role, start.moneytype, start.multiple); return true;
+                case CsSlotMachineAdd _: SpinExtra(role); return true;
+                case CsSlotMachineEnd _: EndSpin(role); return true;
+                case CsAddTalent add: AddTalent(role, add.talentid, false); return true;
+                case CsAddResearchTalent add: AddTalent(role, add.talentid, true); return true;
+                case CsResetTalent reset: ResetTalents(role, reset.talenttype); return true;
             }
             return false;
         }

@@ -57,7 +57,7 @@ namespace GameServer
         void Handle(xio.Protocol p)
         {
             if (HandleRooms(p)) return;
-            if (HandleSocial(p) || HandleSociety(p)) return;
+            if (HandleSocial(p) || HandleSociety(p) || HandleModes(p) || HandleOwn(p)) return;
             switch (p)
             {
                 case CsLogin login:
@@ -75,23 +75,24 @@ namespace GameServer
                 case com.syvanex.user.CsRobotLevelResult result:
                     RobotLevelResult(result);
                     break;
-                case xio.Protocol other when HandleModes(other):
-                    break;
-                case xio.Protocol other when HandleActivities(other):
-                    break;
                 case CsReconnectLogin rejoin:
                     if (account != null && account.role != null && account.role.id == rejoin.roleid) SendState();
-                    break;
-                case xio.Protocol other when HandleInventory(other):
-                    break;
-                case xio.Protocol other when HandleUpgrade(other):
                     break;
                 case com.syvanex.chart.CsGetChart chart:
                     GetChart(chart);
                     break;
-                case xio.Protocol recharge when HandleRecharge(recharge):
-                    break;
             }
+        }
+
+        /// <summary>
+        /// Handles the requests on the role's own state (activities, inventory, upgrades, recharges),
+        /// holding the role; false for any other, or before the role is in the game.
+        /// </summary>
+        bool HandleOwn(xio.Protocol p)
+        {
+            Role role = account?.role;
+            if (role == null || !InGame) return false;
+            lock (role) return HandleActivities(role, p) || HandleInventory(role, p) || HandleUpgrade(role, p) || HandleRecharge(role, p);
         }
 
         void Login(string name, string password, int rejoin)
