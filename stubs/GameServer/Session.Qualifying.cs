@@ -96,8 +96,7 @@ namespace GameServer
             TellTeam(team, new ScRankReady(type, CsRankReady.READY, 0));
             for (Room room = Lobby.Match(); room != null; room = Lobby.Match())
             {
-                foreach (Member m in room.members)
-                    server.Forward(m.role.id, new ScSyncRankRoomInfo(room.id, room.info, room.Players()));
+                Tell(room, new ScSyncRankRoomInfo(room.id, room.info, room.Players()));
                 StartRoom(room);
             }
         }
