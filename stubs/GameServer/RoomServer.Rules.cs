@@ -1,8 +1,6 @@
 // Plain stand-in of the game's servers: the rules of a fight on the room server, from the client's own tables.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
-using System.IO;
 using System.Linq;
 using com.syvanex.data;
 using com.syvanex.gclient;
@@ -156,24 +154,13 @@ namespace GameServer
         /// <summary>The spawn points of a side (1 police, 2 terrist) on the map, as positions and rotations the client reads.</summary>
         public List<KeyValuePair<Vec3, Vec4>> Spawns(int mapid, int side)
         {
-            var points = new List<KeyValuePair<Vec3, Vec4>>();
-            Map map = catalog.Rows<Map>(typeof(MapMgr)).FirstOrDefault(m => m.id == mapid);
-            string path = map == null ? null : Path.Combine(AssetLoader.resourceRoot, "level", map.resource + ".txt");
-            if (path == null || !File.Exists(path))
-                return points;
-            string kind = side == RoomInfo.SIDE_TERRIST ? "terrist" : "police";
-            foreach (string line in File.ReadAllLines(path))
+            return LevelObjects(mapid, side == RoomInfo.SIDE_TERRIST ? "terrist" : "police").Where(v => v.Length >= 4).Select(v =>
             {
-                string[] cells = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                if (cells.Length < 5 || cells[0] != kind)
-                    continue;
-                float[] v = cells.Skip(1).Select(c => float.Parse(c, CultureInfo.InvariantCulture)).ToArray();
                 double half = v[3] * Math.PI / 360;
-                points.Add(new KeyValuePair<Vec3, Vec4>(
+                return new KeyValuePair<Vec3, Vec4>(
                     new Vec3((short)(v[0] * 100), (short)(v[1] * 100), (short)(v[2] * 100)),
-                    new Vec4((short)(20000 * Math.Cos(half)), 0, (short)(20000 * Math.Sin(half)), 0)));
-            }
-            return points;
+                    new Vec4((short)(20000 * Math.Cos(half)), 0, (short)(20000 * Math.Sin(half)), 0));
+            }).ToList();
         }
     }
 }
