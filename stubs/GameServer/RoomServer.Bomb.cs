@@ -196,14 +196,7 @@ namespace GameServer
         /// <summary>The bomb goes off: those within its blast are hurt, the planter is credited with the kills, and the terrists win.</summary>
         void Blast()
         {
-            var targets = new List<TargetDamage>();
-            foreach (Fighter t in fighters.Where(t => t.record.alive))
-            {
-                float distance = Distance(t.pos, bomb.pos);
-                int damage = rules.BlastDamage(Consts.ExplosiveID, distance);
-                if (damage > 0)
-                    targets.Add(new TargetDamage(t.roleid, damage, 0, 0, 2, new Vec3(), t.pos, distance));
-            }
+            var targets = Blast(null, bomb.pos, Consts.ExplosiveID);
             Log("the bomb goes off at " + Place(bomb.pos) + ", hurting " + targets.Count);
             Tell(new ScBombExplode(bomb.planter.roleid, Consts.ExplosiveID, targets));
             Kill(bomb.planter, targets, Consts.ExplosiveID);

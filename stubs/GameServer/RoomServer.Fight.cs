@@ -441,14 +441,13 @@ namespace GameServer
             return new ShootDamage(hit.position, hit.dir, targets);
         }
 
-        /// <summary>The blast hurts the living within its range where they were last reported, but not the thrower's team mates.</summary>
+        /// <summary>The blast hurts the living within its range where they were last reported, but not the thrower's team mates; one nobody threw (the bomb) hurts all.</summary>
         List<TargetDamage> Blast(Fighter thrower, Vec3 at, int grenadeid)
         {
             var targets = new List<TargetDamage>();
-            foreach (Fighter t in fighters.Where(t => t.record.alive && (t == thrower || t.side != thrower.side || !FightRules.BothSides(Mode))))
+            foreach (Fighter t in fighters.Where(t => t.record.alive && (thrower == null || t == thrower || t.side != thrower.side || !FightRules.BothSides(Mode))))
             {
-                float dx = (t.pos.x - at.x) / 100f, dy = (t.pos.y - at.y) / 100f, dz = (t.pos.z - at.z) / 100f;
-                float distance = (float)Math.Sqrt(dx * dx + dy * dy + dz * dz);
+                float distance = Distance(t.pos, at);
                 int damage = rules.BlastDamage(grenadeid, distance);
                 if (damage > 0)
                     targets.Add(new TargetDamage(t.roleid, damage, 0, 0, 2, new Vec3(), t.pos, distance));
