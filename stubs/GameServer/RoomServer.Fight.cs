@@ -155,17 +155,21 @@ namespace GameServer
             else if (stage == Stage.Running)
             {
                 link.Send(new ScRoundPrepare(roundTime));
-                foreach (Fighter other in fighters.Where(o => o.born && o.record.alive))
-                    link.Send(BornOf(other));
-                link.Send(new ScRoundStart(RemainingTime));
-                BombShow(link);
+                ShowRound(link);
                 Manage();
                 f.prepareAt = server.Now;
             }
             return true;
         }
 
-        int RemainingTime => (int)Math.Max(0, (roundEnd - server.Now) / 1000);
+        /// <summary>One coming while the round runs is shown everyone alive, the time left and the bomb.</summary>
+        void ShowRound(RoomLink link)
+        {
+            foreach (Fighter other in fighters.Where(o => o.born && o.record.alive))
+                link.Send(BornOf(other));
+            link.Send(new ScRoundStart((int)Math.Max(0, (roundEnd - server.Now) / 1000)));
+            BombShow(link);
+        }
 
         /// <summary>The round's prepare step: every member is told, and the robots are handed out.</summary>
         void Prepare()

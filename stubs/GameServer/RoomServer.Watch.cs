@@ -51,10 +51,7 @@ namespace GameServer
             Log(w.name + " watches");
             if (stage != Stage.Running)
                 return true;
-            foreach (Fighter f in fighters.Where(f => f.born && f.record.alive))
-                link.Send(BornOf(f));
-            link.Send(new ScRoundStart(RemainingTime));
-            BombShow(link);
+            ShowRound(link);
             link.Send(new ScWaitRelive(0));
             return true;
         }
