@@ -54,10 +54,7 @@ namespace GameServer
         }
 
         /// <summary>The free-for-all, zombie and terminator modes have no two sides to fill.</summary>
-        public bool TwoSided
-        {
-            get { return info.gamemode != RoomInfo.MODE_KILLMATCH && info.gamemode != RoomInfo.MODE_BIOCHEMISTRY && info.gamemode != RoomInfo.MODE_TERMINATOR; }
-        }
+        public bool TwoSided => FightRules.BothSides(info.gamemode);
 
         /// <summary>The members and the robots by role id (a robot's is its RobotDesc id).</summary>
         public Dictionary<int, PlayerInfo> Players()
