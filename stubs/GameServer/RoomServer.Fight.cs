@@ -591,12 +591,13 @@ namespace GameServer
             Tell(new ScWinRound(winside == RoomInfo.SIDE_POLISE ? 1 : 0, winside == RoomInfo.SIDE_TERRIST ? 1 : 0));
             Tell(new ScFightEnd());
             var table = fighters.ToDictionary(f => f.roleid, f => new FightResultInfo(f.record.deads, f.record.kills, f.record.score, f.side, rules.BestStar(f.equips.Values)));
+            var result = new ScFightResult(room.id, winside, winrole, table);
             foreach (Fighter m in Members.ToList())
             {
                 server.Forward(m.roleid, new ScSelfFightDetail(0, 0, 0, 0, 0, 0, 0, new Dictionary<int, int>(), 0, m.record.score));
-                server.Forward(m.roleid, new ScFightResult(room.id, winside, winrole, table));
+                server.Forward(m.roleid, result);
             }
-            WatchEnd(new ScFightResult(room.id, winside, winrole, table));
+            WatchEnd(result);
             Finish();
         }
 
