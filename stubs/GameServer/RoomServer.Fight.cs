@@ -155,17 +155,21 @@ namespace GameServer
             else if (stage == Stage.Running)
             {
                 link.Send(new ScRoundPrepare(roundTime));
-                foreach (Fighter other in fighters.Where(o => o.born && o.record.alive))
-                    link.Send(BornOf(other));
-                link.Send(new ScRoundStart(RemainingTime));
-                BombShow(link);
+                ShowRound(link);
                 Manage();
                 f.prepareAt = server.Now;
             }
             return true;
         }
 
-        int RemainingTime => (int)Math.Max(0, (roundEnd - server.Now) / 1000);
+        /// <summary>One coming while the round runs is shown everyone alive, the time left and the bomb.</summary>
+        void ShowRound(RoomLink link)
+        {
+            foreach (Fighter other in fighters.Where(o => o.born && o.record.alive))
+                link.Send(BornOf(other));
+            link.Send(new ScRoundStart((int)Math.Max(0, (roundEnd - server.Now) / 1000)));
+            BombShow(link);
+        }
 
         /// <summary>The round's prepare step: every member is told, and the robots are handed out.</summary>
         void Prepare()
@@ -441,14 +445,13 @@ namespace GameServer
             return new ShootDamage(hit.position, hit.dir, targets);
         }
 
-        /// <summary>The blast hurts the living within its range where they were last reported, but not the thrower's team mates.</summary>
+        /// <summary>The blast hurts the living within its range where they were last reported, but not the thrower's team mates; one nobody threw (the bomb) hurts all.</summary>
         List<TargetDamage> Blast(Fighter thrower, Vec3 at, int grenadeid)
         {
             var targets = new List<TargetDamage>();
-            foreach (Fighter t in fighters.Where(t => t.record.alive && (t == thrower || t.side != thrower.side || !FightRules.BothSides(Mode))))
+            foreach (Fighter t in fighters.Where(t => t.record.alive && (thrower == null || t == thrower || t.side != thrower.side || !FightRules.BothSides(Mode))))
             {
-                float dx = (t.pos.x - at.x) / 100f, dy = (t.pos.y - at.y) / 100f, dz = (t.pos.z - at.z) / 100f;
-                float distance = (float)Math.Sqrt(dx * dx + dy * dy + dz * dz);
+                float distance = Distance(t.pos, at);
                 int damage = rules.BlastDamage(grenadeid, distance);
                 if (damage > 0)
                     targets.Add(new TargetDamage(t.roleid, damage, 0, 0, 2, new Vec3(), t.pos, distance));
@@ -588,12 +591,13 @@ namespace GameServer
             Tell(new ScWinRound(winside == RoomInfo.SIDE_POLISE ? 1 : 0, winside == RoomInfo.SIDE_TERRIST ? 1 : 0));
             Tell(new ScFightEnd());
             var table = fighters.ToDictionary(f => f.roleid, f => new FightResultInfo(f.record.deads, f.record.kills, f.record.score, f.side, rules.BestStar(f.equips.Values)));
+            var result = new ScFightResult(room.id, winside, winrole, table);
             foreach (Fighter m in Members.ToList())
             {
                 server.Forward(m.roleid, new ScSelfFightDetail(0, 0, 0, 0, 0, 0, 0, new Dictionary<int, int>(), 0, m.record.score));
-                server.Forward(m.roleid, new ScFightResult(room.id, winside, winrole, table));
+                server.Forward(m.roleid, result);
             }
-            WatchEnd(new ScFightResult(room.id, winside, winrole, table));
+            WatchEnd(result);
             Finish();
         }
 
