@@ -46,8 +46,6 @@ public static partial class MainUIScene
             go.AddComponent<UIPanel>();
             Furnish(Add(go, socialModals[i, 1]));
         }
-        // the dimmer behind the modals, whose background tap closes the chat line's modal
-        Child(modalRoot, "ModalDimmer", true).AddComponent<ModalDimmer>();
 
         var brief = Child(chat, "brief", true).AddComponent<ChatBrief>();
         brief.talkName = Label(brief.gameObject, "talkName", null);

@@ -216,6 +216,7 @@ ExchangePrizeItem: BoxCollider, ExchangePrizeItem(label=@label, score=@score)
         var dimmer = Child(dialogRoot, "Dimmer", true).AddComponent<UIDimmer>();
         dimmer.background = Child(dimmer.gameObject, "background", true);
         dimmer.background.AddComponent<UISprite>();
+        // the dimmer behind the modals, whose background tap closes the chat line's modal
         Child(modalRoot, "ModalDimmer", true).AddComponent<ModalDimmer>();
 
         var bar = Child(camera, "BoardBar", true);
