@@ -85,10 +85,6 @@ public static partial class MainUIScene
                 Rows(blacks.listMgr, typeof(BlacklistItem));
                 Buttons(blacks, "Relieve", "Close");
                 break;
-            // the rename card of the shop opens the rename dialog: its row, until the shop has one
-            case ShopWindow shop when shop.list.listItemPrefab == null:
-                Rows(shop.list, typeof(ShopListItem));
-                break;
             case HeadIconSelectDialog heads:
                 List(heads, "headIconTable", typeof(HeadIconTableComponent));
                 Rows(heads.headIconTable, typeof(HeadIconTableItem));
