@@ -50,15 +50,8 @@ ClanMemberListItem: BoxCollider, ClanMemberListItem(playerName=@playerName, job=
 
     static void BuildGuild(GameObject dialogRoot, GameObject modalRoot)
     {
-        for (int i = 0; i < guildDialogs.GetLength(0); i++)
-        {
-            var go = Child(dialogRoot, guildDialogs[i, 0], false);
-            go.AddComponent<UIPanel>();
-            Furnish(Add(go, guildDialogs[i, 1]));
-        }
-        var modal = Child(modalRoot, guildModals[0, 0], false);
-        modal.AddComponent<UIPanel>();
-        Furnish(Add(modal, guildModals[0, 1]));
+        Screens(dialogRoot, guildDialogs);
+        Screens(modalRoot, guildModals);
     }
 
     static void FurnishGuild(Component screen)

@@ -34,18 +34,8 @@ public static partial class MainUIScene
 
     static void BuildSocial(GameObject chat, GameObject dialogRoot, GameObject modalRoot)
     {
-        for (int i = 0; i < socialDialogs.GetLength(0); i++)
-        {
-            var go = Child(dialogRoot, socialDialogs[i, 0], false);
-            go.AddComponent<UIPanel>();
-            Furnish(Add(go, socialDialogs[i, 1]));
-        }
-        for (int i = 0; i < socialModals.GetLength(0); i++)
-        {
-            var go = Child(modalRoot, socialModals[i, 0], false);
-            go.AddComponent<UIPanel>();
-            Furnish(Add(go, socialModals[i, 1]));
-        }
+        Screens(dialogRoot, socialDialogs);
+        Screens(modalRoot, socialModals);
 
         var brief = Child(chat, "brief", true).AddComponent<ChatBrief>();
         brief.talkName = Label(brief.gameObject, "talkName", null);

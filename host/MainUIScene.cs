@@ -173,31 +173,17 @@ public static partial class MainUIScene
         var dialogRoot = new GameObject("Dialogs");
         dialogRoot.AddComponent<UIRoot>();
         Add(dialogRoot, "DialogMgr");
-        for (int i = 0; i < dialogs.GetLength(0); i++)
-        {
-            var go = Child(dialogRoot, dialogs[i, 0], false);
-            go.AddComponent<UIPanel>();
-            Furnish(Add(go, dialogs[i, 1]));
-        }
+        Screens(dialogRoot, dialogs);
 
         var modalRoot = new GameObject("Modals");
         modalRoot.AddComponent<UIRoot>();
         Add(modalRoot, "ModalMgr");
-        for (int i = 0; i < modals.GetLength(0); i++)
-        {
-            // the reconnecting notice is left active: it hides itself when it wakes, and only then
-            // does it listen to the connection
-            var go = Child(modalRoot, modals[i, 0], modals[i, 0] == "Disconnect");
-            go.AddComponent<UIPanel>();
-            Furnish(Add(go, modals[i, 1]));
-        }
+        Screens(modalRoot, modals);
 
         var formRoot = new GameObject("Forms");
         formRoot.AddComponent<UIRoot>();
         Add(formRoot, "FormMgr");
-        var slotForm = Child(formRoot, "SlotForm", false);
-        slotForm.AddComponent<UIPanel>();
-        Furnish(Add(slotForm, "SlotForm"));
+        Screens(formRoot, new[,] { { "SlotForm", "SlotForm" } });
 
         BuildSocial(chat, dialogRoot, modalRoot);
         BuildBoards(camera, dialogRoot, modalRoot);
@@ -308,6 +294,21 @@ public static partial class MainUIScene
         FurnishSocial(screen);
         FurnishTasks(screen);
         FurnishGuild(screen);
+    }
+
+    /// <summary>
+    /// A dialog, modal or form of each key and class under its manager's root, hidden until opened.
+    /// </summary>
+    static void Screens(GameObject root, string[,] screens)
+    {
+        for (int i = 0; i < screens.GetLength(0); i++)
+        {
+            // the reconnecting notice is left active: it hides itself when it wakes, and only then
+            // does it listen to the connection
+            var go = Child(root, screens[i, 0], screens[i, 0] == "Disconnect");
+            go.AddComponent<UIPanel>();
+            Furnish(Add(go, screens[i, 1]));
+        }
     }
 
     /// <summary>
