@@ -70,20 +70,11 @@ public static partial class MainUIScene
     }
 
     /// <summary>
-    /// A list (see List) with its prefabs, inactive templates beside the grid: the item, with the
-    /// item's class and a collider to tap it (Engine.Wire gives it the labels its class fills), and
-    /// the sprite that marks the selected item.
+    /// A list (see List) with its rows (see Rows), inactive templates beside the grid.
     /// </summary>
     static void List(Component owner, string field, Type list, Type item)
     {
         List(owner, field, list);
-        var holder = owner.transform.Find(field).gameObject;
-        var template = Child(holder, "item", false);
-        template.AddComponent<BoxCollider>();
-        template.AddComponent(item);
-        list.GetField("listItemPrefab").SetValue(holder.GetComponent(list), template);
-        var highlight = Child(holder, "highlight", false);
-        Child(highlight, "sprite", true).AddComponent<UISprite>();
-        list.GetField("highlightPrefab").SetValue(holder.GetComponent(list), highlight);
+        Rows(owner.transform.Find(field).GetComponent(list), item);
     }
 }
