@@ -40,10 +40,7 @@ public static partial class MainUIScene
                 }
                 break;
             case MyCardWindow card:
-                var tabs = Child(card.gameObject, "cardToolbar", true);
-                tabs.AddComponent<CardToolbar>();
-                foreach (string tab in cardTabs)
-                    Button(tabs, tab);
+                Toolbar(card, "cardToolbar", typeof(CardToolbar), cardTabs);
                 // the profile is the panel shown first
                 var archive = Child(card.gameObject, "ArchivePanel", true);
                 archive.AddComponent<ArchiveDetail>();
