@@ -28,7 +28,7 @@ public class HostConsole : MonoBehaviour
     CsRoleMgr roles;
     Component window, dialog, modal, form;
     static readonly Queue<string> commands = new Queue<string>();
-    static readonly List<KeyCode> tapped = new List<KeyCode>();
+    static bool tapped;
 
     public static void Open()
     {
@@ -46,13 +46,11 @@ public class HostConsole : MonoBehaviour
 
     void Update()
     {
-        // a tapped key is let go the frame after it went down, and stays up a frame before the
-        // next command, so each tap is one key-down
-        bool released = tapped.Count > 0;
-        foreach (var key in tapped)
-            InputState.SetKey(key, false);
-        tapped.Clear();
-        while (!released && tapped.Count == 0)
+        // a tapped key (InputState.Press) is let go the frame after it went down, and stays up a
+        // frame before the next command, so each tap is one key-down
+        bool released = tapped;
+        tapped = false;
+        while (!released && !tapped)
         {
             string line;
             lock (commands)
@@ -92,8 +90,8 @@ public class HostConsole : MonoBehaviour
                 Look(target);
                 return;
             case "key" when name != null && Enum.TryParse(name, true, out KeyCode key):
-                InputState.SetKey(key, true);
-                tapped.Add(key);
+                InputState.Press(key);
+                tapped = true;
                 return;
         }
         if (BattleKeys.Execute(words))
