@@ -48,9 +48,18 @@ public static partial class MainUIScene
     static void FurnishReward(RewardRobotDialog reward)
     {
         List(reward.gameObject, "records", typeof(BattleRecordListMgr));
-        var item = Child(reward.gameObject, "RecordItem", false);
-        Child(item, "bg", true).AddComponent<UISprite>();
-        item.AddComponent<BattleRecordListItem>();
-        reward.transform.FindChild("records").GetComponent<BattleRecordListMgr>().listItemPrefab = item;
+        reward.transform.FindChild("records").GetComponent<BattleRecordListMgr>().listItemPrefab = RecordRow(reward.gameObject);
+    }
+
+    /// <summary>
+    /// The row a fight's record list clones: the fighter's name, kills, deaths and score on his
+    /// side's background.
+    /// </summary>
+    static GameObject RecordRow(GameObject parent)
+    {
+        var row = Child(parent, "RecordItem", false);
+        Child(row, "bg", true).AddComponent<UISprite>();
+        row.AddComponent<BattleRecordListItem>();
+        return row;
     }
 }

@@ -12,10 +12,7 @@ public static partial class MainUIScene
     {
         var record = Part(reward, "recordPanel", typeof(BattleRecordPanel)).GetComponent<BattleRecordPanel>();
         List(record, "list", typeof(BattleRecordListMgr));
-        var row = Child(record.gameObject, "RecordItem", false);
-        Child(row, "bg", true).AddComponent<UISprite>();
-        row.AddComponent<BattleRecordListItem>();
-        record.list.listItemPrefab = row;
+        record.list.listItemPrefab = RecordRow(record.gameObject);
 
         var loss = Part(reward, "equipLossPanel", typeof(EquipLossPanel)).GetComponent<EquipLossPanel>();
         List(loss, "list", typeof(EquipLossListMgr));
