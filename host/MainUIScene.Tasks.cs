@@ -150,11 +150,7 @@ PrizeCell: BoxCollider, PrizeCell(desc=@desc)
                     for (int j = 0; j < GiftSlots; j++)
                         page.packs[j] = Holder(page.gameObject, "Pack" + j, typeof(BoxCollider), typeof(GiftCarouselItemPack)).GetComponent<GiftCarouselItemPack>();
                 }
-                var marks = Part(gifts.carousel, "indicator", typeof(StaticIndicator)).GetComponent<StaticIndicator>();
-                marks.carousel = gifts.carousel;
-                marks.indicators = new UISprite[GiftSlots];
-                for (int i = 0; i < marks.indicators.Length; i++)
-                    marks.indicators[i] = Child(marks.gameObject, "Indicator" + i, true).AddComponent<UISprite>();
+                Indicator(gifts.carousel, GiftSlots);
                 break;
             case RoulettePanel roulette:
                 var plate = Holder(roulette.gameObject, "NormalPlate", typeof(RoulettePlate)).GetComponent<RoulettePlate>();

@@ -74,11 +74,7 @@ ResearchRow: EquipTalentLayer(item1=@Research1, item2=@Research2, item3=@Researc
                         page.itemSlots[j] = NGUITools.AddChild(carousel.items[i], slot).GetComponent<PartItemSolt>();
                 }
                 // a mark for each page of twelve weapons
-                var indicator = Part(carousel, "indicator", typeof(StaticIndicator)).GetComponent<StaticIndicator>();
-                indicator.carousel = carousel;
-                indicator.indicators = new UISprite[3];
-                for (int i = 0; i < indicator.indicators.Length; i++)
-                    indicator.indicators[i] = Child(indicator.gameObject, "Indicator" + i, true).AddComponent<UISprite>();
+                Indicator(carousel, 3);
                 break;
             case PromoteWindow2 promote:
                 // the research and promotion unit the window shows; the other two stay hidden

@@ -221,11 +221,7 @@ public static partial class MainUIScene
                     carousel.items[i].AddComponent<EquipCarouselItemSlot>();
                 }
                 // a mark for each of the ten loadouts a role can have
-                var indicator = Part(carousel, "indicator", typeof(StaticIndicator)).GetComponent<StaticIndicator>();
-                indicator.carousel = carousel;
-                indicator.indicators = new UISprite[10];
-                for (int i = 0; i < indicator.indicators.Length; i++)
-                    indicator.indicators[i] = Child(indicator.gameObject, "Indicator" + i, true).AddComponent<UISprite>();
+                Indicator(carousel, 10);
                 FurnishEquip(equip, carousel);
                 break;
             case DepotWindow depot:
@@ -332,6 +328,18 @@ public static partial class MainUIScene
         var info = owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
         info.SetValue(owner, info.FieldType == typeof(GameObject) ? (object)go : go.GetComponent(info.FieldType));
         return go;
+    }
+
+    /// <summary>
+    /// The carousel's indicator, with that many marks.
+    /// </summary>
+    static void Indicator(DynamicListCarousel carousel, int marks)
+    {
+        var indicator = Part(carousel, "indicator", typeof(StaticIndicator)).GetComponent<StaticIndicator>();
+        indicator.carousel = carousel;
+        indicator.indicators = new UISprite[marks];
+        for (int i = 0; i < marks; i++)
+            indicator.indicators[i] = Child(indicator.gameObject, "Indicator" + i, true).AddComponent<UISprite>();
     }
 
     /// <summary>
