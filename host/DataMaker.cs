@@ -58,11 +58,9 @@ public static class DataMaker
         {
             if (type.Namespace != "com.syvanex.data" || !type.Name.EndsWith("Mgr") || !type.IsSerializable || type.GetConstructor(Type.EmptyTypes) == null)
                 continue;
-            var table = Activator.CreateInstance(type);
+            var table = Empty(type);
             foreach (var field in ListFields(type))
                 field.SetValue(table, Activator.CreateInstance(typeof(List<>).MakeGenericType(RowType(field))));
-            foreach (var field in PartFields(type))
-                field.SetValue(table, Empty(field.FieldType));
             tables[type] = table;
         }
 
