@@ -63,9 +63,12 @@ public static partial class BattleLevel
                     island.transform.position = Position(values);
                     break;
                 case "box":
-                    var box = Child(world, "box" + count++, true);
+                case "site":
+                    var box = Child(world, cells[0] + count++, true);
                     box.transform.position = Position(values);
                     box.AddComponent<BoxCollider>().size = new Vector3(values[3], values[4], values[5]);
+                    if (cells[0] == "site")
+                        box.AddComponent<ABlastArea>();
                     break;
                 case "spawn":
                 case "panel":
@@ -76,12 +79,6 @@ public static partial class BattleLevel
                     break;
                 case "green":
                     Green(cells, values, count++);
-                    break;
-                case "site":
-                    var site = Child(world, "site" + count++, true);
-                    site.transform.position = Position(values);
-                    site.AddComponent<BoxCollider>().size = new Vector3(values[3], values[4], values[5]);
-                    site.AddComponent<ABlastArea>();
                     break;
             }
         }
