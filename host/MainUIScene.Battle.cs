@@ -47,8 +47,8 @@ public static partial class MainUIScene
     /// </summary>
     static void FurnishReward(RewardRobotDialog reward)
     {
-        List(reward.gameObject, "records", typeof(BattleRecordListMgr));
-        reward.transform.FindChild("records").GetComponent<BattleRecordListMgr>().listItemPrefab = RecordRow(reward.gameObject);
+        var records = (BattleRecordListMgr)List(reward.gameObject, "records", typeof(BattleRecordListMgr));
+        records.listItemPrefab = RecordRow(reward.gameObject);
     }
 
     /// <summary>

@@ -73,14 +73,12 @@ ClanMemberListItem: BoxCollider, ClanMemberListItem(playerName=@playerName, job=
                 Buttons(creator, "Create", "GemCreate", "Close");
                 break;
             case JoinGuildDialog join:
-                List(join.gameObject, "list", typeof(GuildListMgr));
-                Items(join.GetComponentInChildren<GuildListMgr>(true), GuildItemPrefab);
+                Items(List(join.gameObject, "list", typeof(GuildListMgr)), GuildItemPrefab);
                 join.clanName = Input(join.gameObject, "clanName");
                 Buttons(join, "Join", "Close");
                 break;
             case GuildInvitation requests:
-                List(requests.gameObject, "list", typeof(GuildInvitationListMgr));
-                Rows(requests.GetComponentInChildren<GuildInvitationListMgr>(true), typeof(FriendRequestItem));
+                Rows(List(requests.gameObject, "list", typeof(GuildInvitationListMgr)), typeof(FriendRequestItem));
                 Buttons(requests, "Agree", "Refuse", "View", "Close");
                 break;
             case JobAppointDlg appoint:

@@ -71,7 +71,6 @@ public static partial class MainUIScene
     /// </summary>
     static void List(Component owner, string field, Type list, Type item)
     {
-        List(owner, field, list);
-        Rows(owner.transform.Find(field).GetComponent(list), item);
+        Rows(List(owner, field, list), item);
     }
 }

@@ -21,8 +21,7 @@ public static partial class MainUIScene
         switch (screen)
         {
             case LineWindow line:
-                List(line.gameObject, "lines", typeof(LineListMgr));
-                Items(line.GetComponentInChildren<LineListMgr>(true), typeof(LineListItem));
+                Items(List(line.gameObject, "lines", typeof(LineListMgr)), typeof(LineListItem));
                 break;
             case LobbyWindow lobby:
                 Items(lobby.list, typeof(BattleListItem));

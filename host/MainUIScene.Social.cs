@@ -66,8 +66,7 @@ public static partial class MainUIScene
                 Buttons(add, "Add", "Close");
                 break;
             case FriendRequestList requests:
-                List(requests.gameObject, "list", typeof(FriendRequestListMgr));
-                Rows(requests.GetComponentInChildren<FriendRequestListMgr>(true), typeof(FriendRequestItem));
+                Rows(List(requests.gameObject, "list", typeof(FriendRequestListMgr)), typeof(FriendRequestItem));
                 Buttons(requests, "Accept", "Ignore", "View", "Close");
                 break;
             case BlackList blacks:

@@ -343,21 +343,23 @@ public static partial class MainUIScene
     }
 
     /// <summary>
-    /// A list: its component on a scroll panel (UIDraggablePanel) holding the grid.
+    /// A list: its component, returned, on a scroll panel (UIDraggablePanel) holding the grid.
     /// </summary>
-    static void List(Component owner, string field, Type list)
+    static Component List(Component owner, string field, Type list)
     {
         var go = Part(owner, field, typeof(UIPanel), typeof(UIDraggablePanel), list);
         Part(go.GetComponent(list), "grid", typeof(UIGrid));
+        return go.GetComponent(list);
     }
 
     /// <summary>
-    /// A list that no field of the screen holds, on a child of that name.
+    /// A list that no field of the screen holds, on a child of that name; its component.
     /// </summary>
-    static void List(GameObject screen, string name, Type list)
+    static Component List(GameObject screen, string name, Type list)
     {
         var go = Holder(screen, name, typeof(UIPanel), typeof(UIDraggablePanel), list);
         Part(go.GetComponent(list), "grid", typeof(UIGrid));
+        return go.GetComponent(list);
     }
 
     /// <summary>
