@@ -40,10 +40,7 @@ public static partial class MainUIScene
                 }
                 break;
             case MyCardWindow card:
-                var tabs = Child(card.gameObject, "cardToolbar", true);
-                tabs.AddComponent<CardToolbar>();
-                foreach (string tab in cardTabs)
-                    Button(tabs, tab);
+                Toolbar(card, "cardToolbar", typeof(CardToolbar), cardTabs);
                 // the profile is the panel shown first
                 var archive = Child(card.gameObject, "ArchivePanel", true);
                 archive.AddComponent<ArchiveDetail>();
@@ -70,20 +67,10 @@ public static partial class MainUIScene
     }
 
     /// <summary>
-    /// A list (see List) with its prefabs, inactive templates beside the grid: the item, with the
-    /// item's class and a collider to tap it (Engine.Wire gives it the labels its class fills), and
-    /// the sprite that marks the selected item.
+    /// A list (see List) with its rows (see Rows), inactive templates beside the grid.
     /// </summary>
     static void List(Component owner, string field, Type list, Type item)
     {
-        List(owner, field, list);
-        var holder = owner.transform.Find(field).gameObject;
-        var template = Child(holder, "item", false);
-        template.AddComponent<BoxCollider>();
-        template.AddComponent(item);
-        list.GetField("listItemPrefab").SetValue(holder.GetComponent(list), template);
-        var highlight = Child(holder, "highlight", false);
-        Child(highlight, "sprite", true).AddComponent<UISprite>();
-        list.GetField("highlightPrefab").SetValue(holder.GetComponent(list), highlight);
+        Rows(List(owner, field, list), item);
     }
 }

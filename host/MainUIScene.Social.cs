@@ -34,20 +34,8 @@ public static partial class MainUIScene
 
     static void BuildSocial(GameObject chat, GameObject dialogRoot, GameObject modalRoot)
     {
-        for (int i = 0; i < socialDialogs.GetLength(0); i++)
-        {
-            var go = Child(dialogRoot, socialDialogs[i, 0], false);
-            go.AddComponent<UIPanel>();
-            Furnish(Add(go, socialDialogs[i, 1]));
-        }
-        for (int i = 0; i < socialModals.GetLength(0); i++)
-        {
-            var go = Child(modalRoot, socialModals[i, 0], false);
-            go.AddComponent<UIPanel>();
-            Furnish(Add(go, socialModals[i, 1]));
-        }
-        // the dimmer behind the modals, whose background tap closes the chat line's modal
-        Child(modalRoot, "ModalDimmer", true).AddComponent<ModalDimmer>();
+        Screens(dialogRoot, socialDialogs);
+        Screens(modalRoot, socialModals);
 
         var brief = Child(chat, "brief", true).AddComponent<ChatBrief>();
         brief.talkName = Label(brief.gameObject, "talkName", null);
@@ -78,18 +66,13 @@ public static partial class MainUIScene
                 Buttons(add, "Add", "Close");
                 break;
             case FriendRequestList requests:
-                List(requests.gameObject, "list", typeof(FriendRequestListMgr));
-                Rows(requests.GetComponentInChildren<FriendRequestListMgr>(true), typeof(FriendRequestItem));
+                Rows(List(requests.gameObject, "list", typeof(FriendRequestListMgr)), typeof(FriendRequestItem));
                 Buttons(requests, "Accept", "Ignore", "View", "Close");
                 break;
             case BlackList blacks:
                 List(blacks, "listMgr", typeof(BlackListMgr));
                 Rows(blacks.listMgr, typeof(BlacklistItem));
                 Buttons(blacks, "Relieve", "Close");
-                break;
-            // the rename card of the shop opens the rename dialog: its row, until the shop has one
-            case ShopWindow shop when shop.list.listItemPrefab == null:
-                Rows(shop.list, typeof(ShopListItem));
                 break;
             case HeadIconSelectDialog heads:
                 List(heads, "headIconTable", typeof(HeadIconTableComponent));

@@ -150,11 +150,7 @@ PrizeCell: BoxCollider, PrizeCell(desc=@desc)
                     for (int j = 0; j < GiftSlots; j++)
                         page.packs[j] = Holder(page.gameObject, "Pack" + j, typeof(BoxCollider), typeof(GiftCarouselItemPack)).GetComponent<GiftCarouselItemPack>();
                 }
-                var marks = Part(gifts.carousel, "indicator", typeof(StaticIndicator)).GetComponent<StaticIndicator>();
-                marks.carousel = gifts.carousel;
-                marks.indicators = new UISprite[GiftSlots];
-                for (int i = 0; i < marks.indicators.Length; i++)
-                    marks.indicators[i] = Child(marks.gameObject, "Indicator" + i, true).AddComponent<UISprite>();
+                Indicator(gifts.carousel, GiftSlots);
                 break;
             case RoulettePanel roulette:
                 var plate = Holder(roulette.gameObject, "NormalPlate", typeof(RoulettePlate)).GetComponent<RoulettePlate>();
@@ -216,6 +212,7 @@ ExchangePrizeItem: BoxCollider, ExchangePrizeItem(label=@label, score=@score)
         var dimmer = Child(dialogRoot, "Dimmer", true).AddComponent<UIDimmer>();
         dimmer.background = Child(dimmer.gameObject, "background", true);
         dimmer.background.AddComponent<UISprite>();
+        // the dimmer behind the modals, whose background tap closes the chat line's modal
         Child(modalRoot, "ModalDimmer", true).AddComponent<ModalDimmer>();
 
         var bar = Child(camera, "BoardBar", true);

@@ -173,31 +173,17 @@ public static partial class MainUIScene
         var dialogRoot = new GameObject("Dialogs");
         dialogRoot.AddComponent<UIRoot>();
         Add(dialogRoot, "DialogMgr");
-        for (int i = 0; i < dialogs.GetLength(0); i++)
-        {
-            var go = Child(dialogRoot, dialogs[i, 0], false);
-            go.AddComponent<UIPanel>();
-            Furnish(Add(go, dialogs[i, 1]));
-        }
+        Screens(dialogRoot, dialogs);
 
         var modalRoot = new GameObject("Modals");
         modalRoot.AddComponent<UIRoot>();
         Add(modalRoot, "ModalMgr");
-        for (int i = 0; i < modals.GetLength(0); i++)
-        {
-            // the reconnecting notice is left active: it hides itself when it wakes, and only then
-            // does it listen to the connection
-            var go = Child(modalRoot, modals[i, 0], modals[i, 0] == "Disconnect");
-            go.AddComponent<UIPanel>();
-            Furnish(Add(go, modals[i, 1]));
-        }
+        Screens(modalRoot, modals);
 
         var formRoot = new GameObject("Forms");
         formRoot.AddComponent<UIRoot>();
         Add(formRoot, "FormMgr");
-        var slotForm = Child(formRoot, "SlotForm", false);
-        slotForm.AddComponent<UIPanel>();
-        Furnish(Add(slotForm, "SlotForm"));
+        Screens(formRoot, new[,] { { "SlotForm", "SlotForm" } });
 
         BuildSocial(chat, dialogRoot, modalRoot);
         BuildBoards(camera, dialogRoot, modalRoot);
@@ -235,11 +221,7 @@ public static partial class MainUIScene
                     carousel.items[i].AddComponent<EquipCarouselItemSlot>();
                 }
                 // a mark for each of the ten loadouts a role can have
-                var indicator = Part(carousel, "indicator", typeof(StaticIndicator)).GetComponent<StaticIndicator>();
-                indicator.carousel = carousel;
-                indicator.indicators = new UISprite[10];
-                for (int i = 0; i < indicator.indicators.Length; i++)
-                    indicator.indicators[i] = Child(indicator.gameObject, "Indicator" + i, true).AddComponent<UISprite>();
+                Indicator(carousel, 10);
                 FurnishEquip(equip, carousel);
                 break;
             case DepotWindow depot:
@@ -311,6 +293,21 @@ public static partial class MainUIScene
     }
 
     /// <summary>
+    /// A dialog, modal or form of each key and class under its manager's root, hidden until opened.
+    /// </summary>
+    static void Screens(GameObject root, string[,] screens)
+    {
+        for (int i = 0; i < screens.GetLength(0); i++)
+        {
+            // the reconnecting notice is left active: it hides itself when it wakes, and only then
+            // does it listen to the connection
+            var go = Child(root, screens[i, 0], screens[i, 0] == "Disconnect");
+            go.AddComponent<UIPanel>();
+            Furnish(Add(go, screens[i, 1]));
+        }
+    }
+
+    /// <summary>
     /// A toolbar of that class on a child of the screen, with one button for each action.
     /// </summary>
     static void Toolbar(Component screen, string name, Type toolbar, string[] buttons)
@@ -334,21 +331,35 @@ public static partial class MainUIScene
     }
 
     /// <summary>
-    /// A list: its component on a scroll panel (UIDraggablePanel) holding the grid.
+    /// The carousel's indicator, with that many marks.
     /// </summary>
-    static void List(Component owner, string field, Type list)
+    static void Indicator(DynamicListCarousel carousel, int marks)
     {
-        var go = Part(owner, field, typeof(UIPanel), typeof(UIDraggablePanel), list);
-        Part(go.GetComponent(list), "grid", typeof(UIGrid));
+        var indicator = Part(carousel, "indicator", typeof(StaticIndicator)).GetComponent<StaticIndicator>();
+        indicator.carousel = carousel;
+        indicator.indicators = new UISprite[marks];
+        for (int i = 0; i < marks; i++)
+            indicator.indicators[i] = Child(indicator.gameObject, "Indicator" + i, true).AddComponent<UISprite>();
     }
 
     /// <summary>
-    /// A list that no field of the screen holds, on a child of that name.
+    /// A list: its component, returned, on a scroll panel (UIDraggablePanel) holding the grid.
     /// </summary>
-    static void List(GameObject screen, string name, Type list)
+    static Component List(Component owner, string field, Type list)
+    {
+        var go = Part(owner, field, typeof(UIPanel), typeof(UIDraggablePanel), list);
+        Part(go.GetComponent(list), "grid", typeof(UIGrid));
+        return go.GetComponent(list);
+    }
+
+    /// <summary>
+    /// A list that no field of the screen holds, on a child of that name; its component.
+    /// </summary>
+    static Component List(GameObject screen, string name, Type list)
     {
         var go = Holder(screen, name, typeof(UIPanel), typeof(UIDraggablePanel), list);
         Part(go.GetComponent(list), "grid", typeof(UIGrid));
+        return go.GetComponent(list);
     }
 
     /// <summary>
