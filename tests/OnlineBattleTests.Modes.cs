@@ -93,25 +93,8 @@ public partial class OnlineBattleTests
     {
         // Alice's biochem room with Bob and Carol: each logs in to the room server with his token
         Peer bob = Peer("bob"), carol = Peer("carol");
-        FightManager.CreateRoom(2);
-        TickUntil(() => CurrentRoom.instance.roomInfo != null);
-        Mode(RoomInfo.MODE_BIOCHEMISTRY, RoomInfo.SIDE_POLISE);
-        var links = new Dictionary<int, Peer>();
-        foreach (Peer peer in new[] { bob, carol })
-        {
-            peer.Send(new CsJoinRoom(CurrentRoom.instance.id, ""));
-            peer.Send(new CsSetReadyState(1, CurrentRoom.instance.id));
-            TickUntil(() => CurrentRoom.instance.isReady(peer.RoleId));
-        }
-        FightManager.Ready(1, CurrentRoom.instance.id);
-        foreach (Peer peer in new[] { bob, carol })
-        {
-            ScLoginRoom login = peer.Expect<ScLoginRoom>();
-            links[peer.RoleId] = new Peer(new TcpClient("127.0.0.1", login.port));
-            peers.Add(links[peer.RoleId]);
-            links[peer.RoleId].Send(new CsLogin(login.token, "peer", peer.RoleId));
-        }
-        TickUntil(() => ClientManager.GetUser() != null && DataPool.AllPlayerDatas.Count() == 3, 30000);
+        Dictionary<int, Peer> links = StartFight(() => Mode(RoomInfo.MODE_BIOCHEMISTRY, RoomInfo.SIDE_POLISE), bob, carol);
+        Assert.Equal(3, DataPool.AllPlayerDatas.Count());
         Assert.All(DataPool.AllPlayerDatas, p => Assert.Equal(RoomInfo.SIDE_POLISE, p.side));
         lock (server.lobby.sync)
         {
@@ -163,13 +146,8 @@ public partial class OnlineBattleTests
         carol.Send(new CsSetReadyState(1, roomid));
         bob.Expect<ScSyncPlayerFlag>(f => f.roleid == carol.RoleId);
         bob.Send(new CsSetReadyState(1, roomid));
-        foreach (Peer peer in new[] { bob, carol })
-        {
-            ScLoginRoom login = peer.Expect<ScLoginRoom>();
-            peers.Add(new Peer(new TcpClient("127.0.0.1", login.port)));
-            peers.Last().Send(new CsLogin(login.token, "peer", peer.RoleId));
-        }
-        peers.Last().Expect<ScRoundStart>();
+        RoomLink(bob);
+        RoomLink(carol).Expect<ScRoundStart>();
 
         // Alice watches it: ready, she comes into the fight with nobody of her own
         FightManager.WatchRoom(roomid, "");

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Net.Sockets;
 using com.syvanex.fight;
 using com.syvanex.gclient;
 using UnityEngine;
@@ -21,25 +20,8 @@ public partial class OnlineBattleTests
     public void AKickVoteCalledFromTheScoreTabShowsOnTheBattleScreenAndPutsThePlayerOut()
     {
         Peer bob = Peer("bob"), carl = Peer("carl");
-        FightManager.CreateRoom(2);
-        TickUntil(() => CurrentRoom.instance.roomInfo != null);
+        StartFight(null, bob, carl);
         int room = CurrentRoom.instance.id;
-        foreach (Peer peer in new[] { bob, carl })
-        {
-            peer.Send(new CsJoinRoom(room, ""));
-            peer.Expect<ScJoinRoomRes>();
-            peer.Send(new CsSetReadyState(1, room));
-            TickUntil(() => CurrentRoom.instance.isReady(peer.RoleId));
-        }
-        FightManager.Ready(1, room);
-        foreach (Peer peer in new[] { bob, carl })
-        {
-            ScLoginRoom login = peer.Expect<ScLoginRoom>();
-            var link = new Peer(new TcpClient("127.0.0.1", login.port));
-            peers.Add(link);
-            link.Send(new CsLogin(login.token, "peer", peer.RoleId));
-        }
-        TickUntil(() => ClientManager.GetUser() != null && ClientManager.GetPlayer(carl.RoleId) != null, 30000);
 
         UICamera.Click(GameObject.Find("TopPanel/Options"));
         Assert.True(UICamera.Click(GameObject.Find("scorePanel/vote")));

@@ -50,26 +50,42 @@ public partial class OnlineBattleTests : StandInTests
     }
 
     /// <summary>
-    /// Alice's room on line 2 with Bob on the other side is started: the game loads the level and
-    /// logs in to the room server; Bob logs in with his token over a link of his own. The room
-    /// may be set up by Alice before Bob comes.
+    /// Alice's room on line 2 with the others on the other side is started: the game loads the level
+    /// and logs in to the room server; each of them logs in with his token over a link of his own.
+    /// The room may be set up by Alice before they come. Their links, by role id.
     /// </summary>
-    Peer StartFight(Peer bob, Action setUp = null)
+    Dictionary<int, Peer> StartFight(Action setUp, params Peer[] others)
     {
         FightManager.CreateRoom(2);
         TickUntil(() => CurrentRoom.instance.roomInfo != null);
         setUp?.Invoke();
-        bob.Send(new CsJoinRoom(CurrentRoom.instance.id, ""));
-        bob.Expect<ScJoinRoomRes>();
-        bob.Send(new CsSetReadyState(1, CurrentRoom.instance.id));
-        TickUntil(() => CurrentRoom.instance.isReady(bob.RoleId));
+        foreach (Peer peer in others)
+        {
+            peer.Send(new CsJoinRoom(CurrentRoom.instance.id, ""));
+            peer.Expect<ScJoinRoomRes>();
+            peer.Send(new CsSetReadyState(1, CurrentRoom.instance.id));
+            TickUntil(() => CurrentRoom.instance.isReady(peer.RoleId));
+        }
         FightManager.Ready(1, CurrentRoom.instance.id);
-        ScLoginRoom login = bob.Expect<ScLoginRoom>();
+        Dictionary<int, Peer> links = others.ToDictionary(peer => peer.RoleId, RoomLink);
+        TickUntil(() => ClientManager.GetUser() != null && others.All(peer => ClientManager.GetPlayer(peer.RoleId) != null), 30000);
+        return links;
+    }
+
+    /// <summary>Alice's room started with Bob; his link.</summary>
+    Peer StartFight(Peer bob, Action setUp = null)
+    {
+        return StartFight(setUp, bob)[bob.RoleId];
+    }
+
+    /// <summary>The player's link to the room server his room's start sends him to, logged in with his token.</summary>
+    Peer RoomLink(Peer player)
+    {
+        ScLoginRoom login = player.Expect<ScLoginRoom>();
         var link = new Peer(new TcpClient("127.0.0.1", login.port));
         peers.Add(link);
-        link.Send(new CsLogin(login.token, "bob", bob.RoleId));
+        link.Send(new CsLogin(login.token, "peer", player.RoleId));
         Assert.Equal(ScLoginRet.JOIN_SUCCESS, link.Expect<ScLoginRet>().retcode);
-        TickUntil(() => ClientManager.GetUser() != null && ClientManager.GetPlayer(bob.RoleId) != null, 30000);
         return link;
     }
 
