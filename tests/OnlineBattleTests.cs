@@ -29,12 +29,7 @@ public partial class OnlineBattleTests : StandInTests
         LoadTables();
         CsRoleMgr.InitInstance();
         CurrentRoom.Reset();
-
-        Peer("alice").Dispose();
-        Launched("alice");
-        GsServer.Instance.Login();
-        TickUntil(() => UserManager.userInfo != null && UserManager.GetUserId() != 0);
-        me = UserManager.GetUserId();
+        me = LoggedIn("alice");
     }
 
     public override void Dispose()

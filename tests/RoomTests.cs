@@ -30,15 +30,9 @@ public class RoomTests : StandInTests
 		this.roomServer = roomServer;
 		LoadTables();
 		CurrentRoom.Reset();
-
-		// Alice's role is made over a plain link; the game then logs in to it
-		Peer("alice").Dispose();
-		Launched("alice");
 		Notices.Build(new GameObject("MainUI"));
 		HUDMsgManager.Instance.hudMessage.font = new GameObject("MYH").AddComponent<UIFont>();
-		GsServer.Instance.Login();
-		TickUntil(() => UserManager.userInfo != null && UserManager.GetUserId() != 0 && UserManager.UserName == "alice");
-		me = UserManager.GetUserId();
+		me = LoggedIn("alice");
 	}
 
 	/// <summary>A listener on a free port, standing in for the room server.</summary>

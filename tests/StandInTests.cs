@@ -93,6 +93,19 @@ public abstract class StandInTests : IDisposable
         GsServer.Instance.SetHost("127.0.0.1", (short)server.TcpPort);
     }
 
+    /// <summary>
+    /// The game logged in through GsServer as this account, whose role (named as the account) is
+    /// made first over a plain link; the role's id.
+    /// </summary>
+    private protected int LoggedIn(string account)
+    {
+        Peer(account).Dispose();
+        Launched(account);
+        GsServer.Instance.Login();
+        TickUntil(() => UserManager.userInfo != null && UserManager.GetUserId() != 0 && UserManager.UserName == account);
+        return UserManager.GetUserId();
+    }
+
     /// <summary>From the launch scene to the Login scene: Enter on the server the list offers.</summary>
     internal static void EnterLoginScene()
     {
