@@ -40,7 +40,6 @@ public partial class OnlineBattleTests : StandInTests
         Status.Reset();
         CurrentRoom.Reset();
         RankManager.rankplayers.Clear();
-        UserManager.userInfo = null;
         Config.initGameData(null);
     }
 
