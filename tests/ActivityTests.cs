@@ -87,8 +87,8 @@ public class ActivityTests : StandInTests
             DialogMgr.HideAndClear(DialogMgr.currentDialog);
 
         // the task tab opens with the window, then again after the prize tab
-        var prizes = (PrizeWindow)WindowMgr.LoadWindow("PrizeWindow");
-        TickUntil(() => !WindowMgr.isAnimationPlaying);
+        Open("PrizeWindow");
+        var prizes = (PrizeWindow)WindowMgr.current;
         Assert.True(UICamera.Click(prizes.prizeGet.gameObject));
         Assert.True(UICamera.Click(prizes.taskGet.gameObject));
         TaskEntry luckyDraw = null;

@@ -45,7 +45,7 @@ public class RechargeTests : StandInTests
     {
         payment.order = null;
         RechargeManager.GoRecharge();
-        TickUntil(() => !WindowMgr.isAnimationPlaying && !WindowMgr.current.IsRendering);
+        WindowShown("RechargeWindow");
         ChooseOffer("$6.00");
         TickUntil(() => payment.order != null);
         Assert.Equal(new[] { long.Parse(payment.order) }, server.billing.Pending);
@@ -84,7 +84,7 @@ public class RechargeTests : StandInTests
     {
         LogIn("erin");
         RechargeManager.ShowRecharge(RechargeWindow.Tab.ExchangeHonor);
-        TickUntil(() => !WindowMgr.isAnimationPlaying && !WindowMgr.current.IsRendering);
+        WindowShown("RechargeWindow");
         ChooseOffer("10 gems");
         Click(GameObject.Find("ConfirmRecharge/confirm"));
         Assert.Equal(TextPool.Get(3001), Shown<GoRecharge>().content.text);
@@ -146,7 +146,7 @@ public class RechargeTests : StandInTests
         server.SetGems(500);
         TickUntil(() => UserManager.GetGem() == 500);
         Click(GameObject.Find("MainUI/MainWindow/vipGift"));
-        TickUntil(() => WindowMgr.current.name == "ActivityForm" && !WindowMgr.isAnimationPlaying);
+        WindowShown("ActivityForm");
         PackPanel packs = UnityEngine.Object.FindObjectOfType<PackPanel>();
         TickUntil(() => packs.info.text == "A rifle with its rounds.");
         Click(packs.buyPack.gameObject);
@@ -156,7 +156,7 @@ public class RechargeTests : StandInTests
         TickUntil(() => UserManager.VipStatus == 1);
         DialogMgr.HideAndClear(DialogMgr.currentDialog);
         WindowMgr.GoBack();
-        TickUntil(() => WindowMgr.current.name == "ActivityForm" && !WindowMgr.isAnimationPlaying);
+        WindowShown("ActivityForm");
         Click(packs.buyPack.gameObject);
         TickUntil(() => ActivityManager.HasGift(1) && DepotManager.Contains(RifleAmmo));
         Assert.Equal(60, DepotManager.packageItems[RifleAmmo].subcount);

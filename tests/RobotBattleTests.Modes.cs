@@ -25,8 +25,7 @@ public partial class RobotBattleTests
     {
         LogIn("alice");
         int money = UserManager.userInfo.money;
-        WindowMgr.LoadWindow("OfflineWindow");
-        TickUntil(() => WindowMgr.current.name == "OfflineWindow" && !WindowMgr.isAnimationPlaying);
+        Open("OfflineWindow");
         Assert.True(UICamera.Click(GameObject.Find("MainUI/OfflineWindow/RangeMode")));
         AHarrow near = null, middle = null, far = null;
         TickUntil(() => (near = Harrow(1f)) != null && (middle = Harrow(1.5f)) != null && (far = Harrow(2f)) != null, 30000);
@@ -111,8 +110,7 @@ public partial class RobotBattleTests
     /// <summary>The battle window's tutorial entry.</summary>
     static GameObject TutorialEntry()
     {
-        WindowMgr.LoadWindow("BattleWindow");
-        TickUntil(() => WindowMgr.current.name == "BattleWindow" && !WindowMgr.isAnimationPlaying);
+        Open("BattleWindow");
         return ((BattleWindow)WindowMgr.current).greenWizzard;
     }
 

@@ -110,7 +110,7 @@ public class ShopTests : StandInTests
         // the loadout's pistol slot opens the depot on the pistols owned; the one tapped is equipped
         Open("EquipWindow");
         Click(Shown<EquipPicker>(p => p.position == Equip.POS_MINOR_WEAPON).gameObject);
-        TickUntil(() => WindowMgr.current.name == "DepotWindow" && !WindowMgr.current.IsRendering);
+        WindowShown("DepotWindow");
         Click(Shown<DepotListItem>(r => r.weaponName.text == "Sidearm").gameObject);
         TickUntil(() => WindowMgr.current.name == "EquipWindow" && EquipManager.GetEquip(0).equipmap.ContainsKey(Equip.POS_MINOR_WEAPON));
         Assert.Equal(Sidearm, EquipManager.GetEquip(0).equipmap[Equip.POS_MINOR_WEAPON]);
@@ -157,7 +157,7 @@ public class ShopTests : StandInTests
         // the depot's goods tab lists the four pieces
         Open("EquipWindow");
         Click(((EquipWindow)WindowMgr.current).enterDepot);
-        TickUntil(() => WindowMgr.current.name == "DepotWindow" && !WindowMgr.current.IsRendering);
+        WindowShown("DepotWindow");
         Click(GameObject.Find("Goods"));
         var depot = (DepotWindow)WindowMgr.current;
         Click(Shown<DepotListItem>(r => r.weaponName.text == "Viper SMG Piece").gameObject);

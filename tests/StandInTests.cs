@@ -167,6 +167,12 @@ public abstract class StandInTests : IDisposable
     internal static void Open(string window)
     {
         WindowMgr.LoadWindow(window);
+        WindowShown(window);
+    }
+
+    /// <summary>Runs frames until the window is in front, shown and rendered.</summary>
+    internal static void WindowShown(string window)
+    {
         TickUntil(() => WindowMgr.current.name == window && !WindowMgr.isAnimationPlaying && !WindowMgr.current.IsRendering);
     }
 

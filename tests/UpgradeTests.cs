@@ -49,7 +49,7 @@ public class UpgradeTests : StandInTests
         DialogMgr.HideAndClear(DialogMgr.currentDialog);
         Open("UpgradeListWindow");
         Click(UnityEngine.Object.FindObjectsOfType<PartItemSolt>().First(s => s.partsName.text == "Falcon Rifle").gameObject);
-        TickUntil(() => WindowMgr.current.name == "NewPromoteWindow" && !WindowMgr.current.IsRendering);
+        WindowShown("NewPromoteWindow");
         var unit = ((PromoteWindow2)WindowMgr.current).promoteDivision;
         TickUntil(() => unit.title.text == "Falcon Rifle");
         Tap(unit.strength);
