@@ -94,8 +94,7 @@ public class ActivityTests : StandInTests
         TaskEntry luckyDraw = null;
         TickUntil(() => (luckyDraw = UnityEngine.Object.FindObjectsOfType<TaskEntry>().FirstOrDefault(e => e.data.task.id == 1 && e.obtain.activeSelf)) != null);
         Assert.True(UICamera.Click(luckyDraw.obtain));
-        TickUntil(() => DialogMgr.currentDialog is AccountRewardDialog);
-        Assert.True(UICamera.Click(((AccountRewardDialog)DialogMgr.currentDialog).confirm));
+        Click(DialogShown<AccountRewardDialog>().confirm);
         TickUntil(() => DialogMgr.currentDialog == null);
     }
 

@@ -150,8 +150,7 @@ public partial class OnlineBattleTests : StandInTests
     {
         StartFight(Peer("bob"));
         server.DropRoomLinks();
-        TickUntil(() => DialogMgr.currentDialog is FailedConnectionDialog);
-        Assert.Equal("The connection to the battle server was lost.", ((FailedConnectionDialog)DialogMgr.currentDialog).failedContent.text);
+        Assert.Equal("The connection to the battle server was lost.", DialogShown<FailedConnectionDialog>().failedContent.text);
         UICamera.Click(DialogMgr.currentDialog.transform.FindChild("Comfirm").gameObject);
         TickUntil(() => Application.loadedLevelName == "MainUI", 30000);
     }

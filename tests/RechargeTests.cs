@@ -27,13 +27,6 @@ public class RechargeTests : StandInTests
         }
     }
 
-    static T Shown<T>() where T : Dialog
-    {
-        T dialog = null;
-        TickUntil(() => (dialog = DialogMgr.currentDialog as T) != null);
-        return dialog;
-    }
-
     /// <summary>Chooses a row of the shown exchange panel by its price.</summary>
     static void ChooseOffer(string price)
     {
@@ -71,7 +64,7 @@ public class RechargeTests : StandInTests
         // the first recharge of the offer doubles its 60 gems; its 6 of cash reach VIP1
         TickUntil(() => UserManager.GetGem() == 120);
         Assert.False(server.billing.Pay(order));
-        VipLevelUpDlg levelUp = Shown<VipLevelUpDlg>();
+        VipLevelUpDlg levelUp = DialogShown<VipLevelUpDlg>();
         Assert.Equal("1", levelUp.levelAfter.text);
         Assert.Equal(1, UserManager.VipStatus);
         Assert.True(RechargeManager.HasFirstRecharge);
@@ -87,7 +80,7 @@ public class RechargeTests : StandInTests
         WindowShown("RechargeWindow");
         ChooseOffer("10 gems");
         Click(GameObject.Find("ConfirmRecharge/confirm"));
-        Assert.Equal(TextPool.Get(3001), Shown<GoRecharge>().content.text);
+        Assert.Equal(TextPool.Get(3001), DialogShown<GoRecharge>().content.text);
 
         DialogMgr.HideAndClear(DialogMgr.currentDialog);
         server.SetGems(500);
@@ -109,7 +102,7 @@ public class RechargeTests : StandInTests
         Click(window.monthCard.gameObject);
         TickUntil(() => window.monthPanel.activeSelf);
         Click(window.buy);
-        Shown<GoRecharge>();
+        DialogShown<GoRecharge>();
         DialogMgr.HideAndClear(DialogMgr.currentDialog);
 
         server.SetGems(1000);
@@ -125,7 +118,7 @@ public class RechargeTests : StandInTests
         Assert.True(DepotManager.Contains(110001));
         // the items got show first, then the prize
         Dialog shown;
-        while (!((shown = Shown<Dialog>()) is MonthCardPrizeDlg))
+        while (!((shown = DialogShown<Dialog>()) is MonthCardPrizeDlg))
             DialogMgr.Hide(shown);
         Assert.Equal("20", ((MonthCardPrizeDlg)shown).gemCount.text);
 

@@ -41,8 +41,7 @@ public partial class RobotBattleTests
         Assert.Equal(3, FireRange.breaks);
 
         RangeServer.Instance.AddTime(-RangeServer.Duration);
-        ScoreDialog dialog = null;
-        TickUntil(() => (dialog = DialogMgr.currentDialog as ScoreDialog) != null, 30000);
+        ScoreDialog dialog = DialogShown<ScoreDialog>(30000);
         Assert.Equal("OfflineWindow", WindowMgr.current.name);
         Assert.Equal(TextPool.Get(295, 100), dialog.highScore.text);
         Assert.Equal(TextPool.Get(298, 100, 20, 100, 0), dialog.reward.text);

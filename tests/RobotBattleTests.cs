@@ -102,8 +102,7 @@ public partial class RobotBattleTests : StandInTests
         while (DataPool.IsAlive(robot))
             Shoot(robot, 1);
 
-        RewardRobotDialog reward = null;
-        TickUntil(() => (reward = DialogMgr.currentDialog as RewardRobotDialog) != null, 30000);
+        RewardRobotDialog reward = DialogShown<RewardRobotDialog>(30000);
         Assert.Equal("MainUI", Application.loadedLevelName);
         Assert.True(RobotLevelData.IsMyWin);
         Assert.Equal(TextPool.Get(301, 1, 100, TextPool.GetConcept(1), 0), reward.labelFirstWin.text);

@@ -104,8 +104,7 @@ public class ShopTests : StandInTests
         Open("ShopWindow");
         Click(GameObject.Find("Weapon"));
         Buy("Sidearm");
-        TickUntil(() => DialogMgr.currentDialog is GetItemDialog);
-        DialogMgr.HideAndClear(DialogMgr.currentDialog);
+        DialogMgr.HideAndClear(DialogShown<GetItemDialog>());
 
         // the loadout's pistol slot opens the depot on the pistols owned; the one tapped is equipped
         Open("EquipWindow");
@@ -151,8 +150,7 @@ public class ShopTests : StandInTests
         Open("ShopWindow");
         Click(GameObject.Find("Ammo"));
         Buy("Viper SMG Piece");
-        TickUntil(() => DialogMgr.currentDialog is GetItemDialog);
-        DialogMgr.HideAndClear(DialogMgr.currentDialog);
+        DialogMgr.HideAndClear(DialogShown<GetItemDialog>());
 
         // the depot's goods tab lists the four pieces
         Open("EquipWindow");

@@ -188,7 +188,7 @@ public partial class SocialTests : StandInTests
         ClickLine("look at me");
         TickUntil(() => ModalMgr.currentDialog is ChatShortcutModal);
         Click(((ChatShortcutModal)ModalMgr.currentDialog).check);
-        TickUntil(() => DialogMgr.currentDialog is RoleInfoDialog);
+        DialogShown<RoleInfoDialog>();
         TickUntil(() => ((RoleInfoDialog)DialogMgr.currentDialog).roleName.text == "Bob");
 
         ViewManager.View(bob.RoleId + 100);

@@ -176,6 +176,14 @@ public abstract class StandInTests : IDisposable
         TickUntil(() => WindowMgr.current.name == window && !WindowMgr.isAnimationPlaying && !WindowMgr.current.IsRendering);
     }
 
+    /// <summary>Runs frames until the dialog in front is a T; that dialog.</summary>
+    internal static T DialogShown<T>(int timeoutMs = 20000) where T : Dialog
+    {
+        T dialog = null;
+        TickUntil(() => (dialog = DialogMgr.currentDialog as T) != null, timeoutMs);
+        return dialog;
+    }
+
     /// <summary>Whether the notice board shows this text.</summary>
     internal static bool Noticed(string text)
     {
