@@ -89,11 +89,11 @@ public class ActivityTests : StandInTests
         // the task tab opens with the window, then again after the prize tab
         Open("PrizeWindow");
         var prizes = (PrizeWindow)WindowMgr.current;
-        Assert.True(UICamera.Click(prizes.prizeGet.gameObject));
-        Assert.True(UICamera.Click(prizes.taskGet.gameObject));
+        Click(prizes.prizeGet.gameObject);
+        Click(prizes.taskGet.gameObject);
         TaskEntry luckyDraw = null;
         TickUntil(() => (luckyDraw = UnityEngine.Object.FindObjectsOfType<TaskEntry>().FirstOrDefault(e => e.data.task.id == 1 && e.obtain.activeSelf)) != null);
-        Assert.True(UICamera.Click(luckyDraw.obtain));
+        Click(luckyDraw.obtain);
         Click(DialogShown<AccountRewardDialog>().confirm);
         TickUntil(() => DialogMgr.currentDialog == null);
     }

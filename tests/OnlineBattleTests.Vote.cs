@@ -24,10 +24,10 @@ public partial class OnlineBattleTests
         int room = CurrentRoom.instance.id;
 
         UICamera.Click(GameObject.Find("TopPanel/Options"));
-        Assert.True(UICamera.Click(GameObject.Find("scorePanel/vote")));
+        Click(GameObject.Find("scorePanel/vote"));
         KillLine row = GameOption.Instance.GetComponentsInChildren<KillLine>().Single(l => l.playerName.text == "carl");
-        Assert.True(UICamera.Click(row.vote));
-        Assert.True(UICamera.Click(DialogMgr.currentDialog.transform.FindChild("Vote1").gameObject));
+        Click(row.vote);
+        Click(DialogMgr.currentDialog.transform.FindChild("Vote1").gameObject);
         ScVoteKickoutInfo info = bob.Expect<ScVoteKickoutInfo>();
         Assert.Equal(new[] { me, carl.RoleId, BoardText.VoteTemplate + 1 }, new[] { info.voteid, info.kickid, info.reason });
         TickUntil(() => VoteIndicator.Instance.panel.activeSelf);

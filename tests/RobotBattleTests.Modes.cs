@@ -26,7 +26,7 @@ public partial class RobotBattleTests
         LogIn("alice");
         int money = UserManager.userInfo.money;
         Open("OfflineWindow");
-        Assert.True(UICamera.Click(GameObject.Find("MainUI/OfflineWindow/RangeMode")));
+        Click(GameObject.Find("MainUI/OfflineWindow/RangeMode"));
         AHarrow near = null, middle = null, far = null;
         TickUntil(() => (near = Harrow(1f)) != null && (middle = Harrow(1.5f)) != null && (far = Harrow(2f)) != null, 30000);
 
@@ -69,7 +69,7 @@ public partial class RobotBattleTests
     public void TheTutorialGatesMovingAndKillingStepByStepAndOncePlayedIsNotOfferedAgain()
     {
         LogIn("alice");
-        Assert.True(UICamera.Click(TutorialEntry()));
+        Click(TutorialEntry());
         TickUntil(() => GreenPanel.Instance != null && ClientManager.GetUser() != null, 30000);
         Warrior hero = ClientManager.GetUser();
         Next();
@@ -116,7 +116,7 @@ public partial class RobotBattleTests
     /// <summary>Taps the guide's text on to the step or its task.</summary>
     static void Next()
     {
-        Assert.True(UICamera.Click(GameObject.Find("GreenPanel/GreenParts(Clone)/Center/Next")));
+        Click(GameObject.Find("GreenPanel/GreenParts(Clone)/Center/Next"));
         Ticks(5);
     }
 

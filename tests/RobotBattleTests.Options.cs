@@ -15,23 +15,23 @@ public partial class RobotBattleTests
         EnterLevel();
         TickUntil(() => GameObject.Find("TopPanel/Options") != null, 30000);
 
-        Assert.True(UICamera.Click(GameObject.Find("TopPanel/Options")));
+        Click(GameObject.Find("TopPanel/Options"));
         Assert.True(GameOption.Instance.IsVisible);
-        Assert.True(UICamera.Click(GameObject.Find("btnOption")));
+        Click(GameObject.Find("btnOption"));
         GameObject.Find("gameSettings/Music").GetComponent<UISlider>().sliderValue = 0.7f;
-        Assert.True(UICamera.Click(GameObject.Find("gameSettings/IsMovable")));
+        Click(GameObject.Find("gameSettings/IsMovable"));
         Assert.Equal(0.7f, GlobalConfigs.Music);
         Assert.True(GameOptions.IsMovable);
 
-        Assert.True(UICamera.Click(GameObject.Find("GameOption/Quit")));
+        Click(GameObject.Find("GameOption/Quit"));
         Assert.Equal("QuitWarning", DialogMgr.currentDialog.name);
-        Assert.True(UICamera.Click(GameObject.Find("QuitWarning/Cancel")));
+        Click(GameObject.Find("QuitWarning/Cancel"));
         Ticks(30);
         Assert.Null(DialogMgr.currentDialog);
         Assert.Equal("Depot", Application.loadedLevelName);
 
-        Assert.True(UICamera.Click(GameObject.Find("GameOption/Quit")));
-        Assert.True(UICamera.Click(GameObject.Find("QuitWarning/Confirm")));
+        Click(GameObject.Find("GameOption/Quit"));
+        Click(GameObject.Find("QuitWarning/Confirm"));
         TickUntil(() => Application.loadedLevelName == "MainUI" && WindowMgr.current != null && !WindowMgr.isAnimationPlaying, 30000);
         Assert.Equal("MainWindow", WindowMgr.current.name);
         Assert.Equal(1, UserPrompts.TodayLoses);

@@ -43,7 +43,7 @@ public partial class RobotBattleTests : StandInTests
         LogIn("alice");
         RobotLevelData.SelectLevel(1);
         Open("BotRoomWindow");
-        Assert.True(UICamera.Click(GameObject.Find("MainUI/BotRoomWindow/start")));
+        Click(GameObject.Find("MainUI/BotRoomWindow/start"));
         TickUntil(() => ClientManager.AllPlayers.Length == 4, 30000);
     }
 
