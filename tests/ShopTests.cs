@@ -26,9 +26,7 @@ public class ShopTests : StandInTests
     /// <summary>Taps the buy button of the shop's row showing this item and says yes to the price.</summary>
     static void Buy(string item)
     {
-        ShopListItem row = null;
-        TickUntil(() => (row = UnityEngine.Object.FindObjectsOfType<ShopListItem>().FirstOrDefault(r => r.itemName.text == item)) != null);
-        Click(row.buyBtn.gameObject);
+        Click(Shown<ShopListItem>(r => r.itemName.text == item).buyBtn.gameObject);
         ConfirmBox box = null;
         TickUntil(() => (box = ModalMgr.currentDialog as ConfirmBox) != null);
         Click(box.yes);
@@ -67,9 +65,7 @@ public class ShopTests : StandInTests
     {
         LogIn("bob");
         Open("ShopWindow");
-        ShopListItem storm = null;
-        TickUntil(() => (storm = UnityEngine.Object.FindObjectsOfType<ShopListItem>().FirstOrDefault(r => r.itemName.text == "Storm Rifle")) != null);
-        Click(storm.buyBtn.gameObject);
+        Click(Shown<ShopListItem>(r => r.itemName.text == "Storm Rifle").buyBtn.gameObject);
         GoRecharge prompt = DialogMgr.currentDialog as GoRecharge;
         Assert.NotNull(prompt);
         Assert.Equal(TextPool.Get(3001), prompt.content.text);
