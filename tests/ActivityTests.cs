@@ -91,9 +91,7 @@ public class ActivityTests : StandInTests
         var prizes = (PrizeWindow)WindowMgr.current;
         Click(prizes.prizeGet.gameObject);
         Click(prizes.taskGet.gameObject);
-        TaskEntry luckyDraw = null;
-        TickUntil(() => (luckyDraw = UnityEngine.Object.FindObjectsOfType<TaskEntry>().FirstOrDefault(e => e.data.task.id == 1 && e.obtain.activeSelf)) != null);
-        Click(luckyDraw.obtain);
+        Click(Shown<TaskEntry>(e => e.data.task.id == 1 && e.obtain.activeSelf).obtain);
         Click(DialogShown<AccountRewardDialog>().confirm);
         TickUntil(() => DialogMgr.currentDialog == null);
     }

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using com.syvanex.equip;
 using com.syvanex.shop;
 using UnityEngine;
@@ -15,13 +14,6 @@ using static Frames;
 public class ShopTests : StandInTests
 {
     const int ScoutRifle = 101001, Sidearm = 102001, RifleAmmo = 201001, PistolAmmo = 201002, Piece = 301001, ViperSmg = 101003;
-
-    static T Shown<T>(Func<T, bool> match) where T : Component
-    {
-        T found = null;
-        TickUntil(() => (found = UnityEngine.Object.FindObjectsOfType<T>().FirstOrDefault(match)) != null);
-        return found;
-    }
 
     /// <summary>Taps the buy button of the shop's row showing this item and says yes to the price.</summary>
     static void Buy(string item)

@@ -158,6 +158,14 @@ public abstract class StandInTests : IDisposable
         return UnityEngine.Object.FindObjectOfType<T>();
     }
 
+    /// <summary>Runs frames until a T that matches is there; that one.</summary>
+    internal static T Shown<T>(Func<T, bool> match) where T : Component
+    {
+        T found = null;
+        TickUntil(() => (found = UnityEngine.Object.FindObjectsOfType<T>().FirstOrDefault(match)) != null);
+        return found;
+    }
+
     internal static void Click(GameObject go)
     {
         Assert.True(UICamera.Click(go));
