@@ -71,7 +71,7 @@ public class RankTests : StandInTests
         LogIn(alice);
         Open("RankingWindow");
         Click(Tab("Score"));
-        var panel = UnityEngine.Object.FindObjectOfType<ScoreRankingPanel>();
+        var panel = Find<ScoreRankingPanel>();
         TickUntil(() => Rows(panel) == "Carol:300 Bob:120" && panel.userRank.text == TextPool.Get(177, 3));
         Assert.Equal("1/2", panel.pageInfo.text);
 
@@ -101,7 +101,7 @@ public class RankTests : StandInTests
         LogIn(alice);
         Open("RankingWindow");
         Click(Tab("Medal"));
-        var panel = UnityEngine.Object.FindObjectOfType<MedalRankingPanel>();
+        var panel = Find<MedalRankingPanel>();
         TickUntil(() => Rows(panel) == "Carol:1/0/0 Bob:0/1/0");
 
         Click(panel.friendOnly);
@@ -117,14 +117,14 @@ public class RankTests : StandInTests
             Assert.True(server.RoleCommand(line));
         LogIn(alice);
         Open("MyCardWindow");
-        var archive = UnityEngine.Object.FindObjectOfType<ArchiveDetail>();
+        var archive = Find<ArchiveDetail>();
         TickUntil(() => archive.levelLabel2.text == "LV.2");
         Assert.Equal("Private", archive.levelLabel.text);
         Assert.Equal(new[] { "1", "0", "2" }, new[] { archive.goldenLabel.text, archive.silverLabel.text, archive.copperLabel.text });
 
         Click(Tab("Medal"));
         MedalPanel medals = null;
-        TickUntil(() => (medals = UnityEngine.Object.FindObjectOfType<MedalPanel>()) != null
+        TickUntil(() => (medals = Find<MedalPanel>()) != null
             && Items<MedalListItem>(medals).Length == 3);
         Assert.Equal(TextPool.Get(198, 3), medals.mendalCount.text);
         Assert.Equal(new[] { "1", "0", "2" }, Items<MedalListItem>(medals).Select(i => i.count.text));
@@ -132,13 +132,13 @@ public class RankTests : StandInTests
         // the next rank shows how far the role is on its way there
         Click(Tab("Rank"));
         RankPanel ranks = null;
-        TickUntil(() => (ranks = UnityEngine.Object.FindObjectOfType<RankPanel>()) != null && ranks.gameObject.activeInHierarchy
+        TickUntil(() => (ranks = Find<RankPanel>()) != null && ranks.gameObject.activeInHierarchy
             && Items<RankListItem>(ranks).Length == 2);
         Click(Tab("Veteran"));
         RankListItem corporal = null;
         TickUntil(() => (corporal = Items<RankListItem>(ranks).FirstOrDefault(i => i.data.rankName == "Corporal")) != null);
         Click(corporal.gameObject);
-        var info = UnityEngine.Object.FindObjectOfType<RankLevelInfo>();
+        var info = Find<RankLevelInfo>();
         Assert.Equal(new[] { "Corporal", "50", "600" }, new[] { info.levelName.text, info.expCurrent.text, info.expDest.text });
 
         Assert.True(server.RoleCommand("exp Alice 600"));

@@ -140,7 +140,7 @@ public class RechargeTests : StandInTests
         TickUntil(() => UserManager.GetGem() == 500);
         Click(GameObject.Find("MainUI/MainWindow/vipGift"));
         WindowShown("ActivityForm");
-        PackPanel packs = UnityEngine.Object.FindObjectOfType<PackPanel>();
+        PackPanel packs = Find<PackPanel>();
         TickUntil(() => packs.info.text == "A rifle with its rounds.");
         Click(packs.buyPack.gameObject);
         Notified(TextPool.Get(589));
