@@ -83,6 +83,13 @@ public partial class OnlineBattleTests : StandInTests
         return link;
     }
 
+    /// <summary>The training rifle's shot on Bob's head: 80 of his 100.</summary>
+    void HeadShot(int target)
+    {
+        Warrior hero = ClientManager.GetUser();
+        hero.Shoot(hero.transform.position, Vector3.forward, new List<TargetHit> { new TargetHit(target, 30f, 1, new Vec3(), new Vec3()) });
+    }
+
     [Fact]
     public void BothSpawnOnTheirSidesAndAShotTakesTheTablesDamageUntilItKills()
     {
@@ -95,22 +102,14 @@ public partial class OnlineBattleTests : StandInTests
         Assert.Equal(me, link.Expect<ScBorn>(b => b.roleid == me).roleid);
 
         // the training rifle's 40 on the head (coefficient 2), twice: the second kills
-        var head = new List<TargetHit> { new TargetHit(bob.RoleId, 30f, 1, new Vec3(), new Vec3()) };
-        hero.Shoot(hero.transform.position, Vector3.forward, head);
+        HeadShot(bob.RoleId);
         Assert.Equal(80f, link.Expect<ScShoot>().shoot.targets.Single().hpdamage);
         TickUntil(() => DataPool.GetPlayerData(bob.RoleId).hp == 20f);
-        hero.Shoot(hero.transform.position, Vector3.forward, head);
+        HeadShot(bob.RoleId);
         ScKill kill = link.Expect<ScKill>();
         Assert.Equal(new[] { bob.RoleId, me, Consts.InitialWeapon, ScKill.SHOOT_HEAD }, new[] { kill.roleid, kill.killerid, kill.weaponid, kill.killtype });
         TickUntil(() => DataPool.HeroData.killnum == 1 && !DataPool.IsAlive(bob.RoleId));
         Assert.Equal(1, DataPool.GetPlayerData(bob.RoleId).deathtimes);
-    }
-
-    /// <summary>The training rifle's shot on Bob's head: 80 of his 100.</summary>
-    void HeadShot(int target)
-    {
-        Warrior hero = ClientManager.GetUser();
-        hero.Shoot(hero.transform.position, Vector3.forward, new List<TargetHit> { new TargetHit(target, 30f, 1, new Vec3(), new Vec3()) });
     }
 
     [Fact]
