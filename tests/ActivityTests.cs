@@ -63,7 +63,7 @@ public class ActivityTests : StandInTests
             TickUntil(() => ActivityManager.GetDailyTaskProgress(1) < 0);
             TickUntil(() => UserManager.GetMoney() == money + task.goldReward);
             ActivityManager.RequestDailyTaskReward(1);
-            TickUntil(() => Noticed(5125));
+            Notified(5125);
             Assert.Equal(money + task.goldReward, UserManager.GetMoney());
         }
         finally
@@ -116,7 +116,7 @@ public class ActivityTests : StandInTests
             // the first online reward comes after the wait activities.txt gives it
             Assert.True(UserManager.nextOnlineRewardTime > Time.realtimeSinceStartup);
             GsServer.Instance.Send(new CsGetOnlineReward());
-            TickUntil(() => Noticed(5123));
+            Notified(5123);
             Assert.Equal(1, UserManager.nextOnlineRewardId);
         }
         finally
@@ -154,7 +154,7 @@ public class ActivityTests : StandInTests
             // short of the price, a spin is refused and nothing is won
             int before = spins;
             ActivityManager.GoGemLottery(RoulettePlate.Type.Normal);
-            TickUntil(() => Noticed(5125));
+            Notified(5125);
             Assert.Equal(before, spins);
         }
         finally

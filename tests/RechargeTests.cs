@@ -53,7 +53,7 @@ public class RechargeTests : StandInTests
 
         server.billing.PayTime = 0.2;
         Order(payment);
-        Notified(TextPool.Get(5272));
+        Notified(5272);
         Assert.Empty(server.billing.Pending);
         Assert.Equal(0, UserManager.GetGem());
         Assert.Equal(0, RechargeData.vipLevelCurrent);
@@ -143,7 +143,7 @@ public class RechargeTests : StandInTests
         PackPanel packs = Find<PackPanel>();
         TickUntil(() => packs.info.text == "A rifle with its rounds.");
         Click(packs.buyPack.gameObject);
-        Notified(TextPool.Get(589));
+        Notified(589);
 
         server.billing.Pay(Order(payment));
         TickUntil(() => UserManager.VipStatus == 1);

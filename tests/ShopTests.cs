@@ -126,7 +126,7 @@ public class ShopTests : StandInTests
         server.Wear(30);
         TickUntil(() => UserManager.userInfo.money == 10 && DepotManager.GetDynamic(Sidearm).duration == 50);
         Click(GameObject.Find("Repair"));
-        Notified(TextPool.Get(3003));
+        Notified(3003);
         Ticks(20);
         Assert.Equal(50, DepotManager.GetDynamic(Sidearm).duration);
     }

@@ -46,10 +46,10 @@ public partial class SocialTests
         Assert.Equal(new object[] { wolves, "Wolves", "Bob", 1 }, new object[] { listed.id, listed.name, listed.ownername, listed.count });
 
         SocietyManager.Join(wolves);
-        TickUntil(() => Noticed(5200));
+        Notified(5200);
         Assert.Equal(aliceId, bob.Expect<ScNewMemberRequest>().id);
         SocietyManager.Join(wolves);
-        TickUntil(() => Noticed(5200 + ScJoinRet.ERR_REQUESTED));
+        Notified(5200 + ScJoinRet.ERR_REQUESTED);
 
         bob.Send(new CsAlowJoin(aliceId));
         TickUntil(() => SocietyManager.HasJoin());
@@ -63,9 +63,9 @@ public partial class SocialTests
     {
         Found(bob, "Wolves");
         SocietyManager.Create("Bears", 1, 1, CsCreate.TYPE_GEM);
-        TickUntil(() => Noticed(5223));
+        Notified(5223);
         SocietyManager.Create("Wolves", 1, 1, CsCreate.TYPE_GOLD);
-        TickUntil(() => Noticed(5222));
+        Notified(5222);
         Assert.False(SocietyManager.HasJoin());
 
         int money = UserManager.GetMoney();

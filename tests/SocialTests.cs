@@ -89,7 +89,7 @@ public partial class SocialTests : StandInTests
         ScRequest request = bob.Expect<ScRequest>();
         Assert.Equal(aliceId, request.targetid);
         Assert.Equal("Alice", request.info.name);
-        TickUntil(() => Noticed(5250));
+        Notified(5250);
 
         bob.Send(new CsRequestConfirmed(aliceId));
         TickUntil(() => FriendManager.isFriend(bob.RoleId));
@@ -111,12 +111,12 @@ public partial class SocialTests : StandInTests
     public void ARequestToNoSuchRoleAskedTwiceOrToARoleBlacklistingTheAskerIsRefused()
     {
         FriendManager.Request("Nobody");
-        TickUntil(() => Noticed(5250 + ScRequestRet.ERR_NOSUCH_USER));
+        Notified(5250 + ScRequestRet.ERR_NOSUCH_USER);
 
         FriendManager.Request(bob.RoleId);
         bob.Expect<ScRequest>();
         FriendManager.Request(bob.RoleId);
-        TickUntil(() => Noticed(5250 + ScRequestRet.ERR_ALREADY_ASKED));
+        Notified(5250 + ScRequestRet.ERR_ALREADY_ASKED);
 
         // blacklisting drops the request, and the blacklisted role may not ask again (the board
         // shows three notices at most)
@@ -124,7 +124,7 @@ public partial class SocialTests : StandInTests
         Assert.Equal(aliceId, bob.Expect<AddedBlackList>().roleid);
         Callboard.Clear();
         FriendManager.Request(bob.RoleId);
-        TickUntil(() => Noticed(5250 + ScRequestRet.ERR_BLACKLIST));
+        Notified(5250 + ScRequestRet.ERR_BLACKLIST);
     }
 
     // ---- chat ----
@@ -146,7 +146,7 @@ public partial class SocialTests : StandInTests
             }
             TickUntil(() => Shows("hello"));
             Say(board, "again");
-            TickUntil(() => Noticed(5175));
+            Notified(5175);
 
             bob.Send(new PrivateMessage("psst", aliceId, "Bob", 0, 0, 0, 0));
             bob.Send(new ChatMessage(bob.RoleId, "after"));
@@ -192,7 +192,7 @@ public partial class SocialTests : StandInTests
         TickUntil(() => ((RoleInfoDialog)DialogMgr.currentDialog).roleName.text == "Bob");
 
         ViewManager.View(bob.RoleId + 100);
-        TickUntil(() => Noticed(5125));
+        Notified(5125);
     }
 
     [Fact]
@@ -205,7 +205,7 @@ public partial class SocialTests : StandInTests
         Assert.True(Noticed(395));
         rename.input.text = "Bob";
         Click(rename.confirm);
-        TickUntil(() => Noticed(5290 + ScChangeName.ERR_DUPLICATENAME));
+        Notified(5290 + ScChangeName.ERR_DUPLICATENAME);
 
         rename.input.text = "Alicia";
         Click(rename.confirm);

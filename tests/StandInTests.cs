@@ -208,4 +208,9 @@ public abstract class StandInTests : IDisposable
     {
         TickUntil(() => Noticed(text));
     }
+
+    internal static void Notified(int text)
+    {
+        Notified(TextPool.Get(text));
+    }
 }

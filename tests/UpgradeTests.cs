@@ -59,7 +59,7 @@ public class UpgradeTests : StandInTests
 
         // the pieces short, the client says so
         Tap(unit.promote);
-        Notified(TextPool.Get(5136));
+        Notified(5136);
         DepotManager.SendBuy(3303);
         TickUntil(() => Strengthener.GetPieces(ResearchData.GetPart(Falcon)) == 2);
         Tap(unit.promote);
@@ -77,7 +77,7 @@ public class UpgradeTests : StandInTests
         LogIn("carol");
         Strengthener.DoStake(CsSlotMachineStart.TYPE_RMB, 1);
         Assert.False(Strengthener.GoStart(1, true));
-        Notified(TextPool.Get(5141));
+        Notified(5141);
 
         server.SetGems(100000);
         TickUntil(() => UserManager.GetGem() == 100000);
@@ -92,7 +92,7 @@ public class UpgradeTests : StandInTests
             TickUntil(() => Strengthener.AppSurplus == Strengthener.MaxAppends - taken - 1 && UserManager.GetGem() == gems);
         }
         Strengthener.GoExtra();
-        Notified(TextPool.Get(5142));
+        Notified(5142);
         int prize = Strengthener.GetOdds(4);
         Strengthener.GoEnd();
         TickUntil(() => Strengthener.studyPoint == prize);
@@ -109,7 +109,7 @@ public class UpgradeTests : StandInTests
         TalentManager.GoAddTalent(1);
         TickUntil(() => TalentManager.GetTalentPoint(1) == 1 && TalentManager.VisibleTalentPoint == 0);
         TalentManager.GoAddTalent(2);
-        Notified(TextPool.Get(5125));
+        Notified(5125);
         Assert.Equal(0, TalentManager.GetTalentPoint(2));
 
         // the reset is offered for its price; short of gems the client prompts a recharge
