@@ -167,37 +167,35 @@ public class ActivityTests : StandInTests
     public void ARedPacketIsTakenOnceAndItsTicketsBuyFromTheExchange()
     {
         NewRole("eve");
-        using (var other = new Peer(server.TcpPort, "fay", ticks: false))
+        Peer other = Peer("fay", ticks: false);
+        HongbaoData packet = null;
+        int got = -1;
+        Action<HongbaoData> onPacket = p => packet = p;
+        Action<int> onGot = n => got = n;
+        ActivityManager.RedPacket += onPacket;
+        ActivityManager.RedPacketRet += onGot;
+        try
         {
-            HongbaoData packet = null;
-            int got = -1;
-            Action<HongbaoData> onPacket = p => packet = p;
-            Action<int> onGot = n => got = n;
-            ActivityManager.RedPacket += onPacket;
-            ActivityManager.RedPacketRet += onGot;
-            try
-            {
-                int id = server.HandOutRedPacket(50);
-                TickUntil(() => packet != null);
-                Assert.Equal(id, packet.data.hongbaoid);
-                Assert.Equal(id, other.Expect<ScHongbaoBrd>().hongbaoid);
-                GsServer.Instance.Send(new CsGetHongbao(id));
-                TickUntil(() => got == 50 && ActivityManager.exchangeTickets == 50);
-                other.Send(new CsGetHongbao(id));
-                Assert.Equal(0, other.Expect<ScGetHongbao>().ticket);
+            int id = server.HandOutRedPacket(50);
+            TickUntil(() => packet != null);
+            Assert.Equal(id, packet.data.hongbaoid);
+            Assert.Equal(id, other.Expect<ScHongbaoBrd>().hongbaoid);
+            GsServer.Instance.Send(new CsGetHongbao(id));
+            TickUntil(() => got == 50 && ActivityManager.exchangeTickets == 50);
+            other.Send(new CsGetHongbao(id));
+            Assert.Equal(0, other.Expect<ScGetHongbao>().ticket);
 
-                // 20 tickets buy row 2's gold; row 3 asks more than is left
-                int money = UserManager.GetMoney();
-                ActivityManager.GoExchange(GameData.instance.GetlotteryExchange(2));
-                TickUntil(() => ActivityManager.exchangeTickets == 30 && UserManager.GetMoney() == money + 500);
-                ActivityManager.GoExchange(GameData.instance.GetlotteryExchange(3));
-                Assert.True(Noticed(5090));
-            }
-            finally
-            {
-                ActivityManager.RedPacket -= onPacket;
-                ActivityManager.RedPacketRet -= onGot;
-            }
+            // 20 tickets buy row 2's gold; row 3 asks more than is left
+            int money = UserManager.GetMoney();
+            ActivityManager.GoExchange(GameData.instance.GetlotteryExchange(2));
+            TickUntil(() => ActivityManager.exchangeTickets == 30 && UserManager.GetMoney() == money + 500);
+            ActivityManager.GoExchange(GameData.instance.GetlotteryExchange(3));
+            Assert.True(Noticed(5090));
+        }
+        finally
+        {
+            ActivityManager.RedPacket -= onPacket;
+            ActivityManager.RedPacketRet -= onGot;
         }
     }
 

@@ -79,34 +79,32 @@ public partial class SocialTests
     [Fact]
     public void TheCaptainGivesADutyAndPutsOutWhileTheNoticeAndClanChatReachTheMembersOnly()
     {
-        using (var carol = new Peer(server.TcpPort, "carol", "Carol", ticks: false))
-        {
-            SocietyManager.Create("Bears", 1, 1, CsCreate.TYPE_GOLD);
-            TickUntil(() => SocietyManager.HasJoin());
-            TakeInBob(UserManager.userInfo.pro.teamid);
-            ClanWindow.panelType = ClanWindow.PanelType.ClanTab;
-            WindowMgr.LoadWindow("NewClanWindow");
-            TickUntil(() => Duty("Alice") == TextPool.Get(5300) && Duty("Bob") == TextPool.Get(5306));
+        Peer carol = Peer("carol", "Carol", ticks: false);
+        SocietyManager.Create("Bears", 1, 1, CsCreate.TYPE_GOLD);
+        TickUntil(() => SocietyManager.HasJoin());
+        TakeInBob(UserManager.userInfo.pro.teamid);
+        ClanWindow.panelType = ClanWindow.PanelType.ClanTab;
+        WindowMgr.LoadWindow("NewClanWindow");
+        TickUntil(() => Duty("Alice") == TextPool.Get(5300) && Duty("Bob") == TextPool.Get(5306));
 
-            SocietyManager.SignDuty(bob.RoleId, ScSocietyInfo.ADMIN_ASSISTANT);
-            Assert.Equal(ScSocietyInfo.ADMIN_ASSISTANT, bob.Expect<ScRemoveAsign>().membertype);
-            TickUntil(() => Duty("Bob") == TextPool.Get(5301));
-            // an assistant may not put out his captain
-            bob.Send(new CsKickout(aliceId));
-            Assert.Equal(ScKickoutRet.ERR_AUTH, bob.Expect<ScKickoutRet>().retcode);
+        SocietyManager.SignDuty(bob.RoleId, ScSocietyInfo.ADMIN_ASSISTANT);
+        Assert.Equal(ScSocietyInfo.ADMIN_ASSISTANT, bob.Expect<ScRemoveAsign>().membertype);
+        TickUntil(() => Duty("Bob") == TextPool.Get(5301));
+        // an assistant may not put out his captain
+        bob.Send(new CsKickout(aliceId));
+        Assert.Equal(ScKickoutRet.ERR_AUTH, bob.Expect<ScKickoutRet>().retcode);
 
-            SocietyManager.ChangeNotice("Meet at nine");
-            Assert.Equal("Meet at nine", bob.Expect<ChangeNotice>().info);
-            TalkManager.QueueFPSMsg(new TalkMessage { channel = TalkChannel.Society, roleid = aliceId, content = "clan only" });
-            Assert.Contains("clan only", bob.Expect<ChatMessageInSociety>().content);
-            carol.Send(new ChatMessage(carol.RoleId, "world"));
-            Assert.IsType<ChatMessage>(carol.Expect<xio.Protocol>(p => p is ChatMessage || p is ChatMessageInSociety));
-            TickUntil(() => TalkManager.GetMessages(TalkChannel.Society).Any(m => m.content == "clan only"));
+        SocietyManager.ChangeNotice("Meet at nine");
+        Assert.Equal("Meet at nine", bob.Expect<ChangeNotice>().info);
+        TalkManager.QueueFPSMsg(new TalkMessage { channel = TalkChannel.Society, roleid = aliceId, content = "clan only" });
+        Assert.Contains("clan only", bob.Expect<ChatMessageInSociety>().content);
+        carol.Send(new ChatMessage(carol.RoleId, "world"));
+        Assert.IsType<ChatMessage>(carol.Expect<xio.Protocol>(p => p is ChatMessage || p is ChatMessageInSociety));
+        TickUntil(() => TalkManager.GetMessages(TalkChannel.Society).Any(m => m.content == "clan only"));
 
-            SocietyManager.Kickout(bob.RoleId, "Bob");
-            Assert.Equal(bob.RoleId, bob.Expect<ScQuit>().id);
-            TickUntil(() => Duty("Bob") == null && SocietyManager.SocietyInfo.membercount == 1);
-        }
+        SocietyManager.Kickout(bob.RoleId, "Bob");
+        Assert.Equal(bob.RoleId, bob.Expect<ScQuit>().id);
+        TickUntil(() => Duty("Bob") == null && SocietyManager.SocietyInfo.membercount == 1);
     }
 
     [Fact]

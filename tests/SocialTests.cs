@@ -132,50 +132,46 @@ public partial class SocialTests : StandInTests
     [Fact]
     public void TheWorldHearsABoardMessageAWhisperOnlyItsTargetAndNothingEmptyOrTooFastIsSent()
     {
-        using (var carol = new Peer(server.TcpPort, "carol", "Carol", ticks: false))
+        Peer carol = Peer("carol", "Carol", ticks: false);
+        TalkBoard board = OpenChat();
+        Say(board, "");
+        Say(board, "hello");
+        // the first chat the others hear is the second message
+        foreach (Peer peer in new[] { bob, carol })
         {
-            TalkBoard board = OpenChat();
-            Say(board, "");
-            Say(board, "hello");
-            // the first chat the others hear is the second message
-            foreach (Peer peer in new[] { bob, carol })
-            {
-                ChatMessage heard = peer.Expect<ChatMessage>();
-                Assert.Equal(aliceId, heard.roleid);
-                Assert.Contains("\"hello\"", heard.content);
-            }
-            TickUntil(() => Shows("hello"));
-            Say(board, "again");
-            Notified(5175);
-
-            bob.Send(new PrivateMessage("psst", aliceId, "Bob", 0, 0, 0, 0));
-            bob.Send(new ChatMessage(bob.RoleId, "after"));
-            Assert.Equal("after", ((ChatMessage)carol.Expect<xio.Protocol>(p => p is ChatMessage || p is PrivateMessage)).content);
-            Click(board.whisperTab);
-            TickUntil(() => Shows("psst"));
-            Assert.Equal("Bob", TalkManager.GetMessages(TalkChannel.Whisper).Single().rolename);
+            ChatMessage heard = peer.Expect<ChatMessage>();
+            Assert.Equal(aliceId, heard.roleid);
+            Assert.Contains("\"hello\"", heard.content);
         }
+        TickUntil(() => Shows("hello"));
+        Say(board, "again");
+        Notified(5175);
+
+        bob.Send(new PrivateMessage("psst", aliceId, "Bob", 0, 0, 0, 0));
+        bob.Send(new ChatMessage(bob.RoleId, "after"));
+        Assert.Equal("after", ((ChatMessage)carol.Expect<xio.Protocol>(p => p is ChatMessage || p is PrivateMessage)).content);
+        Click(board.whisperTab);
+        TickUntil(() => Shows("psst"));
+        Assert.Equal("Bob", TalkManager.GetMessages(TalkChannel.Whisper).Single().rolename);
     }
 
     [Fact]
     public void ATalkerBlacklistedFromHisChatLineIsNoLongerHeard()
     {
-        using (var carol = new Peer(server.TcpPort, "carol", "Carol", ticks: false))
-        {
-            TalkBoard board = OpenChat();
-            bob.Send(new ChatMessage(bob.RoleId, "first"));
-            ClickLine("first");
-            TickUntil(() => ModalMgr.currentDialog is ChatShortcutModal);
-            Click(((ChatShortcutModal)ModalMgr.currentDialog).black);
-            TickUntil(() => FriendManager.getBlacks().Any(black => black.roleid == bob.RoleId) && Line("first") == null);
+        Peer carol = Peer("carol", "Carol", ticks: false);
+        TalkBoard board = OpenChat();
+        bob.Send(new ChatMessage(bob.RoleId, "first"));
+        ClickLine("first");
+        TickUntil(() => ModalMgr.currentDialog is ChatShortcutModal);
+        Click(((ChatShortcutModal)ModalMgr.currentDialog).black);
+        TickUntil(() => FriendManager.getBlacks().Any(black => black.roleid == bob.RoleId) && Line("first") == null);
 
-            // what he says later does not come; Carol, heard after him, does
-            bob.Send(new ChatMessage(bob.RoleId, "second"));
-            carol.Expect<ChatMessage>(heard => heard.content == "second");
-            carol.Send(new ChatMessage(carol.RoleId, "third"));
-            TickUntil(() => Line("third") != null);
-            Assert.Null(Line("second"));
-        }
+        // what he says later does not come; Carol, heard after him, does
+        bob.Send(new ChatMessage(bob.RoleId, "second"));
+        carol.Expect<ChatMessage>(heard => heard.content == "second");
+        carol.Send(new ChatMessage(carol.RoleId, "third"));
+        TickUntil(() => Line("third") != null);
+        Assert.Null(Line("second"));
     }
 
     // ---- the profile ----
