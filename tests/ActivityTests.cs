@@ -63,7 +63,7 @@ public class ActivityTests : StandInTests
             TickUntil(() => ActivityManager.GetDailyTaskProgress(1) < 0);
             TickUntil(() => UserManager.GetMoney() == money + task.goldReward);
             ActivityManager.RequestDailyTaskReward(1);
-            TickUntil(() => Noticed(5125));
+            Notified(5125);
             Assert.Equal(money + task.goldReward, UserManager.GetMoney());
         }
         finally
@@ -87,15 +87,12 @@ public class ActivityTests : StandInTests
             DialogMgr.HideAndClear(DialogMgr.currentDialog);
 
         // the task tab opens with the window, then again after the prize tab
-        var prizes = (PrizeWindow)WindowMgr.LoadWindow("PrizeWindow");
-        TickUntil(() => !WindowMgr.isAnimationPlaying);
-        Assert.True(UICamera.Click(prizes.prizeGet.gameObject));
-        Assert.True(UICamera.Click(prizes.taskGet.gameObject));
-        TaskEntry luckyDraw = null;
-        TickUntil(() => (luckyDraw = UnityEngine.Object.FindObjectsOfType<TaskEntry>().FirstOrDefault(e => e.data.task.id == 1 && e.obtain.activeSelf)) != null);
-        Assert.True(UICamera.Click(luckyDraw.obtain));
-        TickUntil(() => DialogMgr.currentDialog is AccountRewardDialog);
-        Assert.True(UICamera.Click(((AccountRewardDialog)DialogMgr.currentDialog).confirm));
+        Open("PrizeWindow");
+        var prizes = (PrizeWindow)WindowMgr.current;
+        Click(prizes.prizeGet.gameObject);
+        Click(prizes.taskGet.gameObject);
+        Click(Shown<TaskEntry>(e => e.data.task.id == 1 && e.obtain.activeSelf).obtain);
+        Click(DialogShown<AccountRewardDialog>().confirm);
         TickUntil(() => DialogMgr.currentDialog == null);
     }
 
@@ -119,7 +116,7 @@ public class ActivityTests : StandInTests
             // the first online reward comes after the wait activities.txt gives it
             Assert.True(UserManager.nextOnlineRewardTime > Time.realtimeSinceStartup);
             GsServer.Instance.Send(new CsGetOnlineReward());
-            TickUntil(() => Noticed(5123));
+            Notified(5123);
             Assert.Equal(1, UserManager.nextOnlineRewardId);
         }
         finally
@@ -157,7 +154,7 @@ public class ActivityTests : StandInTests
             // short of the price, a spin is refused and nothing is won
             int before = spins;
             ActivityManager.GoGemLottery(RoulettePlate.Type.Normal);
-            TickUntil(() => Noticed(5125));
+            Notified(5125);
             Assert.Equal(before, spins);
         }
         finally
@@ -170,37 +167,35 @@ public class ActivityTests : StandInTests
     public void ARedPacketIsTakenOnceAndItsTicketsBuyFromTheExchange()
     {
         NewRole("eve");
-        using (var other = new Peer(server.TcpPort, "fay", ticks: false))
+        Peer other = Peer("fay", ticks: false);
+        HongbaoData packet = null;
+        int got = -1;
+        Action<HongbaoData> onPacket = p => packet = p;
+        Action<int> onGot = n => got = n;
+        ActivityManager.RedPacket += onPacket;
+        ActivityManager.RedPacketRet += onGot;
+        try
         {
-            HongbaoData packet = null;
-            int got = -1;
-            Action<HongbaoData> onPacket = p => packet = p;
-            Action<int> onGot = n => got = n;
-            ActivityManager.RedPacket += onPacket;
-            ActivityManager.RedPacketRet += onGot;
-            try
-            {
-                int id = server.HandOutRedPacket(50);
-                TickUntil(() => packet != null);
-                Assert.Equal(id, packet.data.hongbaoid);
-                Assert.Equal(id, other.Expect<ScHongbaoBrd>().hongbaoid);
-                GsServer.Instance.Send(new CsGetHongbao(id));
-                TickUntil(() => got == 50 && ActivityManager.exchangeTickets == 50);
-                other.Send(new CsGetHongbao(id));
-                Assert.Equal(0, other.Expect<ScGetHongbao>().ticket);
+            int id = server.HandOutRedPacket(50);
+            TickUntil(() => packet != null);
+            Assert.Equal(id, packet.data.hongbaoid);
+            Assert.Equal(id, other.Expect<ScHongbaoBrd>().hongbaoid);
+            GsServer.Instance.Send(new CsGetHongbao(id));
+            TickUntil(() => got == 50 && ActivityManager.exchangeTickets == 50);
+            other.Send(new CsGetHongbao(id));
+            Assert.Equal(0, other.Expect<ScGetHongbao>().ticket);
 
-                // 20 tickets buy row 2's gold; row 3 asks more than is left
-                int money = UserManager.GetMoney();
-                ActivityManager.GoExchange(GameData.instance.GetlotteryExchange(2));
-                TickUntil(() => ActivityManager.exchangeTickets == 30 && UserManager.GetMoney() == money + 500);
-                ActivityManager.GoExchange(GameData.instance.GetlotteryExchange(3));
-                Assert.True(Noticed(5090));
-            }
-            finally
-            {
-                ActivityManager.RedPacket -= onPacket;
-                ActivityManager.RedPacketRet -= onGot;
-            }
+            // 20 tickets buy row 2's gold; row 3 asks more than is left
+            int money = UserManager.GetMoney();
+            ActivityManager.GoExchange(GameData.instance.GetlotteryExchange(2));
+            TickUntil(() => ActivityManager.exchangeTickets == 30 && UserManager.GetMoney() == money + 500);
+            ActivityManager.GoExchange(GameData.instance.GetlotteryExchange(3));
+            Assert.True(Noticed(5090));
+        }
+        finally
+        {
+            ActivityManager.RedPacket -= onPacket;
+            ActivityManager.RedPacketRet -= onGot;
         }
     }
 

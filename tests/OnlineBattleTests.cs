@@ -29,12 +29,7 @@ public partial class OnlineBattleTests : StandInTests
         LoadTables();
         CsRoleMgr.InitInstance();
         CurrentRoom.Reset();
-
-        Peer("alice").Dispose();
-        Launched("alice");
-        GsServer.Instance.Login();
-        TickUntil(() => UserManager.userInfo != null && UserManager.GetUserId() != 0);
-        me = UserManager.GetUserId();
+        me = LoggedIn("alice");
     }
 
     public override void Dispose()
@@ -45,32 +40,54 @@ public partial class OnlineBattleTests : StandInTests
         Status.Reset();
         CurrentRoom.Reset();
         RankManager.rankplayers.Clear();
-        UserManager.userInfo = null;
         Config.initGameData(null);
     }
 
     /// <summary>
-    /// Alice's room on line 2 with Bob on the other side is started: the game loads the level and
-    /// logs in to the room server; Bob logs in with his token over a link of his own. The room
-    /// may be set up by Alice before Bob comes.
+    /// Alice's room on line 2 with the others on the other side is started: the game loads the level
+    /// and logs in to the room server; each of them logs in with his token over a link of his own.
+    /// The room may be set up by Alice before they come. Their links, by role id.
     /// </summary>
-    Peer StartFight(Peer bob, Action setUp = null)
+    Dictionary<int, Peer> StartFight(Action setUp, params Peer[] others)
     {
         FightManager.CreateRoom(2);
         TickUntil(() => CurrentRoom.instance.roomInfo != null);
         setUp?.Invoke();
-        bob.Send(new CsJoinRoom(CurrentRoom.instance.id, ""));
-        bob.Expect<ScJoinRoomRes>();
-        bob.Send(new CsSetReadyState(1, CurrentRoom.instance.id));
-        TickUntil(() => CurrentRoom.instance.isReady(bob.RoleId));
+        foreach (Peer peer in others)
+        {
+            peer.Send(new CsJoinRoom(CurrentRoom.instance.id, ""));
+            peer.Expect<ScJoinRoomRes>();
+            peer.Send(new CsSetReadyState(1, CurrentRoom.instance.id));
+            TickUntil(() => CurrentRoom.instance.isReady(peer.RoleId));
+        }
         FightManager.Ready(1, CurrentRoom.instance.id);
-        ScLoginRoom login = bob.Expect<ScLoginRoom>();
+        Dictionary<int, Peer> links = others.ToDictionary(peer => peer.RoleId, RoomLink);
+        TickUntil(() => ClientManager.GetUser() != null && others.All(peer => ClientManager.GetPlayer(peer.RoleId) != null), 30000);
+        return links;
+    }
+
+    /// <summary>Alice's room started with Bob; his link.</summary>
+    Peer StartFight(Peer bob, Action setUp = null)
+    {
+        return StartFight(setUp, bob)[bob.RoleId];
+    }
+
+    /// <summary>The player's link to the room server his room's start sends him to, logged in with his token.</summary>
+    Peer RoomLink(Peer player)
+    {
+        ScLoginRoom login = player.Expect<ScLoginRoom>();
         var link = new Peer(new TcpClient("127.0.0.1", login.port));
         peers.Add(link);
-        link.Send(new CsLogin(login.token, "bob", bob.RoleId));
+        link.Send(new CsLogin(login.token, "peer", player.RoleId));
         Assert.Equal(ScLoginRet.JOIN_SUCCESS, link.Expect<ScLoginRet>().retcode);
-        TickUntil(() => ClientManager.GetUser() != null && ClientManager.GetPlayer(bob.RoleId) != null, 30000);
         return link;
+    }
+
+    /// <summary>The training rifle's shot on Bob's head: 80 of his 100.</summary>
+    void HeadShot(int target)
+    {
+        Warrior hero = ClientManager.GetUser();
+        hero.Shoot(hero.transform.position, Vector3.forward, new List<TargetHit> { new TargetHit(target, 30f, 1, new Vec3(), new Vec3()) });
     }
 
     [Fact]
@@ -85,22 +102,14 @@ public partial class OnlineBattleTests : StandInTests
         Assert.Equal(me, link.Expect<ScBorn>(b => b.roleid == me).roleid);
 
         // the training rifle's 40 on the head (coefficient 2), twice: the second kills
-        var head = new List<TargetHit> { new TargetHit(bob.RoleId, 30f, 1, new Vec3(), new Vec3()) };
-        hero.Shoot(hero.transform.position, Vector3.forward, head);
+        HeadShot(bob.RoleId);
         Assert.Equal(80f, link.Expect<ScShoot>().shoot.targets.Single().hpdamage);
         TickUntil(() => DataPool.GetPlayerData(bob.RoleId).hp == 20f);
-        hero.Shoot(hero.transform.position, Vector3.forward, head);
+        HeadShot(bob.RoleId);
         ScKill kill = link.Expect<ScKill>();
         Assert.Equal(new[] { bob.RoleId, me, Consts.InitialWeapon, ScKill.SHOOT_HEAD }, new[] { kill.roleid, kill.killerid, kill.weaponid, kill.killtype });
         TickUntil(() => DataPool.HeroData.killnum == 1 && !DataPool.IsAlive(bob.RoleId));
         Assert.Equal(1, DataPool.GetPlayerData(bob.RoleId).deathtimes);
-    }
-
-    /// <summary>The training rifle's shot on Bob's head: 80 of his 100.</summary>
-    void HeadShot(int target)
-    {
-        Warrior hero = ClientManager.GetUser();
-        hero.Shoot(hero.transform.position, Vector3.forward, new List<TargetHit> { new TargetHit(target, 30f, 1, new Vec3(), new Vec3()) });
     }
 
     [Fact]
@@ -140,8 +149,7 @@ public partial class OnlineBattleTests : StandInTests
     {
         StartFight(Peer("bob"));
         server.DropRoomLinks();
-        TickUntil(() => DialogMgr.currentDialog is FailedConnectionDialog);
-        Assert.Equal("The connection to the battle server was lost.", ((FailedConnectionDialog)DialogMgr.currentDialog).failedContent.text);
+        Assert.Equal("The connection to the battle server was lost.", DialogShown<FailedConnectionDialog>().failedContent.text);
         UICamera.Click(DialogMgr.currentDialog.transform.FindChild("Comfirm").gameObject);
         TickUntil(() => Application.loadedLevelName == "MainUI", 30000);
     }

@@ -27,13 +27,6 @@ public class RechargeTests : StandInTests
         }
     }
 
-    static T Shown<T>() where T : Dialog
-    {
-        T dialog = null;
-        TickUntil(() => (dialog = DialogMgr.currentDialog as T) != null);
-        return dialog;
-    }
-
     /// <summary>Chooses a row of the shown exchange panel by its price.</summary>
     static void ChooseOffer(string price)
     {
@@ -45,7 +38,7 @@ public class RechargeTests : StandInTests
     {
         payment.order = null;
         RechargeManager.GoRecharge();
-        TickUntil(() => !WindowMgr.isAnimationPlaying && !WindowMgr.current.IsRendering);
+        WindowShown("RechargeWindow");
         ChooseOffer("$6.00");
         TickUntil(() => payment.order != null);
         Assert.Equal(new[] { long.Parse(payment.order) }, server.billing.Pending);
@@ -60,7 +53,7 @@ public class RechargeTests : StandInTests
 
         server.billing.PayTime = 0.2;
         Order(payment);
-        Notified(TextPool.Get(5272));
+        Notified(5272);
         Assert.Empty(server.billing.Pending);
         Assert.Equal(0, UserManager.GetGem());
         Assert.Equal(0, RechargeData.vipLevelCurrent);
@@ -71,7 +64,7 @@ public class RechargeTests : StandInTests
         // the first recharge of the offer doubles its 60 gems; its 6 of cash reach VIP1
         TickUntil(() => UserManager.GetGem() == 120);
         Assert.False(server.billing.Pay(order));
-        VipLevelUpDlg levelUp = Shown<VipLevelUpDlg>();
+        VipLevelUpDlg levelUp = DialogShown<VipLevelUpDlg>();
         Assert.Equal("1", levelUp.levelAfter.text);
         Assert.Equal(1, UserManager.VipStatus);
         Assert.True(RechargeManager.HasFirstRecharge);
@@ -84,10 +77,10 @@ public class RechargeTests : StandInTests
     {
         LogIn("erin");
         RechargeManager.ShowRecharge(RechargeWindow.Tab.ExchangeHonor);
-        TickUntil(() => !WindowMgr.isAnimationPlaying && !WindowMgr.current.IsRendering);
+        WindowShown("RechargeWindow");
         ChooseOffer("10 gems");
         Click(GameObject.Find("ConfirmRecharge/confirm"));
-        Assert.Equal(TextPool.Get(3001), Shown<GoRecharge>().content.text);
+        Assert.Equal(TextPool.Get(3001), DialogShown<GoRecharge>().content.text);
 
         DialogMgr.HideAndClear(DialogMgr.currentDialog);
         server.SetGems(500);
@@ -109,7 +102,7 @@ public class RechargeTests : StandInTests
         Click(window.monthCard.gameObject);
         TickUntil(() => window.monthPanel.activeSelf);
         Click(window.buy);
-        Shown<GoRecharge>();
+        DialogShown<GoRecharge>();
         DialogMgr.HideAndClear(DialogMgr.currentDialog);
 
         server.SetGems(1000);
@@ -125,7 +118,7 @@ public class RechargeTests : StandInTests
         Assert.True(DepotManager.Contains(110001));
         // the items got show first, then the prize
         Dialog shown;
-        while (!((shown = Shown<Dialog>()) is MonthCardPrizeDlg))
+        while (!((shown = DialogShown<Dialog>()) is MonthCardPrizeDlg))
             DialogMgr.Hide(shown);
         Assert.Equal("20", ((MonthCardPrizeDlg)shown).gemCount.text);
 
@@ -146,17 +139,17 @@ public class RechargeTests : StandInTests
         server.SetGems(500);
         TickUntil(() => UserManager.GetGem() == 500);
         Click(GameObject.Find("MainUI/MainWindow/vipGift"));
-        TickUntil(() => WindowMgr.current.name == "ActivityForm" && !WindowMgr.isAnimationPlaying);
-        PackPanel packs = UnityEngine.Object.FindObjectOfType<PackPanel>();
+        WindowShown("ActivityForm");
+        PackPanel packs = Find<PackPanel>();
         TickUntil(() => packs.info.text == "A rifle with its rounds.");
         Click(packs.buyPack.gameObject);
-        Notified(TextPool.Get(589));
+        Notified(589);
 
         server.billing.Pay(Order(payment));
         TickUntil(() => UserManager.VipStatus == 1);
         DialogMgr.HideAndClear(DialogMgr.currentDialog);
         WindowMgr.GoBack();
-        TickUntil(() => WindowMgr.current.name == "ActivityForm" && !WindowMgr.isAnimationPlaying);
+        WindowShown("ActivityForm");
         Click(packs.buyPack.gameObject);
         TickUntil(() => ActivityManager.HasGift(1) && DepotManager.Contains(RifleAmmo));
         Assert.Equal(60, DepotManager.packageItems[RifleAmmo].subcount);

@@ -25,9 +25,8 @@ public partial class RobotBattleTests
     {
         LogIn("alice");
         int money = UserManager.userInfo.money;
-        WindowMgr.LoadWindow("OfflineWindow");
-        TickUntil(() => WindowMgr.current.name == "OfflineWindow" && !WindowMgr.isAnimationPlaying);
-        Assert.True(UICamera.Click(GameObject.Find("MainUI/OfflineWindow/RangeMode")));
+        Open("OfflineWindow");
+        Click(GameObject.Find("MainUI/OfflineWindow/RangeMode"));
         AHarrow near = null, middle = null, far = null;
         TickUntil(() => (near = Harrow(1f)) != null && (middle = Harrow(1.5f)) != null && (far = Harrow(2f)) != null, 30000);
 
@@ -42,8 +41,7 @@ public partial class RobotBattleTests
         Assert.Equal(3, FireRange.breaks);
 
         RangeServer.Instance.AddTime(-RangeServer.Duration);
-        ScoreDialog dialog = null;
-        TickUntil(() => (dialog = DialogMgr.currentDialog as ScoreDialog) != null, 30000);
+        ScoreDialog dialog = DialogShown<ScoreDialog>(30000);
         Assert.Equal("OfflineWindow", WindowMgr.current.name);
         Assert.Equal(TextPool.Get(295, 100), dialog.highScore.text);
         Assert.Equal(TextPool.Get(298, 100, 20, 100, 0), dialog.reward.text);
@@ -71,7 +69,7 @@ public partial class RobotBattleTests
     public void TheTutorialGatesMovingAndKillingStepByStepAndOncePlayedIsNotOfferedAgain()
     {
         LogIn("alice");
-        Assert.True(UICamera.Click(TutorialEntry()));
+        Click(TutorialEntry());
         TickUntil(() => GreenPanel.Instance != null && ClientManager.GetUser() != null, 30000);
         Warrior hero = ClientManager.GetUser();
         Next();
@@ -111,15 +109,14 @@ public partial class RobotBattleTests
     /// <summary>The battle window's tutorial entry.</summary>
     static GameObject TutorialEntry()
     {
-        WindowMgr.LoadWindow("BattleWindow");
-        TickUntil(() => WindowMgr.current.name == "BattleWindow" && !WindowMgr.isAnimationPlaying);
+        Open("BattleWindow");
         return ((BattleWindow)WindowMgr.current).greenWizzard;
     }
 
     /// <summary>Taps the guide's text on to the step or its task.</summary>
     static void Next()
     {
-        Assert.True(UICamera.Click(GameObject.Find("GreenPanel/GreenParts(Clone)/Center/Next")));
+        Click(GameObject.Find("GreenPanel/GreenParts(Clone)/Center/Next"));
         Ticks(5);
     }
 

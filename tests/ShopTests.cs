@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using com.syvanex.equip;
 using com.syvanex.shop;
 using UnityEngine;
@@ -16,19 +15,10 @@ public class ShopTests : StandInTests
 {
     const int ScoutRifle = 101001, Sidearm = 102001, RifleAmmo = 201001, PistolAmmo = 201002, Piece = 301001, ViperSmg = 101003;
 
-    static T Shown<T>(Func<T, bool> match) where T : Component
-    {
-        T found = null;
-        TickUntil(() => (found = UnityEngine.Object.FindObjectsOfType<T>().FirstOrDefault(match)) != null);
-        return found;
-    }
-
     /// <summary>Taps the buy button of the shop's row showing this item and says yes to the price.</summary>
     static void Buy(string item)
     {
-        ShopListItem row = null;
-        TickUntil(() => (row = UnityEngine.Object.FindObjectsOfType<ShopListItem>().FirstOrDefault(r => r.itemName.text == item)) != null);
-        Click(row.buyBtn.gameObject);
+        Click(Shown<ShopListItem>(r => r.itemName.text == item).buyBtn.gameObject);
         ConfirmBox box = null;
         TickUntil(() => (box = ModalMgr.currentDialog as ConfirmBox) != null);
         Click(box.yes);
@@ -67,9 +57,7 @@ public class ShopTests : StandInTests
     {
         LogIn("bob");
         Open("ShopWindow");
-        ShopListItem storm = null;
-        TickUntil(() => (storm = UnityEngine.Object.FindObjectsOfType<ShopListItem>().FirstOrDefault(r => r.itemName.text == "Storm Rifle")) != null);
-        Click(storm.buyBtn.gameObject);
+        Click(Shown<ShopListItem>(r => r.itemName.text == "Storm Rifle").buyBtn.gameObject);
         GoRecharge prompt = DialogMgr.currentDialog as GoRecharge;
         Assert.NotNull(prompt);
         Assert.Equal(TextPool.Get(3001), prompt.content.text);
@@ -104,13 +92,12 @@ public class ShopTests : StandInTests
         Open("ShopWindow");
         Click(GameObject.Find("Weapon"));
         Buy("Sidearm");
-        TickUntil(() => DialogMgr.currentDialog is GetItemDialog);
-        DialogMgr.HideAndClear(DialogMgr.currentDialog);
+        DialogMgr.HideAndClear(DialogShown<GetItemDialog>());
 
         // the loadout's pistol slot opens the depot on the pistols owned; the one tapped is equipped
         Open("EquipWindow");
         Click(Shown<EquipPicker>(p => p.position == Equip.POS_MINOR_WEAPON).gameObject);
-        TickUntil(() => WindowMgr.current.name == "DepotWindow" && !WindowMgr.current.IsRendering);
+        WindowShown("DepotWindow");
         Click(Shown<DepotListItem>(r => r.weaponName.text == "Sidearm").gameObject);
         TickUntil(() => WindowMgr.current.name == "EquipWindow" && EquipManager.GetEquip(0).equipmap.ContainsKey(Equip.POS_MINOR_WEAPON));
         Assert.Equal(Sidearm, EquipManager.GetEquip(0).equipmap[Equip.POS_MINOR_WEAPON]);
@@ -139,7 +126,7 @@ public class ShopTests : StandInTests
         server.Wear(30);
         TickUntil(() => UserManager.userInfo.money == 10 && DepotManager.GetDynamic(Sidearm).duration == 50);
         Click(GameObject.Find("Repair"));
-        Notified(TextPool.Get(3003));
+        Notified(3003);
         Ticks(20);
         Assert.Equal(50, DepotManager.GetDynamic(Sidearm).duration);
     }
@@ -151,13 +138,12 @@ public class ShopTests : StandInTests
         Open("ShopWindow");
         Click(GameObject.Find("Ammo"));
         Buy("Viper SMG Piece");
-        TickUntil(() => DialogMgr.currentDialog is GetItemDialog);
-        DialogMgr.HideAndClear(DialogMgr.currentDialog);
+        DialogMgr.HideAndClear(DialogShown<GetItemDialog>());
 
         // the depot's goods tab lists the four pieces
         Open("EquipWindow");
         Click(((EquipWindow)WindowMgr.current).enterDepot);
-        TickUntil(() => WindowMgr.current.name == "DepotWindow" && !WindowMgr.current.IsRendering);
+        WindowShown("DepotWindow");
         Click(GameObject.Find("Goods"));
         var depot = (DepotWindow)WindowMgr.current;
         Click(Shown<DepotListItem>(r => r.weaponName.text == "Viper SMG Piece").gameObject);

@@ -46,10 +46,10 @@ public partial class SocialTests
         Assert.Equal(new object[] { wolves, "Wolves", "Bob", 1 }, new object[] { listed.id, listed.name, listed.ownername, listed.count });
 
         SocietyManager.Join(wolves);
-        TickUntil(() => Noticed(5200));
+        Notified(5200);
         Assert.Equal(aliceId, bob.Expect<ScNewMemberRequest>().id);
         SocietyManager.Join(wolves);
-        TickUntil(() => Noticed(5200 + ScJoinRet.ERR_REQUESTED));
+        Notified(5200 + ScJoinRet.ERR_REQUESTED);
 
         bob.Send(new CsAlowJoin(aliceId));
         TickUntil(() => SocietyManager.HasJoin());
@@ -63,9 +63,9 @@ public partial class SocialTests
     {
         Found(bob, "Wolves");
         SocietyManager.Create("Bears", 1, 1, CsCreate.TYPE_GEM);
-        TickUntil(() => Noticed(5223));
+        Notified(5223);
         SocietyManager.Create("Wolves", 1, 1, CsCreate.TYPE_GOLD);
-        TickUntil(() => Noticed(5222));
+        Notified(5222);
         Assert.False(SocietyManager.HasJoin());
 
         int money = UserManager.GetMoney();
@@ -79,34 +79,32 @@ public partial class SocialTests
     [Fact]
     public void TheCaptainGivesADutyAndPutsOutWhileTheNoticeAndClanChatReachTheMembersOnly()
     {
-        using (var carol = new Peer(server.TcpPort, "carol", "Carol", ticks: false))
-        {
-            SocietyManager.Create("Bears", 1, 1, CsCreate.TYPE_GOLD);
-            TickUntil(() => SocietyManager.HasJoin());
-            TakeInBob(UserManager.userInfo.pro.teamid);
-            ClanWindow.panelType = ClanWindow.PanelType.ClanTab;
-            WindowMgr.LoadWindow("NewClanWindow");
-            TickUntil(() => Duty("Alice") == TextPool.Get(5300) && Duty("Bob") == TextPool.Get(5306));
+        Peer carol = Peer("carol", "Carol", ticks: false);
+        SocietyManager.Create("Bears", 1, 1, CsCreate.TYPE_GOLD);
+        TickUntil(() => SocietyManager.HasJoin());
+        TakeInBob(UserManager.userInfo.pro.teamid);
+        ClanWindow.panelType = ClanWindow.PanelType.ClanTab;
+        WindowMgr.LoadWindow("NewClanWindow");
+        TickUntil(() => Duty("Alice") == TextPool.Get(5300) && Duty("Bob") == TextPool.Get(5306));
 
-            SocietyManager.SignDuty(bob.RoleId, ScSocietyInfo.ADMIN_ASSISTANT);
-            Assert.Equal(ScSocietyInfo.ADMIN_ASSISTANT, bob.Expect<ScRemoveAsign>().membertype);
-            TickUntil(() => Duty("Bob") == TextPool.Get(5301));
-            // an assistant may not put out his captain
-            bob.Send(new CsKickout(aliceId));
-            Assert.Equal(ScKickoutRet.ERR_AUTH, bob.Expect<ScKickoutRet>().retcode);
+        SocietyManager.SignDuty(bob.RoleId, ScSocietyInfo.ADMIN_ASSISTANT);
+        Assert.Equal(ScSocietyInfo.ADMIN_ASSISTANT, bob.Expect<ScRemoveAsign>().membertype);
+        TickUntil(() => Duty("Bob") == TextPool.Get(5301));
+        // an assistant may not put out his captain
+        bob.Send(new CsKickout(aliceId));
+        Assert.Equal(ScKickoutRet.ERR_AUTH, bob.Expect<ScKickoutRet>().retcode);
 
-            SocietyManager.ChangeNotice("Meet at nine");
-            Assert.Equal("Meet at nine", bob.Expect<ChangeNotice>().info);
-            TalkManager.QueueFPSMsg(new TalkMessage { channel = TalkChannel.Society, roleid = aliceId, content = "clan only" });
-            Assert.Contains("clan only", bob.Expect<ChatMessageInSociety>().content);
-            carol.Send(new ChatMessage(carol.RoleId, "world"));
-            Assert.IsType<ChatMessage>(carol.Expect<xio.Protocol>(p => p is ChatMessage || p is ChatMessageInSociety));
-            TickUntil(() => TalkManager.GetMessages(TalkChannel.Society).Any(m => m.content == "clan only"));
+        SocietyManager.ChangeNotice("Meet at nine");
+        Assert.Equal("Meet at nine", bob.Expect<ChangeNotice>().info);
+        TalkManager.QueueFPSMsg(new TalkMessage { channel = TalkChannel.Society, roleid = aliceId, content = "clan only" });
+        Assert.Contains("clan only", bob.Expect<ChatMessageInSociety>().content);
+        carol.Send(new ChatMessage(carol.RoleId, "world"));
+        Assert.IsType<ChatMessage>(carol.Expect<xio.Protocol>(p => p is ChatMessage || p is ChatMessageInSociety));
+        TickUntil(() => TalkManager.GetMessages(TalkChannel.Society).Any(m => m.content == "clan only"));
 
-            SocietyManager.Kickout(bob.RoleId, "Bob");
-            Assert.Equal(bob.RoleId, bob.Expect<ScQuit>().id);
-            TickUntil(() => Duty("Bob") == null && SocietyManager.SocietyInfo.membercount == 1);
-        }
+        SocietyManager.Kickout(bob.RoleId, "Bob");
+        Assert.Equal(bob.RoleId, bob.Expect<ScQuit>().id);
+        TickUntil(() => Duty("Bob") == null && SocietyManager.SocietyInfo.membercount == 1);
     }
 
     [Fact]

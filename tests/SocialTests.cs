@@ -89,7 +89,7 @@ public partial class SocialTests : StandInTests
         ScRequest request = bob.Expect<ScRequest>();
         Assert.Equal(aliceId, request.targetid);
         Assert.Equal("Alice", request.info.name);
-        TickUntil(() => Noticed(5250));
+        Notified(5250);
 
         bob.Send(new CsRequestConfirmed(aliceId));
         TickUntil(() => FriendManager.isFriend(bob.RoleId));
@@ -111,12 +111,12 @@ public partial class SocialTests : StandInTests
     public void ARequestToNoSuchRoleAskedTwiceOrToARoleBlacklistingTheAskerIsRefused()
     {
         FriendManager.Request("Nobody");
-        TickUntil(() => Noticed(5250 + ScRequestRet.ERR_NOSUCH_USER));
+        Notified(5250 + ScRequestRet.ERR_NOSUCH_USER);
 
         FriendManager.Request(bob.RoleId);
         bob.Expect<ScRequest>();
         FriendManager.Request(bob.RoleId);
-        TickUntil(() => Noticed(5250 + ScRequestRet.ERR_ALREADY_ASKED));
+        Notified(5250 + ScRequestRet.ERR_ALREADY_ASKED);
 
         // blacklisting drops the request, and the blacklisted role may not ask again (the board
         // shows three notices at most)
@@ -124,7 +124,7 @@ public partial class SocialTests : StandInTests
         Assert.Equal(aliceId, bob.Expect<AddedBlackList>().roleid);
         Callboard.Clear();
         FriendManager.Request(bob.RoleId);
-        TickUntil(() => Noticed(5250 + ScRequestRet.ERR_BLACKLIST));
+        Notified(5250 + ScRequestRet.ERR_BLACKLIST);
     }
 
     // ---- chat ----
@@ -132,50 +132,46 @@ public partial class SocialTests : StandInTests
     [Fact]
     public void TheWorldHearsABoardMessageAWhisperOnlyItsTargetAndNothingEmptyOrTooFastIsSent()
     {
-        using (var carol = new Peer(server.TcpPort, "carol", "Carol", ticks: false))
+        Peer carol = Peer("carol", "Carol", ticks: false);
+        TalkBoard board = OpenChat();
+        Say(board, "");
+        Say(board, "hello");
+        // the first chat the others hear is the second message
+        foreach (Peer peer in new[] { bob, carol })
         {
-            TalkBoard board = OpenChat();
-            Say(board, "");
-            Say(board, "hello");
-            // the first chat the others hear is the second message
-            foreach (Peer peer in new[] { bob, carol })
-            {
-                ChatMessage heard = peer.Expect<ChatMessage>();
-                Assert.Equal(aliceId, heard.roleid);
-                Assert.Contains("\"hello\"", heard.content);
-            }
-            TickUntil(() => Shows("hello"));
-            Say(board, "again");
-            TickUntil(() => Noticed(5175));
-
-            bob.Send(new PrivateMessage("psst", aliceId, "Bob", 0, 0, 0, 0));
-            bob.Send(new ChatMessage(bob.RoleId, "after"));
-            Assert.Equal("after", ((ChatMessage)carol.Expect<xio.Protocol>(p => p is ChatMessage || p is PrivateMessage)).content);
-            Click(board.whisperTab);
-            TickUntil(() => Shows("psst"));
-            Assert.Equal("Bob", TalkManager.GetMessages(TalkChannel.Whisper).Single().rolename);
+            ChatMessage heard = peer.Expect<ChatMessage>();
+            Assert.Equal(aliceId, heard.roleid);
+            Assert.Contains("\"hello\"", heard.content);
         }
+        TickUntil(() => Shows("hello"));
+        Say(board, "again");
+        Notified(5175);
+
+        bob.Send(new PrivateMessage("psst", aliceId, "Bob", 0, 0, 0, 0));
+        bob.Send(new ChatMessage(bob.RoleId, "after"));
+        Assert.Equal("after", ((ChatMessage)carol.Expect<xio.Protocol>(p => p is ChatMessage || p is PrivateMessage)).content);
+        Click(board.whisperTab);
+        TickUntil(() => Shows("psst"));
+        Assert.Equal("Bob", TalkManager.GetMessages(TalkChannel.Whisper).Single().rolename);
     }
 
     [Fact]
     public void ATalkerBlacklistedFromHisChatLineIsNoLongerHeard()
     {
-        using (var carol = new Peer(server.TcpPort, "carol", "Carol", ticks: false))
-        {
-            TalkBoard board = OpenChat();
-            bob.Send(new ChatMessage(bob.RoleId, "first"));
-            ClickLine("first");
-            TickUntil(() => ModalMgr.currentDialog is ChatShortcutModal);
-            Click(((ChatShortcutModal)ModalMgr.currentDialog).black);
-            TickUntil(() => FriendManager.getBlacks().Any(black => black.roleid == bob.RoleId) && Line("first") == null);
+        Peer carol = Peer("carol", "Carol", ticks: false);
+        TalkBoard board = OpenChat();
+        bob.Send(new ChatMessage(bob.RoleId, "first"));
+        ClickLine("first");
+        TickUntil(() => ModalMgr.currentDialog is ChatShortcutModal);
+        Click(((ChatShortcutModal)ModalMgr.currentDialog).black);
+        TickUntil(() => FriendManager.getBlacks().Any(black => black.roleid == bob.RoleId) && Line("first") == null);
 
-            // what he says later does not come; Carol, heard after him, does
-            bob.Send(new ChatMessage(bob.RoleId, "second"));
-            carol.Expect<ChatMessage>(heard => heard.content == "second");
-            carol.Send(new ChatMessage(carol.RoleId, "third"));
-            TickUntil(() => Line("third") != null);
-            Assert.Null(Line("second"));
-        }
+        // what he says later does not come; Carol, heard after him, does
+        bob.Send(new ChatMessage(bob.RoleId, "second"));
+        carol.Expect<ChatMessage>(heard => heard.content == "second");
+        carol.Send(new ChatMessage(carol.RoleId, "third"));
+        TickUntil(() => Line("third") != null);
+        Assert.Null(Line("second"));
     }
 
     // ---- the profile ----
@@ -188,11 +184,11 @@ public partial class SocialTests : StandInTests
         ClickLine("look at me");
         TickUntil(() => ModalMgr.currentDialog is ChatShortcutModal);
         Click(((ChatShortcutModal)ModalMgr.currentDialog).check);
-        TickUntil(() => DialogMgr.currentDialog is RoleInfoDialog);
+        DialogShown<RoleInfoDialog>();
         TickUntil(() => ((RoleInfoDialog)DialogMgr.currentDialog).roleName.text == "Bob");
 
         ViewManager.View(bob.RoleId + 100);
-        TickUntil(() => Noticed(5125));
+        Notified(5125);
     }
 
     [Fact]
@@ -205,7 +201,7 @@ public partial class SocialTests : StandInTests
         Assert.True(Noticed(395));
         rename.input.text = "Bob";
         Click(rename.confirm);
-        TickUntil(() => Noticed(5290 + ScChangeName.ERR_DUPLICATENAME));
+        Notified(5290 + ScChangeName.ERR_DUPLICATENAME);
 
         rename.input.text = "Alicia";
         Click(rename.confirm);

@@ -93,6 +93,19 @@ public abstract class StandInTests : IDisposable
         GsServer.Instance.SetHost("127.0.0.1", (short)server.TcpPort);
     }
 
+    /// <summary>
+    /// The game logged in through GsServer as this account, whose role (named as the account) is
+    /// made first over a plain link; the role's id.
+    /// </summary>
+    private protected int LoggedIn(string account)
+    {
+        Peer(account).Dispose();
+        Launched(account);
+        GsServer.Instance.Login();
+        TickUntil(() => UserManager.userInfo != null && UserManager.GetUserId() != 0 && UserManager.UserName == account);
+        return UserManager.GetUserId();
+    }
+
     /// <summary>From the launch scene to the Login scene: Enter on the server the list offers.</summary>
     internal static void EnterLoginScene()
     {
@@ -145,6 +158,14 @@ public abstract class StandInTests : IDisposable
         return UnityEngine.Object.FindObjectOfType<T>();
     }
 
+    /// <summary>Runs frames until a T that matches is there; that one.</summary>
+    internal static T Shown<T>(Func<T, bool> match) where T : Component
+    {
+        T found = null;
+        TickUntil(() => (found = UnityEngine.Object.FindObjectsOfType<T>().FirstOrDefault(match)) != null);
+        return found;
+    }
+
     internal static void Click(GameObject go)
     {
         Assert.True(UICamera.Click(go));
@@ -154,7 +175,21 @@ public abstract class StandInTests : IDisposable
     internal static void Open(string window)
     {
         WindowMgr.LoadWindow(window);
+        WindowShown(window);
+    }
+
+    /// <summary>Runs frames until the window is in front, shown and rendered.</summary>
+    internal static void WindowShown(string window)
+    {
         TickUntil(() => WindowMgr.current.name == window && !WindowMgr.isAnimationPlaying && !WindowMgr.current.IsRendering);
+    }
+
+    /// <summary>Runs frames until the dialog in front is a T; that dialog.</summary>
+    internal static T DialogShown<T>(int timeoutMs = 20000) where T : Dialog
+    {
+        T dialog = null;
+        TickUntil(() => (dialog = DialogMgr.currentDialog as T) != null, timeoutMs);
+        return dialog;
     }
 
     /// <summary>Whether the notice board shows this text.</summary>
@@ -172,5 +207,10 @@ public abstract class StandInTests : IDisposable
     internal static void Notified(string text)
     {
         TickUntil(() => Noticed(text));
+    }
+
+    internal static void Notified(int text)
+    {
+        Notified(TextPool.Get(text));
     }
 }
