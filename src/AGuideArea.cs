@@ -1,3 +1,4 @@
+using client.data;
 using UnityEngine;
 
 [RequireComponent(typeof(SphereCollider))]

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using client;
+using client.data;
 using UnityEngine;
 
 /// <summary>

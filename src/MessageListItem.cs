@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using QiPlayer;
 using com.syvanex.data;
 using HTMLEngine;
 

@@ -1,4 +1,5 @@
 using UnityEngine;
+using QiPlayer;
 using HTMLEngine;
 
 /// <summary>

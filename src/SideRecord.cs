@@ -1,4 +1,5 @@
 using client;
+using client.data;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,6 @@
 using System.Globalization;
 using client;
+using client.data;
 using UnityEngine;
 /// <summary>
 /// Team score board: the two side scores plus one icon per player, alive first, then dead, extra

@@ -1,4 +1,5 @@
 using System.Collections;
+using client.data;
 using com.syvanex.data;
 public class SwitchGunListItem:BaseListItem<Item>
 {

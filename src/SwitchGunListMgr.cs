@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using com.syvanex.data;
+using client.data;
 
 /// <summary>
 /// Weapon switch list for the HUD; each entry is an equipped item, and dragging a new entry to the

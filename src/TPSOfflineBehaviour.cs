@@ -1,5 +1,6 @@
 using UnityEngine;
 using client;
+using client.data;
 using com.syvanex.gclient;
 using System.Collections.Generic;
 

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using com.syvanex.data;
 using client;
+using client.data;
 
 /// <summary>
 /// 队伍玩家记录归并类

@@ -1,5 +1,7 @@
 using UnityEngine;
 using System.Collections;
+using com.unity.mrgame;
+using RotationTicket = com.unity.mrgame.ModelRender.OrbitCamera.RotationTicket;
 /// <summary>
 /// Singleton that shows a gun model the user can rotate and scale by touch, using its own
 /// AssetLoader.
