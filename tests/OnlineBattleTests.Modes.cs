@@ -94,8 +94,7 @@ public partial class OnlineBattleTests
         // Alice's biochem room with Bob and Carol: each logs in to the room server with his token
         Peer bob = Peer("bob"), carol = Peer("carol");
         Dictionary<int, Peer> links = StartFight(() => Mode(RoomInfo.MODE_BIOCHEMISTRY, RoomInfo.SIDE_POLISE), bob, carol);
-        Assert.Equal(3, DataPool.AllPlayerDatas.Count());
-        Assert.All(DataPool.AllPlayerDatas, p => Assert.Equal(RoomInfo.SIDE_POLISE, p.side));
+        Assert.All(new[] { me, bob.RoleId, carol.RoleId }, id => Assert.Equal(RoomInfo.SIDE_POLISE, DataPool.GetPlayerData(id).side));
         lock (server.lobby.sync)
         {
             server.fights.Values.Single().infectTime = 0;

@@ -92,11 +92,6 @@ namespace client
             BioHeros.Remove(roleid);
         }
 
-        public static IEnumerable<PlayerData> AllPlayerDatas
-        {
-            get { return players.Values; }
-        }
-
         public static PlayerData HeroData
         {
             get { return GetPlayerData(HeroID); }

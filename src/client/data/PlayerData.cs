@@ -149,11 +149,6 @@ namespace client.data
             return equips.TryGetValue(pos, out id) ? id : -1;
         }
 
-        public Dictionary<int, int> Equips
-        {
-            get { return equips; }
-        }
-
         /// <summary>
         /// The weapons carried, as the weapon list shows them.
         /// </summary>
