@@ -21,7 +21,7 @@ namespace GameServer
         public int ServerId = 1;
         /// <summary>Server-list lines (port+addr+name+id+status+x[+info]); "{port}" stands for the TCP port. Null serves one line for this server.</summary>
         public string ServerList;
-        /// <summary>Body of every /forceup/ reply; fewer than three ';' fields lets the client go on.</summary>
+        /// <summary>Body of every /forceup/ reply: "-1;text" holds the client on text as all servers down ("-1" alone makes InitializeSystem throw); else fewer than three ';' fields lets it go on.</summary>
         public string ForceUpdate = "ok";
         /// <summary>Seconds between two keep-alives to a logged-in client.</summary>
         public double KeepAlive = 10;
