@@ -42,9 +42,6 @@ sealed class Peer : IDisposable
         new Thread(() => FrameReader.ReadAll(stream, inbox.Add)) { IsBackground = true }.Start();
     }
 
-    /// <summary>Messages received and not taken yet.</summary>
-    public int Waiting => inbox.Count;
-
     public void Send(xio.Protocol p)
     {
         byte[] frame = FrameReader.Frame(p);

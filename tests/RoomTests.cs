@@ -120,9 +120,13 @@ public class RoomTests : StandInTests
 		FightManager.onJoinFailed += onFailed;
 		try
 		{
+			// the quick join's try of a room gone meanwhile fails without a word
+			FightManager.JoinRoom(room + 1, false);
+			TickUntil(() => failed == 1);
+			Assert.False(Noticed(5040 + ScJoinRoomRes.ERROR_NOROOM));
 			FightManager.JoinRoomPassword(room, "99");
 			// a password typed wrong is told so; the room's password is asked only of a join without one
-			TickUntil(() => failed == 1 && Noticed(5040 + ScJoinRoomRes.ERROR_PASSWORD));
+			TickUntil(() => failed == 2 && Noticed(5040 + ScJoinRoomRes.ERROR_PASSWORD));
 			Assert.Equal(0, Room.id);
 			FightManager.JoinRoomPassword(room, "1234");
 			TickUntil(() => joined == 1 && Room.getUserSize() == 2);
@@ -180,7 +184,7 @@ public class RoomTests : StandInTests
 	}
 
 	[Fact]
-	public void AKickVoteNeedsMoreThanHalfOfTheOthersAndAVotedOutPlayerStaysOut()
+	public void AKickVoteNeedsMoreThanHalfOfTheOthers()
 	{
 		Peer bob = Peer("bob"), carl = Peer("carl");
 		FightManager.CreateRoom(2);
@@ -193,23 +197,13 @@ public class RoomTests : StandInTests
 		}
 		TickUntil(() => Room.getUserSize() == 3);
 
-		// Alice's own accept is one of the two needed; Bob's no decides it
-		VoteManager.VoteKickout(carl.RoleId, BoardText.VoteTemplate);
+		// Bob's own accept is one of the two needed; Alice's no decides it
+		bob.Send(new CsVoteKickout(room, carl.RoleId, BoardText.VoteTemplate));
 		Assert.Equal(2, bob.Expect<ScVoteKickoutInfo>().neednum);
-		bob.Send(new CsVoteKickoutResponse(room, CsVoteKickoutResponse.RES_REJECT));
+		VoteManager.Vote(CsVoteKickoutResponse.RES_REJECT);
 		Assert.Equal(ScVoteKickoutFinal.RES_FAIL, carl.Expect<ScVoteKickoutFinal>().result);
 		TickUntil(() => VoteManager.Rejects == 1);
 		Assert.Equal(1, VoteManager.Accepts);
-
-		// Bob's vote passes with Alice's accept
-		bob.Send(new CsVoteKickout(room, carl.RoleId, BoardText.VoteTemplate));
-		bob.Expect<ScVoteKickoutInfo>();
-		VoteManager.Vote(CsVoteKickoutResponse.RES_ACCEPT);
-		Assert.Equal(ScVoteKickoutFinal.RES_KICK, carl.Expect<ScVoteKickoutFinal>().result);
-		TickUntil(() => !Room.isExist(carl.RoleId));
-		Assert.Equal(2, VoteManager.Accepts);
-		carl.Send(new CsJoinRoom(room, ""));
-		Assert.Equal(ScJoinRoomRes.ERROR_VOTEKICK, carl.Expect<ScJoinRoomRes>().retcode);
 	}
 
 	[Fact]

@@ -153,10 +153,16 @@ public partial class SocialTests : StandInTests
         Click(board.whisperTab);
         TickUntil(() => Shows("psst"));
         Assert.Equal("Bob", TalkManager.GetMessages(TalkChannel.Whisper).Single().rolename);
+
+        // her whisper back goes to him
+        TalkManager.WhisperRole = new TalkPartner { roleid = bob.RoleId, name = "Bob" };
+        TalkManager.QueueFPSMsg(new TalkMessage { channel = TalkChannel.Whisper, roleid = aliceId, content = "back" });
+        PrivateMessage back = bob.Expect<PrivateMessage>();
+        Assert.Equal(new object[] { aliceId, "back" }, new object[] { back.roleid, back.content });
     }
 
     [Fact]
-    public void ATalkerBlacklistedFromHisChatLineIsNoLongerHeard()
+    public void ATalkerBlacklistedFromHisChatLineIsNoLongerHeardUntilRelieved()
     {
         Peer carol = Peer("carol", "Carol", ticks: false);
         TalkBoard board = OpenChat();
@@ -172,6 +178,11 @@ public partial class SocialTests : StandInTests
         carol.Send(new ChatMessage(carol.RoleId, "third"));
         TickUntil(() => Line("third") != null);
         Assert.Null(Line("second"));
+
+        FriendManager.Relieve(bob.RoleId);
+        TickUntil(() => !FriendManager.getBlacks().Any());
+        bob.Send(new ChatMessage(bob.RoleId, "fourth"));
+        TickUntil(() => Line("fourth") != null);
     }
 
     // ---- the profile ----

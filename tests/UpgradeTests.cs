@@ -75,10 +75,11 @@ public class UpgradeTests : StandInTests
     public void AStakeThePurseCannotPayIsRefusedAndTheExtraReelSpinsThreeTimesAtMostForItsPrice()
     {
         LogIn("carol");
-        Strengthener.DoStake(CsSlotMachineStart.TYPE_RMB, 1);
+        Strengthener.DoStake(CsSlotMachineStart.TYPE_HONOR, Strengthener.PriceHonor);
         Assert.False(Strengthener.GoStart(1, true));
         Notified(5141);
 
+        Strengthener.DoStake(CsSlotMachineStart.TYPE_RMB, 1);
         server.SetGems(100000);
         TickUntil(() => UserManager.GetGem() == 100000);
         Strengthener.AppSurplus = 0;
