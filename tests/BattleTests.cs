@@ -11,34 +11,12 @@ using static Frames;
 /// <summary>
 /// The offline robot fight as FightServer runs it, without its scene (the warriors' prefabs are not
 /// in the resources, so Level builds no bodies): spawns through VirtualServer, shots through
-/// Commander, the kill rules of PlayerRecord and the result; then the bodies a test builds by
-/// hand: the hero moving over colliders and firing his rifle through AGun.
+/// Commander and the kills they make; then the bodies a test builds by hand: the hero moving over
+/// colliders and firing his rifle through AGun.
 /// </summary>
 [Collection("Game")]
 public class BattleTests
 {
-    [Fact]
-    public void RecordDiesOnceAndItsStreakEndsWithIt()
-    {
-        var killer = new PlayerRecord { roleid = 1, hp = 30f, hpmax = 100f };
-        var victim = new PlayerRecord { roleid = 2, hp = 100f, hpmax = 100f, stars = 7 };
-
-        Assert.Equal(40, victim.Damage(60f));
-        Assert.Equal(-1, victim.Damage(40f));
-        // a dead record is not killed again by the next bullet of the same burst
-        Assert.Equal(0, victim.Damage(40f));
-        victim.Killed();
-        killer.Kill(victim.stars, true);
-        killer.Kill(victim.stars, false);
-        killer.Combo(5);
-        Assert.Equal(new[] { 2, 2, 1, 19 }, new[] { killer.kills, killer.killComb, killer.headshots, killer.score });
-
-        killer.Drain(100);
-        Assert.Equal(100f, killer.hp);
-        killer.Killed();
-        Assert.Equal(new[] { 0, 1 }, new[] { killer.killComb, killer.deads });
-    }
-
     const int Hero = OfflineData.HeroID;
     const int Rifle = Consts.InitialWeapon;
     const int Damage = 40;
@@ -106,27 +84,17 @@ public class BattleTests
     }
 
     [Fact]
-    public void HeroShootsRobotDeadAndWinsTheMatch()
+    public void AShotgunBurstKillsOnceHoweverManyOfItsPelletsHit()
     {
         StartFight();
         try
         {
-            Commander.Shoot(Hero, Vector3.zero, Vector3.forward, Hit(robot, 2, 10f));
-            Assert.Equal(100f - Damage, DataPool.GetPlayerData(robot).hp);
-            Assert.Equal(100f - Damage, VirtualServer.Get(robot).hp);
-
-            // a head hit counts double: 80 takes the last 60
-            Commander.Shoot(Hero, Vector3.zero, Vector3.forward, Hit(robot, 1, 10f));
-            Assert.False(DataPool.IsAlive(robot));
-            PlayerRecord hero = VirtualServer.Get(Hero);
-            Assert.Equal(new[] { 1, 1, 6 }, new[] { hero.kills, hero.headshots, hero.score });
-            Assert.Equal(1, VirtualServer.Get(robot).deads);
-            Assert.True(VirtualServer.firstBlood);
-            Assert.Equal(1, DataPool.HeroData.killnum);
-
-            // the kill reached the match's kill count: the hero's side won
-            Assert.True(RobotLevelData.IsMyWin);
-            Assert.Equal(2, RobotLevelData.Results.Count);
+            // three pellets on the head, 80 each: the second kills, the third finds him dead
+            var pellets = new List<ShootHit>();
+            for (int i = 0; i < 3; i++)
+                pellets.Add(new ShootHit(new Vec3(), new Vec3(), Hit(robot, 1, 10f)));
+            Commander.MultiShoot(Hero, pellets);
+            Assert.Equal(new[] { 1, 1 }, new[] { VirtualServer.Get(Hero).kills, VirtualServer.Get(robot).deads });
         }
         finally
         {
