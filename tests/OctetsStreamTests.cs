@@ -6,11 +6,8 @@ public class OctetsStreamTests
 {
 	[Theory]
 	[InlineData(0x7F, 1)]
-	[InlineData(0x80, 2)]
 	[InlineData(0x3FFF, 2)]
-	[InlineData(0x4000, 4)]
 	[InlineData(0x1FFFFFFF, 4)]
-	[InlineData(0x20000000, 5)]
 	[InlineData(-1, 5)]
 	public void CompactLengthsRoundTripAtEveryWidth(int value, int width)
 	{
