@@ -594,16 +594,17 @@ public static class ActivityManager
     }
 
     /// <summary>
-    /// Buys a card: for gems when it has a gem price, else through the platform's payment.
+    /// Buys a card: for gems when it has a gem price, else through the platform's payment, as a
+    /// recharge is (RechargeManager.OrderCard).
     /// </summary>
     public static void GoBuyCard(Card card)
     {
-        if (card.priceGem > 0 && UserManager.userInfo.gold < card.priceGem)
-        {
+        if (card.priceGem <= 0)
+            RechargeManager.OrderCard(card);
+        else if (UserManager.userInfo.gold < card.priceGem)
             DialogMgr.Load("GoRecharge");
-            return;
-        }
-        GsServer.Instance.Send(new CsBuyCard(card.id));
+        else
+            GsServer.Instance.Send(new CsBuyCard(card.id));
     }
 
     public static void BuyCard(int cardid)

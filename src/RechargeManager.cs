@@ -43,6 +43,11 @@ public static class RechargeManager
     static readonly List<int> usedDoubles = new List<int>();
 
     /// <summary>
+    /// The card sold for money whose order the server has not sent yet.
+    /// </summary>
+    static Card orderedCard;
+
+    /// <summary>
     /// The gem offers, in the server's order.
     /// </summary>
     public static RechargeInfo[] rechargeGems = new RechargeInfo[0];
@@ -210,14 +215,30 @@ public static class RechargeManager
     }
 
     /// <summary>
-    /// The server made the order: the platform takes the payment.
+    /// Orders a card sold for money; the server opens its order as a recharge's, naming the card.
+    /// </summary>
+    public static void OrderCard(Card card)
+    {
+        orderedCard = card;
+        GsServer.Instance.Send(new CsBuyCard(card.id));
+    }
+
+    /// <summary>
+    /// The server made the order: the platform takes the payment, of the card ordered or of the offer.
     /// </summary>
     public static void Response(ScAddCashOrderInfo order)
     {
+        string serial = order.orderid.ToString();
+        if (orderedCard != null && orderedCard.id == order.cashitemid)
+        {
+            ThirdPartyDelegate.Instance.TriggerBuy(orderedCard.name, orderedCard.price, serial, GsServer.Instance.serverId);
+            orderedCard = null;
+            return;
+        }
         CashItem item = cashItems.Find(c => c.itemid == order.cashitemid);
         if (item == null)
             return;
-        ThirdPartyDelegate.Instance.TriggerBuy(item.itemid.ToString(), item.needrmb, order.orderid.ToString(), GsServer.Instance.serverId);
+        ThirdPartyDelegate.Instance.TriggerBuy(item.itemid.ToString(), item.needrmb, serial, GsServer.Instance.serverId);
     }
 
     public static void Response(ScAddCashRes res)

@@ -36,10 +36,16 @@ public class RechargeTests : StandInTests
     /// <summary>Orders the first gem offer from the recharge window; the order the delegate was asked to pay.</summary>
     long Order(AskedDelegate payment)
     {
-        payment.order = null;
         RechargeManager.GoRecharge();
         WindowShown("RechargeWindow");
-        ChooseOffer("$6.00");
+        return Order(payment, () => ChooseOffer("$6.00"));
+    }
+
+    /// <summary>The order the delegate was asked to pay for what the click bought.</summary>
+    long Order(AskedDelegate payment, Action click)
+    {
+        payment.order = null;
+        click();
         TickUntil(() => payment.order != null);
         Assert.Equal(new[] { long.Parse(payment.order) }, server.billing.Pending);
         return long.Parse(payment.order);
@@ -94,27 +100,33 @@ public class RechargeTests : StandInTests
     }
 
     [Fact]
-    public void AMonthCardBoughtWithGemsRunsThirtyDaysAndGivesItsPrizeOnceADay()
+    public void AMonthCardIsPaidThroughThePlatformAndOnlyAPaidOneRunsThirtyDaysAndMakesTheRoleAMember()
     {
         LogIn("fay");
+        var payment = new GameObject("Payment").AddComponent<AskedDelegate>();
         Open("WeekCardWindow");
         WeekCardWindow window = (WeekCardWindow)WindowMgr.current;
         Click(window.monthCard.gameObject);
         TickUntil(() => window.monthPanel.activeSelf);
-        Click(window.buy);
-        DialogShown<GoRecharge>();
-        DialogMgr.HideAndClear(DialogMgr.currentDialog);
+        Assert.Equal("$25.00", window.monthCardPriceLabel.text);
 
-        server.SetGems(1000);
-        TickUntil(() => UserManager.GetGem() == 1000);
-        Click(window.buy);
-        TickUntil(() => window.leftTimeMonthGo.activeSelf);
+        // the delegate pays nothing: no card, no gems spent
+        server.billing.PayTime = 0.2;
+        Order(payment, () => Click(window.buy));
+        Notified(5272);
+        Assert.Equal(0, ActivityManager.leftMonthCardTime());
+        Assert.False(UserManager.IsMember);
+        Assert.Equal(0, UserManager.GetGem());
+
+        server.billing.PayTime = 30;
+        Assert.True(server.billing.Pay(Order(payment, () => Click(window.buy))));
+        TickUntil(() => window.leftTimeMonthGo.activeSelf && UserManager.IsMember);
         Assert.InRange(ActivityManager.leftMonthCardTime(), 30 * 86400 - 60, 30 * 86400);
         Assert.Matches("^(29|30)d ", window.leftTimeMonthLabel.text);
-        // the price of 300 gems, then today's prize of 20 gems and 200 honor
-        TickUntil(() => UserManager.GetHornor() == 200);
-        Assert.Equal(720, UserManager.GetGem());
-        Assert.Equal(20, UserManager.LoginReward.addgem);
+        // today's prize of 20 gems and 200 honor
+        TickUntil(() => UserManager.LoginReward.addgem == 20);
+        Assert.Equal(200, UserManager.GetHornor());
+        Assert.Equal(20, UserManager.GetGem());
         Assert.True(DepotManager.Contains(110001));
         // the items got show first, then the prize
         Dialog shown;
@@ -126,8 +138,8 @@ public class RechargeTests : StandInTests
         GsServer.Instance.Close();
         UserManager.LoginReward = new com.syvanex.shop.ScVipLoginReward();
         LogIn("fay");
-        Assert.True(ActivityManager.leftMonthCardTime() > 0);
-        Assert.Equal(720, UserManager.GetGem());
+        Assert.True(ActivityManager.leftMonthCardTime() > 0 && UserManager.IsMember);
+        Assert.Equal(20, UserManager.GetGem());
         Assert.Equal(0, UserManager.LoginReward.addgem);
     }
 

@@ -12,8 +12,9 @@ namespace GameServer
     /// <summary>
     /// A recharge is an order opened with the payment platform: the role is credited (gems, the
     /// cash that sets its VIP level) only when the platform reports it paid, and told
-    /// ScAddCashRes ERR_WRONGRMB when it reports it unpaid. Gems buy honor and cards at the prices
-    /// of RechargeManager's honor offers and the client's card table.
+    /// ScAddCashRes ERR_WRONGRMB when it reports it unpaid; a card the client's card table sells
+    /// for money (the month card) is ordered the same way. Gems buy honor and the other cards at the
+    /// prices of RechargeManager's honor offers and the card table.
     /// </summary>
     public partial class Session
     {
@@ -78,10 +79,7 @@ namespace GameServer
             Send(new ScVipCashSync(role.pro.vipstatus, role.cashAll));
         }
 
-        /// <summary>
-        /// Opens an order for the offer with the payment platform and gives the client its id, so
-        /// that the platform's payment can be asked for.
-        /// </summary>
+        /// <summary>Orders the gem offer through the payment platform (below).</summary>
         void Order(Role role, int cashItemId)
         {
             CashItem item = cashItems.FirstOrDefault(c => c.itemid == cashItemId);
@@ -90,42 +88,55 @@ namespace GameServer
                 Send(new ScAddCashRes(ScAddCashRes.ERR_NOCASHITEM, cashItemId, ""));
                 return;
             }
-            long order = server.billing.Open(item.needrmb, (id, paid) => Settle(role, item, id, paid));
-            Send(new ScAddCashOrderInfo(item.itemid, order));
-            server.Log("order " + order + ": " + item.gold + " gems for " + role.pro.name);
+            Order(role, item.itemid, item.needrmb, item.gold + " gems", paid => Credit(role, item, paid));
         }
 
         /// <summary>
-        /// The platform settled an order: paid in full, the role gets the offer's gems (doubled on
-        /// the offer's first recharge) and its cash counts toward the VIP levels of the client's VIP
-        /// table; else the client is told the payment did not match.
+        /// Opens an order of this price (in cents) with the payment platform and gives the client its
+        /// id (with the offer's or card's id), so that the platform's payment can be asked for. Once
+        /// the platform settles it: paid in full, credit gets what was paid and the client is told
+        /// the order went through; else the client is told the payment did not match.
         /// </summary>
-        void Settle(Role role, CashItem item, long order, int paid)
+        void Order(Role role, int itemId, int price, string what, Action<int> credit)
         {
-            lock (role)
+            long order = server.billing.Open(price, (id, paid) =>
             {
-                server.Log("order " + order + (paid < item.needrmb ? ": unpaid" : ": paid"));
-                if (paid < item.needrmb)
+                lock (role)
                 {
-                    Send(new ScAddCashRes(ScAddCashRes.ERR_WRONGRMB, item.itemid, order.ToString()));
-                    return;
+                    server.Log("order " + id + (paid < price ? ": unpaid" : ": paid"));
+                    if (paid < price)
+                    {
+                        Send(new ScAddCashRes(ScAddCashRes.ERR_WRONGRMB, itemId, id.ToString()));
+                        return;
+                    }
+                    credit(paid);
+                    Send(new ScAddCashRes(ScAddCashRes.SUCCESS, itemId, id.ToString()));
                 }
-                bool doubled = item.firstdouble != 0 && role.doublesUsed.Add(item.itemid);
-                int gems = item.gold * (doubled ? 2 : 1) + item.giftgold;
-                role.gold += gems;
-                role.cashGems += gems;
-                role.cashAll += paid / 100;
-                role.recharged = true;
-                int level = Catalog.Rows<VIP>(typeof(VIPMgr)).Where(v => v.recharge <= role.cashAll).Select(v => v.vipLevel).DefaultIfEmpty(0).Max();
-                if (level != role.pro.vipstatus)
-                {
-                    role.pro.vipstatus = level;
-                    Send(new ScUserInfo(role.id, role.pro));
-                }
-                SendPurses(role);
-                SendCashState(role);
-                Send(new ScAddCashRes(ScAddCashRes.SUCCESS, item.itemid, order.ToString()));
+            });
+            Send(new ScAddCashOrderInfo(itemId, order));
+            server.Log("order " + order + ": " + what + " for " + role.pro.name);
+        }
+
+        /// <summary>
+        /// A paid recharge: the role gets the offer's gems (doubled on the offer's first recharge)
+        /// and its cash counts toward the VIP levels of the client's VIP table.
+        /// </summary>
+        void Credit(Role role, CashItem item, int paid)
+        {
+            bool doubled = item.firstdouble != 0 && role.doublesUsed.Add(item.itemid);
+            int gems = item.gold * (doubled ? 2 : 1) + item.giftgold;
+            role.gold += gems;
+            role.cashGems += gems;
+            role.cashAll += paid / 100;
+            role.recharged = true;
+            int level = Catalog.Rows<VIP>(typeof(VIPMgr)).Where(v => v.recharge <= role.cashAll).Select(v => v.vipLevel).DefaultIfEmpty(0).Max();
+            if (level != role.pro.vipstatus)
+            {
+                role.pro.vipstatus = level;
+                Send(new ScUserInfo(role.id, role.pro));
             }
+            SendPurses(role);
+            SendCashState(role);
         }
 
         /// <summary>Gems for honor at the rate of RechargeManager's offer (numbered from 1).</summary>
@@ -146,28 +157,48 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A card of the client's CardMgr for its gem price (the renewal price while it runs): it
-        /// runs its days longer, its items land in the package, and today's prize is given.
+        /// A card of the client's CardMgr: one with a gem price for its gems (the renewal price while
+        /// it runs), else through an order of its price with the payment platform.
         /// </summary>
         void BuyCard(Role role, int cardId)
         {
             Card card = Catalog.Rows<Card>(typeof(CardMgr)).FirstOrDefault(c => c.id == cardId);
-            if (card == null || card.priceGem <= 0)
+            if (card == null || card.priceGem <= 0 && card.price <= 0)
             {
                 Send(new ErrorType());
                 return;
             }
-            int now = Role.UnixNow(), end;
-            role.cardEnds.TryGetValue(cardId, out end);
-            int price = end > now && card.renewGem > 0 ? card.renewGem : card.priceGem;
-            if (!Spend(role, new Cost(price, 0, 0), new ErrorType()))
+            if (card.priceGem <= 0)
+            {
+                Order(role, cardId, card.price, card.name, paid => GiveCard(role, card));
                 return;
+            }
+            int end;
+            role.cardEnds.TryGetValue(cardId, out end);
+            int price = end > Role.UnixNow() && card.renewGem > 0 ? card.renewGem : card.priceGem;
+            if (Spend(role, new Cost(price, 0, 0), new ErrorType()))
+                GiveCard(role, card);
+        }
+
+        /// <summary>
+        /// A card bought runs its days longer, its items land in the package, and today's prize is
+        /// given; the month card makes the role a member.
+        /// </summary>
+        void GiveCard(Role role, Card card)
+        {
+            int cardId = card.id, now = Role.UnixNow(), end;
+            role.cardEnds.TryGetValue(cardId, out end);
             end = Math.Max(end, now) + ActivityManager.GetCardDays(cardId) * 86400;
             role.cardEnds[cardId] = end;
             foreach (int itemId in card.item ?? new int[0])
             {
                 Item row = Catalog.Item(itemId);
                 if (row != null) GiveItem(role, row, 1);
+            }
+            if (cardId == MonthCard && role.pro.monthcard == 0)
+            {
+                role.pro.monthcard = 1;
+                Send(new ScUserInfo(role.id, role.pro));
             }
             SendCard(cardId, end);
             Send(new ScBuyCard(cardId));
