@@ -36,21 +36,36 @@ public class ActivityTests : StandInTests
         TickUntil(() => Application.loadedLevelName == "MainUI" && HUDMsgManager.Instance != null && UserManager.scDailyRewardInfo.rewarded == 0);
     }
 
+    /// <summary>Puts away the modal and the dialog the login or a purchase left in front.</summary>
+    static void FrontCleared()
+    {
+        ModalMgr.HideAll();
+        if (DialogMgr.currentDialog != null)
+            DialogMgr.HideAndClear(DialogMgr.currentDialog);
+    }
+
     [Fact]
     public void AGemPullLandsInTheDepotAndItsTaskRewardIsTakenOnce()
     {
+        Scenes.Register();
+        Engine.RegisterScene("ChooseRole", () => { });
         NewRole("ann");
         IList<int> prizes = null;
         Action<IList<int>> onPrize = p => prizes = p;
         ActivityManager.GachaPrize += onPrize;
         try
         {
-            // the first day's login reward pays for the pull
-            GsServer.Instance.Send(new CsGetDailyReward());
-            TickUntil(() => UserManager.GetGem() == 20);
-            ActivityManager.GemGacha(1, false);
+            // the gem pool is drawn from VIP 1, which only a paid order brings: the test pays it
+            RechargeManager.Recharge(0);
+            TickUntil(() => server.billing.Pending.Length == 1);
+            Assert.True(server.billing.Pay(server.billing.Pending[0]));
+            TickUntil(() => UserManager.VipStatus == 1 && UserManager.GetGem() == 120);
+            FrontCleared();
+            Open("GachaWindow");
+            // a new role's first gem draw is the free one
+            Click(((GachaWindow)WindowMgr.current).superDraw1);
             TickUntil(() => prizes != null);
-            Assert.Equal(0, UserManager.GetGem());
+            Assert.Equal(120, UserManager.GetGem());
             var prize = GameData.instance.GetGacha(Assert.Single(prizes));
             Assert.Contains(prize.type, new[] { 2, 3 });
             TickUntil(() => DepotManager.Contains(prize.itemId));
@@ -77,23 +92,27 @@ public class ActivityTests : StandInTests
     {
         Scenes.Register();
         Engine.RegisterScene("ChooseRole", () => { });
+        // "Time well spent": an online reward, ready at once
+        server.Activities.onlineSeconds = 0;
         NewRole("hal");
-        GsServer.Instance.Send(new CsGetDailyReward());
-        TickUntil(() => UserManager.GetGem() == 20);
-        ActivityManager.GemGacha(1, false);
-        TickUntil(() => ActivityManager.GetDailyTaskProgress(1) == 1);
-        ModalMgr.HideAll();
-        if (DialogMgr.currentDialog != null)
-            DialogMgr.HideAndClear(DialogMgr.currentDialog);
+        GsServer.Instance.Send(new CsGetOnlineReward());
+        TickUntil(() => ActivityManager.GetDailyTaskProgress(2) == 1);
+        FrontCleared();
+        int honor = UserManager.GetHornor();
 
         // the task tab opens with the window, then again after the prize tab
         Open("PrizeWindow");
         var prizes = (PrizeWindow)WindowMgr.current;
         Click(prizes.prizeGet.gameObject);
         Click(prizes.taskGet.gameObject);
-        Click(Shown<TaskEntry>(e => e.data.task.id == 1 && e.obtain.activeSelf).obtain);
-        Click(DialogShown<AccountRewardDialog>().confirm);
-        TickUntil(() => DialogMgr.currentDialog == null);
+        Click(Shown<TaskEntry>(e => e.data.task.id == 2 && e.obtain.activeSelf).obtain);
+        // it shows the task's reward, its honor alone, and the honor comes
+        var reward = DialogShown<AccountRewardDialog>();
+        string named = GameData.instance.GetDailyTask(2).honorReward.ToString();
+        Shown<OnlinePrizeItem>(i => i.count.text == named);
+        Assert.Equal(new[] { named }, reward.GetComponentsInChildren<OnlinePrizeItem>().Select(i => i.count.text));
+        Click(reward.confirm);
+        TickUntil(() => DialogMgr.currentDialog == null && UserManager.GetHornor() == honor + int.Parse(named));
     }
 
     [Fact]
