@@ -97,6 +97,40 @@ public class ActivityTests : StandInTests
     }
 
     [Fact]
+    public void AFreeHonorDrawIsOfferedTakenAndThenWaitsItsTime()
+    {
+        Scenes.Register();
+        Engine.RegisterScene("ChooseRole", () => { });
+        NewRole("ivy");
+        IList<int> prizes = null;
+        Action<IList<int>> onPrize = p => prizes = p;
+        ActivityManager.GachaPrize += onPrize;
+        try
+        {
+            // the day's free draws of activities.txt, the first at once
+            Open("GachaWindow");
+            var gacha = (GachaWindow)WindowMgr.current;
+            string free = TextPool.GetConcept(107);
+            TickUntil(() => gacha.commonPriceValue.text == free);
+            Assert.Equal(5, ActivityManager.GachaCommonFrees);
+
+            // taken without honor, it gives its prize and the next one waits
+            Click(gacha.commonDraw);
+            TickUntil(() => prizes != null && ActivityManager.GachaCommonFrees == 4);
+            Assert.Equal(1, GameData.instance.GetGacha(Assert.Single(prizes)).type);
+            Assert.Equal(0, UserManager.GetHornor());
+            TickUntil(() => gacha.commonPriceValue.text != free);
+            Assert.True(ActivityManager.GachaCommonRemain > 0);
+            ActivityManager.HonorGacha(0, false);
+            Notified(5080 + ScGachaFailRes.ERR_CD);
+        }
+        finally
+        {
+            ActivityManager.GachaPrize -= onPrize;
+        }
+    }
+
+    [Fact]
     public void TheLoginRewardIsTakenOnceADayAndTheOnlineRewardNotBeforeItsTime()
     {
         NewRole("cat");

@@ -10,7 +10,8 @@ namespace GameServer
     /// <summary>
     /// What the server publishes besides the client's tables: the notices of the announcement
     /// dialog, the running notice, which requests advance which daily tasks and bring which
-    /// liveness, and the waits of the online reward, the red packets and the free gem draw.
+    /// liveness, the waits of the online reward, the red packets and the free gem draw, and the
+    /// free honor draws a day with the wait after each.
     /// </summary>
     public class Activities
     {
@@ -25,6 +26,7 @@ namespace GameServer
         public int onlineSeconds = 60;
         public int redPacketSeconds = 60;
         public int freeGachaSeconds = 86400;
+        public int freeHonorTimes, freeHonorSeconds;
 
         /// <summary>The data file read; an empty set of activities when there is none.</summary>
         public static Activities Load(string path)
@@ -58,6 +60,10 @@ namespace GameServer
                         break;
                     case "freegacha":
                         a.freeGachaSeconds = Int(f[1]);
+                        break;
+                    case "freehonor":
+                        a.freeHonorTimes = Int(f[1]);
+                        a.freeHonorSeconds = Int(f[2]);
                         break;
                     default:
                         throw new FormatException(path + ": unknown line " + line);

@@ -26,6 +26,10 @@ namespace GameServer
         /// <summary>When the next free gem draw is ready.</summary>
         public DateTime freeGacha;
 
+        /// <summary>Free honor draws left today, and when the next one is ready.</summary>
+        public int freeHonors;
+        public DateTime freeHonor;
+
         /// <summary>Exchange tickets held.</summary>
         public int tickets;
 
@@ -44,6 +48,7 @@ namespace GameServer
             tasks.Clear();
             liveness = liveLevel = 0;
             loginTaken = false;
+            freeHonors = activities.freeHonorTimes;
             onlineReward = 1;
             onlineReady = DateTime.UtcNow.AddSeconds(activities.onlineSeconds);
         }

@@ -62,7 +62,7 @@ namespace GameServer
                 Send(new ScDailyRewardInfo(role.loginDays, role.loginTaken ? 1 : 0));
                 SendOnlineReward(role);
                 Send(new ScFreeGemGachaTime(SecondsTo(role.freeGacha)));
-                Send(new ScHonorGachaTimes(0, 0, 0));
+                SendFreeHonor(role);
                 Send(new ScExchangeTicketSync(role.tickets));
                 Send(new ScGiftSync(new List<int>(role.gifts)));
             }
@@ -79,6 +79,12 @@ namespace GameServer
         static int SecondsTo(DateTime time)
         {
             return (int)Math.Ceiling(Math.Max(0, (time - DateTime.UtcNow).TotalSeconds));
+        }
+
+        /// <summary>The free honor draws left today, of the day's, and the wait for the next.</summary>
+        void SendFreeHonor(Role role)
+        {
+            Send(new ScHonorGachaTimes(role.freeHonors, Activities.freeHonorTimes, SecondsTo(role.freeHonor)));
         }
 
         /// <summary>
@@ -211,7 +217,8 @@ namespace GameServer
         };
 
         /// <summary>
-        /// A draw: times 0 the free gem draw (once its wait passed), else 1 or 10 for their price.
+        /// A draw: times 0 the free gem draw or one of the day's free honor draws (once its wait
+        /// passed), else 1 or 10 for their price.
         /// Each prize is a random row of the draw's pools open at the role's rank: its item lands in
         /// the package (as many as the rounds it shows), its exp on the role; a top prize is told to
         /// everyone. The prize dialog tells the prizes, so the package is synced whole.
@@ -222,7 +229,7 @@ namespace GameServer
             List<GemGacha> pool = Catalog.Rows<GemGacha>(typeof(GemGachaMgr))
                 .Where(g => draw.pools.Contains(g.type) && g.unlockLevel <= role.pro.rank).ToList();
             Price price = Catalog.Price(times == 10 ? draw.price10 : draw.price1);
-            bool free = times == 0 && type == GachaType.Mid;
+            bool free = times == 0 && type != GachaType.High, honor = type == GachaType.Low;
             if (pool.Count == 0 || (!free && (price == null || (times != 1 && times != 10))))
             {
                 Send(new ErrorType());
@@ -230,13 +237,22 @@ namespace GameServer
             }
             if (free)
             {
-                if (DateTime.UtcNow < role.freeGacha)
+                if (DateTime.UtcNow < (honor ? role.freeHonor : role.freeGacha) || (honor && role.freeHonors < 1))
                 {
                     Send(new ScGachaFailRes(ScGachaFailRes.ERR_CD));
                     return false;
                 }
-                role.freeGacha = DateTime.UtcNow.AddSeconds(Activities.freeGachaSeconds);
-                Send(new ScFreeGemGachaTime(Activities.freeGachaSeconds));
+                if (honor)
+                {
+                    role.freeHonors--;
+                    role.freeHonor = DateTime.UtcNow.AddSeconds(Activities.freeHonorSeconds);
+                    SendFreeHonor(role);
+                }
+                else
+                {
+                    role.freeGacha = DateTime.UtcNow.AddSeconds(Activities.freeGachaSeconds);
+                    Send(new ScFreeGemGachaTime(Activities.freeGachaSeconds));
+                }
                 times = 1;
             }
             else if (!Spend(role, Cost.Of(price, 1), new ScGachaFailRes(draw.refusal)))
