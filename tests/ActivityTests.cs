@@ -114,11 +114,12 @@ public class ActivityTests : StandInTests
             TickUntil(() => gacha.commonPriceValue.text == free);
             Assert.Equal(5, ActivityManager.GachaCommonFrees);
 
-            // taken without honor, it gives its prize and the next one waits
+            // taken without honor, it gives its prize, counts for "Lucky draw", and the next one waits
             Click(gacha.commonDraw);
             TickUntil(() => prizes != null && ActivityManager.GachaCommonFrees == 4);
             Assert.Equal(1, GameData.instance.GetGacha(Assert.Single(prizes)).type);
             Assert.Equal(0, UserManager.GetHornor());
+            TickUntil(() => ActivityManager.GetDailyTaskProgress(1) == 1);
             TickUntil(() => gacha.commonPriceValue.text != free);
             Assert.True(ActivityManager.GachaCommonRemain > 0);
             ActivityManager.HonorGacha(0, false);

@@ -26,6 +26,7 @@ namespace GameServer
         bool HandleActivities(Role role, xio.Protocol p)
         {
             bool done;
+            int times = 1;
             role.NewDay(Activities);
             switch (p)
             {
@@ -34,9 +35,9 @@ namespace GameServer
                 case CsGetDailyReward _: done = TakeLoginReward(role); break;
                 case CsGetOnlineReward _: done = TakeOnlineReward(role); break;
                 case CsGetActivityNotice ask: SendNotices(ask.noticeids); return true;
-                case CsGemGacha draw: done = Draw(role, GachaType.Mid, draw.multiple); break;
-                case CsHonorGacha draw: done = Draw(role, GachaType.Low, draw.multiple); break;
-                case CsBigGemGacha draw: done = Draw(role, GachaType.High, draw.multiple); break;
+                case CsGemGacha draw: done = Draw(role, GachaType.Mid, times = draw.multiple); break;
+                case CsHonorGacha draw: done = Draw(role, GachaType.Low, times = draw.multiple); break;
+                case CsBigGemGacha draw: done = Draw(role, GachaType.High, times = draw.multiple); break;
                 case CsGetBigGemGachaInfo _: Send(new ScGetBigGemGachaInfo(TopDailyGacha())); return true;
                 case CsGemLottery spin: done = Spin(role, spin.multiple); break;
                 case CsGemLotteryInfo ask: Send(server.LotteryInfo(ask.lotterytype)); return true;
@@ -45,7 +46,7 @@ namespace GameServer
                 case CsBuyGift buy: done = BuyGift(role, buy.giftid); break;
                 default: return false;
             }
-            if (done) Advance(role, p.GetType().Name);
+            if (done) Advance(role, p.GetType().Name, Math.Max(1, times));
             return true;
         }
 
@@ -88,18 +89,18 @@ namespace GameServer
         }
 
         /// <summary>
-        /// One more of the request for each daily task and each liveness row the activities tie to
-        /// it; the client gets the new progress and liveness.
+        /// The request done these times for each daily task, once for each liveness row, the
+        /// activities tie to it; the client gets the new progress and liveness.
         /// </summary>
-        void Advance(Role role, string request)
+        void Advance(Role role, string request, int times)
         {
             foreach (int id in Activities.Of(Activities.tasks, request))
             {
                 int progress;
                 role.tasks.TryGetValue(id, out progress);
                 if (progress < 0) continue;
-                role.tasks[id] = progress + 1;
-                Send(new ScDailyTaskChange(id, progress + 1));
+                role.tasks[id] = progress + times;
+                Send(new ScDailyTaskChange(id, progress + times));
             }
             bool lively = false;
             foreach (int type in Activities.Of(Activities.liveness, request))
