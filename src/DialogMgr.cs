@@ -161,6 +161,8 @@ public class DialogMgr : MonoBehaviour {
         if (qDialog != null) {
             if (queuedDialogs.Count > 0) {
                 if (qDialog.PopNext()) {
+                    // Its data left shows before the dialogs queued behind it.
+                    if (queuedDialogs.First.Value != qDialog) queuedDialogs.AddFirst(qDialog);
                     //立刻渲染，使得队列首的dlg获得较高的优先级渲染
                     if (queuedDialogs.First.Value == qDialog) {
                         qDialog.StartCoroutine(qDialog.Render());
@@ -199,6 +201,8 @@ public class DialogMgr : MonoBehaviour {
         if (qDialog != null) {
             if (queuedDialogs.Count > 0) {
                 if (qDialog.PopNext()) {
+                    // Its data left shows before the dialogs queued behind it.
+                    if (queuedDialogs.First.Value != qDialog) queuedDialogs.AddFirst(qDialog);
                     //立刻渲染，使得队列首的dlg获得较高的优先级渲染
                     if (queuedDialogs.First.Value == qDialog) {
                         qDialog.StartCoroutine(qDialog.Render());
