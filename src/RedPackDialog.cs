@@ -21,6 +21,11 @@ public class RedPackDialog : Dialog {
 
     private void OnConfirm(GameObject go) {
         DialogMgr.HideAndClear(this);
+        // The roulette window already shown is not rendered again: the exchange opens over it.
+        if (WindowMgr.current is RoulettePanel) {
+            DialogMgr.Load("ExchangeDialog");
+            return;
+        }
         // Set before loading so the roulette window can exchange automatically.
         RoulettePanel.AutoExchanged = true;
         WindowMgr.LoadWindow("RouletteWindow");
