@@ -474,8 +474,7 @@ public static class ActivityManager
     public static void ExchangeBrd(string rolename, int exchangeid)
     {
         LotteryExchange exchange = GameData.instance.GetlotteryExchange(exchangeid);
-        Item item = exchange != null ? GameData.instance.getItem(exchange.item) : null;
-        ShowLotteryMsg(TextPool.Get(TextExchangeBrd, rolename, item != null ? item.name : string.Empty));
+        ShowLotteryMsg(TextPool.Get(TextExchangeBrd, rolename, exchange != null ? ExchangePrizeItem.Format(exchange) : string.Empty));
     }
 
     /// <summary>
