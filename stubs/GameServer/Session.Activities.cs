@@ -26,6 +26,7 @@ namespace GameServer
         bool HandleActivities(Role role, xio.Protocol p)
         {
             bool done;
+            int times = 1;
             role.NewDay(Activities);
             switch (p)
             {
@@ -34,9 +35,9 @@ namespace GameServer
                 case CsGetDailyReward _: done = TakeLoginReward(role); break;
                 case CsGetOnlineReward _: done = TakeOnlineReward(role); break;
                 case CsGetActivityNotice ask: SendNotices(ask.noticeids); return true;
-                case CsGemGacha draw: done = Draw(role, GachaType.Mid, draw.multiple); break;
-                case CsHonorGacha draw: done = Draw(role, GachaType.Low, draw.multiple); break;
-                case CsBigGemGacha draw: done = Draw(role, GachaType.High, draw.multiple); break;
+                case CsGemGacha draw: done = Draw(role, GachaType.Mid, times = draw.multiple); break;
+                case CsHonorGacha draw: done = Draw(role, GachaType.Low, times = draw.multiple); break;
+                case CsBigGemGacha draw: done = Draw(role, GachaType.High, times = draw.multiple); break;
                 case CsGetBigGemGachaInfo _: Send(new ScGetBigGemGachaInfo(TopDailyGacha())); return true;
                 case CsGemLottery spin: done = Spin(role, spin.multiple); break;
                 case CsGemLotteryInfo ask: Send(server.LotteryInfo(ask.lotterytype)); return true;
@@ -45,7 +46,7 @@ namespace GameServer
                 case CsBuyGift buy: done = BuyGift(role, buy.giftid); break;
                 default: return false;
             }
-            if (done) Advance(role, p.GetType().Name);
+            if (done) Advance(role, p.GetType().Name, Math.Max(1, times));
             return true;
         }
 
@@ -62,7 +63,7 @@ namespace GameServer
                 Send(new ScDailyRewardInfo(role.loginDays, role.loginTaken ? 1 : 0));
                 SendOnlineReward(role);
                 Send(new ScFreeGemGachaTime(SecondsTo(role.freeGacha)));
-                Send(new ScHonorGachaTimes(0, 0, 0));
+                SendFreeHonor(role);
                 Send(new ScExchangeTicketSync(role.tickets));
                 Send(new ScGiftSync(new List<int>(role.gifts)));
             }
@@ -81,19 +82,25 @@ namespace GameServer
             return (int)Math.Ceiling(Math.Max(0, (time - DateTime.UtcNow).TotalSeconds));
         }
 
+        /// <summary>The free honor draws left today, of the day's, and the wait for the next.</summary>
+        void SendFreeHonor(Role role)
+        {
+            Send(new ScHonorGachaTimes(role.freeHonors, Activities.freeHonorTimes, SecondsTo(role.freeHonor)));
+        }
+
         /// <summary>
-        /// One more of the request for each daily task and each liveness row the activities tie to
-        /// it; the client gets the new progress and liveness.
+        /// The request done these times for each daily task, once for each liveness row, the
+        /// activities tie to it; the client gets the new progress and liveness.
         /// </summary>
-        void Advance(Role role, string request)
+        void Advance(Role role, string request, int times)
         {
             foreach (int id in Activities.Of(Activities.tasks, request))
             {
                 int progress;
                 role.tasks.TryGetValue(id, out progress);
                 if (progress < 0) continue;
-                role.tasks[id] = progress + 1;
-                Send(new ScDailyTaskChange(id, progress + 1));
+                role.tasks[id] = progress + times;
+                Send(new ScDailyTaskChange(id, progress + times));
             }
             bool lively = false;
             foreach (int type in Activities.Of(Activities.liveness, request))
@@ -211,7 +218,8 @@ namespace GameServer
         };
 
         /// <summary>
-        /// A draw: times 0 the free gem draw (once its wait passed), else 1 or 10 for their price.
+        /// A draw: times 0 the free gem draw or one of the day's free honor draws (once its wait
+        /// passed), else 1 or 10 for their price.
         /// Each prize is a random row of the draw's pools open at the role's rank: its item lands in
         /// the package (as many as the rounds it shows), its exp on the role; a top prize is told to
         /// everyone. The prize dialog tells the prizes, so the package is synced whole.
@@ -222,7 +230,7 @@ namespace GameServer
             List<GemGacha> pool = Catalog.Rows<GemGacha>(typeof(GemGachaMgr))
                 .Where(g => draw.pools.Contains(g.type) && g.unlockLevel <= role.pro.rank).ToList();
             Price price = Catalog.Price(times == 10 ? draw.price10 : draw.price1);
-            bool free = times == 0 && type == GachaType.Mid;
+            bool free = times == 0 && type != GachaType.High, honor = type == GachaType.Low;
             if (pool.Count == 0 || (!free && (price == null || (times != 1 && times != 10))))
             {
                 Send(new ErrorType());
@@ -230,13 +238,22 @@ namespace GameServer
             }
             if (free)
             {
-                if (DateTime.UtcNow < role.freeGacha)
+                if (DateTime.UtcNow < (honor ? role.freeHonor : role.freeGacha) || (honor && role.freeHonors < 1))
                 {
                     Send(new ScGachaFailRes(ScGachaFailRes.ERR_CD));
                     return false;
                 }
-                role.freeGacha = DateTime.UtcNow.AddSeconds(Activities.freeGachaSeconds);
-                Send(new ScFreeGemGachaTime(Activities.freeGachaSeconds));
+                if (honor)
+                {
+                    role.freeHonors--;
+                    role.freeHonor = DateTime.UtcNow.AddSeconds(Activities.freeHonorSeconds);
+                    SendFreeHonor(role);
+                }
+                else
+                {
+                    role.freeGacha = DateTime.UtcNow.AddSeconds(Activities.freeGachaSeconds);
+                    Send(new ScFreeGemGachaTime(Activities.freeGachaSeconds));
+                }
                 times = 1;
             }
             else if (!Spend(role, Cost.Of(price, 1), new ScGachaFailRes(draw.refusal)))
