@@ -112,8 +112,12 @@ public partial class OnlineBattleTests : StandInTests
         Assert.Equal(1, DataPool.GetPlayerData(bob.RoleId).deathtimes);
     }
 
+    /// <summary>
+    /// The round won by Alice's kill ends the fight: each gets his result by the stand-in's rule
+    /// (Alice's win, Bob's loss and his death's wear) credited to his role.
+    /// </summary>
     [Fact]
-    public void TheRoundEndsAtItsKillsAndTheGameGoesBackToTheMainUIWithTheResult()
+    public void TheRoundEndsAtItsKillsAndTheGameGoesBackToTheMainUIWithTheResultCreditedToTheRole()
     {
         Peer bob = Peer("bob");
         Peer link = StartFight(bob);
@@ -124,11 +128,20 @@ public partial class OnlineBattleTests : StandInTests
         HeadShot(bob.RoleId);
         Assert.Equal(RoomInfo.SIDE_POLISE, link.Expect<ScRoundEnd>().winside);
         link.Expect<ScFightEnd>();
+        ScSelfFightDetail lost = bob.Expect<ScSelfFightDetail>();
+        Assert.Equal(new[] { 20, 40, 20 }, new[] { lost.exp, lost.money, lost.durableloss[Consts.InitialWeapon] });
         ScFightResult result = bob.Expect<ScFightResult>();
         Assert.Equal(new[] { RoomInfo.SIDE_POLISE, 1, 1 }, new[] { result.winside, result.resulttable[me].killcount, result.resulttable[bob.RoleId].diecount });
         TickUntil(() => Application.loadedLevelName == "MainUI" && DialogMgr.currentDialog is RewardDialog, 30000);
         Assert.True(CurrentRoom.instance.isMyWin);
         Assert.False(RoomServer.Instance.IsConnected);
+
+        ScSelfFightDetail won = CurrentRoom.selfFightDetail;
+        Assert.Equal(new[] { 10 * result.resulttable[me].starscore + 50, 2 * won.exp, 10 }, new[] { won.exp, won.money, won.durableloss[Consts.InitialWeapon] });
+        var rewards = ((RewardDialog)DialogMgr.currentDialog).rewardPanel;
+        TickUntil(() => rewards.exp.text == won.exp + "[80ff80]+0[-]" && UserManager.userInfo.money == server.settings.StartMoney + won.money
+            && UserManager.userInfo.pro.exp == won.exp && UserManager.fightStat.killnum == 1 && UserManager.fightStat.roomnum == 1
+            && DepotManager.GetDynamic(Consts.InitialWeapon).duration == 990);
         lock (server.lobby.sync)
             Assert.False(server.lobby.rooms.Values.Single().started);
     }

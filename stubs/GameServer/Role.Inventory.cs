@@ -102,6 +102,25 @@ namespace GameServer
             return true;
         }
 
+        /// <summary>
+        /// The owned items of these ids that are not worn out lose this much durability, each once;
+        /// the package's entries worn.
+        /// </summary>
+        public LinkedList<PackageItem> Wear(IEnumerable<int> itemIds, int points)
+        {
+            var worn = new LinkedList<PackageItem>();
+            foreach (int itemId in itemIds)
+            {
+                PackageItem owned;
+                if (package.TryGetValue(itemId, out owned) && owned.duration > 0 && !worn.Contains(owned))
+                {
+                    owned.duration = Math.Max(0, owned.duration - points);
+                    worn.AddLast(owned);
+                }
+            }
+            return worn;
+        }
+
         public static int UnixNow()
         {
             return (int)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;

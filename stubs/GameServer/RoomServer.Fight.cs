@@ -581,7 +581,7 @@ namespace GameServer
 
         /// <summary>
         /// The round and the fight end: the room link says so and closes on the client's side;
-        /// the game server gives each member his part and the table of everyone's.
+        /// the game server credits each member who fought it his part and gives him the table of everyone's.
         /// </summary>
         void End(int winside, int winrole)
         {
@@ -592,11 +592,8 @@ namespace GameServer
             Tell(new ScFightEnd());
             var table = fighters.ToDictionary(f => f.roleid, f => new FightResultInfo(f.record.deads, f.record.kills, f.record.score, f.side, rules.BestStar(f.equips.Values)));
             var result = new ScFightResult(room.id, winside, winrole, table);
-            foreach (Fighter m in Members.ToList())
-            {
-                server.Forward(m.roleid, new ScSelfFightDetail(0, 0, 0, 0, 0, 0, 0, new Dictionary<int, int>(), 0, m.record.score));
-                server.Forward(m.roleid, result);
-            }
+            foreach (Fighter m in Members.Where(m => m.link != null).ToList())
+                Credit(m, winrole != 0 ? m.roleid == winrole : m.side == winside, result);
             WatchEnd(result);
             Finish();
         }

@@ -71,9 +71,7 @@ namespace GameServer
         /// <summary>Experience won: the role rises the ranks it reaches, and the client gets its info again.</summary>
         void GiveExp(Role role, int exp)
         {
-            if (exp <= 0) return;
-            server.AddExp(role, exp);
-            Send(new ScUserInfo(role.id, role.pro));
+            if (exp > 0) server.GiveExp(role, exp);
         }
 
         static int SecondsTo(DateTime time)

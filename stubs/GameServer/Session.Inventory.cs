@@ -1,5 +1,6 @@
 // Plain stand-in of the game's servers: the role's package, loadouts and purses as one client sees them.
 using System.Collections.Generic;
+using System.Linq;
 using com.syvanex.equip;
 using com.syvanex.item;
 using com.syvanex.shop;
@@ -64,7 +65,7 @@ namespace GameServer
             return true;
         }
 
-        void SendPurses(Role role)
+        internal void SendPurses(Role role)
         {
             Send(new ScAcountSync(role.gold, role.money, role.diamond));
         }
@@ -145,10 +146,10 @@ namespace GameServer
         /// What repairing an owned item costs in gold: the row's repairCost for each point of
         /// durability lost.
         /// </summary>
-        int RepairCost(Role role, int itemId)
+        internal static int RepairCost(Catalog catalog, Role role, int itemId)
         {
             PackageItem owned;
-            com.syvanex.data.Item row = Catalog.Item(itemId);
+            com.syvanex.data.Item row = catalog.Item(itemId);
             if (row == null || !role.package.TryGetValue(itemId, out owned))
                 return 0;
             return (row.durability - owned.duration) * row.repairCost;
@@ -166,7 +167,7 @@ namespace GameServer
                 Send(new ScRepairItemRet(itemId, 1, 0));
                 return;
             }
-            int cost = RepairCost(role, itemId);
+            int cost = RepairCost(Catalog, role, itemId);
             if (!Spend(role, new Cost(0, 0, cost), new ScRepairItemRet(itemId, 1, cost)))
                 return;
             Repair(role, itemId);
@@ -187,7 +188,7 @@ namespace GameServer
             {
                 if (!role.package.ContainsKey(itemId)) continue;
                 items.Add(itemId);
-                cost += RepairCost(role, itemId);
+                cost += RepairCost(Catalog, role, itemId);
             }
             if (!Spend(role, new Cost(0, 0, cost), new ScRepairEquipGroupRet(tab, 1, cost)))
                 return;
@@ -241,20 +242,7 @@ namespace GameServer
         {
             Role role = account.role;
             lock (role)
-            {
-                var worn = new LinkedList<PackageItem>();
-                foreach (var loadout in role.loadouts)
-                    foreach (int itemId in loadout.equipmap.Values)
-                    {
-                        PackageItem owned;
-                        if (role.package.TryGetValue(itemId, out owned) && owned.duration > 0 && !worn.Contains(owned))
-                        {
-                            owned.duration = System.Math.Max(0, owned.duration - points);
-                            worn.AddLast(owned);
-                        }
-                    }
-                Send(new ScPackageSync(ScPackageSync.SYNC_MODIFY, worn));
-            }
+                Send(new ScPackageSync(ScPackageSync.SYNC_MODIFY, role.Wear(role.loadouts.SelectMany(l => l.equipmap.Values), points)));
         }
     }
 }

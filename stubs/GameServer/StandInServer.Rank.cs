@@ -45,9 +45,7 @@ namespace GameServer
             switch (words[0])
             {
                 case "exp":
-                    AddExp(role, n);
-                    session?.SendTalentPoints();
-                    session?.Send(new ScUserInfo(role.id, role.pro));
+                    GiveExp(role, n);
                     break;
                 case "medal":
                     if (!catalog.Rows<Medal>(typeof(MedalMgr)).Any(m => m.id == n))
@@ -67,6 +65,15 @@ namespace GameServer
             }
             Log(name + ": rank " + role.pro.rank + ", exp " + role.pro.exp + ", medals " + role.pro.medals.Values.Sum() + ", points " + role.stat.rankpoint);
             return true;
+        }
+
+        /// <summary>Adds the experience; a logged-in role gets its talent points and its profile (a level reached shows) synced.</summary>
+        internal void GiveExp(Role role, int exp)
+        {
+            AddExp(role, exp);
+            Session session = Online(role.id);
+            session?.SendTalentPoints();
+            session?.Send(new ScUserInfo(role.id, role.pro));
         }
 
         /// <summary>Experience beyond the next rank's exp is a level up, the rest carries over; at the last rank it adds up.</summary>
