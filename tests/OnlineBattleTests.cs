@@ -114,7 +114,7 @@ public partial class OnlineBattleTests : StandInTests
 
     /// <summary>
     /// The round won by Alice's kill ends the fight: each gets his result by the stand-in's rule
-    /// (Alice's win, Bob's loss and his death's wear) credited to his role.
+    /// (Alice's win, Bob's loss and his death's wear) credited to his role, and the room is gone.
     /// </summary>
     [Fact]
     public void TheRoundEndsAtItsKillsAndTheGameGoesBackToTheMainUIWithTheResultCreditedToTheRole()
@@ -143,7 +143,7 @@ public partial class OnlineBattleTests : StandInTests
             && UserManager.userInfo.pro.exp == won.exp && UserManager.fightStat.killnum == 1 && UserManager.fightStat.roomnum == 1
             && DepotManager.GetDynamic(Consts.InitialWeapon).duration == 990);
         lock (server.lobby.sync)
-            Assert.False(server.lobby.rooms.Values.Single().started);
+            Assert.Empty(server.lobby.rooms);
     }
 
     [Fact]
@@ -158,13 +158,15 @@ public partial class OnlineBattleTests : StandInTests
     }
 
     [Fact]
-    public void ADroppedRoomLinkIsNotTakenBackAndTheGameSaysSoAndGoesBackToTheMainUI()
+    public void ADroppedRoomLinkIsNotTakenBackAndTheGameSaysSoAndGoesBackToTheMainUIOutOfTheRoom()
     {
         StartFight(Peer("bob"));
         server.DropRoomLinks();
         Assert.Equal("The connection to the battle server was lost.", DialogShown<FailedConnectionDialog>().failedContent.text);
         UICamera.Click(DialogMgr.currentDialog.transform.FindChild("Comfirm").gameObject);
         TickUntil(() => Application.loadedLevelName == "MainUI", 30000);
+        lock (server.lobby.sync)
+            Assert.Empty(server.lobby.rooms);
     }
 
     [Fact]

@@ -54,8 +54,8 @@ namespace GameServer
     /// after reliveTime, and ends the round when a side (a player, in free-for-all) reaches the kills
     /// to win, a side is wiped out in a mode without respawns, or the time is up: ScRoundEnd,
     /// ScWinRound and ScFightEnd on the room link, ScSelfFightDetail and ScFightResult from the game
-    /// server. A player who quits leaves the fight and the room; one whose link drops, the fight.
-    /// Callers hold the lobby's sync.
+    /// server. A player who quits, or whose link drops, leaves the fight and the room; at its end
+    /// all leave the room. Callers hold the lobby's sync.
     /// </summary>
     public partial class Fight
     {
@@ -407,7 +407,7 @@ namespace GameServer
                         f.bornAt = server.Now;
                     break;
                 case RoleQuit quit when quit.roleid == me.roleid:
-                    Quit(me, true);
+                    Quit(me, false);
                     break;
                 case com.syvanex.generial.CsPing _:
                     link.Send(new com.syvanex.generial.ScPing(server.Now));
@@ -599,17 +599,18 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A member leaves: everyone (he too) hears it and his robots go to another member. One who
-        /// quit leaves the room too, as his client does; one whose link dropped stays in it.
+        /// A member leaves: everyone (he too) hears it and his robots go to another member. He leaves
+        /// the room too (and his team, in a ranked match), as his client does when he quits or, his
+        /// link dropped, goes back to the MainUI.
         /// </summary>
-        void Quit(Fighter me, bool leaveRoom)
+        void Quit(Fighter me, bool dropped)
         {
-            Log(me.name + (leaveRoom ? " quits" : "'s link dropped"));
+            Log(me.name + (dropped ? "'s link dropped" : " quits"));
             Tell(new RoleQuit(me.roleid));
             BombDropped(me);
             fighters.Remove(me);
-            if (leaveRoom)
-                server.Online(me.roleid)?.LeaveRoom();
+            LeaveTeam(me.roleid);
+            server.Online(me.roleid)?.LeaveRoom();
             if (!Members.Any(m => m.link != null) && stage != Stage.Waiting)
             {
                 Finish();
@@ -628,7 +629,7 @@ namespace GameServer
             if (me == null || me.link != link || stage == Stage.Over)
                 return;
             me.link = null;
-            Quit(me, false);
+            Quit(me, true);
         }
 
         /// <summary>The position report of a fighter goes to every other member of the fight.</summary>
@@ -648,15 +649,27 @@ namespace GameServer
             See(sync);
         }
 
-        /// <summary>The fight is over (or nobody came): the room is ready to start again.</summary>
+        /// <summary>
+        /// The fight is over (or nobody came): its members leave the room, which closes, and their
+        /// teams after a ranked match, as their clients are back in the MainUI with neither.
+        /// </summary>
         void Finish()
         {
             stage = Stage.Over;
             timer.Dispose();
-            room.started = false;
-            foreach (Member m in room.members)
-                m.flags &= ~PlayerInfo.INGAME;
+            foreach (Member m in room.members.ToList())
+            {
+                LeaveTeam(m.role.id);
+                server.lobby.Leave(m.role.id);
+            }
             server.CloseFight(this);
+        }
+
+        /// <summary>A member of a ranked match leaves his qualifying team, and his client hears it is dismissed.</summary>
+        void LeaveTeam(int roleid)
+        {
+            if (room.rankType >= 0 && server.lobby.LeaveTeam(roleid) != null)
+                server.Forward(roleid, new ScRankDismiss());
         }
 
         /// <summary>The stand-in stops.</summary>
