@@ -6,7 +6,7 @@ public static partial class MainUIScene
     /// <summary>
     /// A room fight's result: its record tab's list of every fighter's record, with the row it
     /// clones showing the fighter's name, kills, deaths and score on his side's background, and
-    /// the equipment-loss tab's list with its row.
+    /// the equipment-loss tab's list with its row, which a click selects for its repair.
     /// </summary>
     static void FurnishFightResult(RewardDialog reward)
     {
@@ -15,9 +15,6 @@ public static partial class MainUIScene
         record.list.listItemPrefab = RecordRow(record.gameObject);
 
         var loss = Part(reward, "equipLossPanel", typeof(EquipLossPanel)).GetComponent<EquipLossPanel>();
-        List(loss, "list", typeof(EquipLossListMgr));
-        var lossRow = Child(loss.gameObject, "LossItem", false);
-        lossRow.AddComponent<EquipLossListItem>();
-        loss.list.listItemPrefab = lossRow;
+        List(loss, "list", typeof(EquipLossListMgr), typeof(EquipLossListItem));
     }
 }
