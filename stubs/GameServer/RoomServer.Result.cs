@@ -18,8 +18,8 @@ namespace GameServer
         /// - the VIP row of his VIP level and his running cards' Card rows add their exp and gold
         ///   percents of these as his VIP bonus (vipexp, vipmoney);
         /// - each item he fought with (his loadout in the fight) loses 10 durability and 10 more for
-        ///   each of his deaths, worn as the console's "wear" wears it; the repair cost is what
-        ///   repairing them costs by their rows;
+        ///   each of his deaths (down to none), worn as the console's "wear" wears it; the repair
+        ///   cost is what repairing them costs by their rows;
         /// - his record (role.stat) counts his kills and head shots, and a room fight or a ranked
         ///   match (and its win); a ranked match gives 20 points for a win and 5 else, a qualifying one
         ///   to his ranked points, a team match to the team chart's week points.
@@ -35,11 +35,13 @@ namespace GameServer
                 .Concat(server.catalog.Rows<Card>(typeof(CardMgr)).Where(c => role.cardEnds.ContainsKey(c.id) && role.cardEnds[c.id] > Role.UnixNow()).Select(c => new[] { c.addExp, c.addGold })).ToList();
             int vipexp = exp * bonuses.Sum(b => b[0]) / 100, vipmoney = money * bonuses.Sum(b => b[1]) / 100, wear = 10 * (1 + m.record.deads);
             LinkedList<PackageItem> worn;
-            Dictionary<int, int> costs;
+            Dictionary<int, int> loss, costs;
             lock (role)
             {
                 role.Earn(new Cost(0, 0, money + vipmoney));
+                var before = role.package.Values.ToDictionary(item => item.id, item => item.duration);
                 worn = role.Wear(m.equips.Values, wear);
+                loss = worn.ToDictionary(item => item.id, item => before[item.id] - item.duration);
                 costs = worn.ToDictionary(item => item.id, item => Session.RepairCost(server.catalog, role, item.id));
                 ScFightStat stat = role.stat;
                 stat.killnum += m.record.kills;
@@ -57,7 +59,7 @@ namespace GameServer
                 if (room.rankType == eRankType.Match)
                     role.weekpoint += points;
             }
-            server.Forward(m.roleid, new ScSelfFightDetail(exp, 0, vipexp, money, vipmoney, 0, 0, worn.ToDictionary(item => item.id, item => wear), costs.Values.Sum(), m.record.score));
+            server.Forward(m.roleid, new ScSelfFightDetail(exp, 0, vipexp, money, vipmoney, 0, 0, loss, costs.Values.Sum(), m.record.score));
             server.Forward(m.roleid, result);
             server.GiveExp(role, exp + vipexp);
             Session session = server.Online(role.id);
