@@ -53,6 +53,15 @@ public class ShopTests : StandInTests
     }
 
     [Fact]
+    public void ANewRolesLoadoutHoldsAMainGunAndAPistolWhoseAmmoItShows()
+    {
+        LogIn("dave");
+        Open("EquipWindow");
+        // the page goes on to the guns' ammo slots only with both guns in the loadout
+        Shown<EquipCarouselItemSlot>(p => p.mainWeaponSlot.name.text == "Rifle Ammo" && p.minorWeaponSlot.name.text == "Pistol Ammo");
+    }
+
+    [Fact]
     public void APurchaseShortOfGemsPromptsARechargeAndTheServerRefusesOneSentAnyway()
     {
         LogIn("bob");
@@ -99,8 +108,7 @@ public class ShopTests : StandInTests
         Click(Shown<EquipPicker>(p => p.position == Equip.POS_MINOR_WEAPON).gameObject);
         WindowShown("DepotWindow");
         Click(Shown<DepotListItem>(r => r.weaponName.text == "Sidearm").gameObject);
-        TickUntil(() => WindowMgr.current.name == "EquipWindow" && EquipManager.GetEquip(0).equipmap.ContainsKey(Equip.POS_MINOR_WEAPON));
-        Assert.Equal(Sidearm, EquipManager.GetEquip(0).equipmap[Equip.POS_MINOR_WEAPON]);
+        TickUntil(() => WindowMgr.current.name == "EquipWindow" && EquipManager.GetEquip(0).equipmap[Equip.POS_MINOR_WEAPON] == Sidearm);
 
         // its ammo slot, once the page knows the pistol, buys the pistol's ammo from the gold row
         GameObject ammoSlot = Shown<EquipCarouselItemSlot>(p => true).minorWeaponSlot.gameObject;

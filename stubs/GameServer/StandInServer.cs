@@ -2,6 +2,7 @@
 // and the game server it logs in to, with accounts and roles kept in memory from what clients send.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -227,13 +228,15 @@ namespace GameServer
                     iconid = req.iconid,
                 };
                 account.role = new Role { id = ++lastRoleId, pro = pro, money = settings.StartMoney };
-                // a new role holds the game's initial weapon in its first loadout
-                com.syvanex.data.Item starter = catalog.Item(Consts.InitialWeapon);
-                if (starter != null)
-                {
-                    account.role.Add(starter, 1);
-                    account.role.loadouts[0].equipmap[starter.equipPos] = starter.id;
-                }
+                // a new role holds the game's initial weapon and the first pistol of the client's items in its
+                // first loadout, the main gun and the pistol that the client's loadout screens take as there
+                var pistol = catalog.Rows<com.syvanex.data.Item>(typeof(com.syvanex.data.ItemMgr)).FirstOrDefault(r => r.equipPos == com.syvanex.equip.Equip.POS_MINOR_WEAPON);
+                foreach (com.syvanex.data.Item starter in new[] { catalog.Item(Consts.InitialWeapon), pistol })
+                    if (starter != null)
+                    {
+                        account.role.Add(starter, 1);
+                        account.role.loadouts[0].equipmap[starter.equipPos] = starter.id;
+                    }
                 return 0;
             }
         }
