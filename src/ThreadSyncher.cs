@@ -89,7 +89,6 @@ public class ThreadSyncher : MonoBehaviour
                                                 && !(DialogMgr.currentDialog is GreenFightDialog))
             {
                 DialogMgr.currentDialog.onClose();
-                DialogMgr.Hide(null);
             }
             else if (ModalMgr.currentDialog != null && !(ModalMgr.currentDialog is FailedConnectionModal)
                                                 && !(ModalMgr.currentDialog is DisconnectModal))
