@@ -33,10 +33,12 @@ public static class Strengthener
     public static readonly int[] Odds = { 200, 200, 1000, 10000, 100000 };
 
     /// <summary>
-    /// Texts shown when the points or the pieces are short, when a spin is refused
+    /// Texts shown when the pieces' gun is owned already (the shop's), when the points or the pieces
+    /// are short, when a spin is refused
     /// (5140 + ScSlotMachineFailRes result), when parts are sold and when points are sold
     /// (5150 + ScSaleStudyPoint result).
     /// </summary>
+    const int TextOwned = 81;
     const int TextNoPoints = 5135;
     const int TextNotReady = 5136;
     const int TextFewPieces = 5137;
@@ -181,7 +183,10 @@ public static class Strengthener
     {
         Fusion fusion = NoFused(pieceid);
         if (fusion == null)
+        {
+            Callboard.Show(TextOwned);
             return false;
+        }
         com.syvanex.item.Item item = DepotManager.GetDynamic(pieceid);
         int held = item != null ? item.subcount : 0;
         if (held < fusion.number)

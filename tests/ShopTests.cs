@@ -140,7 +140,7 @@ public class ShopTests : StandInTests
     }
 
     [Fact]
-    public void PiecesAreSoldRefusedFusionWhileTooFewAndFusedIntoTheirGunOnceEnough()
+    public void PiecesAreSoldRefusedFusionWhileTooFewOrTheGunIsOwnedAndFusedIntoTheirGunOnceEnough()
     {
         LogIn("dave");
         Open("ShopWindow");
@@ -180,5 +180,11 @@ public class ShopTests : StandInTests
         TickUntil(() => DepotManager.Contains(ViperSmg) && ModalMgr.currentDialog is GunFusionDialog);
         TickUntil(() => ((GunFusionDialog)ModalMgr.currentDialog).gunName.text == "Viper SMG");
         Assert.Equal(3, DepotManager.GetDynamic(Piece).subcount);
+
+        // the gun owned, the fuse button says so
+        ModalMgr.Hide(ModalMgr.currentDialog);
+        Click(Shown<DepotListItem>(r => r.weaponName.text == "Viper SMG Piece").gameObject);
+        Click(depot.fuse);
+        Notified(81);
     }
 }
