@@ -192,7 +192,7 @@ public partial class SocialTests : StandInTests
     }
 
     [Fact]
-    public void ARenameRefusesAnEmptyAndATakenNameAndTheHeaderShowsTheNewOne()
+    public void ARenameRefusesAnEmptyOrTakenNameOrNoMoneyAndTheHeaderShowsTheNewOne()
     {
         var rename = (RenameDialog)DialogMgr.Load("ChangeName");
         TickUntil(() => rename.gameObject.activeInHierarchy);
@@ -203,10 +203,16 @@ public partial class SocialTests : StandInTests
         Click(rename.confirm);
         Notified(5290 + ScChangeName.ERR_DUPLICATENAME);
 
+        // the rename costs the rename card's price, which a role without money is refused
+        server.SetMoney(0);
         rename.input.text = "Alicia";
+        Click(rename.confirm);
+        Notified(5290 + ScChangeName.ERR_NOMONEY);
+        server.SetMoney(server.settings.StartMoney);
         Click(rename.confirm);
         TickUntil(() => Find<HeaderMgr>().userInfo.userName.text == "Alicia");
         Assert.Null(DialogMgr.currentDialog);
+        Assert.Equal(server.settings.StartMoney - GameData.GetPrice(GameData.instance.getShop(GameData.ITEM_RENAME_ID)), UserManager.userInfo.money);
         bob.Send(new CsGetRoleInfo(aliceId));
         Assert.Equal("Alicia", bob.Expect<ScGetRoleInfo>().name);
     }

@@ -198,14 +198,23 @@ namespace GameServer
                 pro.monthcard, stat.killnum, stat.headshots, stat.killrate, stat.ranknum, stat.rankwin, stat.rankpoint, new List<com.syvanex.equip.Equip>()));
         }
 
-        /// <summary>A new name as role creation takes one: not empty, at most 20 characters, no other role's.</summary>
+        /// <summary>
+        /// A new name as role creation takes one: not empty, at most 20 characters, no other role's;
+        /// paid for with the rename card's shop price.
+        /// </summary>
         void Rename(string name)
         {
+            Cost price = Cost.Of(Catalog.ShopOf(GameData.ITEM_RENAME_ID), 1);
             int result = name.Length == 0 || name.Length > 20 ? ScChangeName.ERR_WRONGNAME
                 : server.RoleByName(name) != null ? ScChangeName.ERR_DUPLICATENAME
+                : !Me.CanPay(price) ? ScChangeName.ERR_NOMONEY
                 : ScChangeName.ERR_SUCCESS;
             if (result == ScChangeName.ERR_SUCCESS)
+            {
+                lock (Me) Me.Pay(price);
+                SendPurses(Me);
                 Me.pro.name = name;
+            }
             server.Log("rename role " + Me.id + " to '" + name + "': " + result);
             Send(new ScChangeName(result, result == ScChangeName.ERR_SUCCESS ? name : ""));
         }
