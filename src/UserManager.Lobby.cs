@@ -670,7 +670,12 @@ public static partial class UserManager
     }
 
     /// <summary>
-    /// A medal was won: counted, and its dialog shows it.
+    /// The medals won and not announced yet; the first is on the medal dialog or waits for it.
+    /// </summary>
+    static readonly Queue<int> medalsWon = new Queue<int>();
+
+    /// <summary>
+    /// A medal was won: counted, and its dialog shows it after the medals won before it.
     /// </summary>
     public static void Response(AddMedal add)
     {
@@ -683,8 +688,39 @@ public static partial class UserManager
         GetMedalDialog dialog = DialogMgr.Get("GetMedalDialog") as GetMedalDialog;
         if (dialog == null)
             return;
-        dialog.id = add.medal;
+        medalsWon.Enqueue(add.medal);
+        // the first one; or nothing shows or waits, the one waiting having gone with DialogMgr's queue
+        if (medalsWon.Count == 1 || DialogMgr.IsEmpty && !dialog.gameObject.activeSelf)
+            AnnounceMedal();
+    }
+
+    /// <summary>
+    /// The medal dialog shows the first medal not announced yet. DialogMgr drops a dialog loaded
+    /// while it is on screen, so the next medal is loaded once the dialog has faded out, a frame
+    /// after DialogMgr has put it away.
+    /// </summary>
+    static void AnnounceMedal()
+    {
+        GetMedalDialog dialog = DialogMgr.Get("GetMedalDialog") as GetMedalDialog;
+        if (dialog == null)
+        {
+            medalsWon.Clear();
+            return;
+        }
+        dialog.id = medalsWon.Peek();
+        UIWindow.onAnimationHide -= OnMedalHidden;
+        UIWindow.onAnimationHide += OnMedalHidden;
         DialogMgr.queueDialog(dialog);
+    }
+
+    static void OnMedalHidden(GameObject go)
+    {
+        if (go.GetComponent<GetMedalDialog>() == null)
+            return;
+        UIWindow.onAnimationHide -= OnMedalHidden;
+        medalsWon.Dequeue();
+        if (medalsWon.Count > 0)
+            ThreadSyncher.Enqueue(AnnounceMedal);
     }
 
     public static void Response(ScSetSex sex)

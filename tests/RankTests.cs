@@ -144,5 +144,14 @@ public class RankTests : StandInTests
         Assert.True(server.RoleCommand("exp Alice 600"));
         TickUntil(() => DialogMgr.currentDialog is LevelUpDialog level && level.medalName.text == "Corporal");
         Assert.Equal(3, UserManager.GetRank());
+
+        // medals won in a row are each announced in turn
+        Assert.True(server.RoleCommand("medal Alice 2"));
+        Assert.True(server.RoleCommand("medal Alice 1"));
+        foreach (string medal in new[] { "Survivor", "Sharpshooter" })
+        {
+            DialogMgr.Hide(DialogMgr.currentDialog);
+            TickUntil(() => DialogMgr.currentDialog is GetMedalDialog shown && shown.medalName.text == medal);
+        }
     }
 }
