@@ -120,6 +120,7 @@ public class RankTests : StandInTests
         var archive = Find<ArchiveDetail>();
         TickUntil(() => archive.levelLabel2.text == "LV.2");
         Assert.Equal("Private", archive.levelLabel.text);
+        Assert.Equal("350", archive.expLabel.text);
         Assert.Equal(new[] { "1", "0", "2" }, new[] { archive.goldenLabel.text, archive.silverLabel.text, archive.copperLabel.text });
 
         Click(Tab("Medal"));
