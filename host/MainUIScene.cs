@@ -149,10 +149,11 @@ public static partial class MainUIScene
         header.userInfo = card;
         Part(header, "rollingLabel", typeof(UILabel), typeof(RollingLabel));
 
-        // the beginner guide over the screens; it hides itself when the role has finished it
+        // the beginner guide over the screens, with no steps of its own; it hides itself when the
+        // role has finished it
         var guide = Child(camera, "GreenHandWizzard", true);
         guide.AddComponent<UIPanel>();
-        guide.AddComponent<GreenHandWizzard>();
+        guide.AddComponent<GreenHandWizzard>().wizzards = new WizzardInfo[0];
 
         var navigationBar = Child(camera, "WindowNavigation", true);
         Add(navigationBar, "NavigationMgr");
