@@ -1,5 +1,7 @@
 using System;
+using System.Net.Sockets;
 using System.Threading;
+using com.syvanex.login;
 using GameServer;
 using UnityEngine;
 using Xunit;
@@ -40,7 +42,7 @@ public class LoginTests : StandInTests
 	}
 
 	[Fact]
-	public void ANewAccountCreatesItsRoleEntersMainUIAndSurvivesADrop()
+	public void ANewAccountCreatesItsRoleEntersMainUIAndSurvivesADropButNotALoginElsewhere()
 	{
 		EnterLoginScene();
 		TypeAndLogin("alice", "secret");
@@ -70,6 +72,17 @@ public class LoginTests : StandInTests
 		TickUntil(() => back);
 		Assert.True(GsServer.Instance.IsConnected);
 		TickUntil(() => ModalMgr.currentDialog == null);
+
+		// a login of the account elsewhere takes the session over; the game's rejoin is refused and
+		// the other stays in the game
+		int refused = 0;
+		GsServer.Instance.LoginFailed += (type, code) => refused = code;
+		var other = new Peer(new TcpClient("127.0.0.1", server.TcpPort));
+		peers.Add(other);
+		other.Send(new CsLogin("secret", "alice$cyyd", 0));
+		other.Expect<ScLoginRet>(r => r.retcode == 0);
+		TickUntil(() => refused == ScLoginRet.JOIN_FORCE);
+		other.Expect<com.syvanex.common.KeepAlive>();
 	}
 
 	[Fact]

@@ -115,8 +115,13 @@ namespace GameServer
                 Send(new ScLoginRet(ScLoginRet.JOIN_FULL, 0, new Octets()));
                 return;
             }
+            if (!server.TakeOver(found, this, rejoin != 0))
+            {
+                server.Log("login " + name + ": rejoin refused, the account is in the game on another link");
+                Send(new ScLoginRet(ScLoginRet.JOIN_FORCE, 0, new Octets()));
+                return;
+            }
             account = found;
-            server.TakeOver(account, this);
             if (account.role == null)
             {
                 server.Log("login " + name + (created ? ": new account" : "") + ": no role");

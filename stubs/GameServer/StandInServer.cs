@@ -195,11 +195,16 @@ namespace GameServer
             return inGame < settings.Capacity;
         }
 
-        /// <summary>A second login of an account ends the session it had.</summary>
-        internal void TakeOver(Account account, Session session)
+        /// <summary>
+        /// A second login of an account ends the session it had; false, ending none, for a rejoin while
+        /// another session has the account in the game (it took this one's over).
+        /// </summary>
+        internal bool TakeOver(Account account, Session session, bool rejoin)
         {
-            foreach (var s in Snapshot())
-                if (s != session && s.account == account) s.Close();
+            var others = Snapshot().Where(s => s != session && s.account == account).ToList();
+            if (rejoin && others.Any(s => s.InGame)) return false;
+            foreach (var s in others) s.Close();
+            return true;
         }
 
         /// <summary>ScCreateRole's result for this request; 0 creates the role.</summary>
