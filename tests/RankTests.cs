@@ -120,6 +120,7 @@ public class RankTests : StandInTests
         var archive = Find<ArchiveDetail>();
         TickUntil(() => archive.levelLabel2.text == "LV.2");
         Assert.Equal("Private", archive.levelLabel.text);
+        Assert.Equal("350", archive.expLabel.text);
         Assert.Equal(new[] { "1", "0", "2" }, new[] { archive.goldenLabel.text, archive.silverLabel.text, archive.copperLabel.text });
 
         Click(Tab("Medal"));
@@ -144,5 +145,14 @@ public class RankTests : StandInTests
         Assert.True(server.RoleCommand("exp Alice 600"));
         TickUntil(() => DialogMgr.currentDialog is LevelUpDialog level && level.medalName.text == "Corporal");
         Assert.Equal(3, UserManager.GetRank());
+
+        // medals won in a row are each announced in turn
+        Assert.True(server.RoleCommand("medal Alice 2"));
+        Assert.True(server.RoleCommand("medal Alice 1"));
+        foreach (string medal in new[] { "Survivor", "Sharpshooter" })
+        {
+            DialogMgr.Hide(DialogMgr.currentDialog);
+            TickUntil(() => DialogMgr.currentDialog is GetMedalDialog shown && shown.medalName.text == medal);
+        }
     }
 }

@@ -2,6 +2,7 @@
 // and the game server it logs in to, with accounts and roles kept in memory from what clients send.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -194,11 +195,16 @@ namespace GameServer
             return inGame < settings.Capacity;
         }
 
-        /// <summary>A second login of an account ends the session it had.</summary>
-        internal void TakeOver(Account account, Session session)
+        /// <summary>
+        /// A second login of an account ends the session it had; false, ending none, for a rejoin while
+        /// another session has the account in the game (it took this one's over).
+        /// </summary>
+        internal bool TakeOver(Account account, Session session, bool rejoin)
         {
-            foreach (var s in Snapshot())
-                if (s != session && s.account == account) s.Close();
+            var others = Snapshot().Where(s => s != session && s.account == account).ToList();
+            if (rejoin && others.Any(s => s.InGame)) return false;
+            foreach (var s in others) s.Close();
+            return true;
         }
 
         /// <summary>ScCreateRole's result for this request; 0 creates the role.</summary>
@@ -227,13 +233,15 @@ namespace GameServer
                     iconid = req.iconid,
                 };
                 account.role = new Role { id = ++lastRoleId, pro = pro, money = settings.StartMoney };
-                // a new role holds the game's initial weapon in its first loadout
-                com.syvanex.data.Item starter = catalog.Item(Consts.InitialWeapon);
-                if (starter != null)
-                {
-                    account.role.Add(starter, 1);
-                    account.role.loadouts[0].equipmap[starter.equipPos] = starter.id;
-                }
+                // a new role holds the game's initial weapon and the first pistol of the client's items in its
+                // first loadout, the main gun and the pistol that the client's loadout screens take as there
+                var pistol = catalog.Rows<com.syvanex.data.Item>(typeof(com.syvanex.data.ItemMgr)).FirstOrDefault(r => r.equipPos == com.syvanex.equip.Equip.POS_MINOR_WEAPON);
+                foreach (com.syvanex.data.Item starter in new[] { catalog.Item(Consts.InitialWeapon), pistol })
+                    if (starter != null)
+                    {
+                        account.role.Add(starter, 1);
+                        account.role.loadouts[0].equipmap[starter.equipPos] = starter.id;
+                    }
                 return 0;
             }
         }
