@@ -8,7 +8,7 @@ using static Scenes;
 /// <summary>
 /// A battle level's scene, built from the level's data (assets/level/NAME.txt, one object a line,
 /// its kind, then its values): Level with its AssetLoader, which holds the battle UI's bundle
-/// (GameUI) and the team mates' mark while the scene lasts; the server the map carries; the spawn points of each side under
+/// (GameUI) and the marks (team mate, bomb carrier, mother zombie) while the scene lasts; the server the map carries; the spawn points of each side under
 /// SpawnPoints/police and SpawnPoints/terrist; the islands robots patrol between; the world's
 /// solid boxes; the bomb sites (ABlastArea); the touch input (TouchManager); and the spectator camera "Seeker". Warriors and weapons come from their prefabs,
 /// loaded by name when the game spawns them. A shooting range adds its hero's spawn point, the
@@ -29,6 +29,8 @@ public static partial class BattleLevel
         var loader = go.AddComponent<AssetLoader>();
         loader.ManageResource("GameUI");
         loader.ManageResource(ACache.FriendMark);
+        loader.ManageResource(ACache.C4Mark);
+        loader.ManageResource(ACache.MatrixMark);
         go.AddComponent<Level>();
 
         new GameObject("TouchManager").AddComponent<TouchManager>();
