@@ -1382,13 +1382,16 @@ public static class ClientManager
     }
 
     /// <summary>
-    /// A human was infected and turns zombie; the infection's countdown notice is over.
+    /// A human was infected and turns zombie (a hunter no longer); the infection's countdown notice is over.
     /// </summary>
     public static void Response(ScBioInfected infected)
     {
         PlayerData data = DataPool.GetPlayerData(infected.roleid);
         if (data != null)
+        {
             data.side = 2;
+            data.IsHunter = false;
+        }
         if (BattleEvent.NoticeBio != null)
             BattleEvent.NoticeBio(-1, 0);
         if (BattleEvent.ZombieChange != null)

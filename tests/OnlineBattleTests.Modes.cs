@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
@@ -133,6 +134,33 @@ public partial class OnlineBattleTests
             ClientManager.GetUser().Shoot(Vector3.zero, Vector3.forward, new List<TargetHit> { new TargetHit(human, 1f, 2, new Vec3(), new Vec3()) });
         Assert.Equal(humans.Last(), links[bob.RoleId].Expect<ScBioInfected>(i => i.roleid == humans.Last()).roleid);
         Assert.Equal(RoomInfo.SIDE_TERRIST, links[bob.RoleId].Expect<ScRoundEnd>().winside);
+    }
+
+    [Fact]
+    public void AClawedHunterCountsWithTheZombiesOnTheTerminatorBoard()
+    {
+        // Alice's terminator room with Bob and Carol: the mother zombie claws one human, the last is the hunter
+        Peer bob = Peer("bob"), carol = Peer("carol");
+        Dictionary<int, Peer> links = StartFight(() => Mode(RoomInfo.MODE_TERMINATOR, RoomInfo.SIDE_POLISE), bob, carol);
+        lock (server.lobby.sync)
+            server.fights.Values.Single().infectTime = 0;
+        int mother = links[bob.RoleId].Expect<ScBioBoss>().roleid;
+        var humans = new[] { me, bob.RoleId, carol.RoleId }.Where(id => id != mother).ToList();
+        TickUntil(() => DataPool.IsZombie(mother) && (mother != me || ClientManager.GetUser() != null && ClientManager.GetUser().isZombie));
+        Action<int> claw = human =>
+        {
+            if (mother == me)
+                ClientManager.GetUser().Shoot(Vector3.zero, Vector3.forward, new List<TargetHit> { new TargetHit(human, 1f, 2, new Vec3(), new Vec3()) });
+            else
+                Hit(links[mother], mother, human);
+        };
+        claw(humans[0]);
+        var board = UnityEngine.Object.FindObjectOfType<TerminatorScoreBoard>();
+        TickUntil(() => DataPool.BioHeros.Contains(humans[1]) && board.hunterCount.text == "1" && board.ghostCount.text == "2");
+
+        // clawed, the hunter is a zombie on the board
+        claw(humans[1]);
+        TickUntil(() => DataPool.IsZombie(humans[1]) && board.hunterCount.text == "0" && board.ghostCount.text == "3");
     }
 
     [Fact]
