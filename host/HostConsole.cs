@@ -7,8 +7,8 @@ using UnityEngine;
 
 /// <summary>
 /// The console as the screen: every visible label is printed when it comes into sight and when its
-/// text changes (a message of the notice board as "notice"), every visible texture by the name of
-/// the image it now shows and every visible bar whose fill changed (in percent); so is the window,
+/// text changes (a message of the notice board as "notice"), every visible texture or sprite by the
+/// name of the image it now shows and every visible bar whose fill changed (in percent); so is the window,
 /// dialog, modal and form in front when it changes (and a line when the config tables have loaded),
 /// and lines typed on the input act on the scene:
 ///   click NAME        taps the visible object NAME, or the button showing the text or image NAME
@@ -23,7 +23,7 @@ using UnityEngine;
 public class HostConsole : MonoBehaviour
 {
     readonly Dictionary<UILabel, string> shown = new Dictionary<UILabel, string>();
-    readonly Dictionary<UITexture, Texture> shownImages = new Dictionary<UITexture, Texture>();
+    readonly Dictionary<UIWidget, string> shownImages = new Dictionary<UIWidget, string>();
     readonly Dictionary<UISlider, int> filled = new Dictionary<UISlider, int>();
     CsRoleMgr roles;
     Component window, dialog, modal, form;
@@ -100,7 +100,7 @@ public class HostConsole : MonoBehaviour
     }
 
     // what the object shows: its slider's value, its button's state, or else where it is on its
-    // parent (in the UI's units) and its size
+    // parent (in the UI's units, or the world's for an object of the world) and its size
     static void Look(GameObject go)
     {
         var slider = go.GetComponent<UISlider>();
@@ -108,7 +108,7 @@ public class HostConsole : MonoBehaviour
         Vector3 at = go.transform.localPosition;
         string text = slider != null ? string.Format(CultureInfo.InvariantCulture, "value {0:0.##}", slider.sliderValue)
             : button != null ? (button.isPressed ? "pressed" : "not pressed")
-            : string.Format(CultureInfo.InvariantCulture, "at ({0:0.#}, {1:0.#}), scale {2:0.##}", at.x, at.y, go.transform.localScale.x);
+            : string.Format(CultureInfo.InvariantCulture, "at ({0:0.#}, {1:0.#}, {2:0.#}), scale {3:0.##}", at.x, at.y, at.z, go.transform.localScale.x);
         Debug.Log("[screen] " + go.name + ": " + text);
     }
 
@@ -160,13 +160,15 @@ public class HostConsole : MonoBehaviour
             string name = NGUITools.FindInParents<HUDMessage>(label.gameObject) != null ? "notice" : label.name;
             Debug.Log("[screen] " + name + ": " + label.text);
         }
-        foreach (var texture in FindObjectsOfType<UITexture>())
+        foreach (var widget in FindObjectsOfType<UIWidget>())
         {
-            Texture image;
-            if (texture.mainTexture == null || (shownImages.TryGetValue(texture, out image) && image == texture.mainTexture))
+            var texture = widget as UITexture;
+            var sprite = widget as UISprite;
+            string image = texture != null && texture.mainTexture != null ? texture.mainTexture.name : sprite != null ? sprite.spriteName : null, was;
+            if (string.IsNullOrEmpty(image) || (shownImages.TryGetValue(widget, out was) && was == image))
                 continue;
-            shownImages[texture] = texture.mainTexture;
-            Debug.Log("[screen] " + texture.name + ": " + texture.mainTexture.name);
+            shownImages[widget] = image;
+            Debug.Log("[screen] " + widget.name + ": " + image);
         }
         foreach (var bar in FindObjectsOfType<UISlider>())
         {
