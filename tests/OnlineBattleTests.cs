@@ -112,6 +112,18 @@ public partial class OnlineBattleTests : StandInTests
         Assert.Equal(1, DataPool.GetPlayerData(bob.RoleId).deathtimes);
     }
 
+    /// <summary>Alice's room fight with Bob to one kill, which her two head shots on him make; his room link.</summary>
+    Peer WinFight(Peer bob)
+    {
+        Peer link = StartFight(bob);
+        lock (server.lobby.sync)
+            server.fights.Values.Single().killsToWin = 1;
+        HeadShot(bob.RoleId);
+        TickUntil(() => DataPool.GetPlayerData(bob.RoleId).hp == 20f);
+        HeadShot(bob.RoleId);
+        return link;
+    }
+
     /// <summary>
     /// The round won by Alice's kill ends the fight: each gets his result by the stand-in's rule
     /// (Alice's win, Bob's loss and his death's wear) credited to his role, and the room is gone.
@@ -120,12 +132,7 @@ public partial class OnlineBattleTests : StandInTests
     public void TheRoundEndsAtItsKillsAndTheGameGoesBackToTheMainUIWithTheResultCreditedToTheRole()
     {
         Peer bob = Peer("bob");
-        Peer link = StartFight(bob);
-        lock (server.lobby.sync)
-            server.fights.Values.Single().killsToWin = 1;
-        HeadShot(bob.RoleId);
-        TickUntil(() => DataPool.GetPlayerData(bob.RoleId).hp == 20f);
-        HeadShot(bob.RoleId);
+        Peer link = WinFight(bob);
         Assert.Equal(RoomInfo.SIDE_POLISE, link.Expect<ScRoundEnd>().winside);
         link.Expect<ScFightEnd>();
         ScSelfFightDetail lost = bob.Expect<ScSelfFightDetail>();
@@ -144,6 +151,24 @@ public partial class OnlineBattleTests : StandInTests
             && DepotManager.GetDynamic(Consts.InitialWeapon).duration == 990);
         lock (server.lobby.sync)
             Assert.Empty(server.lobby.rooms);
+    }
+
+    /// <summary>
+    /// The reward dialog's double reward, for Price row 4's gems, credits the fight's experience and
+    /// gold once more, and the dialog shows them doubled.
+    /// </summary>
+    [Fact]
+    public void TheRewardDialogsDoubleRewardCreditsTheFightsRewardOnceMore()
+    {
+        WinFight(Peer("bob"));
+        TickUntil(() => DialogMgr.currentDialog is RewardDialog && CurrentRoom.selfFightDetail != null && UserManager.userInfo.pro.exp > 0, 30000);
+        ScSelfFightDetail won = CurrentRoom.selfFightDetail;
+        var dialog = (RewardDialog)DialogMgr.currentDialog;
+        server.SetGems(10);
+        TickUntil(() => UserManager.userInfo.gold == 10);
+        UICamera.Click(dialog.rewardPanel.dbleReward.gameObject);
+        TickUntil(() => UserManager.userInfo.money == server.settings.StartMoney + 2 * won.money && UserManager.userInfo.pro.exp == 2 * won.exp && UserManager.userInfo.gold == 0
+            && dialog.rewardPanel.gold.text == 2 * won.money + "[80ff80]+0[-]");
     }
 
     [Fact]

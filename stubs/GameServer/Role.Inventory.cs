@@ -51,6 +51,12 @@ namespace GameServer
         /// <summary>The loadout taken into battle.</summary>
         public int activeLoadout;
 
+        /// <summary>The items the role fought with in its last fight (CsRepareLastEquips repairs them).</summary>
+        public List<int> lastFightItems = new List<int>();
+
+        /// <summary>Its last fight's result, until its reward is doubled (CsDoubleReward), once.</summary>
+        public com.syvanex.fight.ScSelfFightDetail lastFight;
+
         public bool CanPay(Cost cost)
         {
             return gold >= cost.gem && diamond >= cost.honor && money >= cost.gold;

@@ -25,7 +25,8 @@ namespace GameServer
         ///   to his ranked points, a team match to the team chart's week points.
         /// He is credited and told his result, then the fight's (result), then synced: experience as
         /// the console's "exp" gives it, after the fight's result, which the client keeps for its
-        /// lobby (where a level reached shows).
+        /// lobby (where a level reached shows). The role keeps the result and the items he fought
+        /// with for the reward dialog's double reward and repair (Session.Inventory).
         /// </summary>
         void Credit(Fighter m, bool won, ScFightResult result)
         {
@@ -36,6 +37,7 @@ namespace GameServer
             int vipexp = exp * bonuses.Sum(b => b[0]) / 100, vipmoney = money * bonuses.Sum(b => b[1]) / 100, wear = 10 * (1 + m.record.deads);
             LinkedList<PackageItem> worn;
             Dictionary<int, int> loss, costs;
+            ScSelfFightDetail detail;
             lock (role)
             {
                 role.Earn(new Cost(0, 0, money + vipmoney));
@@ -58,8 +60,10 @@ namespace GameServer
                     stat.rankpoint += points;
                 if (room.rankType == eRankType.Match)
                     role.weekpoint += points;
+                role.lastFightItems = m.equips.Values.ToList();
+                role.lastFight = detail = new ScSelfFightDetail(exp, 0, vipexp, money, vipmoney, 0, 0, loss, costs.Values.Sum(), m.record.score);
             }
-            server.Forward(m.roleid, new ScSelfFightDetail(exp, 0, vipexp, money, vipmoney, 0, 0, loss, costs.Values.Sum(), m.record.score));
+            server.Forward(m.roleid, detail);
             server.Forward(m.roleid, result);
             server.GiveExp(role, exp + vipexp);
             Session session = server.Online(role.id);

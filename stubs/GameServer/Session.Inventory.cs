@@ -2,6 +2,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using com.syvanex.equip;
+using com.syvanex.fight;
 using com.syvanex.item;
 using com.syvanex.shop;
 using com.syvanex.user;
@@ -11,13 +12,17 @@ namespace GameServer
 {
     /// <summary>
     /// Answers the shop and equipment requests from the role's inventory (Role.Inventory) and the
-    /// client's own tables (Catalog): buying, equipping, new loadouts, repairs, and the parts sold or
-    /// fused into their gun. Every change reaches the client as the syncs it handles: ScAcountSync
-    /// for the purses, ScPackageSync / ScPackageRemove for the package, the equip replies for the
-    /// loadouts. A refusal is the reply's own error code, or ErrorType where the reply has none.
+    /// client's own tables (Catalog): buying, equipping, new loadouts, repairs, the parts sold or
+    /// fused into their gun, and the reward dialog's repair and double reward of the last fight.
+    /// Every change reaches the client as the syncs it handles: ScAcountSync for the purses,
+    /// ScPackageSync / ScPackageRemove for the package, the equip replies for the loadouts. A
+    /// refusal is the reply's own error code, or ErrorType where the reply has none.
     /// </summary>
     public partial class Session
     {
+        /// <summary>The client's Price row of doubling a fight's reward (BattleRewardPanel.onDbleReward).</summary>
+        const int DoubleRewardPrice = 4;
+
         Catalog Catalog => server.catalog;
 
         /// <summary>Handles the request when it is one of the inventory's; false for any other.</summary>
@@ -32,6 +37,8 @@ namespace GameServer
                 case CsRepairEquipGroup repair: RepairLoadout(role, repair.id); return true;
                 case CsSellParts sell: SellParts(role, sell.partsid, sell.number); return true;
                 case CsPartsHecheng fuse: Fuse(role, fuse.partsid); return true;
+                case CsRepareLastEquips _: RepairLastFight(role); return true;
+                case CsDoubleReward _: DoubleReward(role); return true;
             }
             return false;
         }
@@ -174,6 +181,21 @@ namespace GameServer
             Send(new ScRepairItemRet(itemId, 0, cost));
         }
 
+        /// <summary>
+        /// The owned items of these ids repaired for the sum of their costs; short of it, the client
+        /// gets the refusal for that cost and null comes back, else the package's entries repaired.
+        /// </summary>
+        LinkedList<PackageItem> Repair(Role role, IEnumerable<int> itemIds, System.Func<int, xio.Protocol> refusal, out int cost)
+        {
+            var items = itemIds.Distinct().Where(role.package.ContainsKey).ToList();
+            cost = items.Sum(itemId => RepairCost(Catalog, role, itemId));
+            if (!Spend(role, new Cost(0, 0, cost), refusal(cost)))
+                return null;
+            foreach (int itemId in items)
+                Repair(role, itemId);
+            return new LinkedList<PackageItem>(items.Select(itemId => role.package[itemId]));
+        }
+
         /// <summary>Every worn item of a loadout, for the sum of their costs.</summary>
         void RepairLoadout(Role role, int tab)
         {
@@ -182,19 +204,49 @@ namespace GameServer
                 Send(new ScRepairEquipGroupRet(tab, 1, 0));
                 return;
             }
-            var items = new List<int>();
-            int cost = 0;
-            foreach (int itemId in role.loadouts[tab].equipmap.Values)
-            {
-                if (!role.package.ContainsKey(itemId)) continue;
-                items.Add(itemId);
-                cost += RepairCost(Catalog, role, itemId);
-            }
-            if (!Spend(role, new Cost(0, 0, cost), new ScRepairEquipGroupRet(tab, 1, cost)))
+            int cost;
+            if (Repair(role, role.loadouts[tab].equipmap.Values, c => new ScRepairEquipGroupRet(tab, 1, c), out cost) != null)
+                Send(new ScRepairEquipGroupRet(tab, 0, cost));
+        }
+
+        /// <summary>
+        /// The items the role fought with in its last fight (the reward dialog's repair), for the sum
+        /// of their costs; the client's package gets them synced, as its handler of the reply does
+        /// not mend them.
+        /// </summary>
+        void RepairLastFight(Role role)
+        {
+            int cost;
+            LinkedList<PackageItem> repaired = Repair(role, role.lastFightItems, c => new ScRepareLastEquipsRet(1), out cost);
+            if (repaired == null)
                 return;
-            foreach (int itemId in items)
-                Repair(role, itemId);
-            Send(new ScRepairEquipGroupRet(tab, 0, cost));
+            Send(new ScPackageSync(ScPackageSync.SYNC_MODIFY, repaired));
+            Send(new ScRepareLastEquipsRet(0));
+        }
+
+        /// <summary>
+        /// The last fight's reward doubled for the price of the client's Price row 4, once a fight:
+        /// its experience and gold without their VIP bonus come once more, as the reward dialog shows
+        /// them doubled (BattleRewardPanel.onDoubleRewardResult); short of the price, or with no
+        /// fight left to double, the client gets ScDoubleRewardRet's failure.
+        /// </summary>
+        void DoubleReward(Role role)
+        {
+            ScSelfFightDetail fight = role.lastFight;
+            com.syvanex.data.Price price = Catalog.Price(DoubleRewardPrice);
+            if (fight == null || price == null)
+            {
+                Send(new ScDoubleRewardRet(1, 0, 0));
+                return;
+            }
+            if (!Spend(role, Cost.Of(price, 1), new ScDoubleRewardRet(1, 0, 0)))
+                return;
+            role.lastFight = null;
+            role.Earn(new Cost(0, 0, fight.money));
+            SendPurses(role);
+            server.GiveExp(role, fight.exp);
+            Send(new ScDoubleRewardRet(0, fight.exp, fight.money));
+            server.Log("double reward for " + role.pro.name + ": " + fight.exp + " exp, " + fight.money + " gold");
         }
 
         /// <summary>
