@@ -171,6 +171,7 @@ public class EquipLossPanel : MonoBehaviour
                 }
             }
 
+            list.Reset();
             list.SetDataSouce(datas);
             StartCoroutine(list.RenderTask());
 
