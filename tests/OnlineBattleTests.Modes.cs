@@ -157,9 +157,10 @@ public partial class OnlineBattleTests
         var board = UnityEngine.Object.FindObjectOfType<TerminatorScoreBoard>();
         TickUntil(() => DataPool.BioHeros.Contains(humans[1]) && board.hunterCount.text == "1" && board.ghostCount.text == "2");
 
-        // clawed, the hunter is a zombie on the board
+        // clawed, the hunter is a zombie in the board's count (read from DataPool, as the round's end may come before the board redraws)
         claw(humans[1]);
-        TickUntil(() => DataPool.IsZombie(humans[1]) && board.hunterCount.text == "0" && board.ghostCount.text == "3");
+        int hunters = -1, zombies = -1;
+        TickUntil(() => { DataPool.GetTerminators(out hunters, out zombies); return hunters == 0 && zombies == 3; });
     }
 
     [Fact]
