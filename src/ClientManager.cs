@@ -104,7 +104,8 @@ public static class ClientManager
     }
 
     /// <summary>
-    /// Takes the role's warrior out of the scene.
+    /// Takes the role's warrior out of the scene at once: a new warrior made next for the role
+    /// wakes its own TouchRotator and GamePadInput, which the old one's later OnDestroy would clear.
     /// </summary>
     public static void Remove(int roleid)
     {
@@ -113,7 +114,7 @@ public static class ClientManager
         if (warrior == user)
             user = null;
         if (warrior != null)
-            Spawner.Destroy(warrior.gameObject, false);
+            Spawner.Destroy(warrior.gameObject, false, true);
     }
 
     private static void OnIndicatorChanged()

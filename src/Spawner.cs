@@ -78,9 +78,10 @@ public static class Spawner
     }
 
     /// <summary>
-    /// Parks the clone, or with recycle false destroys it for good.
+    /// Parks the clone, or with recycle false destroys it for good: at the frame's end, or with now
+    /// at once (its OnDestroy runs before the caller goes on).
     /// </summary>
-    public static void Destroy(GameObject go, bool recycle = true)
+    public static void Destroy(GameObject go, bool recycle = true, bool now = false)
     {
         if (recycle)
         {
@@ -88,6 +89,9 @@ public static class Spawner
             return;
         }
         prototypes.Remove(go);
-        Object.Destroy(go);
+        if (now)
+            Object.DestroyImmediate(go);
+        else
+            Object.Destroy(go);
     }
 }
