@@ -9,7 +9,7 @@ using UnityEngine;
 ///   aim                                     L1: the sight on or off
 ///   jump                                    A
 ///   reload                                  X: fills the clip
-///   throw                                   taps the battle UI's grenade button
+///   throw                                   a finger's tap on the grenade button, which the game reads (VirtualPanel)
 ///   bomb [FRAMES]                           holds the pad's right key (330 frames, 11 s): plants or defuses the bomb
 ///   where                                   prints where each fighter in sight is, and his health
 /// </summary>
@@ -52,8 +52,9 @@ public static class BattleKeys
                 InputState.Press(KeyCode.JoystickButton15, counted ? frames : 330);
                 return true;
             case "throw":
-                var grenade = GameObject.Find("GameUI(Clone)/Camera/Operations/Grenade");
-                return grenade != null && UICamera.Click(grenade);
+                InputState.BeginTouch(0, LLayout.GrenadeRect.center);
+                InputState.EndTouch(0);
+                return true;
             case "where":
                 foreach (Warrior warrior in ClientManager.AllPlayers)
                 {

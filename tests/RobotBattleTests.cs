@@ -41,6 +41,11 @@ public partial class RobotBattleTests : StandInTests
     static void EnterLevel()
     {
         LogIn("alice");
+        StartLevel();
+    }
+
+    static void StartLevel()
+    {
         RobotLevelData.SelectLevel(1);
         Open("BotRoomWindow");
         Click(GameObject.Find("MainUI/BotRoomWindow/start"));
@@ -90,6 +95,42 @@ public partial class RobotBattleTests : StandInTests
         Assert.InRange(Time.time - reborn, 5f, 5.2f);
         Shoot(robot, 2);
         Assert.True(DataPool.GetPlayerData(robot).hp < full);
+    }
+
+    /// <summary>
+    /// A frag grenade bought and put in the loadout is thrown by the console's key, a tap on the
+    /// grenade button: the hero takes it in hand and throws it, the button goes, and when it goes
+    /// off the robot within its blast is hurt.
+    /// </summary>
+    [Fact]
+    public void AThrownGrenadeGoesOffAndHurtsTheRobotInItsBlast()
+    {
+        const int FragGrenade = 105001;
+        LogIn("alice");
+        DepotManager.SendBuy(3006);
+        TickUntil(() => DepotManager.Contains(FragGrenade));
+        DepotManager.SetActiveEquip(-1, 41, FragGrenade);
+        TickUntil(() => EquipManager.GetEquip(0).equipmap.ContainsKey(41));
+        StartLevel();
+        Warrior hero = ClientManager.GetUser(), robot = ClientManager.AllPlayers.First(w => w.side == 2);
+        TickUntil(() => !VirtualServer.Get(robot.roleid).invincible);
+        // out of the others' fire until the blast
+        VirtualServer.Get(Hero).invincible = VirtualServer.Get(robot.roleid).invincible = true;
+        float hp = DataPool.GetPlayerData(robot.roleid).hp;
+
+        BattleKeys.Execute(new[] { "throw" });
+        AGrenade grenade = null;
+        TickUntil(() => (grenade = Find<AGrenade>()) != null && grenade.transform.parent == null);
+        Assert.False(Operations.Instance.IsVisible("Grenade"));
+        // it goes off where it left the hand (the stand-in moves no rigidbody) and hurts a frame later
+        TickUntil(() =>
+        {
+            robot.transform.position = hero.transform.position + hero.transform.forward;
+            return grenade.cachedTrans == null;
+        });
+        VirtualServer.Get(robot.roleid).invincible = false;
+        Ticks(2);
+        Assert.True(DataPool.GetPlayerData(robot.roleid).hp < hp);
     }
 
     [Fact]

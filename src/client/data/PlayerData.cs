@@ -212,11 +212,12 @@ namespace client.data
         }
 
         /// <summary>
-        /// Bullet item in the ammo slot that belongs to the weapon slot (21 for main, 22 for minor).
+        /// Bullet item in the ammo slot that belongs to the weapon slot (21 for main, 22 for minor);
+        /// a grenade is its own.
         /// </summary>
         public int AmmoID
         {
-            get { return GetEquipID(weaponpos == 12 ? 22 : 21); }
+            get { return Judger.IsGrenade(weaponid) ? weaponid : GetEquipID(weaponpos == 12 ? 22 : 21); }
         }
 
         public bool IsAmmoEmpty
