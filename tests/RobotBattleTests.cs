@@ -133,6 +133,33 @@ public partial class RobotBattleTests : StandInTests
         Assert.True(DataPool.GetPlayerData(robot.roleid).hp < hp);
     }
 
+    /// <summary>
+    /// With the Scout Rifle in hand, the pad's aim key (the console's aim) opens its scope: the
+    /// view comes four times as near and the crosshair's bars go; again, it shuts.
+    /// </summary>
+    [Fact]
+    public void AimOpensTheScoutRiflesScope()
+    {
+        const int ScoutRifle = 101001;
+        LogIn("alice");
+        DepotManager.SendBuy(3001);
+        TickUntil(() => DepotManager.Contains(ScoutRifle));
+        DepotManager.SetActiveEquip(-1, 11, ScoutRifle);
+        TickUntil(() => EquipManager.GetEquip(0).equipmap[11] == ScoutRifle);
+        BattleKeys.Plug();
+        StartLevel();
+        Warrior hero = ClientManager.GetUser();
+        TickUntil(() => hero.weapon != null && hero.weapon.IsIdle());
+
+        BattleKeys.Execute(new[] { "aim" });
+        TickUntil(() => hero.weapon.Prepared);
+        Assert.Equal(4f, hero.weapon.Zoom);
+        Assert.Null(GameObject.Find("CrosshairPanel/Panel/Left"));
+        Ticks(1);
+        BattleKeys.Execute(new[] { "aim" });
+        TickUntil(() => !hero.weapon.Prepared && GameObject.Find("CrosshairPanel/Panel/Left") != null);
+    }
+
     [Fact]
     public void TheRoundsLastKillSendsTheResultAndTheMainUIShowsTheReward()
     {
