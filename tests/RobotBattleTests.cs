@@ -98,6 +98,25 @@ public partial class RobotBattleTests : StandInTests
     }
 
     /// <summary>
+    /// The hero killed comes back as a new warrior, whose camera's rotator is the one the pad and
+    /// the touches turn: the old warrior, gone at once, clears it no more.
+    /// </summary>
+    [Fact]
+    public void TheHeroBackFromDeathHasHisOwnRotator()
+    {
+        EnterLevel();
+        Warrior hero = ClientManager.GetUser(), robot = ClientManager.AllPlayers.First(w => w.side == 2);
+        TickUntil(() => !VirtualServer.Get(Hero).invincible);
+        while (DataPool.IsAlive(Hero))
+            Commander.Shoot(robot.roleid, Vector3.zero, Vector3.forward, new List<TargetHit> { new TargetHit(Hero, 10f, 1, new Vec3(), new Vec3()) });
+
+        TickUntil(() => ClientManager.GetUser() != null && ClientManager.GetUser() != hero, 30000);
+        Ticks(2);
+        Assert.NotNull(TouchRotator.Instance);
+        Assert.Same(ClientManager.GetUser(), NGUITools.FindInParents<Warrior>(TouchRotator.Instance.gameObject));
+    }
+
+    /// <summary>
     /// A frag grenade bought and put in the loadout is thrown by the console's key, a tap on the
     /// grenade button: the hero takes it in hand and throws it, the button goes, and when it goes
     /// off the robot within its blast is hurt.
