@@ -52,6 +52,18 @@ public partial class RobotBattleTests : StandInTests
         TickUntil(() => ClientManager.AllPlayers.Length == 4, 30000);
     }
 
+    /// <summary>
+    /// Logged in as a new role, the item of this shop row bought and put in the loadout's slot.
+    /// </summary>
+    static void LogInWith(int shopId, int item, int position)
+    {
+        LogIn("alice");
+        DepotManager.SendBuy(shopId);
+        TickUntil(() => DepotManager.Contains(item));
+        DepotManager.SetActiveEquip(-1, position, item);
+        TickUntil(() => EquipManager.GetEquip(0).equipmap.TryGetValue(position, out int held) && held == item);
+    }
+
     /// <summary>The hero's shot hitting the role in this part.</summary>
     static void Shoot(int target, int part)
     {
@@ -124,12 +136,7 @@ public partial class RobotBattleTests : StandInTests
     [Fact]
     public void AThrownGrenadeGoesOffAndHurtsTheRobotInItsBlast()
     {
-        const int FragGrenade = 105001;
-        LogIn("alice");
-        DepotManager.SendBuy(3006);
-        TickUntil(() => DepotManager.Contains(FragGrenade));
-        DepotManager.SetActiveEquip(-1, 41, FragGrenade);
-        TickUntil(() => EquipManager.GetEquip(0).equipmap.ContainsKey(41));
+        LogInWith(3006, 105001, 41);
         StartLevel();
         Warrior hero = ClientManager.GetUser(), robot = ClientManager.AllPlayers.First(w => w.side == 2);
         TickUntil(() => !VirtualServer.Get(robot.roleid).invincible);
@@ -159,12 +166,7 @@ public partial class RobotBattleTests : StandInTests
     [Fact]
     public void AimOpensTheScoutRiflesScope()
     {
-        const int ScoutRifle = 101001;
-        LogIn("alice");
-        DepotManager.SendBuy(3001);
-        TickUntil(() => DepotManager.Contains(ScoutRifle));
-        DepotManager.SetActiveEquip(-1, 11, ScoutRifle);
-        TickUntil(() => EquipManager.GetEquip(0).equipmap[11] == ScoutRifle);
+        LogInWith(3001, 101001, 11);
         BattleKeys.Plug();
         StartLevel();
         Warrior hero = ClientManager.GetUser();
