@@ -41,10 +41,27 @@ public partial class RobotBattleTests : StandInTests
     static void EnterLevel()
     {
         LogIn("alice");
+        StartLevel();
+    }
+
+    static void StartLevel()
+    {
         RobotLevelData.SelectLevel(1);
         Open("BotRoomWindow");
         Click(GameObject.Find("MainUI/BotRoomWindow/start"));
         TickUntil(() => ClientManager.AllPlayers.Length == 4, 30000);
+    }
+
+    /// <summary>
+    /// Logged in as a new role, the item of this shop row bought and put in the loadout's slot.
+    /// </summary>
+    static void LogInWith(int shopId, int item, int position)
+    {
+        LogIn("alice");
+        DepotManager.SendBuy(shopId);
+        TickUntil(() => DepotManager.Contains(item));
+        DepotManager.SetActiveEquip(-1, position, item);
+        TickUntil(() => EquipManager.GetEquip(0).equipmap.TryGetValue(position, out int held) && held == item);
     }
 
     /// <summary>The hero's shot hitting the role in this part.</summary>
@@ -90,6 +107,78 @@ public partial class RobotBattleTests : StandInTests
         Assert.InRange(Time.time - reborn, 5f, 5.2f);
         Shoot(robot, 2);
         Assert.True(DataPool.GetPlayerData(robot).hp < full);
+    }
+
+    /// <summary>
+    /// The hero killed comes back as a new warrior, whose camera's rotator is the one the pad and
+    /// the touches turn: the old warrior, gone at once, clears it no more.
+    /// </summary>
+    [Fact]
+    public void TheHeroBackFromDeathHasHisOwnRotator()
+    {
+        EnterLevel();
+        Warrior hero = ClientManager.GetUser(), robot = ClientManager.AllPlayers.First(w => w.side == 2);
+        TickUntil(() => !VirtualServer.Get(Hero).invincible);
+        while (DataPool.IsAlive(Hero))
+            Commander.Shoot(robot.roleid, Vector3.zero, Vector3.forward, new List<TargetHit> { new TargetHit(Hero, 10f, 1, new Vec3(), new Vec3()) });
+
+        TickUntil(() => ClientManager.GetUser() != null && ClientManager.GetUser() != hero, 30000);
+        Ticks(2);
+        Assert.NotNull(TouchRotator.Instance);
+        Assert.Same(ClientManager.GetUser(), NGUITools.FindInParents<Warrior>(TouchRotator.Instance.gameObject));
+    }
+
+    /// <summary>
+    /// A frag grenade bought and put in the loadout is thrown by the console's key, a tap on the
+    /// grenade button: the hero takes it in hand and throws it, the button goes, and when it goes
+    /// off the robot within its blast is hurt.
+    /// </summary>
+    [Fact]
+    public void AThrownGrenadeGoesOffAndHurtsTheRobotInItsBlast()
+    {
+        LogInWith(3006, 105001, 41);
+        StartLevel();
+        Warrior hero = ClientManager.GetUser(), robot = ClientManager.AllPlayers.First(w => w.side == 2);
+        TickUntil(() => !VirtualServer.Get(robot.roleid).invincible);
+        // out of the others' fire until the blast
+        VirtualServer.Get(Hero).invincible = VirtualServer.Get(robot.roleid).invincible = true;
+        float hp = DataPool.GetPlayerData(robot.roleid).hp;
+
+        BattleKeys.Execute(new[] { "throw" });
+        AGrenade grenade = null;
+        TickUntil(() => (grenade = Find<AGrenade>()) != null && grenade.transform.parent == null);
+        Assert.False(Operations.Instance.IsVisible("Grenade"));
+        // it goes off where it left the hand (the stand-in moves no rigidbody) and hurts a frame later
+        TickUntil(() =>
+        {
+            robot.transform.position = hero.transform.position + hero.transform.forward;
+            return grenade.cachedTrans == null;
+        });
+        VirtualServer.Get(robot.roleid).invincible = false;
+        Ticks(2);
+        Assert.True(DataPool.GetPlayerData(robot.roleid).hp < hp);
+    }
+
+    /// <summary>
+    /// With the Scout Rifle in hand, the pad's aim key (the console's aim) opens its scope: the
+    /// view comes four times as near and the crosshair's bars go; again, it shuts.
+    /// </summary>
+    [Fact]
+    public void AimOpensTheScoutRiflesScope()
+    {
+        LogInWith(3001, 101001, 11);
+        BattleKeys.Plug();
+        StartLevel();
+        Warrior hero = ClientManager.GetUser();
+        TickUntil(() => hero.weapon != null && hero.weapon.IsIdle());
+
+        BattleKeys.Execute(new[] { "aim" });
+        TickUntil(() => hero.weapon.Prepared);
+        Assert.Equal(4f, hero.weapon.Zoom);
+        Assert.Null(GameObject.Find("CrosshairPanel/Panel/Left"));
+        Ticks(1);
+        BattleKeys.Execute(new[] { "aim" });
+        TickUntil(() => !hero.weapon.Prepared && GameObject.Find("CrosshairPanel/Panel/Left") != null);
     }
 
     [Fact]
