@@ -24,6 +24,7 @@ public partial class LobbyTests : IDisposable
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
         Engine.Reset();
         ThreadSyncher.Clear();
+        ThreadSyncher.Pause = false; // a fight result left it held (ScFightResult) if the test ended before the MainUI came
         StandInTests.LoadTables();
         Scenes.Register();
         Engine.RegisterScene("Blank", () => { });

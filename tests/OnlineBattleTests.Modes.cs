@@ -157,10 +157,15 @@ public partial class OnlineBattleTests
         var board = UnityEngine.Object.FindObjectOfType<TerminatorScoreBoard>();
         TickUntil(() => DataPool.BioHeros.Contains(humans[1]) && board.hunterCount.text == "1" && board.ghostCount.text == "2");
 
-        // clawed, the hunter is a zombie in the board's count (read from DataPool, as the round's end may come before the board redraws)
+        // clawed, the hunter is no hunter in the board's count; the round ends with it, and its result
+        // (on the game server's link) may hold the room link's messages before he rises as a zombie
         claw(humans[1]);
-        int hunters = -1, zombies = -1;
-        TickUntil(() => { DataPool.GetTerminators(out hunters, out zombies); return hunters == 0 && zombies == 3; });
+        var clawed = DataPool.GetPlayerData(humans[1]);
+        TickUntil(() => clawed.side == 2);
+        Assert.False(clawed.IsHunter);
+        int hunters, zombies;
+        DataPool.GetTerminators(out hunters, out zombies);
+        Assert.Equal(0, hunters);
     }
 
     [Fact]

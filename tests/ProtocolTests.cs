@@ -24,6 +24,7 @@ public class ProtocolTests : IDisposable
 	{
 		Engine.Reset();
 		ThreadSyncher.Clear();
+		ThreadSyncher.Pause = false; // a fight result left it held (ScFightResult) if the test ended before the MainUI came
 		CodecManager.Init();
 		GsServer.Instance.Waiting += (count, position, prior) => waiting = new[] { count, position, prior };
 		int port = GameServer.StandInServer.FreePort();

@@ -32,6 +32,7 @@ public abstract class StandInTests : IDisposable
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
         Engine.Reset();
         ThreadSyncher.Clear();
+        ThreadSyncher.Pause = false; // a fight result left it held (ScFightResult) if the test ended before the MainUI came
         DataMaker.Make(AssetLoader.resourceRoot);
         var chosen = new GameServer.Settings { HttpPort = 0, TcpPort = 0, RoomPort = 0 };
         settings?.Invoke(chosen);
