@@ -111,12 +111,15 @@ public partial class RobotBattleTests : StandInTests
 
     /// <summary>
     /// The hero killed comes back as a new warrior, whose camera's rotator is the one the pad and
-    /// the touches turn: the old warrior, gone at once, clears it no more.
+    /// the touches turn: the old warrior, gone at once, clears it no more. The robot level's mode
+    /// rules, not that of the bomb room a room fight left the client in, where a death lasts the round.
     /// </summary>
     [Fact]
     public void TheHeroBackFromDeathHasHisOwnRotator()
     {
-        EnterLevel();
+        LogIn("alice");
+        CurrentRoom.instance.roomInfo = new com.syvanex.room.RoomInfo { gamemode = com.syvanex.room.RoomInfo.MODE_DEMOLITION };
+        StartLevel();
         Warrior hero = ClientManager.GetUser(), robot = ClientManager.AllPlayers.First(w => w.side == 2);
         TickUntil(() => !VirtualServer.Get(Hero).invincible);
         while (DataPool.IsAlive(Hero))

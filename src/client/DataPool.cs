@@ -354,7 +354,7 @@ namespace client
         {
             get
             {
-                if (CurrentRoom.instance.roomInfo != null)
+                if (Status.online && CurrentRoom.instance.roomInfo != null)
                     return CurrentRoom.instance.gamemode;
                 GameRule rule = RuleID < 0 ? null : CurrentGameRule;
                 return rule != null ? rule.gameMode : RoomInfo.MODE_TEAMMATCH;
