@@ -9,7 +9,6 @@ public class BetterList<T> : IEnumerable<T>
     public int size;
 
     public BetterList() { }
-    public BetterList(int capacity) { buffer = new T[Math.Max(capacity, 0)]; }
 
     public T this[int i] { get { return buffer[i]; } set { buffer[i] = value; } }
 
@@ -27,24 +26,12 @@ public class BetterList<T> : IEnumerable<T>
     }
 
     public void Clear() { size = 0; }
-    public void Release() { size = 0; buffer = null; }
 
     public void Add(T item)
     {
         if (buffer == null || size == buffer.Length) Grow();
         buffer[size++] = item;
     }
-
-    public void Insert(int index, T item)
-    {
-        if (buffer == null || size == buffer.Length) Grow();
-        if (index < 0 || index >= size) { Add(item); return; }
-        Array.Copy(buffer, index, buffer, index + 1, size - index);
-        buffer[index] = item;
-        ++size;
-    }
-
-    public void AddRange(IEnumerable<T> items) { foreach (T item in items) Add(item); }
 
     public int IndexOf(T item)
     {
@@ -70,14 +57,6 @@ public class BetterList<T> : IEnumerable<T>
         buffer[size] = default(T);
     }
 
-    public T Pop()
-    {
-        if (buffer == null || size == 0) return default(T);
-        T val = buffer[--size];
-        buffer[size] = default(T);
-        return val;
-    }
-
     public T[] ToArray()
     {
         var arr = new T[size];
@@ -85,23 +64,10 @@ public class BetterList<T> : IEnumerable<T>
         return arr;
     }
 
-    public void Trim()
-    {
-        if (buffer != null && size < buffer.Length) Array.Resize(ref buffer, size);
-    }
-
-    public void Sort(Comparison<T> comparer) { if (size > 1) Array.Sort(buffer, 0, size, Comparer<T>.Create(comparer)); }
-
     // This project's addition: adopt an existing array as the contents.
     public void SetBuffer(T[] items)
     {
         buffer = items;
         size = items != null ? items.Length : 0;
-    }
-
-    public void SetBuffer(T[] items, int count)
-    {
-        buffer = items;
-        size = items != null ? Math.Min(count, items.Length) : 0;
     }
 }

@@ -13,7 +13,6 @@ namespace HTMLEngine
         public HtColor(byte r, byte g, byte b, byte a = 255) { R = r; G = g; B = b; A = a; }
 
         public static readonly HtColor white = new HtColor(255, 255, 255);
-        public static readonly HtColor black = new HtColor(0, 0, 0);
 
         static readonly Dictionary<string, HtColor> Named = new Dictionary<string, HtColor>(System.StringComparer.OrdinalIgnoreCase)
         {
@@ -149,10 +148,6 @@ public class NGUIHTML : MonoBehaviour
     UILabel mLabel;
     readonly List<GameObject> mLinks = new List<GameObject>();
 
-    public UILabel label { get { return mLabel; } }
-    // The html with every tag removed, as shown to the player.
-    public string plainText { get { return HTMLEngine.HtEngine.ToLabelText(mHtml, false, null); } }
-
     public string html
     {
         get { return mHtml; }
@@ -195,16 +190,6 @@ public class NGUIHTML : MonoBehaviour
             lt.href = l.href;
             lt.text = l.text;
             mLinks.Add(go);
-        }
-    }
-
-    public NGUILinkText[] links
-    {
-        get
-        {
-            var list = new List<NGUILinkText>();
-            foreach (GameObject go in mLinks) if (go != null) list.Add(go.GetComponent<NGUILinkText>());
-            return list.ToArray();
         }
     }
 }

@@ -4,15 +4,11 @@ using UnityEngine;
 
 public static class NGUITools
 {
-    public static float soundVolume = 1f;
-
     // No audio in this build: the call is accepted and nothing plays.
     public static AudioSource PlaySound(AudioClip clip) { return null; }
-    public static AudioSource PlaySound(AudioClip clip, float volume) { return null; }
     public static AudioSource PlaySound(AudioClip clip, float volume, float pitch) { return null; }
 
     public static bool GetActive(GameObject go) { return go != null && go.activeInHierarchy; }
-    public static bool GetActive(Behaviour mb) { return mb != null && mb.enabled && mb.gameObject.activeInHierarchy; }
 
     // NGUI 2.x activates the object and its whole subtree.
     public static void SetActive(GameObject go, bool state)
@@ -25,15 +21,6 @@ public static class NGUITools
         }
         else go.SetActive(false);
     }
-
-    public static void SetActiveChildren(GameObject go, bool state)
-    {
-        if (go == null) return;
-        Transform t = go.transform;
-        for (int i = 0; i < t.childCount; ++i) SetActive(t.GetChild(i).gameObject, state);
-    }
-
-    public static void SetActiveSelf(GameObject go, bool state) { if (go != null) go.SetActive(state); }
 
     static List<Transform> AllChildren(Transform root)
     {
@@ -94,12 +81,6 @@ public static class NGUITools
         return depth + 1;
     }
 
-    public static T AddMissingComponent<T>(GameObject go) where T : Component
-    {
-        T comp = go.GetComponent<T>();
-        return comp != null ? comp : go.AddComponent<T>();
-    }
-
     public static T FindInParents<T>(this GameObject go) where T : Component
     {
         if (go == null) return null;
@@ -109,11 +90,6 @@ public static class NGUITools
             if (comp != null) return comp;
         }
         return null;
-    }
-
-    public static T FindInParents<T>(Transform trans) where T : Component
-    {
-        return trans != null ? FindInParents<T>(trans.gameObject) : null;
     }
 
     // This project's helper: first T on the object or any child, inactive ones included.
@@ -188,32 +164,6 @@ public static class NGUITools
         foreach (UIWidget w in go.GetComponentsInChildren<UIWidget>(true)) w.alpha = alpha;
     }
 
-    public static void MarkParentAsChanged(GameObject go)
-    {
-        if (go == null) return;
-        foreach (UIWidget w in go.GetComponentsInChildren<UIWidget>()) w.ParentHasChanged();
-    }
-
-    public static void Broadcast(string funcName)
-    {
-        foreach (Object o in Object.FindObjectsOfType(typeof(GameObject)))
-            ((GameObject)o).SendMessage(funcName, SendMessageOptions.DontRequireReceiver);
-    }
-
-    public static string EncodeColor(Color c)
-    {
-        Color32 c32 = c;
-        return c32.r.ToString("X2") + c32.g.ToString("X2") + c32.b.ToString("X2");
-    }
-
-    public static Color ParseColor(string text, int offset)
-    {
-        int r = System.Convert.ToInt32(text.Substring(offset, 2), 16);
-        int g = System.Convert.ToInt32(text.Substring(offset + 2, 2), 16);
-        int b = System.Convert.ToInt32(text.Substring(offset + 4, 2), 16);
-        return new Color(r / 255f, g / 255f, b / 255f);
-    }
-
     // Drops NGUI colour markup ([rrggbb] and [-]) from the text.
     public static string StripSymbols(string text)
     {
@@ -244,11 +194,6 @@ public static class NGUITools
 
 public static class NGUIMath
 {
-    public static float Lerp(float from, float to, float factor) { return from * (1f - factor) + to * factor; }
-    public static int ClampIndex(int val, int max) { return val < 0 ? 0 : (val < max ? val : max - 1); }
-    public static int RepeatIndex(int val, int max) { if (max < 1) return 0; while (val < 0) val += max; return val % max; }
-    public static float WrapAngle(float angle) { while (angle > 180f) angle -= 360f; while (angle < -180f) angle += 360f; return angle; }
-
     public static Bounds CalculateRelativeWidgetBounds(Transform trans) { return CalculateRelativeWidgetBounds(trans, trans); }
 
     // Bounds of every widget under 'content', expressed in the local space of 'root'.
@@ -279,18 +224,4 @@ public static class NGUIMath
         b.Encapsulate(vMax);
         return b;
     }
-
-    public static Bounds CalculateAbsoluteWidgetBounds(Transform trans)
-    {
-        Bounds local = CalculateRelativeWidgetBounds(trans, trans);
-        Bounds b = new Bounds(trans.TransformPoint(local.min), Vector3.zero);
-        b.Encapsulate(trans.TransformPoint(local.max));
-        return b;
-    }
-}
-
-public static class NGUIDebug
-{
-    public static void Log(string text) { Debug.Log(text); }
-    public static void DrawBounds(Bounds b) { }
 }

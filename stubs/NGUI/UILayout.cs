@@ -127,7 +127,6 @@ public class UITable : MonoBehaviour
     public bool sorted;
     public bool hideInactive = true;
     public bool repositionNow;
-    public bool keepWithinPanel;
     public OnReposition onReposition;
 
     bool mStarted;
@@ -184,19 +183,14 @@ public class UITable : MonoBehaviour
 public class UIDraggablePanel : MonoBehaviour
 {
     public enum DragEffect { None, Momentum, MomentumAndSpring }
-    public enum ShowCondition { Always, OnlyIfNeeded, WhenDragging }
     public delegate void OnDragFinished();
 
     public bool restrictWithinPanel = true;
     public bool disableDragIfFits;
     public DragEffect dragEffect = DragEffect.MomentumAndSpring;
-    public bool smoothDragStart = true;
     // Axes the content may move on: (1,0,0) horizontal, (0,1,0) vertical.
     public Vector3 scale = new Vector3(0f, 1f, 0f);
-    public float momentumAmount = 35f;
     public Vector2 relativePositionOnReset = Vector2.zero;
-    public bool repositionClipping;
-    public ShowCondition showScrollBars = ShowCondition.OnlyIfNeeded;
     public OnDragFinished onDragFinished;
     // This project's additions: told when a drag begins; 'paused' ignores drags while set.
     public OnDragFinished onDragStart;
@@ -228,13 +222,6 @@ public class UIDraggablePanel : MonoBehaviour
     public void RefreshBounds() { mCalculatedBounds = false; }
     public void EnsureInBounds() { RefreshBounds(); RestrictWithinBounds(true); }
 
-    public void ResetPauseOnEdge(bool isPrepend)
-    {
-        paused = false;
-        RefreshBounds();
-        RestrictWithinBounds(true);
-    }
-
     public void ScrollToEnd()
     {
         RefreshBounds();
@@ -259,11 +246,6 @@ public class UIDraggablePanel : MonoBehaviour
             cr.y -= relative.y;
             panel.clipRange = cr;
         }
-    }
-
-    public void MoveAbsolute(Vector3 absolute)
-    {
-        MoveRelative(transform.InverseTransformPoint(absolute) - transform.InverseTransformPoint(Vector3.zero));
     }
 
     // Content offset that brings the content back to cover the clip area (or to its top-left when it is smaller).

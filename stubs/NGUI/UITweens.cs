@@ -14,9 +14,6 @@ public abstract class UITweener : MonoBehaviour
     public Style style = Style.Once;
     public float delay;
     public float duration = 1f;
-    public bool ignoreTimeScale = true;
-    public bool steeperCurves;
-    public int tweenGroup;
     public GameObject eventReceiver;
     public string callWhenFinished;
     public OnFinished onFinished;
@@ -37,9 +34,6 @@ public abstract class UITweener : MonoBehaviour
             return mAmountPerDelta;
         }
     }
-
-    public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); } }
-    public AnimationOrTween.Direction direction { get { return mAmountPerDelta < 0f ? AnimationOrTween.Direction.Reverse : AnimationOrTween.Direction.Forward; } }
 
     protected virtual void Update()
     {
@@ -105,8 +99,6 @@ public abstract class UITweener : MonoBehaviour
         return 7.5625f * val * val + 0.984375f;
     }
 
-    public void Play() { Play(true); }
-
     public void Play(bool forward)
     {
         mAmountPerDelta = Mathf.Abs(amountPerDelta);
@@ -119,13 +111,6 @@ public abstract class UITweener : MonoBehaviour
         mStarted = false;
         mFactor = mAmountPerDelta < 0f ? 1f : 0f;
         Sample(mFactor, false);
-    }
-
-    public void Toggle()
-    {
-        if (mFactor > 0f) mAmountPerDelta = -amountPerDelta;
-        else mAmountPerDelta = Mathf.Abs(amountPerDelta);
-        enabled = true;
     }
 
     protected abstract void OnUpdate(float factor, bool isFinished);
@@ -145,14 +130,6 @@ public abstract class UITweener : MonoBehaviour
         comp.enabled = true;
         return comp;
     }
-}
-
-namespace AnimationOrTween
-{
-    public enum Direction { Reverse = -1, Toggle = 0, Forward = 1 }
-    public enum Trigger { OnClick, OnHover, OnPress, OnHoverTrue, OnHoverFalse, OnPressTrue, OnPressFalse, OnActivate, OnActivateTrue, OnActivateFalse, OnDoubleClick, OnSelect }
-    public enum EnableCondition { DoNothing = 0, EnableThenPlay }
-    public enum DisableCondition { DisableAfterReverse = -1, DoNotDisable = 0, DisableAfterForward = 1 }
 }
 
 public class TweenPosition : UITweener
@@ -213,27 +190,6 @@ public class TweenScale : UITweener
     }
 }
 
-public class TweenRotation : UITweener
-{
-    public Vector3 from;
-    public Vector3 to;
-    Transform mTrans;
-
-    public Transform cachedTransform { get { if (mTrans == null) mTrans = transform; return mTrans; } }
-    public Quaternion rotation { get { return cachedTransform.localRotation; } set { cachedTransform.localRotation = value; } }
-
-    protected override void OnUpdate(float factor, bool isFinished) { rotation = Quaternion.Slerp(Quaternion.Euler(from), Quaternion.Euler(to), factor); }
-
-    public static TweenRotation Begin(GameObject go, float duration, Quaternion rot)
-    {
-        TweenRotation comp = UITweener.Begin<TweenRotation>(go, 1f);
-        comp.from = comp.rotation.eulerAngles;
-        comp.to = rot.eulerAngles;
-        comp.duration = duration;
-        return comp;
-    }
-}
-
 public class TweenTransform : UITweener
 {
     public Transform from;
@@ -261,8 +217,6 @@ public class TweenTransform : UITweener
         }
         if (parentWhenFinished && isFinished) mTrans.parent = to;
     }
-
-    public static TweenTransform Begin(GameObject go, float duration, Transform to) { return Begin(go, duration, null, to); }
 
     public static TweenTransform Begin(GameObject go, float duration, Transform from, Transform to)
     {
@@ -311,12 +265,6 @@ public class TweenAlpha : UITweener
     }
 
     protected override void OnUpdate(float factor, bool isFinished) { alpha = Mathf.Lerp(from, to, factor); }
-
-    public static TweenAlpha Begin(GameObject go, float duration, float alpha)
-    {
-        TweenAlpha comp = UITweener.Begin<TweenAlpha>(go, 1f);
-        return Setup(comp, duration, comp.alpha, alpha);
-    }
 
     public static TweenAlpha Begin(GameObject go, float duration, float from, float to)
     {

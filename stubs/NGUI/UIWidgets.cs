@@ -17,14 +17,11 @@ public class UIWidget : MonoBehaviour
 
     public virtual Color color { get { return mColor; } set { mColor = value; mChanged = true; } }
     public float alpha { get { return mColor.a; } set { Color c = mColor; c.a = value; color = c; } }
-    public float finalAlpha { get { return panel != null ? alpha * panel.alpha : alpha; } }
     public Pivot pivot { get { return mPivot; } set { mPivot = value; mChanged = true; } }
     public int depth { get { return mDepth; } set { mDepth = value; mChanged = true; } }
     public virtual Material material { get { return mMat; } set { mMat = value; } }
     public virtual Texture mainTexture { get { return mTex != null ? mTex : (material != null ? material.mainTexture : null); } set { mTex = value; mChanged = true; } }
     public Transform cachedTransform { get { if (mTrans == null) mTrans = transform; return mTrans; } }
-    public GameObject cachedGameObject { get { return gameObject; } }
-    public bool isVisible { get { return gameObject.activeInHierarchy && enabled && finalAlpha > 0.001f; } }
     // This project's addition: leave this widget out of NGUIMath bounds (e.g. a selection highlight).
     public bool ignoreCaculate;
 
@@ -56,10 +53,7 @@ public class UIWidget : MonoBehaviour
         }
     }
 
-    public bool hasChanged { get { return mChanged; } }
     public virtual void MarkAsChanged() { mChanged = true; }
-    public void MarkAsChangedLite() { mChanged = true; }
-    public void SetDirty() { mChanged = true; }
     public void ParentHasChanged() { mPanel = null; mChanged = true; }
     public virtual void MakePixelPerfect()
     {
@@ -83,13 +77,11 @@ public class UILabel : UIWidget
     [SerializeField] bool mMultiline = true;
     [SerializeField] bool mEncoding = true;
     [SerializeField] bool mPassword;
-    [SerializeField] bool mShrinkToFit;
     string mProcessedText;
 
     public Effect effectStyle = Effect.None;
     public Color effectColor = Color.black;
     public Vector2 effectDistance = Vector2.one;
-    public bool showLastPasswordChar = true;
 
     // This project's additions: a background sprite resized around the text.
     public UISprite background;
@@ -109,11 +101,7 @@ public class UILabel : UIWidget
         }
     }
     public int lineWidth { get { return mMaxLineWidth; } set { mMaxLineWidth = value; mProcessedText = null; } }
-    public int maxLineCount { get { return mMaxLineCount; } set { mMaxLineCount = value; mProcessedText = null; } }
-    public bool multiLine { get { return mMultiline; } set { mMultiline = value; mProcessedText = null; } }
     public bool supportEncoding { get { return mEncoding; } set { mEncoding = value; mProcessedText = null; } }
-    public bool password { get { return mPassword; } set { mPassword = value; mProcessedText = null; } }
-    public bool shrinkToFit { get { return mShrinkToFit; } set { mShrinkToFit = value; } }
     public override Material material { get { return mFont != null ? mFont.material : base.material; } set { base.material = value; } }
 
     public string processedText { get { if (mProcessedText == null) ProcessText(); return mProcessedText; } }
@@ -190,15 +178,11 @@ public class UILabel : UIWidget
 public class UISprite : UIWidget
 {
     public enum Type { Simple, Sliced, Tiled, Filled }
-    public enum FillDirection { Horizontal, Vertical, Radial90, Radial180, Radial360 }
 
     [SerializeField] UIAtlas mAtlas;
     [SerializeField] string mSpriteName;
     public Type type = Type.Simple;
-    public FillDirection fillDirection = FillDirection.Radial360;
     public float fillAmount = 1f;
-    public bool invert;
-    public bool fillCenter = true;
 
     public UIAtlas atlas { get { return mAtlas; } set { mAtlas = value; mChanged = true; } }
     public string spriteName { get { return mSpriteName; } set { mSpriteName = value; mChanged = true; } }
@@ -220,10 +204,8 @@ public class UISprite : UIWidget
 public class UITexture : UIWidget
 {
     [SerializeField] Rect mRect = new Rect(0f, 0f, 1f, 1f);
-    [SerializeField] Shader mShader;
 
     public Rect uvRect { get { return mRect; } set { mRect = value; mChanged = true; } }
-    public Shader shader { get { return mShader; } set { mShader = value; } }
 
     public override void MakePixelPerfect()
     {
@@ -244,17 +226,11 @@ public class UIAtlas : MonoBehaviour
     {
         public string name = "Unity Bug";
         public Rect outer = new Rect(0f, 0f, 1f, 1f);
-        public Rect inner = new Rect(0f, 0f, 1f, 1f);
-        public bool rotated;
-        public float paddingLeft, paddingRight, paddingTop, paddingBottom;
     }
 
     public Material spriteMaterial;
     public List<Sprite> spriteList = new List<Sprite>();
-    public float pixelSize = 1f;
     public UIAtlas replacement;
-
-    public Texture texture { get { return spriteMaterial != null ? spriteMaterial.mainTexture : null; } }
 
     public Sprite GetSprite(string name)
     {
@@ -263,15 +239,6 @@ public class UIAtlas : MonoBehaviour
         foreach (Sprite s in spriteList) if (s.name == name) return s;
         return null;
     }
-
-    public BetterList<string> GetListOfSprites()
-    {
-        var list = new BetterList<string>();
-        foreach (Sprite s in spriteList) list.Add(s.name);
-        return list;
-    }
-
-    public void MarkAsDirty() { }
 }
 
 public class UIFont : MonoBehaviour
@@ -284,27 +251,11 @@ public class UIFont : MonoBehaviour
     public UIAtlas atlas;
     public Font dynamicFont;
     public int dynamicFontSize = 16;
-    public FontStyle dynamicFontStyle = FontStyle.Normal;
-    public int spacingX, spacingY;
     public UIFont replacement;
     [SerializeField] int mSize = 16;
 
     public int size { get { return dynamicFont != null ? dynamicFontSize : mSize; } set { mSize = value; } }
-    public bool isDynamic { get { return dynamicFont != null; } }
-    public Texture texture { get { return material != null ? material.mainTexture : null; } }
 
-    // Measures text in pixels: half the size per visible character, one size per line.
-    public Vector2 CalculatePrintedSize(string text, bool encoding, UIFont.SymbolStyle symbolStyle)
-    {
-        if (string.IsNullOrEmpty(text)) return Vector2.zero;
-        string[] lines = (encoding ? NGUITools.StripSymbols(text) : text).Split('\n');
-        int longest = 0;
-        foreach (string l in lines) longest = Mathf.Max(longest, l.Length);
-        return new Vector2(longest * size * 0.5f, lines.Length * (size + spacingY));
-    }
-
-    public enum SymbolStyle { None, Uncolored, Colored }
-    public void MarkAsDirty() { }
     public void MarkAsDirty(string text) { }
 }
 
@@ -313,18 +264,14 @@ public class UIPanel : MonoBehaviour
     [SerializeField] float mAlpha = 1f;
     [SerializeField] UIDrawCall.Clipping mClipping = UIDrawCall.Clipping.None;
     [SerializeField] Vector4 mClipRange = Vector4.zero;
-    [SerializeField] Vector2 mClipSoftness = new Vector2(40f, 40f);
     readonly List<UIWidget> mWidgets = new List<UIWidget>();
 
     public bool disableRefreshing;
-    public int depth;
 
     public float alpha { get { return mAlpha; } set { mAlpha = Mathf.Clamp01(value); } }
     public UIDrawCall.Clipping clipping { get { return mClipping; } set { mClipping = value; } }
     // Centre (x, y) and size (z, w) of the clipped area in the panel's local space.
     public Vector4 clipRange { get { return mClipRange; } set { mClipRange = value; } }
-    public Vector2 clipSoftness { get { return mClipSoftness; } set { mClipSoftness = value; } }
-    public List<UIWidget> widgets { get { return mWidgets; } }
 
     public void AddWidget(UIWidget w)
     {
@@ -335,24 +282,6 @@ public class UIPanel : MonoBehaviour
 
     public void RemoveWidget(UIWidget w) { if (w != null) mWidgets.Remove(w); }
     public void Refresh() { foreach (UIWidget w in mWidgets) if (w != null) w.MarkAsChanged(); }
-    public void MarkMaterialAsChanged(Material mat, bool sort) { }
-
-    public bool IsVisible(Vector3 worldPos)
-    {
-        if (mClipping == UIDrawCall.Clipping.None) return true;
-        Vector3 p = transform.InverseTransformPoint(worldPos);
-        return Mathf.Abs(p.x - mClipRange.x) <= mClipRange.z * 0.5f && Mathf.Abs(p.y - mClipRange.y) <= mClipRange.w * 0.5f;
-    }
-
-    public bool IsVisible(UIWidget w) { return w != null && IsVisible(w.cachedTransform.position); }
-
-    public static UIPanel Find(Transform trans) { return NGUITools.FindInParents<UIPanel>(trans); }
-    public static UIPanel Find(Transform trans, bool createIfMissing)
-    {
-        UIPanel p = Find(trans);
-        if (p == null && createIfMissing && trans != null) p = trans.gameObject.AddComponent<UIPanel>();
-        return p;
-    }
 }
 
 public class UIDrawCall : MonoBehaviour

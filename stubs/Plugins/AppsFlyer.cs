@@ -9,10 +9,7 @@ public static class AppsFlyer
     public static void setAppsFlyerKey(string key) { mDevKey = key ?? ""; Log("setAppsFlyerKey"); }
     public static void setAppID(string appId) { mAppId = appId ?? ""; Log("setAppID " + mAppId); }
     public static void setIsDebug(bool isDebug) { mDebug = isDebug; }
-    public static void setCustomerUserID(string id) { Log("setCustomerUserID " + id); }
-    public static void setCurrencyCode(string code) { }
     public static void trackAppLaunch() { Log("trackAppLaunch"); }
-    public static void trackEvent(string eventName, string eventValue) { Log("trackEvent " + eventName + " " + eventValue); }
     // No real install id exists here.
     public static string getAppsFlyerId() { return ""; }
 

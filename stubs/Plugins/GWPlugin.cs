@@ -16,7 +16,6 @@ public static class GWPlugin
     public static void openUrl(string url) { Log("openUrl " + url); }
 
     public static void startVoiceChat(string roomId, string userName, object serverId, object userId) { Log("startVoiceChat " + roomId); }
-    public static void stopVoiceChat() { Log("stopVoiceChat"); }
     public static void startRecordVoice() { Log("startRecordVoice"); }
     public static void stopRecordVoice() { Log("stopRecordVoice"); }
 

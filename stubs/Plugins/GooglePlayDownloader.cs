@@ -4,6 +4,5 @@ public static class GooglePlayDownloader
     public static bool RunningOnAndroid() { return false; }
     public static string GetExpansionFilePath() { return null; }
     public static string GetMainOBBPath(string expansionFilePath) { return null; }
-    public static string GetPatchOBBPath(string expansionFilePath) { return null; }
     public static void FetchOBB() { }
 }

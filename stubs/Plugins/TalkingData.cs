@@ -7,15 +7,12 @@ public static class TalkingDataGA
 {
     public static bool logEvents = true;
 
-    public static void OnStart(string appId, string channelId) { Log("OnStart " + appId + " " + channelId); }
-    public static void OnEnd() { }
     public static void OnEvent(string actionId, string value) { Log("OnEvent " + actionId + " = " + value); }
     public static void OnEvent(string actionId, Dictionary<string, object> parameters)
     {
         string args = parameters == null ? "" : string.Join(", ", parameters.Select(kv => kv.Key + "=" + kv.Value).ToArray());
         Log("OnEvent " + actionId + " {" + args + "}");
     }
-    public static string GetDeviceId() { return ""; }
 
     internal static void Log(string what) { if (logEvents) Debug.Log("[TalkingData stand-in] " + what); }
 }
@@ -23,5 +20,4 @@ public static class TalkingDataGA
 public static class TDGAItem
 {
     public static void OnPurchase(string item, int itemNumber, double priceInVirtualCurrency) { TalkingDataGA.Log("OnPurchase " + item + " x" + itemNumber + " @" + priceInVirtualCurrency); }
-    public static void OnUse(string item, int itemNumber) { TalkingDataGA.Log("OnUse " + item + " x" + itemNumber); }
 }
