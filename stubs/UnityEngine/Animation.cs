@@ -14,7 +14,6 @@ namespace UnityEngine
         // clips have no curves here; their length is what the loader (or the default) says
         public float length { get; set; } = Animation.DefaultClipLength;
         public WrapMode wrapMode { get; set; }
-        public bool legacy { get; set; } = true;
     }
 
     public sealed class AnimationState
@@ -26,7 +25,6 @@ namespace UnityEngine
         public AnimationClip clip { get; internal set; }
         public float length => clip != null ? clip.length : 0f;
         public float time { get; set; }
-        public float normalizedTime { get => length > 0f ? time / length : 0f; set => time = value * length; }
         public float speed { get; set; } = 1f;
         public float weight { get; set; } = 1f;
         public int layer { get; set; }
@@ -34,7 +32,6 @@ namespace UnityEngine
         public AnimationBlendMode blendMode { get; set; }
         public bool enabled { get => playing; set => playing = value; }
 
-        public void AddMixingTransform(Transform mix) { }
         public void AddMixingTransform(Transform mix, bool recursive) { }
     }
 
@@ -61,13 +58,6 @@ namespace UnityEngine
             return created;
         }
 
-        public void AddClip(AnimationClip clip, string newName)
-        {
-            if (clip == null) return;
-            var s = State(newName);
-            s.clip = clip;
-            s.wrapMode = clip.wrapMode;
-        }
         public AnimationClip GetClip(string name) { foreach (var s in states) if (s.name == name) return s.clip; return null; }
 
         public bool isPlaying { get { foreach (var s in states) if (s.playing) return true; return false; } }
@@ -89,8 +79,6 @@ namespace UnityEngine
             return true;
         }
         public void CrossFade(string animation) => Play(animation);
-        public void CrossFade(string animation, float fadeLength) => Play(animation);
-        public void CrossFade(string animation, float fadeLength, PlayMode mode) => Play(animation, mode);
         public void Stop() { foreach (var s in states) { s.playing = false; s.time = 0f; } }
         public void Stop(string name) { foreach (var s in states) if (s.name == name) { s.playing = false; s.time = 0f; } }
         public void Sample() { }

@@ -23,9 +23,6 @@ namespace UnityEngine
 
         /// <summary>Folder from env var GAME_DATA_DIR, else &lt;current dir&gt;/userdata; created on demand.</summary>
         public static string persistentDataPath => Folder(null);
-        public static string dataPath => Folder("data");
-        public static string streamingAssetsPath => Folder("StreamingAssets");
-        public static string temporaryCachePath => Folder("cache");
 
         static string Folder(string sub)
         {
@@ -43,11 +40,8 @@ namespace UnityEngine
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
         public static SystemLanguage systemLanguage { get; set; } = DefaultLanguage();
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
-        public static bool isEditor => false;
-        public static bool isPlaying => true;
         public static int targetFrameRate { get; set; } = -1;
         public static bool runInBackground { get; set; }
-        public static string version { get; set; } = "1.0";
 
         public static int loadedLevel { get; internal set; } = -1;
         public static string loadedLevelName { get; internal set; } = "";
@@ -68,12 +62,9 @@ namespace UnityEngine
         }
 
         public static void LoadLevel(string name) => Engine.RequestLoad(name);
-        public static void LoadLevel(int index) => Engine.RequestLoad(Engine.SceneName(index));
         public static AsyncOperation LoadLevelAsync(string name) => Engine.RequestLoad(name);
-        public static AsyncOperation LoadLevelAsync(int index) => Engine.RequestLoad(Engine.SceneName(index));
 
         public static void Quit() => Engine.RequestQuit();
-        public static void OpenURL(string url) => Debug.Log("Application.OpenURL: " + url);
 
         internal static void Reset()
         {

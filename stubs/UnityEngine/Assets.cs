@@ -11,7 +11,6 @@ namespace UnityEngine
         string textValue;
 
         public TextAsset(byte[] bytes) { data = bytes ?? new byte[0]; }
-        public TextAsset(string text) { textValue = text ?? ""; }
 
         public byte[] bytes => data ?? Encoding.UTF8.GetBytes(textValue);
         public string text
@@ -72,8 +71,6 @@ namespace UnityEngine
         }
 
         public void Apply() { }
-        public void Apply(bool updateMipmaps) { }
-        public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
 
         public void SetPixel(int x, int y, Color color) { }
     }
@@ -138,17 +135,12 @@ namespace UnityEngine
         T Get<T>(string key, T fallback) => properties.TryGetValue(key, out var v) && v is T t ? t : fallback;
 
         public void SetColor(string propertyName, Color color) => properties[propertyName] = color;
-        public void SetColor(int nameID, Color color) => SetColor(Shader.PropertyName(nameID), color);
         public Color GetColor(string propertyName) => Get(propertyName, Color.white);
-        public Color GetColor(int nameID) => GetColor(Shader.PropertyName(nameID));
         public void SetFloat(string propertyName, float value) => properties[propertyName] = value;
         public void SetFloat(int nameID, float value) => SetFloat(Shader.PropertyName(nameID), value);
         public float GetFloat(string propertyName) => Get(propertyName, 0f);
-        public float GetFloat(int nameID) => GetFloat(Shader.PropertyName(nameID));
         public void SetTexture(string propertyName, Texture texture) => properties[propertyName] = texture;
-        public void SetTexture(int nameID, Texture texture) => SetTexture(Shader.PropertyName(nameID), texture);
         public Texture GetTexture(string propertyName) => Get<Texture>(propertyName, null);
-        public Texture GetTexture(int nameID) => GetTexture(Shader.PropertyName(nameID));
         public void SetTextureOffset(string propertyName, Vector2 offset) => properties[propertyName + "_ST_offset"] = offset;
         public Vector2 GetTextureOffset(string propertyName) => Get(propertyName + "_ST_offset", Vector2.zero);
         public void SetTextureScale(string propertyName, Vector2 scale) => properties[propertyName + "_ST_scale"] = scale;
@@ -161,19 +153,15 @@ namespace UnityEngine
     {
         Vector3[] verts = new Vector3[0], norms = new Vector3[0];
         int[] tris = new int[0];
-        Vector2[] uvs = new Vector2[0];
         Color[] cols = new Color[0];
 
         public Vector3[] vertices { get => (Vector3[])verts.Clone(); set => verts = Copy(value); }
         public int[] triangles { get => (int[])tris.Clone(); set => tris = Copy(value); }
-        public Vector2[] uv { get => (Vector2[])uvs.Clone(); set => uvs = Copy(value); }
         public Color[] colors { get => (Color[])cols.Clone(); set => cols = Copy(value); }
         public Vector3[] normals { get => (Vector3[])norms.Clone(); set => norms = Copy(value); }
-        public Bounds bounds { get; set; }
 
         static T[] Copy<T>(T[] a) => a == null ? new T[0] : (T[])a.Clone();
 
-        public void Clear() { verts = new Vector3[0]; norms = new Vector3[0]; tris = new int[0]; uvs = new Vector2[0]; cols = new Color[0]; }
         public void RecalculateNormals()
         {
             var n = new Vector3[verts.Length];
@@ -191,9 +179,6 @@ namespace UnityEngine
     public sealed class Font : Object
     {
         public Font() { }
-        public Font(string name) { this.name = name; }
-        public Material material { get; set; }
-        public bool dynamic => true;
     }
 
     public static class Resources
@@ -201,9 +186,6 @@ namespace UnityEngine
         static readonly Dictionary<string, Object> registered = new Dictionary<string, Object>();
 
         static string Key(string path) => (path ?? "").Replace('\\', '/').Trim('/');
-
-        /// <summary>STAND-IN ONLY: makes an object loadable by Resources.Load(path).</summary>
-        public static void Register(string path, Object asset) { lock (registered) registered[Key(path)] = asset; }
 
         internal static void Reset() { lock (registered) registered.Clear(); }
 
@@ -213,21 +195,7 @@ namespace UnityEngine
             lock (registered)
                 return registered.TryGetValue(Key(path), out var o) && o != null && systemTypeInstance.IsInstanceOfType(o) ? o : null;
         }
-        public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
-
-        public static Object[] LoadAll(string path) => LoadAll(path, typeof(Object));
-        public static Object[] LoadAll(string path, Type systemTypeInstance)
-        {
-            string prefix = Key(path);
-            var list = new List<Object>();
-            lock (registered)
-                foreach (var kv in registered)
-                    if ((prefix.Length == 0 || kv.Key == prefix || kv.Key.StartsWith(prefix + "/")) && kv.Value != null && systemTypeInstance.IsInstanceOfType(kv.Value))
-                        list.Add(kv.Value);
-            return list.ToArray();
-        }
 
         public static void UnloadAsset(Object assetToUnload) { }
-        public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation { isDone = true };
     }
 }

@@ -11,8 +11,6 @@ namespace UnityEngine
 
     public sealed class AudioListener : Behaviour
     {
-        public static float volume { get; set; } = 1f;
-        public static bool pause { get; set; }
     }
 
     public sealed class AudioSource : Behaviour
@@ -32,13 +30,9 @@ namespace UnityEngine
         // "playing" lasts the clip's length (at the pitch), forever when looping
         public bool isPlaying
             => playing && clip != null && (loop || Time.time - startedAt < clip.length / System.Math.Max(System.Math.Abs(pitch), 0.01f));
-        public float time { get => isPlaying ? Time.time - startedAt : 0f; set => startedAt = Time.time - value; }
 
         public void Play() { playing = true; startedAt = Time.time; }
-        public void Play(ulong delay) => Play();
         public void Stop() => playing = false;
-        public void Pause() => playing = false;
         public void PlayOneShot(AudioClip clip) { }
-        public void PlayOneShot(AudioClip clip, float volumeScale) { }
     }
 }

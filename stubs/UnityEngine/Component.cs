@@ -10,38 +10,18 @@ namespace UnityEngine
         public GameObject gameObject => owner;
         public Transform transform => owner?.transform;
         public override string name { get => owner != null ? owner.name : base.name; set { if (owner != null) owner.name = value; else base.name = value; } }
-        public string tag { get => owner.tag; set => owner.tag = value; }
-        public bool CompareTag(string tag) => owner.tag == tag;
 
         public Component GetComponent(Type type) => owner.GetComponent(type);
         public T GetComponent<T>() => owner.GetComponent<T>();
-        public Component GetComponent(string type) => owner.GetComponent(type);
-        public Component[] GetComponents(Type type) => owner.GetComponents(type);
-        public T[] GetComponents<T>() => owner.GetComponents<T>();
-        public Component GetComponentInChildren(Type type) => owner.GetComponentInChildren(type);
         public T GetComponentInChildren<T>() => owner.GetComponentInChildren<T>();
-        public T GetComponentInChildren<T>(bool includeInactive) => owner.GetComponentInChildren<T>(includeInactive);
-        public Component[] GetComponentsInChildren(Type type) => owner.GetComponentsInChildren(type);
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive) => owner.GetComponentsInChildren(type, includeInactive);
         public T[] GetComponentsInChildren<T>() => owner.GetComponentsInChildren<T>();
         public T[] GetComponentsInChildren<T>(bool includeInactive) => owner.GetComponentsInChildren<T>(includeInactive);
-        public Component GetComponentInParent(Type type) => owner.GetComponentInParent(type);
-        public T GetComponentInParent<T>() => owner.GetComponentInParent<T>();
-        public Component[] GetComponentsInParent(Type type, bool includeInactive = false) => owner.GetComponentsInParent(type, includeInactive);
-        public T[] GetComponentsInParent<T>(bool includeInactive = false) => owner.GetComponentsInParent<T>(includeInactive);
 
         public void SendMessage(string methodName) => owner.SendMessage(methodName);
         public void SendMessage(string methodName, object value) => owner.SendMessage(methodName, value);
         public void SendMessage(string methodName, SendMessageOptions options) => owner.SendMessage(methodName, options);
         public void SendMessage(string methodName, object value, SendMessageOptions options) => owner.SendMessage(methodName, value, options);
-        public void BroadcastMessage(string methodName) => owner.BroadcastMessage(methodName);
-        public void BroadcastMessage(string methodName, object parameter) => owner.BroadcastMessage(methodName, parameter);
-        public void BroadcastMessage(string methodName, SendMessageOptions options) => owner.BroadcastMessage(methodName, options);
         public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) => owner.BroadcastMessage(methodName, parameter, options);
-        public void SendMessageUpwards(string methodName) => owner.SendMessageUpwards(methodName);
-        public void SendMessageUpwards(string methodName, object value) => owner.SendMessageUpwards(methodName, value);
-        public void SendMessageUpwards(string methodName, SendMessageOptions options) => owner.SendMessageUpwards(methodName, options);
-        public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) => owner.SendMessageUpwards(methodName, value, options);
 
         // Unity 4 shortcut properties
         public Animation animation => owner.animation;
@@ -74,6 +54,5 @@ namespace UnityEngine
                 Engine.EnabledChanged(this);
             }
         }
-        public bool isActiveAndEnabled => enabledFlag && owner != null && owner.activeInHierarchy;
     }
 }

@@ -19,7 +19,6 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; }
-        public float progress => isDone ? 1f : 0f;
     }
 
     public sealed class Coroutine : YieldInstruction
@@ -163,9 +162,6 @@ namespace UnityEngine
                 if (ReferenceEquals(e.owner, owner) && (method == null || e.method == method)) e.cancelled = true;
             entries.RemoveAll(e => e.cancelled);
         }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-            => entries.Exists(e => !e.cancelled && ReferenceEquals(e.owner, owner) && (method == null || e.method == method));
 
         internal static void Run()
         {

@@ -29,9 +29,6 @@ namespace UnityEngine
         static bool purgeNeeded;
         static bool quitRequested;
 
-        /// <summary>True once Application.Quit() was called.</summary>
-        public static bool QuitRequested => quitRequested;
-
         /// <summary>Registers the builder of a scene for Application.LoadLevel; build index = registration order.</summary>
         public static void RegisterScene(string name, Action build)
         {
@@ -84,13 +81,6 @@ namespace UnityEngine
             Shutdown();
         }
 
-        /// <summary>Sends OnApplicationPause(paused) (and OnApplicationFocus(!paused)) to every active script, as a host going to background would.</summary>
-        public static void SetPaused(bool paused)
-        {
-            Broadcast("OnApplicationPause", paused);
-            Broadcast("OnApplicationFocus", !paused);
-        }
-
         /// <summary>Destroys every object and clears all engine state (for tests).</summary>
         public static void Reset()
         {
@@ -122,7 +112,6 @@ namespace UnityEngine
         // ---- scene loading ----
 
         internal static int SceneIndex(string name) => sceneOrder.IndexOf(name);
-        internal static string SceneName(int index) => index >= 0 && index < sceneOrder.Count ? sceneOrder[index] : null;
 
         internal static AsyncOperation RequestLoad(string name)
         {

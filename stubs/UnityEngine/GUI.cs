@@ -3,12 +3,9 @@ using System;
 
 namespace UnityEngine
 {
-    public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
-
     public class GUIStyleState
     {
         public Color textColor { get; set; } = Color.black;
-        public Texture2D background { get; set; }
     }
 
     public class GUIStyle
@@ -49,68 +46,36 @@ namespace UnityEngine
         public static Color backgroundColor { get; set; } = Color.white;
         public static Color contentColor { get; set; } = Color.white;
         public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
-        public static bool enabled { get; set; } = true;
-        public static bool changed { get; set; }
-        public static int depth { get; set; }
 
         public static void Label(Rect position, string text) { }
-        public static void Label(Rect position, string text, GUIStyle style) { }
-        public static void Label(Rect position, GUIContent content) { }
-        public static void Label(Rect position, GUIContent content, GUIStyle style) { }
-        public static void Label(Rect position, Texture image) { }
         public static void Box(Rect position, string text) { }
-        public static void Box(Rect position, string text, GUIStyle style) { }
-        public static void Box(Rect position, GUIContent content) { }
-        public static void Box(Rect position, Texture image) { }
-        public static void Box(Rect position, Texture image, GUIStyle style) { }
-        public static void Box(Rect position, GUIContent content, GUIStyle style) { }
         public static bool Button(Rect position, string text) => false;
-        public static bool Button(Rect position, string text, GUIStyle style) => false;
-        public static bool Button(Rect position, Texture image) => false;
-        public static bool Button(Rect position, GUIContent content) => false;
         public static void DrawTexture(Rect position, Texture image) { }
         public static string TextField(Rect position, string text) => text;
-        public static string TextField(Rect position, string text, int maxLength) => text;
-        public static string TextField(Rect position, string text, GUIStyle style) => text;
         public static bool Toggle(Rect position, bool value, string text) => value;
-        public static bool Toggle(Rect position, bool value, string text, GUIStyle style) => value;
         public static int Toolbar(Rect position, int selected, string[] texts) => selected;
-        public static int Toolbar(Rect position, int selected, string[] texts, GUIStyle style) => selected;
     }
 
     public static class GUILayout
     {
-        public static GUILayoutOption Width(float width) => new GUILayoutOption();
         public static GUILayoutOption MaxWidth(float maxWidth) => new GUILayoutOption();
         public static GUILayoutOption MaxHeight(float maxHeight) => new GUILayoutOption();
 
         public static void BeginArea(Rect screenRect) { }
-        public static void BeginArea(Rect screenRect, string text) { }
-        public static void BeginArea(Rect screenRect, GUIStyle style) { }
         public static void EndArea() { }
         public static void BeginHorizontal(params GUILayoutOption[] options) { }
-        public static void BeginHorizontal(GUIStyle style, params GUILayoutOption[] options) { }
         public static void EndHorizontal() { }
         public static void BeginVertical(params GUILayoutOption[] options) { }
-        public static void BeginVertical(GUIStyle style, params GUILayoutOption[] options) { }
         public static void EndVertical() { }
         public static void FlexibleSpace() { }
         public static void Space(float pixels) { }
 
         public static void Label(string text, params GUILayoutOption[] options) { }
         public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { }
-        public static void Label(Texture image, params GUILayoutOption[] options) { }
-        public static void Label(GUIContent content, params GUILayoutOption[] options) { }
-        public static void Box(string text, params GUILayoutOption[] options) { }
         public static bool Button(string text, params GUILayoutOption[] options) => false;
-        public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options) => false;
-        public static bool Button(Texture image, params GUILayoutOption[] options) => false;
-        public static bool Button(GUIContent content, params GUILayoutOption[] options) => false;
         public static float HorizontalSlider(float value, float leftValue, float rightValue, params GUILayoutOption[] options) => value;
         public static string TextField(string text, params GUILayoutOption[] options) => text;
-        public static string TextField(string text, int maxLength, params GUILayoutOption[] options) => text;
         public static bool Toggle(bool value, string text, params GUILayoutOption[] options) => value;
-        public static bool Toggle(bool value, GUIContent content, params GUILayoutOption[] options) => value;
         public static int Toolbar(int selected, string[] texts, params GUILayoutOption[] options) => selected;
     }
 
@@ -121,7 +86,6 @@ namespace UnityEngine
             var size = style != null ? style.CalcSize(content) : Vector2.zero;
             return new Rect(0f, 0f, size.x, size.y);
         }
-        public static Rect GetRect(float width, float height, params GUILayoutOption[] options) => new Rect(0f, 0f, width, height);
     }
 
     public static class GUIUtility
@@ -152,10 +116,8 @@ namespace UnityEngine
     public static class Gizmos
     {
         public static Color color { get; set; } = Color.white;
-        public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
         public static void DrawLine(Vector3 from, Vector3 to) { }
         public static void DrawRay(Vector3 from, Vector3 direction) { }
-        public static void DrawRay(Ray r) { }
         public static void DrawSphere(Vector3 center, float radius) { }
     }
 }

@@ -23,10 +23,6 @@ namespace UnityEngine
             Attach(transform);
             Engine.Register(this);
         }
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (var t in components) AddComponent(t);
-        }
 
         public Transform transform { get; }
         public GameObject gameObject => this;
@@ -69,10 +65,6 @@ namespace UnityEngine
             Engine.ActiveMaybeChanged(this, was);
         }
 
-        public bool active { get => selfActive; set => SetActive(value); }
-
-        public bool CompareTag(string tag) => this.tag == tag;
-
         internal void Attach(Component c)
         {
             c.owner = this;
@@ -102,18 +94,7 @@ namespace UnityEngine
             return null;
         }
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
-        public Component GetComponent(string type)
-        {
-            foreach (var c in components) if (c.GetType().Name == type && !c.destroyed) return c;
-            return null;
-        }
 
-        public Component[] GetComponents(Type type)
-        {
-            var list = new List<Component>();
-            foreach (var c in components) if (type.IsInstanceOfType(c) && !c.destroyed) list.Add(c);
-            return list.ToArray();
-        }
         public T[] GetComponents<T>()
         {
             var list = new List<T>();
@@ -121,7 +102,6 @@ namespace UnityEngine
             return list.ToArray();
         }
 
-        public Component GetComponentInChildren(Type type) => GetComponentInChildren(type, false);
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
             if (includeInactive || ActiveIgnoringAsset)
@@ -137,20 +117,12 @@ namespace UnityEngine
             return null;
         }
         public T GetComponentInChildren<T>() => (T)(object)GetComponentInChildren(typeof(T), false);
-        public T GetComponentInChildren<T>(bool includeInactive) => (T)(object)GetComponentInChildren(typeof(T), includeInactive);
 
         void CollectInChildren(Type type, bool includeInactive, List<Component> into)
         {
             if (includeInactive || ActiveIgnoringAsset)
                 foreach (var c in components) if (type.IsInstanceOfType(c) && !c.destroyed) into.Add(c);
             foreach (var child in transform.children) child.gameObject.CollectInChildren(type, includeInactive, into);
-        }
-        public Component[] GetComponentsInChildren(Type type) => GetComponentsInChildren(type, false);
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive)
-        {
-            var list = new List<Component>();
-            CollectInChildren(type, includeInactive, list);
-            return list.ToArray();
         }
         public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
         public T[] GetComponentsInChildren<T>(bool includeInactive)
@@ -159,26 +131,6 @@ namespace UnityEngine
             CollectInChildren(typeof(T), includeInactive, list);
             return list.ConvertAll(c => (T)(object)c).ToArray();
         }
-
-        public Component GetComponentInParent(Type type)
-        {
-            for (var t = transform; t != null; t = t.parentTransform)
-            {
-                var c = t.gameObject.GetComponent(type);
-                if (c != null) return c;
-            }
-            return null;
-        }
-        public T GetComponentInParent<T>() => (T)(object)GetComponentInParent(typeof(T));
-        public Component[] GetComponentsInParent(Type type, bool includeInactive = false)
-        {
-            var list = new List<Component>();
-            for (var t = transform; t != null; t = t.parentTransform)
-                if (includeInactive || t.gameObject.ActiveIgnoringAsset) list.AddRange(t.gameObject.GetComponents(type));
-            return list.ToArray();
-        }
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-            => Array.ConvertAll(GetComponentsInParent(typeof(T), includeInactive), c => (T)(object)c);
 
         // Unity 4 shortcut properties
         public Animation animation => GetComponent<Animation>();
@@ -210,12 +162,6 @@ namespace UnityEngine
             return null;
         }
 
-        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            foreach (var go in Engine.SceneObjects()) if (go.tag == tag && go.activeInHierarchy) return go;
-            return null;
-        }
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
             var list = new List<GameObject>();
@@ -232,9 +178,6 @@ namespace UnityEngine
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
 
-        public void BroadcastMessage(string methodName) => BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        public void BroadcastMessage(string methodName, object parameter) => BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
-        public void BroadcastMessage(string methodName, SendMessageOptions options) => BroadcastMessage(methodName, null, options);
         public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
         {
             if (!Broadcast(methodName, parameter) && options == SendMessageOptions.RequireReceiver)
@@ -247,9 +190,6 @@ namespace UnityEngine
             return any;
         }
 
-        public void SendMessageUpwards(string methodName) => SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver);
-        public void SendMessageUpwards(string methodName, object value) => SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver);
-        public void SendMessageUpwards(string methodName, SendMessageOptions options) => SendMessageUpwards(methodName, null, options);
         public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
         {
             bool any = false;

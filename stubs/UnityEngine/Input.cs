@@ -44,10 +44,8 @@ namespace UnityEngine
         class Finger { public int id; public Vector2 position, shown; public bool began, ending; }
 
         public static void SetKey(KeyCode key, bool pressed) { keyFrames.Remove(key); if (pressed) held.Add(key); else held.Remove(key); }
-        public static void SetMouseButton(int button, bool pressed) => SetKey(KeyCode.Mouse0 + button, pressed);
         /// <summary>Holds the key down for the next frames frames, then releases it.</summary>
         public static void Press(KeyCode key, int frames = 1) { held.Add(key); keyFrames[key] = Math.Max(1, frames); }
-        public static void PressMouseButton(int button, int frames = 1) => Press(KeyCode.Mouse0 + button, frames);
         /// <summary>Sets the axis (e.g. Horizontal, Vertical, Mouse X, Mouse Y); with frames above 0 only for that many frames.</summary>
         public static void SetAxis(string axisName, float value, int frames = 0)
         {
@@ -59,7 +57,6 @@ namespace UnityEngine
             fingers.RemoveAll(f => f.id == fingerId);
             fingers.Add(new Finger { id = fingerId, position = position, shown = position });
         }
-        public static void MoveTouch(int fingerId, Vector2 position) { foreach (var f in fingers) if (f.id == fingerId) f.position = position; }
         public static void EndTouch(int fingerId) { foreach (var f in fingers) if (f.id == fingerId) f.ending = true; }
         public static Vector3 MousePosition { get; set; }
         public static Vector3 Acceleration { get; set; }
@@ -126,15 +123,10 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key) => current.Contains(key);
         public static bool GetKeyDown(KeyCode key) => current.Contains(key) && !previous.Contains(key);
         public static bool GetKeyUp(KeyCode key) => !current.Contains(key) && previous.Contains(key);
-        public static bool GetMouseButton(int button) => GetKey(KeyCode.Mouse0 + button);
-        public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
-        public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
 
         public static float GetAxis(string axisName) => frameAxes.TryGetValue(axisName, out var v) ? v : 0f;
 
         public static Vector3 mousePosition => InputState.MousePosition;
-        public static Vector3 acceleration => InputState.Acceleration;
-        public static bool multiTouchEnabled { get; set; } = true;
         public static Touch[] touches => (Touch[])frameTouches.Clone();
         public static int touchCount => frameTouches.Length;
         public static Touch GetTouch(int index) => frameTouches[index];

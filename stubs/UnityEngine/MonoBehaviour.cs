@@ -7,8 +7,6 @@ namespace UnityEngine
     {
         internal bool awoken, started, enableSent;
 
-        public bool useGUILayout { get; set; } = true;
-
         public static void print(object message) => Debug.Log(message);
 
         public Coroutine StartCoroutine(IEnumerator routine) => Coroutines.Start(this, routine, null);
@@ -26,15 +24,8 @@ namespace UnityEngine
         }
 
         public void StopCoroutine(string methodName) => Coroutines.Stop(this, c => c.methodName == methodName);
-        public void StopCoroutine(IEnumerator routine) => Coroutines.Stop(this, c => c.routine == routine);
-        public void StopCoroutine(Coroutine routine) => Coroutines.Stop(this, c => c == routine);
         public void StopAllCoroutines() => Coroutines.Stop(this, c => true);
 
         public void Invoke(string methodName, float time) => Invokes.Add(this, methodName, time, -1f);
-        public void InvokeRepeating(string methodName, float time, float repeatRate) => Invokes.Add(this, methodName, time, repeatRate);
-        public void CancelInvoke() => Invokes.Cancel(this, null);
-        public void CancelInvoke(string methodName) => Invokes.Cancel(this, methodName);
-        public bool IsInvoking() => Invokes.IsInvoking(this, null);
-        public bool IsInvoking(string methodName) => Invokes.IsInvoking(this, methodName);
     }
 }

@@ -10,7 +10,6 @@ namespace UnityEngine
     {
         public Vector3 position { get; set; }
         public Vector3 normal { get; set; }
-        public float distance { get; set; }
         public bool hit { get; set; }
     }
 

@@ -17,7 +17,6 @@ namespace UnityEngine
 
         public virtual string name { get => objectName; set => objectName = value ?? ""; }
         public HideFlags hideFlags { get; set; }
-        public int GetInstanceID() => instanceId;
 
         // Shallow copy used when an asset (texture, material, ...) is instantiated.
         internal virtual Object CloneAsset()
@@ -47,7 +46,6 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) => Engine.ScheduleDestroy(obj, 0f);
         public static void Destroy(Object obj, float t) => Engine.ScheduleDestroy(obj, t);
-        public static void DestroyObject(Object obj) => Engine.ScheduleDestroy(obj, 0f);
         public static void DestroyObject(Object obj, float t) => Engine.ScheduleDestroy(obj, t);
         public static void DestroyImmediate(Object obj) => Engine.DestroyNow(obj);
         public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) => Engine.DestroyNow(obj);

@@ -26,8 +26,6 @@ namespace UnityEngine
         int mask;
 
         public int value { get => mask; set => mask = value; }
-        public static implicit operator int(LayerMask m) => m.mask;
-        public static implicit operator LayerMask(int i) => new LayerMask { mask = i };
     }
 
     public struct RaycastHit
@@ -37,7 +35,6 @@ namespace UnityEngine
         public float distance { get; set; }
         public Collider collider { get; set; }
         public Transform transform => collider != null ? collider.transform : null;
-        public Rigidbody rigidbody => collider != null ? collider.attachedRigidbody : null;
     }
 
     public struct ContactPoint
@@ -49,8 +46,6 @@ namespace UnityEngine
     public class Collision
     {
         public Collider collider { get; set; }
-        public Rigidbody rigidbody => collider != null ? collider.attachedRigidbody : null;
-        public Transform transform => collider != null ? collider.transform : null;
         public GameObject gameObject => collider != null ? collider.gameObject : null;
         public ContactPoint[] contacts { get; set; } = new ContactPoint[0];
     }
@@ -59,9 +54,6 @@ namespace UnityEngine
     {
         public CharacterController controller { get; set; }
         public Collider collider { get; set; }
-        public Rigidbody rigidbody => collider != null ? collider.attachedRigidbody : null;
-        public GameObject gameObject => collider != null ? collider.gameObject : null;
-        public Transform transform => collider != null ? collider.transform : null;
         public Vector3 point { get; set; }
         public Vector3 normal { get; set; }
         public Vector3 moveDirection { get; set; }
@@ -74,7 +66,6 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
         public virtual Vector3 center { get; set; }
-        public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
         public Bounds bounds => Shape.Bounds;
         public bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) => Physics.Cast(this, ray, 0f, distance, out hitInfo);
 
@@ -115,20 +106,6 @@ namespace UnityEngine
                 Vector3 axis = direction == 0 ? Vector3.right : direction == 1 ? Vector3.up : Vector3.forward;
                 float r = radius * Math.Max(Abs(s, (direction + 1) % 3), Abs(s, (direction + 2) % 3));
                 return Shape.Capsule(transform.TransformPoint(center), transform.rotation * axis, height * Abs(s, direction), r);
-            }
-        }
-    }
-
-    // the mesh's bounding box stands for the mesh
-    public sealed class MeshCollider : Collider
-    {
-        public Mesh sharedMesh { get; set; }
-        internal override Shape Shape
-        {
-            get
-            {
-                Bounds b = sharedMesh != null ? sharedMesh.bounds : new Bounds();
-                return Shape.Box(transform.TransformPoint(b.center), transform.rotation, Vector3.Scale(b.extents, transform.lossyScale));
             }
         }
     }
@@ -210,7 +187,6 @@ namespace UnityEngine
         public RigidbodyConstraints constraints { get; set; }
         public CollisionDetectionMode collisionDetectionMode { get; set; }
 
-        public void AddForce(Vector3 force) => AddForce(force, ForceMode.Force);
         public void AddForce(Vector3 force, ForceMode mode)
         {
             if (isKinematic) return;
@@ -373,8 +349,6 @@ namespace UnityEngine
 
         internal static List<Collider> colliders = new List<Collider>();
 
-        public static Vector3 gravity { get; set; } = new Vector3(0f, -9.81f, 0f);
-
         internal static void Reset() => colliders = new List<Collider>();
 
         internal static IEnumerable<Collider> Live(int layerMask)
@@ -414,12 +388,9 @@ namespace UnityEngine
         public static bool Raycast(Ray ray, float distance = Inf, int layerMask = DefaultRaycastLayers) => CastFirst(ray, 0f, distance, layerMask, out _);
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance = Inf, int layerMask = DefaultRaycastLayers) => CastFirst(ray, 0f, distance, layerMask, out hitInfo);
         public static RaycastHit[] RaycastAll(Ray ray, float distance = Inf, int layerMask = DefaultRaycastLayers) => CastAll(ray, 0f, distance, layerMask);
-        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float distance = Inf, int layerMask = DefaultRaycastLayers) => CastAll(new Ray(origin, direction), 0f, distance, layerMask);
-        public static bool SphereCast(Vector3 origin, float radius, Vector3 direction, out RaycastHit hitInfo, float distance = Inf, int layerMask = DefaultRaycastLayers) => CastFirst(new Ray(origin, direction), radius, distance, layerMask, out hitInfo);
         public static bool SphereCast(Ray ray, float radius, float distance = Inf, int layerMask = DefaultRaycastLayers) => CastFirst(ray, radius, distance, layerMask, out _);
         public static bool SphereCast(Ray ray, float radius, out RaycastHit hitInfo, float distance = Inf, int layerMask = DefaultRaycastLayers) => CastFirst(ray, radius, distance, layerMask, out hitInfo);
         public static RaycastHit[] SphereCastAll(Ray ray, float radius, float distance = Inf, int layerMask = DefaultRaycastLayers) => CastAll(ray, radius, distance, layerMask);
-        public static RaycastHit[] SphereCastAll(Vector3 origin, float radius, Vector3 direction, float distance = Inf, int layerMask = DefaultRaycastLayers) => CastAll(new Ray(origin, direction), radius, distance, layerMask);
 
         public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = AllLayers)
         {

@@ -7,7 +7,6 @@ namespace UnityEngine
 
     public static class Handheld
     {
-        public static void Vibrate() { }
         public static void StartActivityIndicator() { }
         public static void StopActivityIndicator() { }
         public static void SetActivityIndicatorStyle(AndroidActivityIndicatorStyle style) { }
@@ -26,11 +25,8 @@ namespace UnityEngine
             return default(T);
         }
 
-        public void Call(string methodName, params object[] args) => Default<object>(className + "." + methodName);
-        public T Call<T>(string methodName, params object[] args) => Default<T>(className + "." + methodName);
         public void CallStatic(string methodName, params object[] args) => Default<object>(className + "." + methodName);
         public T CallStatic<T>(string methodName, params object[] args) => Default<T>(className + "." + methodName);
-        public T Get<T>(string fieldName) => Default<T>(className + "." + fieldName);
         public T GetStatic<T>(string fieldName) => Default<T>(className + "." + fieldName);
         public void Dispose() { }
     }

@@ -92,7 +92,6 @@ namespace UnityEngine
         public static float GetFloat(string key, float defaultValue) => Get(key, defaultValue);
         public static string GetString(string key) => Get(key, "");
         public static string GetString(string key, string defaultValue) => Get(key, defaultValue);
-        public static bool HasKey(string key) { lock (gate) return Values.ContainsKey(key); }
         public static void DeleteKey(string key) { lock (gate) if (Values.Remove(key)) Write(); }
         public static void DeleteAll() { lock (gate) { Values.Clear(); Write(); } }
         public static void Save() { lock (gate) Write(); }

@@ -38,11 +38,9 @@ namespace UnityEngine
         public bool orthographic { get; set; }
         public bool isOrthoGraphic { get => orthographic; set => orthographic = value; }
         public float orthographicSize { get; set; } = 5f;
-        public float depth { get; set; }
         public int cullingMask { get; set; } = -1;
         public int eventMask { get; set; } = -1;
         public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
-        public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
         public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
         public bool useOcclusionCulling { get; set; } = true;
         public Rect pixelRect
@@ -81,7 +79,6 @@ namespace UnityEngine
             return new Vector3(r.width != 0 ? (p.x - r.x) / r.width : 0f, r.height != 0 ? (p.y - r.y) / r.height : 0f, p.z);
         }
         public Vector3 WorldToScreenPoint(Vector3 p) => ViewportToScreenPoint(WorldToViewportPoint(p));
-        public Vector3 ScreenToWorldPoint(Vector3 p) => ViewportToWorldPoint(ScreenToViewportPoint(p));
         public Ray ViewportPointToRay(Vector3 v)
         {
             if (orthographic)
@@ -90,14 +87,11 @@ namespace UnityEngine
             return new Ray(ViewportToWorldPoint(new Vector3(v.x, v.y, nearClipPlane)), far - transform.position);
         }
         public Ray ScreenPointToRay(Vector3 p) => ViewportPointToRay(ScreenToViewportPoint(p));
-
-        public void Render() { }
     }
 
     public sealed class Light : Behaviour
     {
         public LightType type { get; set; } = LightType.Point;
-        public Color color { get; set; } = Color.white;
         public float intensity { get; set; } = 1f;
         public float range { get; set; } = 10f;
         public int cullingMask { get; set; } = -1;
@@ -110,7 +104,6 @@ namespace UnityEngine
 
         public bool enabled { get; set; } = true;
         public int lightmapIndex { get; set; } = -1;
-        public bool isVisible => enabled && gameObject.activeInHierarchy;
 
         public Material sharedMaterial
         {
@@ -137,18 +130,6 @@ namespace UnityEngine
             for (int i = 0; i < shared.Length; i++)
                 if (shared[i] != null) shared[i] = new Material(shared[i]) { name = shared[i].name + " (Instance)" };
         }
-
-        public Bounds bounds
-        {
-            get
-            {
-                var mf = GetComponent<MeshFilter>();
-                var mesh = mf != null ? mf.sharedMesh : (this as SkinnedMeshRenderer)?.sharedMesh;
-                if (mesh == null) return new Bounds(transform.position, Vector3.zero);
-                var b = mesh.bounds;
-                return new Bounds(transform.TransformPoint(b.center), Vector3.Scale(b.size, transform.lossyScale));
-            }
-        }
     }
 
     public sealed class MeshRenderer : Renderer { }
@@ -159,7 +140,6 @@ namespace UnityEngine
     {
         public SkinQuality quality { get; set; }
         public Mesh sharedMesh { get; set; }
-        public Transform[] bones { get; set; } = new Transform[0];
     }
 
     public sealed class MeshFilter : Component
@@ -194,9 +174,7 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
         public bool emit { get; set; } = true;
         public float minEmission { get; set; } = 50f;
-        public float maxEmission { get; set; } = 50f;
         public int particleCount { get; private set; }
-        public void Emit() => particleCount++;
         public void Emit(int count) => particleCount += count;
         public void ClearParticles() => particleCount = 0;
     }
@@ -230,7 +208,6 @@ namespace UnityEngine
         }
         public void Clear() => Clear(true);
         public void Clear(bool withChildren) { }
-        public bool IsAlive() => IsAlive(true);
         public bool IsAlive(bool withChildren)
         {
             if (playing && (loop || Time.time - playStart < duration + startLifetime)) return true;
@@ -262,7 +239,6 @@ namespace UnityEngine
         public static void Vertex3(float x, float y, float z) { }
         public static void PushMatrix() { }
         public static void PopMatrix() { }
-        public static void LoadPixelMatrix() { }
         public static void LoadPixelMatrix(float left, float right, float bottom, float top) { }
     }
 }

@@ -17,10 +17,8 @@ namespace UnityEngine
         byte[] data;
         string errorText;
         HttpWebRequest request;
-        Texture2D tex;
 
         public WWW(string url) : this(url, null, null) { }
-        public WWW(string url, byte[] postData) : this(url, postData, null) { }
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
             this.url = url;
@@ -41,14 +39,6 @@ namespace UnityEngine
                 var b = bytes;
                 int skip = b.Length >= 3 && b[0] == 0xEF && b[1] == 0xBB && b[2] == 0xBF ? 3 : 0;
                 return Encoding.UTF8.GetString(b, skip, b.Length - skip);
-            }
-        }
-        public Texture2D texture
-        {
-            get
-            {
-                if (tex == null) { tex = new Texture2D(2, 2); tex.LoadImage(bytes); }
-                return tex;
             }
         }
 

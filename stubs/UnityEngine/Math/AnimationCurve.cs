@@ -25,7 +25,6 @@ namespace UnityEngine
         public AnimationCurve() { }
 
         public Keyframe[] keys { get => keyList.ToArray(); set { keyList = new List<Keyframe>(value ?? new Keyframe[0]); Sort(); } }
-        public int length => keyList.Count;
 
         void Sort() => keyList.Sort((a, b) => a.time.CompareTo(b.time));
 
@@ -47,13 +46,5 @@ namespace UnityEngine
             float m0 = k0.outTangent * dt, m1 = k1.inTangent * dt;
             return (2f * t3 - 3f * t2 + 1f) * k0.value + (t3 - 2f * t2 + t) * m0 + (-2f * t3 + 3f * t2) * k1.value + (t3 - t2) * m1;
         }
-
-        public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
-        {
-            float tangent = timeEnd != timeStart ? (valueEnd - valueStart) / (timeEnd - timeStart) : 0f;
-            return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, tangent), new Keyframe(timeEnd, valueEnd, tangent, 0f));
-        }
-        public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
-            => new AnimationCurve(new Keyframe(timeStart, valueStart), new Keyframe(timeEnd, valueEnd));
     }
 }

@@ -18,7 +18,6 @@ namespace UnityEngine
             get => ToEuler(this);
             set => this = Euler(value);
         }
-        public Quaternion normalized => Normalize(this);
 
         public static Quaternion Normalize(Quaternion q)
         {

@@ -10,14 +10,11 @@ namespace UnityEngine
         float xv, yv, wv, hv;
 
         public Rect(float x, float y, float width, float height) { xv = x; yv = y; wv = width; hv = height; }
-        public Rect(Vector2 position, Vector2 size) : this(position.x, position.y, size.x, size.y) { }
 
         public float x { get => xv; set => xv = value; }
         public float y { get => yv; set => yv = value; }
         public float width { get => wv; set => wv = value; }
         public float height { get => hv; set => hv = value; }
-        public Vector2 position { get => new Vector2(xv, yv); set { xv = value.x; yv = value.y; } }
-        public Vector2 size { get => new Vector2(wv, hv); set { wv = value.x; hv = value.y; } }
         public Vector2 center { get => new Vector2(xv + wv / 2f, yv + hv / 2f); set { xv = value.x - wv / 2f; yv = value.y - hv / 2f; } }
         public float xMin { get => xv; set { float old = xMax; xv = value; wv = old - xv; } }
         public float yMin { get => yv; set { float old = yMax; yv = value; hv = old - yv; } }
@@ -26,7 +23,6 @@ namespace UnityEngine
 
         public void Set(float x, float y, float width, float height) { xv = x; yv = y; wv = width; hv = height; }
         public bool Contains(Vector2 p) => p.x >= xMin && p.x < xMax && p.y >= yMin && p.y < yMax;
-        public bool Contains(Vector3 p) => Contains((Vector2)p);
 
         public static bool operator ==(Rect a, Rect b) => a.xv == b.xv && a.yv == b.yv && a.wv == b.wv && a.hv == b.hv;
         public static bool operator !=(Rect a, Rect b) => !(a == b);
@@ -51,12 +47,6 @@ namespace UnityEngine
 
         public void SetMinMax(Vector3 min, Vector3 max) { e = (max - min) * 0.5f; c = min + e; }
         public void Encapsulate(Vector3 p) => SetMinMax(Vector3.Min(min, p), Vector3.Max(max, p));
-        public void Encapsulate(Bounds b) { Encapsulate(b.c - b.e); Encapsulate(b.c + b.e); }
-        public bool Contains(Vector3 p)
-        {
-            Vector3 lo = min, hi = max;
-            return p.x >= lo.x && p.y >= lo.y && p.z >= lo.z && p.x <= hi.x && p.y <= hi.y && p.z <= hi.z;
-        }
 
         public static bool operator ==(Bounds a, Bounds b) => a.c == b.c && a.e == b.e;
         public static bool operator !=(Bounds a, Bounds b) => !(a == b);
