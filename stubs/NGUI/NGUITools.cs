@@ -1,4 +1,4 @@
-// Stand-in for NGUI (the UI plug-in; no registry package): NGUITools, NGUIMath and NGUIDebug helpers, written from what the game calls.
+// Stand-in for NGUI (the UI plug-in; no registry package): NGUITools and NGUIMath helpers, written from what the game calls.
 using System.Collections.Generic;
 using UnityEngine;
 
