@@ -181,20 +181,11 @@ namespace UnityEngine
         public Font() { }
     }
 
+    /// <summary>The player's built-in Resources folder: the game ships none, so nothing is found there.</summary>
     public static class Resources
     {
-        static readonly Dictionary<string, Object> registered = new Dictionary<string, Object>();
-
-        static string Key(string path) => (path ?? "").Replace('\\', '/').Trim('/');
-
-        internal static void Reset() { lock (registered) registered.Clear(); }
-
         public static Object Load(string path) => Load(path, typeof(Object));
-        public static Object Load(string path, Type systemTypeInstance)
-        {
-            lock (registered)
-                return registered.TryGetValue(Key(path), out var o) && o != null && systemTypeInstance.IsInstanceOfType(o) ? o : null;
-        }
+        public static Object Load(string path, Type systemTypeInstance) => null;
 
         public static void UnloadAsset(Object assetToUnload) { }
     }

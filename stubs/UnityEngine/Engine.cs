@@ -103,7 +103,6 @@ namespace UnityEngine
             Application.Reset();
             Screen.Reset();
             PlayerPrefs.Reset();
-            Resources.Reset();
             Random.Reset();
             Camera.Reset();
             Physics.Reset();
