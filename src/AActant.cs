@@ -163,7 +163,7 @@ public abstract class AActant : Antiknock
 			// lifeTime 10, outTime 2 and elapse 3, Perform gets 5.
 			this.Leave(lifeTime - this.elapse);
 		}
-		else if (this.elapse >= this.inTime && !this.performing)
+		else if (this.elapse >= this.inTime && !this.performing && !this.leaving)
 		{
 			this.Perform(lifeTime - this.elapse - this.outTime);
 		}
