@@ -165,7 +165,7 @@ public class ACamera : MonoBehaviour
         {
             // The offset is rescaled to length ConstAway, so a length of 4 is halved when
             // ConstAway is 2. Slerp then eases toward it.
-            offset *= ConstAway / offset.magnitude;
+            offset = offset.normalized * ConstAway;
             cachedTrans.localPosition = Vector3.Slerp(cachedTrans.localPosition, offset, 2.5f * Time.deltaTime);
             cachedTrans.LookAt(target);
         }
