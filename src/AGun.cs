@@ -361,7 +361,14 @@ public class AGun : AWeapon
             {
                 Level.Instance.AddAmmoShell(warrior.arsenal.BoneWeapon, false, 0f, 0f);
             }
-            ShootEffectVariety();
+            if (shootPerFire > 1 && shootType == (int)AWeapon.ShootType.Variety)
+            {
+                ShootEffectVariety();
+            }
+            else
+            {
+                StartCoroutine(ShootEffects());
+            }
             Recover();
         }
         yield break;
@@ -569,8 +576,11 @@ public class AGun : AWeapon
                     WeaponAnimator.PlayAction("Reload3", reloadTimes[2], false);
                     yield return new WaitForSeconds(reloadTimes[2]);
                 }
-                FillBulletAbort(true);
-                warrior.FillBulletStop(0);
+                if (index == reloadIndex)
+                {
+                    FillBulletAbort(true);
+                    warrior.FillBulletStop(0);
+                }
             }
             else
             {
@@ -803,7 +813,8 @@ public class AGun : AWeapon
         while (index == waggleIndex && angles.magnitude > 0.01f)
         {
             yield return 0;
-            arsenalTransform.localEulerAngles = Vector3.Lerp(angles, Vector3.zero, Time.deltaTime * 2f);
+            angles = Vector3.Lerp(angles, Vector3.zero, Time.deltaTime * 2f);
+            arsenalTransform.localEulerAngles = angles;
         }
         if (index == waggleIndex)
         {
@@ -909,7 +920,7 @@ public class AGun : AWeapon
             bulletPerShoot = 1;
         }
         this.shellJump = gun.shellJump;
-        harmPerFire = Mathf.Max(shootPerFire, bulletPerShoot);
+        harmPerFire = bulletPerShoot;
         cachedAimRay = new Ray[harmPerFire];
         cachedBulletpoints = new Vector2[harmPerFire];
         this.speedDown = gun.speedDown;
