@@ -104,9 +104,9 @@ public class AArsenal : MonoBehaviour
             string weaponName = weapon.name;
             // Release runs only when the held object's name does not start with gunName, so
             // picking the same gun again keeps its cached first-person prefab.
-            if (warrior.isUser && !weaponName.StartsWith(gunName))
+            if (warrior.isUser && !weaponName.StartsWith(gunName) && !string.IsNullOrEmpty(mGunName))
             {
-                loader.ReleaseFpsPrefab(gunName, lastGunTexId, gender, true);
+                loader.ReleaseFpsPrefab(mGunName, lastGunTexId, gender, true);
             }
             Object.Destroy(weapon.gameObject);
             mGunName = null;
