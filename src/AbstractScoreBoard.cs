@@ -25,6 +25,7 @@ public abstract class AbstractScoreBoard : MonoBehaviour, IRender
     {
       // Any running countdown is stopped before applying the new mode.
       timer.StopJob();
+      jobIndex++;
       switch (data.mode)
       {
         case client.CountDownMode.Run:
