@@ -297,6 +297,6 @@ public class AndroidDelegate : ThirdPartyDelegate
 	
 	public void BindRole(int roleId, int serverId)
 	{
-		agent.CallStatic("BindRoleId", UserManager.GetUserId(), GsServer.Instance.serverId);
+		agent.CallStatic("BindRoleId", roleId, serverId);
 	}
 }
