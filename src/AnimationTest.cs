@@ -41,8 +41,8 @@ public class AnimationTest : MonoBehaviour {
 	}
 	
 	public virtual void Die(){
-		if(anim.GetClip("Die_S")!=null)
-			anim.CrossFade("Die_S");
+		if(anim.GetClip("Death_S")!=null)
+			anim.CrossFade("Death_S");
 	}
 	
 	public virtual void TakeIn(float time=-1){
