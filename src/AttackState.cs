@@ -39,7 +39,6 @@ public class AttackState : BaseState
 		this.gap = robot.firegap;
 		
 		this.fireCount = fires;
-		this.prescore = 0;
 	}
 	
 	static int RandState ()
@@ -97,7 +96,9 @@ public class AttackState : BaseState
 				range = robot.Range;
 				if (Ranger.InAgressire (range)) {
 					robot.Leave (StateType.Orient);
-					prescore = GetScore ();
+					if (prescore == -1) {
+						prescore = GetScore ();
+					}
 					// With fireDodging at 0, shots wait until a dodge is under way.
 					if (fireCount > 0 && !(state == -1 && robot.fireDodging==0)) {
 						// fireAdjust delays only the first shot of each burst.
