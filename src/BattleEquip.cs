@@ -28,8 +28,8 @@ public class BattleEquip : Window
     private int roleIndex, tmpRoleIndex;
 
     /// <summary>
-    /// Whichever of the two loads finishes second clears IsRendering. Each flag is only ever set to
-    /// true here.
+    /// Whichever of the two loads finishes second clears IsRendering. Both flags are reset at the
+    /// start of each Render.
     /// </summary>
     private bool equipRendered = false, roleRendered = false;
 
@@ -118,6 +118,11 @@ public class BattleEquip : Window
             item.itemSlot[1].tab = tab * 2 + 1;
             item.itemSlot[1].gameObject.SetActive(true);
         }
+        else
+        {
+            item.itemSlot[1].tab = -1;
+            item.itemSlot[1].gameObject.SetActive(false);
+        }
     }
 
     #endregion
@@ -187,6 +192,8 @@ public class BattleEquip : Window
     public override IEnumerator Render()
     {
         IsRendering = true;
+        equipRendered = false;
+        roleRendered = false;
 
         countDown.StopJob();
         countDown.time = Status.PrepareRemainTime;
