@@ -164,6 +164,18 @@ public class BattleRecordListItem : BaseListItem<BattleRecordItemData>
                 report.isEnabled = false;
             }
         }
+        else
+        {
+            if (add != null)
+            {
+                add.isEnabled = true;
+            }
+
+            if (report != null)
+            {
+                report.isEnabled = true;
+            }
+        }
 
         // A loader passed in with the data takes precedence over the current window's loader.
         var loader = data.loader ?? WindowMgr.current.loader;
