@@ -36,10 +36,10 @@ public  class BioNotice : MonoBehaviour
     private void OnMessage(int textid, int duration)
     {
         // A negative text id or a duration over 100 clears the notice and cancels any running
-        // countdown by resetting the index.
+        // countdown by advancing the index.
         if (textid < 0 || duration > 100)
         {
-            elapseIndex = 0;
+            elapseIndex++;
             content.text = string.Empty;
         }
         else
