@@ -31,9 +31,9 @@ public class ChatShortcutModal : BaseModal {
         if (whisperBtn == null) whisperBtn = whisper.GetComponent<UIButton>();
         bool isFriend = FriendManager.isFriend(TalkRole.roleid);
         // Befriending is disabled in the friend channel or for existing friends. Whispering is
-        // disabled in the whisper channel or for friends.
+        // disabled in the whisper channel.
         friendBtn.isEnabled = TalkManager.Channel != TalkChannel.Friend && !isFriend;
-        whisperBtn.isEnabled = TalkManager.Channel != TalkChannel.Whisper && !isFriend;
+        whisperBtn.isEnabled = TalkManager.Channel != TalkChannel.Whisper;
         ModalDimmer.instance.BackgroundClicked = OnBgClicked;
     }
 
