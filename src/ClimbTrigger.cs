@@ -15,9 +15,9 @@ public class ClimbTrigger : MonoBehaviour
 
     private void OnTriggerExit(Collider collider)
     {
-        // Any collider leaving turns the box solid, so the zone only acts as a trigger until the
-        // first exit.
-        GetComponent<BoxCollider>().isTrigger = false;
+        // The box stays a trigger after any collider leaves, so the zone keeps acting for later
+        // entries.
+        GetComponent<BoxCollider>().isTrigger = true;
         SetClimb(collider, ClimbType.None, Vector3.zero);
     }
 
