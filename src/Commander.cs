@@ -86,8 +86,8 @@ public static class Commander
 			// has.
 			if (a1 < 0)
 			{//如果为负数
+                float per = (float)targetData.ac / damage;
 				damage = targetData.ac;
-                int per = targetData.ac / damage;
 				hpdamage = hpdamage * per + (1 - per) * ap.damage * bodyC;
 			}
 		}
