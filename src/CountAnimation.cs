@@ -24,8 +24,10 @@ public class CountAnimation : MonoBehaviour
 				playing = value;
 				if (playing) {
 					for (int i = 0; i < animations.size; ++i) {
-						if (animations [i] != null) {
-							animations [i].valueToChange = animations[i].mValueToChange;
+						CountAnimation a = animations [i];
+						if (a != null && !a.rolling && a.enabled && NGUITools.GetActive(a.gameObject)) {
+							a.rolling = true;
+							a.StartCoroutine(a.doRolling());
 						}
 					}
 				}
@@ -100,6 +102,13 @@ public class CountAnimation : MonoBehaviour
 	{
 		if (animations.Contains (this)) {
 			animations.Remove (this);
+		}
+		if (rolling) {
+			StopAllCoroutines();
+			rolling = false;
+			if (mLabel != null) {
+				mLabel.text = mValueToChange.ToString ();
+			}
 		}
 	}
 
