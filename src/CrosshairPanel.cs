@@ -68,10 +68,10 @@ public class CrosshairPanel : MonoBehaviour
             enable = e;
             type = t;
 
-            NGUITools.SetActive(panel.gameObject, type < 0);
-            NGUITools.SetActive(reflex.gameObject, type == 2);
-            NGUITools.SetActive(holographic.gameObject, type == 1);
-            NGUITools.SetActive(biochem.gameObject, type == 4);
+            NGUITools.SetActive(panel.gameObject, enable && type < 0);
+            NGUITools.SetActive(reflex.gameObject, enable && type == 2);
+            NGUITools.SetActive(holographic.gameObject, enable && type == 1);
+            NGUITools.SetActive(biochem.gameObject, enable && type == 4);
         }
     }
 
