@@ -54,7 +54,7 @@ public class BattleListItem : BaseListItem<RoomItemData> {
 
 	override protected IEnumerator RenderTask()
 	{
-		title.text = data.status.roominfo.title;
+		title.text = data.status == null ? string.Empty : data.status.roominfo.title;
         // An empty room title falls back to a stock text.
         if (string.IsNullOrEmpty(title.text)) {
             title.text = TextPool.GetConcept(51);
@@ -87,7 +87,7 @@ public class BattleListItem : BaseListItem<RoomItemData> {
 
 	private void OnItemDoubleClick(GameObject go)
 	{
-        int equipLimitId = data.status.roominfo.equiplimitid;
+        int equipLimitId = data.status == null ? 0 : data.status.roominfo.equiplimitid;
         // Players who own the equipment required by the room's limit join directly. Everyone else
         // gets a confirm dialog carrying the room id.
         if (EquipManager.HasEquip(equipLimitId))
