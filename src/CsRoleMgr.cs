@@ -124,7 +124,7 @@ public class CsRoleMgr
 	public string GetHeadPath(int id)
     {
 		Role role = GetRoleById(id);
-		return string.Format("{0}/{1}", "UI/Images/RoleHead", role.icon);
+		return role != null ? string.Format("{0}/{1}", "UI/Images/RoleHead", role.icon) : null;
 	}
 	
 	public string GetGuidePath(string name)
