@@ -31,8 +31,12 @@ public class DeadRagdoll : MonoBehaviour
             {
                 base.StartCoroutine(this.FPDeadTask(component.ViewPosition));
             }
-            int actorid = client.DataPool.GetPlayerData(component.roleid).actorid;
-            this.PlayRagdoll(actorid);
+            var playerData = client.DataPool.GetPlayerData(component.roleid);
+            if (playerData != null)
+            {
+                int actorid = playerData.actorid;
+                this.PlayRagdoll(actorid);
+            }
         }
     }
 
