@@ -190,8 +190,8 @@ public class DialogMgr : MonoBehaviour {
     /// 根据名称隐藏dialog
     /// </summary>
     public static void Hide(string dialogName) {
-        // A null active dialog does not return here, so the close still runs.
-        if (activeDialog != null && !dialogName.Equals(activeDialog.name)) {
+        // Does nothing if no dialog is active or the active one has a different name.
+        if (activeDialog == null || !dialogName.Equals(activeDialog.name)) {
             return;
         }
 
