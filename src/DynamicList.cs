@@ -45,6 +45,7 @@ public class DynamicList<T> : MonoBehaviour
             {
                 UIDimmer.instance.Hide();
             }
+            draggablePanel.paused = false;
             rendering = false;
         }
 
