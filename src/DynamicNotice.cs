@@ -73,7 +73,7 @@ public class DynamicNotice
 
         board.state = status;
 
-        board.id = this.id;
+        board.id = Start + this.id;
 
         return board;
     }
