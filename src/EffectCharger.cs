@@ -44,9 +44,6 @@ public class EffectCharger : MonoBehaviour
 		if (created != null) {
 			DestroyImmediate(created, true);
 		}
-		if (effect != null) {
-			DestroyImmediate(effect, true);
-		}
 	}
 	
 	/// <summary>
