@@ -61,6 +61,7 @@ public class FilterPanel : MonoBehaviour
         }
 
         NGUITools.SetActive(gameObject, true);
+        tweenTransform.onFinished -= HideFinished;
         tweenTransform.Play(true);
         if (panels.IndexOf(this) == -1)
         {
@@ -76,6 +77,7 @@ public class FilterPanel : MonoBehaviour
         if (tweenTransform != null)
         {
             tweenTransform.Play(false);
+            tweenTransform.onFinished -= HideFinished;
             tweenTransform.onFinished += HideFinished;
         }
     }
