@@ -42,13 +42,13 @@ public class FriendRequestList : RenderableDialog
 	IEnumerator AddTask (FriendStatus friendStatus)
 	{
 		// This uses the same ownership rule as the request dialog: the syncher is resumed only if
-		// this task paused it.
-		pauseThreadSyncher = !ThreadSyncher.Pause;
-		if (pauseThreadSyncher) {
-			ThreadSyncher.Pause = true;
+		// this task paused it and OnDisable has not already resumed it.
+		bool paused = !ThreadSyncher.Pause;
+		if (paused) {
+			ThreadSyncher.Pause = pauseThreadSyncher = true;
 		}
 		yield return StartCoroutine (list.AddChild (friendStatus));
-		if(pauseThreadSyncher)
+		if(paused && pauseThreadSyncher)
 		{
 			ThreadSyncher.Pause = pauseThreadSyncher = false;
 		}
