@@ -97,6 +97,7 @@ public class GachPrizeItem : BaseListItem<GemGacha>
         Actor.mainTexture = null;
         ownObj.SetActive(false);
         lockObj.SetActive(false);
+        Icon.gameObject.SetActive(false);
     }
 
     /// <summary>
