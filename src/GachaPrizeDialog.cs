@@ -248,9 +248,9 @@ public class GachaPrizeDialog : Dialog {
         var uiGachaType = GameData.instance.uiGachaType;
         var uiGachaTypeItem = uiGachaType.Find(item => ActivityManager.GachaTypeing == item.gachaType);
         // With no states, every id counts as state 2 and all ids are kept. Otherwise only ids in
-        // state 1 or 2 are kept. This assumes itemstates is at least as long as itemids.
+        // state 1 or 2 are kept. Ids past the end of itemstates count as state 2.
         var filteredStates = itemstates.Count > 0 ? itemstates : itemids.Select(item => 2).ToList();
-        var filteredIds = itemstates.Count == 0 ? GachaPrizeDialog.itemids : GachaPrizeDialog.itemids.Where((item, index) => { return (filteredStates[index] == 1 || filteredStates[index] == 2); }).ToList();
+        var filteredIds = itemstates.Count == 0 ? GachaPrizeDialog.itemids : GachaPrizeDialog.itemids.Where((item, index) => { return (index >= filteredStates.Count || filteredStates[index] == 1 || filteredStates[index] == 2); }).ToList();
         if (filteredIds.Count > 0) {
             var gachaCount = (from itemid in filteredIds 
                               select GameData.instance.getItem(GameData.instance.GetGacha(itemid).itemId)
