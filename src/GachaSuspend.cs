@@ -38,8 +38,9 @@ public class GachaSuspend : MonoBehaviour {
     public void Finished() {
         gameObject.SetActive(false);
         if (Complete != null) {
-            Complete();
+            Action callback = Complete;
             Complete = null;
+            callback();
         }
     }
 
