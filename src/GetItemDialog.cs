@@ -207,7 +207,7 @@ public class GetItemDialog : BaseRewardDialog<int>
         }
         else
         {
-            // Unknown item id: no icon is loaded, and Draw would read a null item.
+            // Unknown item id: no icon is loaded, and Draw leaves the name and icon unset.
             yield break;
         }
 
@@ -223,6 +223,10 @@ public class GetItemDialog : BaseRewardDialog<int>
 
     protected override void Draw()
     {
+        if (item == null)
+        {
+            return;
+        }
         Texture2D itemIcon = AssetLoader.getResource<Texture2D>(itemPath);
         itemName.text = GameData.ItemName(item, DepotManager.GetNewTime(item.id));
         itemTexture.mainTexture = itemIcon;
