@@ -47,6 +47,7 @@ public class GiftCarouselItemPack : MonoBehaviour
         }
         else
         {
+            StopAllCoroutines();
             Name.text = string.Empty;
             Owned.SetActive(false);
             Icon.mainTexture = null;
