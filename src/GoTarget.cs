@@ -18,6 +18,7 @@ public class GoTarget : AIState {
 		if(!success) {
 			aiAgent.animationAct.EnterIdle();
 			StartCoroutine(FinishTask());
+			return;
 		}
 		aiAgent.animationAct.EnterWalk();
 		StartCoroutine(GoTargetTask());
@@ -36,8 +37,8 @@ public class GoTarget : AIState {
 	private IEnumerator GoTargetTask() {
 		// The first wait lets the path request settle before remainingDistance is read.
 		yield return new WaitForFixedUpdate();
-		// Counts as arrived within 0.5 m, regardless of stoppingDistance.
-		while(aiAgent.navMeshAgent.remainingDistance > 0.5f) {
+		// Counts as arrived within 0.5 m, or within stoppingDistance if that is larger.
+		while(aiAgent.navMeshAgent.remainingDistance > Mathf.Max(0.5f, aiAgent.navMeshAgent.stoppingDistance)) {
 			yield return new WaitForFixedUpdate();
 		}
 		aiAgent.animationAct.EnterIdle();
