@@ -106,8 +106,10 @@ public class GuideTool : MonoBehaviour
 
                     Vector3 arrow_position = Vector3.one;
 
-                    // A new arrow sprite is added on each call; earlier arrows stay in place.
+                    // A new arrow sprite is added on each call; the previous arrow is removed.
+                    if (arrow != null) NGUITools.Destroy(arrow.gameObject);
                     UISprite arrowSprite = NGUITools.AddWidget<UISprite>(widget.transform.parent.gameObject);
+                    arrow = arrowSprite;
                     arrowSprite.atlas = arrowAtlas;
                     arrowSprite.spriteName = "guide_arrow_down";
 
