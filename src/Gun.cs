@@ -92,6 +92,9 @@ public class Gun : Weapon {
         if (firePoint == null)
             return;
 
+        if (Time.time < nextFireTime)
+            return;
+
         StartCoroutine(FireTask());
     }
 
