@@ -238,7 +238,7 @@ public class HUDMessage : MonoBehaviour
 			}
 		}
 		// UpdateTrans stops when the component is disabled, so it has to be started again here.
-		if(!mRemained && !isStatic)
+		if(mRemained && !isStatic)
 			StartCoroutine(UpdateTrans());
 	}
 
