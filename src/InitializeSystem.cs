@@ -501,6 +501,8 @@ public class InitializeSystem : MonoBehaviour
 
             yield return StartCoroutine(TryForceUpdate(site));
         }
+        else
+            forceUpdateResult = true;
 
         if (!forceUpdateResult)
         {
