@@ -38,11 +38,11 @@ public class InvincibleProgress : MonoBehaviour
 		
 		// The fill ends 0.3 s early to leave room for the 0.15 s wait and 0.15 s shrink; a time of
 		// 0.3 or less fills at once.
-		duration -= 0.3f;
+		float fill = duration - 0.3f;
 		
 		while (advanceIndex == this.advanceIndex)
 		{
-			float round = elapsed / duration;
+			float round = fill > 0f ? elapsed / fill : 1f;
 			
 			if (round >= 1f)
 			{
