@@ -101,19 +101,19 @@ public class ItemDetailControl : MonoBehaviour {
     {
         if (activeDetail != null)
         {
-            if (ammoDetail.gameObject == activeDetail)
+            if (ammoDetail == activeDetail)
             {
                 ammoDetail.texture.transform.localScale = Vector3.zero;
             }
-            else if (armorDetail.gameObject == activeDetail)
+            else if (armorDetail == activeDetail)
             {
                 armorDetail.texture.transform.localScale = Vector3.zero;
             }
-            else if (grenadeDetail.gameObject == activeDetail)
+            else if (grenadeDetail == activeDetail)
             {
                 grenadeDetail.texture.transform.localScale = Vector3.zero;
             }
-            else if (gunDetail.gameObject == activeDetail)
+            else if (gunDetail == activeDetail)
             {
                 gunDetail.texture.transform.localScale = Vector3.zero;
             }
