@@ -33,9 +33,10 @@ public class KillMessage : MonoBehaviour
         // Each new kill restarts the clear timer, so rows stay while kills keep arriving.
         StopAllCoroutines();
         PlayerData killerdata = DataPool.GetPlayerData(data.killerid);
-        // Assumes both players exist; a null PlayerData would throw here.
-        string killer = killerdata.name;
-        string deadder = DataPool.GetPlayerData(data.deadid).name;
+        // A player without data shows as an empty name.
+        string killer = killerdata != null ? killerdata.name : string.Empty;
+        PlayerData deaddata = DataPool.GetPlayerData(data.deadid);
+        string deadder = deaddata != null ? deaddata.name : string.Empty;
 
         string message;
         Item item = GameData.instance.getItem(data.weaponid);
