@@ -106,6 +106,11 @@ public class ListComponent<T>: MonoBehaviour
         {
             ModalDimmer.instance.Hide();
         }
+        if (refreshing)
+        {
+            refreshing = false;
+            mDraggablePanel.paused = false;
+        }
     }
 
     public void StopCoroutines()
@@ -116,17 +121,17 @@ public class ListComponent<T>: MonoBehaviour
 
         if (refreshing)
         {
+            refreshing = false;
             if (useDimmer)
             {
-                refreshing = false;
                 if (ModalDimmer.instance != null)
                 {
                     ModalDimmer.instance.Hide();
                 }
-                if (mDraggablePanel.paused)
-                {
-                    mDraggablePanel.paused = false;
-                }
+            }
+            if (mDraggablePanel.paused)
+            {
+                mDraggablePanel.paused = false;
             }
         }
         StopAllCoroutines();
