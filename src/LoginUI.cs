@@ -381,9 +381,8 @@ public class LoginUI : MonoBehaviour
 			serverListMgr [i].SetDataSouce (initSystem.servers [i]);
 		}
         // 如果已经登录过、那么直接登录最近登录的区
-        if (!string.IsNullOrEmpty (curId) && group != -1) {
-			// The saved group is used as an index without a range check, so a saved group beyond
-			// the current list length throws.
+        if (!string.IsNullOrEmpty (curId) && group >= 0 && group < serverDatas.Length) {
+			// The saved group is used as an index only when it lies within the current list.
 			var selectedGroup = serverDatas [group];
             for (int i = 0; i < selectedGroup.Length; i++)
             {
@@ -554,15 +553,22 @@ public class LoginUI : MonoBehaviour
 	{
 		ShowWaitInfo(curWaitingCount, curPosition, curPriornum);
 		int tmpPosition = curPosition;
+		float lastSync = syncWaitingTime;
 		while (enabled)
 		{
 			yield return new WaitForSeconds(0.3f);
+			if (lastSync != syncWaitingTime)
+			{
+				lastSync = syncWaitingTime;
+				tmpPosition = curPosition;
+				ShowWaitInfo(curWaitingCount, curPosition, curPriornum);
+			}
 			// Interpolates over 30 seconds from the last server sync: the target goes from the
 			// full position down to half of it. Position 100 gives 100 at the sync time and 75
 			// after 15 s.
 			float endTime = syncWaitingTime + 30f;
 			float at_time = Time.time;
-			int num = (int)(((endTime - at_time) * tmpPosition + (at_time - syncWaitingTime) * (tmpPosition / 2f)) / 30f);
+			int num = (int)(((endTime - at_time) * curPosition + (at_time - syncWaitingTime) * (curPosition / 2f)) / 30f);
 			// The shown position never drops below 3 between server updates.
 			if (num < 3)
 			{
@@ -580,7 +586,7 @@ public class LoginUI : MonoBehaviour
 			}
 			// The priority count shrinks by as much as the simulated position has dropped; -1
 			// means the server sent no priority count and picks the shorter text.
-			int priorNum = curPriornum >= 0 ? curPriornum - (curPosition - tmpPosition) : -1;
+			int priorNum = curPriornum >= 0 ? Mathf.Max(0, curPriornum - (curPosition - tmpPosition)) : -1;
 			ShowWaitInfo(curWaitingCount, tmpPosition, priorNum);
 		}
 	}
