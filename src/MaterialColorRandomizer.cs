@@ -14,7 +14,7 @@ public class MaterialColorRandomizer : MonoBehaviour
 		float a;
 		
 		// Each channel takes its own random value here, so the hue can shift.
-		if (unified) {
+		if (!unified) {
 			r = Random.Range(from.r, to.r);
 			g = Random.Range(from.g, to.g);
 			b = Random.Range(from.b, to.b);
