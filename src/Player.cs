@@ -223,7 +223,10 @@ public class Player : MonoBehaviour
         this.climbType = type;
         this.climbSpeed = speed;
         // The agent is off while climbing, so it does not fight the manual Translate.
-        navMeshAgent.enabled = !IsClimbing;
+        if (navMeshAgent != null)
+        {
+            navMeshAgent.enabled = !IsClimbing;
+        }
     }
 
     public event Action<bool> RunningStateChangeEvent;
