@@ -171,10 +171,13 @@ public class PrintMessage : MonoBehaviour
 	{
 		if (null == instance) return;
 
+		bool wasRunning = instance.isActiveAndEnabled;
 		instance.Reset();
-		// Reset runs first so no earlier coroutine keeps scrolling; OnEnable starts a new one only
-		// when play is true.
+		// Reset runs first so no earlier coroutine keeps scrolling; a new one starts only when play
+		// is true, through OnEnable or directly if the object was already active.
 		NGUITools.SetActive(instance.gameObject, play);
+		if (play && wasRunning)
+			instance.StartCoroutine(instance.UpdateUV());
 	}
 
 }

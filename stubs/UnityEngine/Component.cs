@@ -54,5 +54,7 @@ namespace UnityEngine
                 Engine.EnabledChanged(this);
             }
         }
+
+        public bool isActiveAndEnabled => enabledFlag && gameObject.activeInHierarchy;
     }
 }
