@@ -61,11 +61,19 @@ public class PrivateNotice : MonoBehaviour {
         // A blow notice is shown only when the panel is idle. During a kill display it is dropped.
         if (!panel.activeSelf)
         {
+            int sustainIndex = ++this.sustainIndex;
             panel.SetActive(true);
             blowObj.SetActive(true);
             panel.transform.localScale = Vector3.zero;
             var tween = TweenScale.Begin(panel, 0.1f, Vector3.one);
             tween.method = UITweener.Method.EaseIn;
+            yield return new WaitForSeconds(2.5f);
+            blowObj.SetActive(false);
+            if (this.sustainIndex == sustainIndex && godlikeIndex == 0)
+            {
+                this.sustainIndex = 0;
+                panel.SetActive(false);
+            }
         }
     }
 
