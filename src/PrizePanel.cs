@@ -123,9 +123,8 @@ public class PrizePanel : MonoBehaviour
                 index++;
             }
             var list = GameData.instance.loginReward;
-            // Only an index exactly equal to Count wraps here, unlike the wider range check in
-            // OnEnable.
-            if (index == list.Count)
+            // Any out-of-range index wraps back to day 0, matching the range check in OnEnable.
+            if (index < 0 || index >= list.Count)
             {
                 index = 0;
             }
