@@ -122,6 +122,7 @@ public class PromoteProperty : MonoBehaviour
 
 		if(promoted)
 		{
+			RenderValue(gun, gun2);
 			StartCoroutine(AnimationTask(part, gun, gun2));
 		}
 		else
