@@ -17,9 +17,9 @@ public class RankLevelDisplay : MonoBehaviour {
             Rank rank = CsRankMgr.instance.getRank(value);
             levelName.text = rank.rankName;
 
-            // This increments the group field on the Rank returned by the manager, so the next
-            // lookup of that rank sees the higher group.
-            Rank upLevelRank = CsRankMgr.instance.getLevelRank(++rank.group);
+            // This looks up the next group without changing the group field on the Rank
+            // returned by the manager.
+            Rank upLevelRank = CsRankMgr.instance.getLevelRank(rank.group + 1);
             if (upLevelRank != null) {
                 exp.text = string.Format("{0}/{1}", rank.exp, upLevelRank.exp);
                 expBar.sliderValue = rank.exp / (upLevelRank.exp * 1f);
