@@ -27,8 +27,8 @@ public class RechargeItem : MonoBehaviour {
         
         if (giftIcon == null)
         {
-            // The gift icon is an optional child. Later code in PreRender uses it without a null
-            // check whenever hotSale is set.
+            // The gift icon is an optional child. Later code in PreRender checks it for null
+            // before use.
             var icon = transform.FindChild("GiftIcon");
             if (icon != null)
             {
@@ -115,18 +115,18 @@ public class RechargeItem : MonoBehaviour {
             {
                 case 1:     // 热卖
                     hotSale.gameObject.SetActive(true);
-                    giftIcon.gameObject.SetActive(false);
+                    if (giftIcon != null) giftIcon.gameObject.SetActive(false);
                     break;
 
                 case 2:
                     hotSale.gameObject.SetActive(false);
-                    giftIcon.gameObject.SetActive(true);
+                    if (giftIcon != null) giftIcon.gameObject.SetActive(true);
                     break;
 
                 case 0:     // 啥都没有
                 default:
                     hotSale.gameObject.SetActive(false);
-                    giftIcon.gameObject.SetActive(false);
+                    if (giftIcon != null) giftIcon.gameObject.SetActive(false);
                     break;
             }
         }
