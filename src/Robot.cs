@@ -514,8 +514,10 @@ public class Robot : StateMachine
 			return;
 		}
 		target = ntarget;
-		// Impact is set at once so Locate has a range before Ranging next runs.
+		// Impact is set at once so Locate has a range before Ranging next runs, and the aim point
+		// so Locate turns to this target, not to the point aimed at before.
 		Range = RangeType.Impact;
+		AimPosition = ntarget.ViewPosition;
 		ClearState();
 		Enter(StateType.Locate);
 	}
@@ -641,12 +643,8 @@ public class Robot : StateMachine
 	public Warrior SeekObject(out RangeType range)
 	{
 		Transform border = soldier.trans;
-		if (comparer == null)
-		{
-			// The comparer captures the position once, so later sorts measure from the first
-			// call's spot.
-			comparer = new WarriorDistancedComparer(border.position);
-		}
+		// The comparer is rebuilt on each call, so sorts measure from the current spot.
+		comparer = new WarriorDistancedComparer(border.position);
 		Warrior obj = null;
 		range = RangeType.None;
 		var list = ClientManager.RangePlayers(border.position, visionRange * visionRange, soldier.side);
@@ -701,14 +699,16 @@ public class Robot : StateMachine
 	protected IEnumerator Ranging()
 	{
 		float ftimer = 0;
+		Warrior aimedTarget = null;
 		while (enabled && soldier.alive)
 		{
 			Range = RangeObject(target);
-			// The aim point is refreshed only every 3 seconds, with a 25% chance of aiming at the
-			// body rather than the head.
-			if (target != null && ftimer > 3F)
+			// The aim point is refreshed every 3 seconds or when the target changes, with a 25%
+			// chance of aiming at the body rather than the head.
+			if (target != null && (ftimer > 3F || target != aimedTarget))
 			{
 				ftimer = 0;
+				aimedTarget = target;
 				AimPosition = UnityEngine.Random.Range(0,1F) < .25F ? target.BodyPosition : target.ViewPosition;
 			}
 			yield return new WaitForFixedUpdate();
