@@ -102,7 +102,7 @@ public class RoomAdmin : MonoBehaviour
         }
 
         this.playerLimits.items = memberlimits;
-        this.playerLimits.selection = memberlimits[0];
+        this.playerLimits.RawSetSelection(memberlimits[0]);
     }
 
     public void OnDisable()
@@ -253,8 +253,8 @@ public class RoomAdmin : MonoBehaviour
             }
             // The owner may start only when every other player on both sides has bit 1 or 4 set;
             // the owner alone may lack them. Example: 3 blue + 2 red with 5 players in total
-            // passes only if 4 of them have those bits.
-            if (spectators != (bluePlayers + redPlayers - 1))
+            // passes only if at least 4 of them have those bits.
+            if ((bluePlayers + redPlayers) < (spectators - 1))
             {
                 Callboard.Show(147);
                 return;
