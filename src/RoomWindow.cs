@@ -506,7 +506,8 @@ public class RoomWindow : Window {
 	IEnumerator ReadCountdown(int textid, int cd=5)
 	{
 		string text = new StringBuilder(TextPool.Get(textid)).Append("({0})").ToString();
-		for (int last = ++readyIndex; last == readyIndex && !IsReady; --cd)
+		int last = ++readyIndex;
+		for (; last == readyIndex && !IsReady; --cd)
 		{
             if (cd<=0) {
                 Ready(true); 
@@ -517,7 +518,7 @@ public class RoomWindow : Window {
 		}
         
         // Clearing readyIndex lets the next countdown start.
-        readyIndex = 0;
+        if (last == readyIndex) readyIndex = 0;
 	}
     
     void OnCountDown()
