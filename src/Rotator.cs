@@ -262,6 +262,9 @@ public class TouchRotator : TouchRecorder
     public void OnDestroy()
     {
         Instance = null;
+        if (TouchManager.Instance != null)
+            TouchManager.Instance.UnRegisterIntestRect(
+                ScreenAligner.GetScreeenRect(RectType.rightHalf));
     }
 
     public void ResetRotation()
