@@ -46,19 +46,20 @@ public class SelectBox : BaseModal
         ModalMgr.Hide(this);
         if (Done != null)
         {
+            System.Action<Style> done = Done;
+            Done = null;
             if (go == close)
             {
-                Done(Style.Close);
+                done(Style.Close);
             }
             else if (go == choice1)
             {
-                Done(Style.Choice1);
+                done(Style.Choice1);
             }
             else if (go == choice2)
             {
-                Done(Style.Choice2);
+                done(Style.Choice2);
             }
-            Done = null;
         }
     }
 }
