@@ -83,7 +83,7 @@ public class ShopListMgr : ListComponent<Shop>
         var items = GetListItems();
         foreach (ShopListItem item in items)
         {
-            Shop shop = GameData.instance.getShop(item.itemId);
+            Shop shop = GameData.instance.getShop(item.data.id);
             switch (t)
             {
                 case 0:
