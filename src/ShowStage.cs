@@ -14,6 +14,7 @@ public class ShowStage : Window {
     private GameObject roleObj;           //角色模型对象
     private int roleActorid = -1;         //角色ID
     private bool loading;                 //加载中，不可操作。
+    private int loadSeq;                  //最近一次加载的序号
     private Vector3 stageAngles = Vector3.zero;
 
     public override void Awake() {
@@ -82,11 +83,12 @@ public class ShowStage : Window {
         // selection changes mid-load, the early exit below leaves it true until a later load
         // completes.
         loading = true;
+        int seq = ++loadSeq;
         //预先记录uid，在加载过程中，可能会快速的连续点击。这时此异步方法会被连续调用，产生预料之外的错误。
         string path = "model/tps/" + role.tp;
         yield return StartCoroutine(loader.LoadRole(false, role));
         //加载完毕，如果角色已经更换，则本次异步没必要继续执行
-        if (roleActorid != role.id) {
+        if (roleActorid != role.id || seq != loadSeq) {
             yield break;
         }
         // A missing template leaves the stage empty but still clears the loading flag.
