@@ -19,9 +19,9 @@ public class ThreadSyncher : MonoBehaviour
     {
         if (status)
         {
-            lastActiveTime = Time.time;
+            lastActiveTime = Time.realtimeSinceStartup;
         }
-        else if (lastActiveTime > 0 && Time.time - lastActiveTime > 300 && RoomServer.Instance.IsConnected)
+        else if (lastActiveTime > 0 && Time.realtimeSinceStartup - lastActiveTime > 300 && RoomServer.Instance.IsConnected)
         {
             //Reconnect
             lock (queueTasks)
