@@ -143,7 +143,7 @@ public class TopPanel : MonoBehaviour
 		GameOptions.VoiceConfigDelegate += this.OnCTalkIdFetched;
 		GameUIFacade.onViewPlayer += this.ViewPlayer;
 
-		if (energySet && lastEnergy.value >= lastEnergy.valuemax)
+		if (energySet && effectMoney != null && lastEnergy.value >= lastEnergy.valuemax)
 		{
 			effectMoney.Play(true);
 		}
@@ -235,8 +235,9 @@ public class TopPanel : MonoBehaviour
 		{
 			// The cooldown starts only if a recording was actually shown. The coroutine hides
 			// recordGo when a clip reaches 10 s, so a release after that does not reset it.
-			if (recordGo.activeSelf)
-				lastAudioRecordTime = Time.time;
+			if (!recordGo.activeSelf)
+				return;
+			lastAudioRecordTime = Time.time;
 
 			recordGo.SetActive(false);
 			GWPlugin.stopRecordVoice();
