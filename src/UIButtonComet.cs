@@ -120,6 +120,7 @@ public class UIButtonComet : WaitForAnimator
 	
 	public void OnDisable()
 	{
+		isRunning = false;
 		trailRenderer.time = 0;
 	}
 }
