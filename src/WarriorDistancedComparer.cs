@@ -17,8 +17,7 @@ public class WarriorDistancedComparer : IComparer<Warrior> {
         if (x == null || y == null) {
             return 0;
         }
-        // Equal distances return 1, never 0, so Compare(a,a) and swapped pairs disagree; sorts may
-        // reorder ties.
-        return (pos - x.trans.position).sqrMagnitude < (pos - y.trans.position).sqrMagnitude ? -1 : 1;
+        // Equal distances return 0, so Compare(a,a) is 0 and swapped pairs agree.
+        return (pos - x.trans.position).sqrMagnitude.CompareTo((pos - y.trans.position).sqrMagnitude);
     }
 }
