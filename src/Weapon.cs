@@ -86,6 +86,8 @@ public abstract class Weapon : MonoBehaviour
 
     public void OnEnable()
     {
+        // Coroutines die when the object is deactivated, so any unfinished AimingTask is gone.
+        aimProcessing = false;
         Reset();
     }
 
