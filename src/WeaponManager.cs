@@ -31,13 +31,13 @@ public class WeaponManager : MonoBehaviour
 
     public void Start()
     {
-        // With no initial name nothing is loaded, and SwitchGun below will not start loading
-        // either because currentWeapon stays null.
-        if (string.IsNullOrEmpty(weaponName))
-            return;
         if (attachPoint == null)
             attachPoint = transform;
+        // With no initial name nothing is loaded until SwitchGun is called.
+        if (string.IsNullOrEmpty(weaponName))
+            return;
         // Started by string name so SwitchGun can stop it with StopCoroutine by the same name.
+        StopCoroutine("SwitchGunTask");
         StartCoroutine("SwitchGunTask");
     }
 
@@ -78,11 +78,8 @@ public class WeaponManager : MonoBehaviour
         if (newWeaponName == weaponName)
             return;
         weaponName = newWeaponName;
-        // Restarts loading only when a gun already exists; otherwise just the name is stored.
-        if (currentWeapon != null)
-        {
-            StopCoroutine("SwitchGunTask");
-            StartCoroutine("SwitchGunTask");
-        }
+        // Restarts loading, also while a previous switch is still loading or no gun exists yet.
+        StopCoroutine("SwitchGunTask");
+        StartCoroutine("SwitchGunTask");
     }
 }
