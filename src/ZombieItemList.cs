@@ -18,4 +18,11 @@ public class ZombieItemList : ListComponent<Role>
         yield return StartCoroutine(base.RenderTask());
         rendering = false;
     }
+
+    public override void OnDisable()
+    {
+        base.OnDisable();
+        // Coroutines stop when the window is deactivated, so a render cut short must not keep the flag set.
+        rendering = false;
+    }
 }
