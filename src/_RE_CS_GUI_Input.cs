@@ -50,8 +50,7 @@ public class SingleFingerRotator : TouchRecorder {
 
 	{
 
-		// This stops only a coroutine started by name. DampRotate is started by reference, so this
-		// call does not stop it.
+		// This stops only a coroutine started by name, which is how DampRotate is started.
 		StopCoroutine ("DampRotate");
 
 		startTime = Time.time;
@@ -97,7 +96,7 @@ public class SingleFingerRotator : TouchRecorder {
 
 		}
 
-		StartCoroutine (DampRotate ());
+		StartCoroutine ("DampRotate");
 
 	}
 
@@ -665,6 +664,8 @@ public class TouchManager : MonoBehaviour
 
 			oldTouch.handler.OnTouchEnd (oldTouch);
 
+			touchInfoMap.Remove (fingerId);
+
 			TouchInfo.Free (oldTouch);
 
 		}
@@ -779,9 +780,11 @@ public class TouchManager : MonoBehaviour
 
 			float curPlusDeltaTime = Time.time - touchInfo.lastEventTime;
 
-			// If Time.time equals lastEventTime, curPlusDeltaTime is zero and deltaMove becomes
-			// infinite or NaN.
-			touchInfo.deltaMove *= Time.deltaTime / curPlusDeltaTime;
+			// If Time.time equals lastEventTime, curPlusDeltaTime is zero and the raw deltaMove
+			// is kept.
+			if (curPlusDeltaTime > 0f)
+
+				touchInfo.deltaMove *= Time.deltaTime / curPlusDeltaTime;
 
 			touchInfo.processedMove++;
 
@@ -1321,7 +1324,7 @@ class TouchTwist : MultiTouchGesture
 
 		//触发惯性旋转.
 
-		StartCoroutine (DampRotate ());
+		StartCoroutine ("DampRotate");
 
 	}
 
