@@ -131,7 +131,7 @@ namespace com.syvanex.data
 
             // Picks with repetition. Random.Range with ints excludes the upper bound, so every
             // index is reachable.
-            return harrowRandIds.Count <= 0 
+            return harrowRandIds == null || harrowRandIds.Count <= 0
                 ? 0
                 : harrowRandIds[Random.Range(0, harrowRandIds.Count)];
         }
@@ -142,7 +142,7 @@ namespace com.syvanex.data
             boxRandIndex ++;
             if (boxRandCount < boxRandIndex) return 0;
 
-            return boxRandIds.Count <= 0 
+            return boxRandIds == null || boxRandIds.Count <= 0
                 ? 0 
                 : boxRandIds[Random.Range(0, boxRandIds.Count)];
         }
