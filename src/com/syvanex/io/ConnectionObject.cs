@@ -53,6 +53,8 @@ namespace com.syvanex.io
 					client = null;
 				}
 				receiverPos = 0;
+				isSending = false;
+				senderQueue.Clear();
 			}
 		}
 		
