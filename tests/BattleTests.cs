@@ -204,6 +204,30 @@ public class BattleTests
         }
     }
     [Fact]
+    public void EachShotOfABurstCastsOneBulletAndHurtsOnce()
+    {
+        StartFight();
+        try
+        {
+            RobotAt(10f);
+            // the rifle made a burst gun: two shots a pull, 0.03 s apart, one bullet each
+            var row = GameData.instance.GetGun(Rifle);
+            row.firePerShoot = 2;
+            row.shootInterval = 0.03f;
+            AGun gun = HeroWithRifle();
+
+            gun.Attack();
+            Frames.TickUntil(() => !gun.Firing);
+            Assert.Equal(28, DataPool.HeroData.ammoInClip);
+            Assert.Equal(100f - 2 * Damage, DataPool.GetPlayerData(robot).hp);
+        }
+        finally
+        {
+            EndFight();
+        }
+    }
+
+    [Fact]
     public void HeroFallsToTheFloorAndWalksUpToAWall()
     {
         StartFight();
