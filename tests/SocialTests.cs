@@ -185,6 +185,25 @@ public partial class SocialTests : StandInTests
         TickUntil(() => Line("fourth") != null);
     }
 
+    /// <summary>
+    /// A friend's chat line offers the whisper, which opens the chat with him on the friend channel.
+    /// </summary>
+    [Fact]
+    public void AFriendsChatLineWhispersToHimOnTheFriendChannel()
+    {
+        FriendManager.Request("Bob");
+        bob.Expect<ScRequest>();
+        bob.Send(new CsRequestConfirmed(aliceId));
+        TickUntil(() => FriendManager.isFriend(bob.RoleId));
+        OpenChat();
+        bob.Send(new ChatMessage(bob.RoleId, "hi friend"));
+        ClickLine("hi friend");
+        TickUntil(() => ModalMgr.currentDialog is ChatShortcutModal);
+        Click(((ChatShortcutModal)ModalMgr.currentDialog).whisper);
+        Assert.Equal(TalkChannel.Friend, TalkManager.Channel);
+        Assert.Equal(bob.RoleId, TalkManager.TalkerId);
+    }
+
     // ---- the profile ----
 
     [Fact]
