@@ -183,6 +183,32 @@ public partial class LobbyTests : IDisposable
         TickUntil(() => DialogMgr.IsEmpty && !second.gameObject.activeSelf);
     }
 
+    /// <summary>
+    /// The rank queue left while no match dialog shows closes nothing: the dialogs queued later
+    /// still come one at a time.
+    /// </summary>
+    [Fact]
+    public void LeavingTheRankQueueWithNoDialogShownKeepsTheQueueOneAtATime()
+    {
+        EnterMainUI();
+        new com.syvanex.fight.ScRankReady(0, com.syvanex.fight.CsRankReady.CANCEL_READY, 0).run();
+        Dialog first = DialogMgr.Load("GoRecharge");
+        Dialog second = DialogMgr.queueDialog("ResetTalent");
+        Dialog third = DialogMgr.queueDialog("GoShop");
+        Ticks(2);
+
+        DialogMgr.Hide(first);
+        TickUntil(() => !first.gameObject.activeSelf);
+        Ticks(2);
+        Assert.Same(second, DialogMgr.currentDialog);
+        Assert.False(third.gameObject.activeSelf);
+
+        DialogMgr.Hide(second);
+        TickUntil(() => DialogMgr.currentDialog == third && third.gameObject.activeSelf);
+        DialogMgr.Hide(third);
+        TickUntil(() => DialogMgr.IsEmpty && !third.gameObject.activeSelf);
+    }
+
     [Fact]
     public void AModalOpensAndClosesAndAQueuedOneWaitsForIt()
     {
