@@ -39,12 +39,12 @@ public class BlackList : RenderableDialog
     {
         // Pauses ThreadSyncher only if it was running, and resumes it only then, so an outside
         // pause is left in place.
-        pauseThreadSyncher = !ThreadSyncher.Pause;
-        if (pauseThreadSyncher)
-            ThreadSyncher.Pause = true;
+        bool paused = !ThreadSyncher.Pause;
+        if (paused)
+            ThreadSyncher.Pause = pauseThreadSyncher = true;
         yield return StartCoroutine(listMgr.AddChild(frienInfo));
 
-        if (pauseThreadSyncher)
+        if (paused && pauseThreadSyncher)
             ThreadSyncher.Pause = pauseThreadSyncher = false;
     }
 
