@@ -4,11 +4,14 @@ public class AIAssistor:MonoBehaviour
 {
 	bool expand=false;
 	/// <summary>
-	/// Screen.height is read once when the object is made, so the area does not follow later
+	/// Screen.height is read once when the object starts, so the area does not follow later
 	/// resizes.
 	/// </summary>
-	readonly Rect AssistorRect = new Rect(10,80,200,Screen.height-80);
+	Rect AssistorRect;
 	bool terrist = false;
+	public void Start(){
+		AssistorRect = new Rect(10,80,200,Screen.height-80);
+	}
 	/// <summary>
 	/// The toggle scales with the screen through the GUIControls ratios.
 	/// </summary>
