@@ -126,6 +126,24 @@ public class StartTests : IDisposable
 		Assert.Equal("Busy", ui.serverStatusLabel.text);
 	}
 
+	/// <summary>
+	/// A saved server group that the list no longer has is not used: the start shows the list to
+	/// choose from.
+	/// </summary>
+	[Fact]
+	public void NextStart_WithASavedGroupBeyondTheList_ShowsTheServers()
+	{
+		Site("serverlist", Alpha + "\n" + Beta + "\n");
+		PlayerPrefs.SetString("currentServer", "a1");
+		PlayerPrefs.SetInt("serverGroup", 3);
+		PlayerPrefs.Save();
+		LoginUI ui = Launch();
+
+		Assert.True(ui.serverListGo.activeSelf);
+		TickUntil(() => ListedServers(ui).Length == 2);
+		Assert.Equal(new[] { "Alpha", "Beta" }, ListedServers(ui));
+	}
+
 	[Fact]
 	public void Enter_OnAGoodServer_LogsInThroughTheDelegate()
 	{
