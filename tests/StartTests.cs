@@ -144,6 +144,27 @@ public class StartTests : IDisposable
 		Assert.Equal(new[] { "Alpha", "Beta" }, ListedServers(ui));
 	}
 
+	/// <summary>
+	/// The login queue shows the place the server last sent, then counts it down; a later place
+	/// from the server replaces the counted one.
+	/// </summary>
+	[Fact]
+	public void LoginQueue_ShowsEachPlaceTheServerSends()
+	{
+		Site("serverlist", Alpha + "\n");
+		LoginUI ui = Launch();
+
+		GsServer.Instance.OnWaitingSync(500, 100, 20);
+		Assert.True(ui.waitingGo.activeSelf);
+		Assert.Equal(TextPool.Get(2028, 500, 100, 20), ui.leftPlayers.text);
+		Ticks(15 * 30);
+
+		GsServer.Instance.OnWaitingSync(500, 90, 20);
+		Ticks(30);
+		int place = int.Parse(System.Text.RegularExpressions.Regex.Match(ui.leftPlayers.text, @"number (\d+)").Groups[1].Value);
+		Assert.InRange(place, 80, 90);
+	}
+
 	[Fact]
 	public void Enter_OnAGoodServer_LogsInThroughTheDelegate()
 	{
