@@ -28,6 +28,12 @@ public class ATPSCamera : TouchRecorder
         TouchManager.Instance.RegisterIntestRect(ScreenAligner.GetScreeenRect(RectType.wholeScreen), gameObject);
     }
 
+    public void OnDestroy()
+    {
+        if (TouchManager.Instance != null)
+            TouchManager.Instance.UnRegisterIntestRect(ScreenAligner.GetScreeenRect(RectType.wholeScreen));
+    }
+
     public void OnEnable()
     {
         // target must be set before the component is enabled.
