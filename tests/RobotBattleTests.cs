@@ -201,4 +201,21 @@ public partial class RobotBattleTests : StandInTests
         Assert.Equal(server.settings.StartMoney + 100, UserManager.userInfo.money);
         Assert.Equal(2, RobotLevelData.OpenID);
     }
+
+    /// <summary>
+    /// A robot that turns on the hero just after its start aims at him at once, not at the
+    /// world's origin until its aim is next refreshed three seconds on.
+    /// </summary>
+    [Fact]
+    public void ARobotThatTurnsOnTheHeroAimsAtHimAtOnce()
+    {
+        EnterLevel();
+        Warrior hero = ClientManager.GetUser();
+        Robot robot = ClientManager.AllPlayers.First(w => w.side == 2).GetComponent<Robot>();
+        // as its seeking does when it spots him
+        robot.target = hero;
+        Ticks(2);
+        Vector3 aim = robot.ViewPosition + robot.ViewTarget;
+        Assert.True((aim - hero.ViewPosition).magnitude < .01f || (aim - hero.BodyPosition).magnitude < .01f, aim + " is not on the hero");
+    }
 }
