@@ -13,7 +13,7 @@ using static Frames;
 [Collection("Game")]
 public class UpgradeTests : StandInTests
 {
-    const int Falcon = 106001, Falcon2 = 106002, FalconPiece = 306001;
+    const int Falcon = 106001, Falcon2 = 106002, FalconPiece = 306001, Hawk = 107001;
 
     public override void Dispose()
     {
@@ -69,6 +69,38 @@ public class UpgradeTests : StandInTests
         Assert.Equal("3", unit.stars.levelLabel.text);
         // the upgraded gun gives a research talent point
         TickUntil(() => TalentManager.researchPoint == 1);
+    }
+
+    /// <summary>
+    /// The promote window's stat rows show the promoted version's figures once it is promoted:
+    /// the Hawk Pistol II's clip and reserve, no longer those of the Hawk Pistol.
+    /// </summary>
+    [Fact]
+    public void APromotedWeaponsStatsShowItsNewVersion()
+    {
+        LogIn("dave");
+        server.SetGems(1);
+        TickUntil(() => UserManager.GetGem() == 1);
+        Strengthener.DoStake(CsSlotMachineStart.TYPE_RMB, 1);
+        Strengthener.AppSurplus = 0;
+        Assert.True(Strengthener.GoStart(1, true));
+        TickUntil(() => UserManager.GetGem() == 0 && Strengthener.AppSurplus == Strengthener.MaxAppends);
+        Strengthener.GoEnd();
+        TickUntil(() => Strengthener.studyPoint >= 100);
+
+        DepotManager.SendBuy(3302);
+        TickUntil(() => DepotManager.Contains(Hawk));
+        DialogMgr.HideAndClear(DialogMgr.currentDialog);
+        Open("UpgradeListWindow");
+        Click(UnityEngine.Object.FindObjectsOfType<PartItemSolt>().First(s => s.partsName.text == "Hawk Pistol").gameObject);
+        WindowShown("NewPromoteWindow");
+        var window = (PromoteWindow2)WindowMgr.current;
+        TickUntil(() => window.property.ammoBar.text == "12/36");
+        Tap(window.promoteDivision.strength);
+        TickUntil(() => Strengthener.GetGunProgress(Hawk) == 1);
+        Tap(window.promoteDivision.promote);
+        TickUntil(() => window.promoteDivision.title.text == "Hawk Pistol II");
+        Assert.Equal("15/45", window.property.ammoBar.text);
     }
 
     [Fact]
