@@ -92,7 +92,8 @@ namespace GameServer
         /// The damage of a hit by the weapon on a target wearing these pieces with ac armour left:
         /// the weapon's damage (a gun's falls off past its effective range, to none at its maximum),
         /// times the hit part's coefficient, which the piece on that part lowers by the weapon's
-        /// penetration while the target has armour; the armour takes its share, at most what is left of it.
+        /// penetration while the target has armour; the armour takes its share, at most what is left of it,
+        /// and the part of the hit it could not take reaches the body at the unarmoured rate, as Commander has it.
         /// </summary>
         public TargetDamage Damage(int weaponid, Dictionary<int, int> equips, int ac, TargetHit hit)
         {
@@ -122,9 +123,14 @@ namespace GameServer
                 hpC = Math.Max(0f, Math.Min(bodyC, hpC + armor.hpCoefficient * penetration - armor.DamageChange));
             }
             int acdamage = (int)(damage * acC);
+            float hpdamage = damage * hpC;
             if (ac > 0 && acdamage > ac)
+            {
+                float per = (float)ac / acdamage;
+                hpdamage = hpdamage * per + (1 - per) * damage * bodyC;
                 acdamage = ac;
-            return new TargetDamage(hit.targetid, damage * hpC, acdamage, 0, hit.hitpart, hit.hitpos, hit.targetpos, hit.sd);
+            }
+            return new TargetDamage(hit.targetid, hpdamage, acdamage, 0, hit.hitpart, hit.hitpos, hit.targetpos, hit.sd);
         }
 
         /// <summary>The armour piece on a hit part: the helmet on the head, the vest on the body, the leggings on the legs.</summary>
