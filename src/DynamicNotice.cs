@@ -73,8 +73,6 @@ public class DynamicNotice
 
         board.state = status;
 
-        board.id = Start + this.id;
-
         return board;
     }
 
