@@ -53,12 +53,13 @@ public static partial class MainUIScene
 
     /// <summary>
     /// The row a fight's record list clones: the fighter's name, kills, deaths and score on his
-    /// side's background.
+    /// side's background, and the MVP badge.
     /// </summary>
     static GameObject RecordRow(GameObject parent)
     {
         var row = Child(parent, "RecordItem", false);
         Child(row, "bg", true).AddComponent<UISprite>();
+        Child(row, "MVP", false).AddComponent<UISprite>().spriteName = "MVP";
         row.AddComponent<BattleRecordListItem>();
         return row;
     }

@@ -194,7 +194,7 @@ public class BattleRecordListItem : BaseListItem<BattleRecordItemData>
 
         if (mvp != null)
         {
-            mvp.gameObject.SetActive(true);
+            mvp.gameObject.SetActive(data.ismvp);
             // Pops in from triple size down to the scale captured in Awake; the captured scale
             // keeps repeated renders from compounding.
             TweenScale.Begin(mvp.gameObject, 0.5f, mvpScale * 3f, mvpScale);

@@ -200,6 +200,12 @@ public partial class RobotBattleTests : StandInTests
         Assert.Equal(TextPool.Get(301, 1, 100, TextPool.GetConcept(1), 0), reward.labelFirstWin.text);
         Assert.Equal(server.settings.StartMoney + 100, UserManager.userInfo.money);
         Assert.Equal(2, RobotLevelData.OpenID);
+
+        // the MVP badge shows on the hero's row alone
+        BattleRecordListMgr records = reward.GetComponentInChildren<BattleRecordListMgr>();
+        BattleRecordListItem[] rows = null;
+        TickUntil(() => (rows = records.GetComponentsInChildren<BattleRecordListItem>()).Length == records.dataArray.size);
+        Assert.Equal(new[] { Hero }, rows.Where(row => row.transform.FindChild("MVP").gameObject.activeSelf).Select(row => row.data.roleid));
     }
 
     /// <summary>
