@@ -53,7 +53,7 @@ public class UdpChannel
 
     /// <summary>
     /// Runs on a socket callback thread. Datagrams from any endpoint other than serverAddr are
-    /// ignored.
+    /// ignored, and the socket listens on.
     /// </summary>
     private void OnReceive(IAsyncResult result)
     {
@@ -68,11 +68,10 @@ public class UdpChannel
         {
             return;
         }
-        if (!remoteAddr.Equals(serverAddr))
+        if (remoteAddr.Equals(serverAddr))
         {
-            return;
+            TryProcess(bytes);
         }
-        TryProcess(bytes);
         client.BeginReceive(OnReceive, client);
     }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using client;
 using com.syvanex.fight;
 using com.syvanex.gclient;
@@ -223,5 +224,32 @@ public partial class OnlineBattleTests : StandInTests
                 return (body.transform.position - new Vector3(3f, 0f, 15f)).magnitude < 0.5f;
             });
         }
+    }
+
+    /// <summary>
+    /// A datagram from elsewhere on the game's UDP port is dropped, and the room server's next
+    /// sync is still heard.
+    /// </summary>
+    [Fact]
+    public void AStrayDatagramLeavesTheGameHearingTheRoomServer()
+    {
+        Peer bob = Peer("bob");
+        StartFight(bob);
+        Warrior body = ClientManager.GetPlayer(bob.RoleId);
+        Fight fight;
+        lock (server.lobby.sync)
+            fight = server.fights.Values.Single();
+        TickUntil(() => fight.Get(me).udp != null);
+        // the room server hears the last of Alice's reports, which no frame follows
+        Thread.Sleep(200);
+        var report = new CsRoleStatusReport(bob.RoleId, new RoleSyncStatus(new Vec4(20000, 0, 0, 0), new Vec3(300, 0, 1500), new Vec3()), 0);
+        using (var udp = new UdpClient())
+        {
+            udp.Send(new byte[] { 0 }, 1, fight.Get(me).udp);
+            Thread.Sleep(200);
+            byte[] frame = FrameReader.Frame(report);
+            udp.Send(frame, frame.Length, new IPEndPoint(IPAddress.Loopback, server.RoomPort));
+        }
+        TickUntil(() => (body.transform.position - new Vector3(3f, 0f, 15f)).magnitude < 0.5f, 5000);
     }
 }

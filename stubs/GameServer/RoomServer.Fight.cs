@@ -108,7 +108,7 @@ namespace GameServer
 
         IEnumerable<Fighter> Members => fighters.Where(f => !f.Robot);
 
-        Fighter Get(int roleid) => fighters.FirstOrDefault(f => f.roleid == roleid);
+        internal Fighter Get(int roleid) => fighters.FirstOrDefault(f => f.roleid == roleid);
 
         /// <summary>A member of this fight with this token, not logged in yet.</summary>
         public bool Holds(int roleid, Octets token)
