@@ -123,14 +123,14 @@ public partial class TableComponent<T>: MonoBehaviour
             var itemData = item.data;
             if (EqualityComparer<T>.Default.Equals(itemData, data))
             {
-                DestroyImmediate(item.gameObject);
-                renderedItems.Remove(item);
-                grid.Reposition();
-                mDraggablePanel.RefreshBounds();
                 if (selectedItem != null && EqualityComparer<T>.Default.Equals(selectedItem.data, data))
                 {
                     ReleaseHighLight();
                 }
+                DestroyImmediate(item.gameObject);
+                renderedItems.Remove(item);
+                grid.Reposition();
+                mDraggablePanel.RefreshBounds();
                 break;
             }
             prev = item;
