@@ -114,7 +114,7 @@ public partial class GameData
     private readonly Dictionary<int, LotteryPrice> lotteryPrices = new Dictionary<int, LotteryPrice>();
     private readonly Dictionary<int, LotteryExchange> lotteryExchanges = new Dictionary<int, LotteryExchange>();
 
-    public event System.Action onConfigLoaded;
+    public static event System.Action onConfigLoaded;
     //新手礼包
     private readonly Dictionary<int, Gift> gifts = new Dictionary<int, Gift>();
     
