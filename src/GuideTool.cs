@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /**
@@ -17,6 +18,8 @@ public class GuideTool : MonoBehaviour
     public UISprite htmlContainer;
     public UIAtlas arrowAtlas;
     private UISprite arrow;
+    // each widget's own colour, kept when it is first tinted gray
+    private readonly Dictionary<UIWidget, Color> colors = new Dictionary<UIWidget, Color>();
 
     /* 当前组件 */
     private string _mCurrentComponent;
@@ -90,13 +93,16 @@ public class GuideTool : MonoBehaviour
             foreach (UIWidget widget in widgets) {
                 string nm = widget.gameObject.name;
                 // Every widget except the target, the hint container, widgets named "label" and
-                // children of the HTML object is tinted gray, and nothing here restores the
-                // colour.
+                // children of the HTML object is tinted gray; a target tinted before gets its own
+                // colour back.
                 if (!nm.Equals(targetComponent) && !nm.Equals(htmlContainer.gameObject.name) && !nm.Equals("label") && !widget.transform.parent.gameObject.name.Equals(html.gameObject.name)) {
+                    if (!colors.ContainsKey(widget)) colors[widget] = widget.color;
                     widget.color = Color.gray;
                 }
                 if (nm.Equals(targetComponent)) 
                 {
+                    Color color;
+                    if (colors.TryGetValue(widget, out color)) widget.color = color;
                     float x = widget.transform.localPosition.x;
                     float y = widget.transform.localPosition.y;
                     // w and h are half the hint box size and are used as margins to keep the box
