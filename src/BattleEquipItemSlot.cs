@@ -34,7 +34,8 @@ public class BattleEquipItemSlot : MonoBehaviour
 
             int itemid;
             // Positions with no item, or with an unknown item id, are skipped, and their pickers
-            // keep their current content.
+            // go back to the placeholder, as when the slot was hidden.
+            equipPickers[equipIndex].OnDisable();
             if (equip.equipmap.TryGetValue(position, out itemid))
             {
                 Item item = GameData.instance.getItem(itemid);
