@@ -33,8 +33,8 @@ public class BattleEquipItemSlot : MonoBehaviour
             int position = equipPickers[equipIndex].position;
 
             int itemid;
-            // Positions with no item, or with an unknown item id, are skipped, and their pickers
-            // go back to the placeholder, as when the slot was hidden.
+            // Each picker goes back to the placeholder first, as when the slot was hidden, so a
+            // position with no item, or with an unknown item id, is skipped and shows nothing.
             equipPickers[equipIndex].OnDisable();
             if (equip.equipmap.TryGetValue(position, out itemid))
             {

@@ -242,14 +242,10 @@ public partial class OnlineBattleTests : StandInTests
         TickUntil(() => fight.Get(me).udp != null);
         // the room server hears the last of Alice's reports, which no frame follows
         Thread.Sleep(200);
-        var report = new CsRoleStatusReport(bob.RoleId, new RoleSyncStatus(new Vec4(20000, 0, 0, 0), new Vec3(300, 0, 1500), new Vec3()), 0);
         using (var udp = new UdpClient())
-        {
             udp.Send(new byte[] { 0 }, 1, fight.Get(me).udp);
-            Thread.Sleep(200);
-            byte[] frame = FrameReader.Frame(report);
-            udp.Send(frame, frame.Length, new IPEndPoint(IPAddress.Loopback, server.RoomPort));
-        }
+        Thread.Sleep(200);
+        Report(bob, new Vector3(3f, 0f, 15f));
         TickUntil(() => (body.transform.position - new Vector3(3f, 0f, 15f)).magnitude < 0.5f, 5000);
     }
 }
